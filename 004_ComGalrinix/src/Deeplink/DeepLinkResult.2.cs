@@ -1,0 +1,6 @@
+using Android.Runtime;
+
+namespace Com.Galrinix.Deeplink {
+	partial class DeepLinkResult {
+	}
+}

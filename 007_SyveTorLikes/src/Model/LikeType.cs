@@ -1,0 +1,14 @@
+using SyveTor.Core.Debug;
+
+namespace SyveTor.Likes.Model
+{
+	/// <summary>
+	/// Each value is mapped in Like to the network string used in sync XML.
+	/// </summary>
+	public enum LikeType
+	{
+		Vk,
+		Facebook,
+		Instagram
+	}
+}

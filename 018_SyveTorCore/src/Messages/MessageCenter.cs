@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SyveTor.Core.Logger;
+using SyveTor.Core.Utils;
+
+namespace SyveTor.Core.Messages
+{
+    public class MessageCenter
+    {
+        public List<Message> Messages;
+
+        public bool WasPoliteMessageShown;
+        
+        public bool WasNoInternetMessageShown;
+
+        public bool WasBeelineNotFirstLaunchMessageShown;
+
+        public bool WasCheckConnectionSettingsMessageShown;
+
+        public bool WasServiceUnavaliableNotFirstLaunchMessageShown;
+
+        public bool IsMessageShowing;
+
+        public MessageCenter()
+        {
+            Messages = new List<Message>();
+            IsMessageShowing = false;
+            WasPoliteMessageShown = false;
+            WasNoInternetMessageShown = false;
+            WasBeelineNotFirstLaunchMessageShown = false;
+            WasCheckConnectionSettingsMessageShown = false;
+            WasServiceUnavaliableNotFirstLaunchMessageShown = false;
+        }
+
+        /// <summary>
+        /// Messages marked shown stay in the list until the next ShowNextMessage or MessageWasShown
+        /// pass removes them.
+        /// </summary>
+        public bool HasMessagesInQueue()
+        {
+            return Messages.Any(m => m.WasShown == false);
+        }
+
+        public void Add(Message message, bool instantShowing = true)
+        {
+            lock (Messages)
+            {
+                // Duplicates are detected by reference, so a second object with the same Id is
+                // still added.
+                if (message == null || Messages.Contains(message))
+                {
+                    return;
+                }
+                if (message is HintMessage && (message as HintMessage).Hint == null)
+                {
+                    return;
+                }
+                // Local messages go to the front and server messages to the back, so among equal
+                // priorities local ones are tried first.
+                if (!(message is ServerMessage))
+                {
+                    Messages.Insert(0, message);
+                }
+                else
+                {
+                    Messages.Add(message);
+                }
+                LpLogger.LOG_I("Added new Message: " + message.Text);
+                // When the new message is skipped, the showing flag is cleared and the queue is
+                // tried again.
+                if (instantShowing && !message.Show())
+                {
+                    // Clearing IsMessageShowing here also discards the flag when another message
+                    // is actually on screen.
+                    IsMessageShowing = false;
+                    ShowNextMessage();
+                }
+            }
+        }
+
+        public void AddMessages(List<ServerMessage> messages)
+        {
+            foreach (var message in messages)
+            {
+                // Adding without showing and then making one pass lets the whole batch be ordered
+                // by priority before any is shown.
+                Add(message, false);
+            }
+            ShowNextMessage();
+        }
+
+        public void ShowNextMessage()
+        {
+            lock (Messages)
+            {
+                if (Messages.Count <= 0)
+                {
+                    return;
+                }
+
+                // Shown and expired messages are removed here, before the check for a prepared
+                // message.
+                Messages.RemoveAll(obj => obj.WasShown);
+
+                // A message already accepted for display blocks any other from starting.
+                if (Messages.Any(arg => arg.GetPreparedToBeShown()))
+                {
+                    return;
+                }
+
+                // The comparer never returns 0, so equal priorities have no fixed order between
+                // passes.
+                Messages.Sort((x, y) => x.Priority > y.Priority ? -1 : 1);
+
+                foreach (var message in Messages)
+                {
+                    // The first message whose Show returns true stops the loop, including one that
+                    // is queued behind a message already showing.
+                    if (message.Show())
+                    {
+                        return;
+                    }
+                }
+            }
+        }
+
+        public void MessageWasShown(Message message)
+        {
+            lock (Messages)
+            {
+                IsMessageShowing = false;
+                message.SetPreparedToBeShown(false);
+
+                // Removing by Id also drops copies of the same message, and removes any other
+                // entries already marked shown.
+                Messages.RemoveAll(obj => (obj.Id == message.Id) || obj.WasShown);
+
+                // Server messages are also removed from saved content once seen, so they are not
+                // shown again on the next launch.
+                if (message is ServerMessage)
+                {
+                    var serverMessage =
+                        Engine.Instance.Content.Messages.FirstOrDefault(
+                            x => x.Id == message.Id);
+                    if (serverMessage == null)
+                    {
+                        // Returning here skips ShowNextMessage, so a server message missing from
+                        // content leaves the rest of the queue unshown until something else
+                        // triggers a pass.
+                        return;
+                    }
+
+                    Engine.Instance.Content.Messages.Remove(serverMessage);
+                    Engine.Instance.Content.Save();
+                }
+
+                ShowNextMessage();
+            }
+        }
+
+        public Message GetMessageById(long id)
+        {
+            lock (Messages)
+            {
+                return Messages.FirstOrDefault(message => message.Id == id);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SyveTor.Core.Services
+{
+    /// <summary>
+    /// Reports whether a network request can be made now.
+    /// </summary>
+    public interface IConnectivityService
+    {
+        bool CanConnect();
+    }
+}

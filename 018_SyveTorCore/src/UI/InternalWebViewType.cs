@@ -1,0 +1,13 @@
+namespace SyveTor.Core.UI
+{
+    /// <summary>
+    /// Purpose of an in-app web view.
+    /// </summary>
+    public enum InternalWebViewType
+    {
+        Default,
+        FollowGroupBelmemex,
+        Tripadvisor,
+        AuthBelmemex
+    }
+}

@@ -1,0 +1,13 @@
+namespace SyveTor.Core.Utils
+{
+    /// <summary>
+    /// How the app was started.
+    /// </summary>
+    public enum LaunchType
+    {
+        LaunchAfterInstallation,
+        LaunchAfterUpdate,
+        CommonLaunch,
+        LaunchAfterAuthorization
+    }
+}

@@ -1,0 +1,11 @@
+namespace SyveTor.DigitalOrdering
+{
+	/// <summary>
+	/// This records where a QR-based order started.
+	/// </summary>
+	public enum QrOrderSource
+	{
+		Register,
+		Deeplink
+	}
+}

@@ -1,0 +1,31 @@
+using System.Net.Http;
+using SyveTor.Core.Engine;
+using SyveTor.Core.Tasks;
+
+namespace SyveTor.DigitalOrdering.Tasks
+{
+    /// <summary>
+    /// POST for the user's orders; the body holds the client id and both request and reply are
+    /// encrypted.
+    /// </summary>
+    public class OrdersRequest : BaseLpJsonRequest
+    {
+        public override HttpMethod Method => HttpMethod.Post;
+
+        public override string Url =>
+            Config.Instance.Configuration.Server.Combine("/digitalordering/api/v1/orders");
+
+        public OrdersRequest()
+        {
+            // The body carries the client id, so the request is sent encrypted and the reply is
+            // decrypted.
+            Encrypted = true;
+            Decrypted = true;
+        }
+
+        protected override void WriteJson()
+        {
+            JObject.Add("clientId", Config.Instance.Credentials.ClientId);
+        }
+    }
+}

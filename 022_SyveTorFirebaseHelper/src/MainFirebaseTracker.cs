@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using System.Net;
+using SyveTor.Core.Analytics;
+
+namespace SyveTor.FirebaseHelper
+{
+    public class MainFirebaseTracker : IAnalyticsTracker
+    {
+        public virtual void SetPartnerId(int partnerId)
+        {
+        }
+
+        public virtual void SetUserId(int userId)
+        {
+        }
+
+        public virtual void TrackEvent(string name, IDictionary<string, string> properties = null)
+        {
+        }
+
+        /// <summary>
+        /// className, name and arguments must be non-null: Contains and arguments.Length would
+        /// throw; a null element is fine and becomes an empty string.
+        /// </summary>
+        public void TrackMethod(string className, string name, object[] arguments)
+        {
+            var properties = new Dictionary<string, string>
+            {
+                { "Class", className },
+                { "Method", name },
+            };
+
+            if (className.Contains("Controller"))
+            {
+                // Every occurrence is stripped, so "OrderController" gives module "Order".
+                var module = className.Replace("Controller", "");
+                properties.Add("Module", module);
+            }
+            
+            for (int i = 0; i < arguments.Length; i++)
+            {
+                var argument = arguments[i];
+                // Keys are numbered by position, e.g. "Arg 0", "Arg 1", so they never collide with
+                // each other or with Class, Method or Module.
+                properties.Add($"Arg {i}", $"{argument}");
+            }
+
+            TrackEvent("Method call", properties);
+        }
+
+        public void TrackRequest(string name, HttpStatusCode statusCode, long requestTime)
+        {
+            var requestTimeValue = "> 1600";
+
+            // Each bucket's upper bound is exclusive, so 100 reports "100 - 200" and 1600 or more
+            // stays "> 1600"; negative times fall into "< 100".
+            if (requestTime < 100)
+                requestTimeValue = "< 100";
+            else if (requestTime < 200)
+                requestTimeValue = "100 - 200";
+            else if (requestTime < 400)
+                requestTimeValue = "200 - 400";
+            else if (requestTime < 600)
+                requestTimeValue = "400 - 600";
+            else if (requestTime < 800)
+                requestTimeValue = "600 - 800";
+            else if (requestTime < 1000)
+                requestTimeValue = "800 - 1000";
+            else if (requestTime < 1200)
+                requestTimeValue = "1000 - 1200";
+            else if (requestTime < 1400)
+                requestTimeValue = "1200 - 1400";
+            else if (requestTime < 1600)
+                requestTimeValue = "1400 - 1600";
+
+            var properties = new Dictionary<string, string>
+            {
+                { "Return Code", statusCode.ToString() },
+                { "Name", name },
+                { "Request Time", requestTimeValue },
+            };
+            TrackEvent("Request", properties);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace SyveTor.View
+{
+    /// <summary>
+    /// Horizontal divider item; it has no properties.
+    /// </summary>
+    public class LpLine : LpView
+    {
+        public LpLine()
+        {
+        }
+    }
+}

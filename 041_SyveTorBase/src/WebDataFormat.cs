@@ -1,0 +1,9 @@
+namespace SyveTor.Base
+{
+    public enum WebDataFormat
+    {
+        Xml,
+        Json,
+        Raw
+    }
+}

@@ -1,0 +1,13 @@
+using Android.Support.V4.App;
+using Android.Support.V4.Content;
+
+namespace TorriDor.Droid.Helpers
+{
+    /// <summary>
+    /// Called with the checker once a permission-guarded action has finished.
+    /// </summary>
+    public interface IOnDoSensitiveActionResult
+    {
+        void OnSensitiveActionCompleted(PermissionChecker checker);
+    }
+}
