@@ -64,6 +64,7 @@ namespace SyveTor.Stubs.Server
 
             app.MapPost("/legal/documents/info", (HttpRequest r) => Json(r, store.LegalInfo));
             app.MapPost("/legal/documents/confirm", (HttpRequest r) => Json(r, store.LegalConfirm));
+            app.MapGet("/v1/tiers", (HttpRequest r) => { var (st, reply) = store.Tiers(r.Headers["Client-Login"].ToString()); return reply == null ? Results.StatusCode(st) : Results.Text(reply.ToJsonString(), "application/json"); });
             app.MapGet("/images/{**path}", () => Results.Bytes(Pixel, "image/png"));
             app.MapPost("/{type}", async (HttpContext c, string type) =>
             {
@@ -94,7 +95,7 @@ namespace SyveTor.Stubs.Server
     /// <summary>What the server knows about one registered device.</summary>
     public sealed class Client
     {
-        public int PublicId, CityId, LanguageId, Points;
+        public int PublicId, CityId, LanguageId, Points, Earned;
         public string ClientId, InviteCode, ReferredBy;
         public long FirstInstall, InviteExpires;
         public readonly HashSet<int> Hidden = new HashSet<int>();
@@ -225,6 +226,7 @@ namespace SyveTor.Stubs.Server
                 if (S(P["imageUrl"]) != null) Tag(reply, "partner-image-url", S(P["imageUrl"]));
                 if (A(Data["cities"]).Count() > 1 || A(Data["districts"]).Count() > 1) reply.Add(new XElement("multi-city"));
                 if (A(Data["languages"]).Count() > 1) reply.Add(new XElement("multi-language"));
+                if (A(Data["tiers"]).Any()) reply.Add(new XElement("tiered-loyalty", new XAttribute("enabled", "true")));
             }
             reply.Add(new XElement("outlets", A(Data["outlets"]).Select(o => new XElement("outlet",
                 new XAttribute("latitude", (double)o["lat"]), new XAttribute("longitude", (double)o["lon"]), new XAttribute("isHiddenOnMap", "false"),
@@ -292,7 +294,7 @@ namespace SyveTor.Stubs.Server
                 else
                 {
                     var pts = I(P["inviteFriend"]?["points"]);
-                    c.ReferredBy = code; c.Points += pts; friend.Points += pts; result = "accepted";
+                    c.ReferredBy = code; c.Points += pts; c.Earned += pts; friend.Points += pts; friend.Earned += pts; result = "accepted";
                     friend.Messages.Add(PointsMessage(pts, "A friend joined with your invite code."));
                     text = $"{pts} points added.";
                 }
@@ -302,7 +304,7 @@ namespace SyveTor.Stubs.Server
                 var promo = A(Data["promoCodes"]).FirstOrDefault(p => string.Equals(S(p["code"]), code, StringComparison.OrdinalIgnoreCase));
                 if (promo == null) text = "Unknown promo code.";
                 else if (!c.UsedPromoCodes.Add(S(promo["code"]))) text = "You have already used this promo code.";
-                else { c.Points += I(promo["points"]); result = "accepted"; text = S(promo["text"]); }
+                else { c.Points += I(promo["points"]); c.Earned += I(promo["points"]); result = "accepted"; text = S(promo["text"]); }
             }
             var reply = Reply("check-promo-code", CData("result-text", text));
             Tag(reply, "result", result);
@@ -366,7 +368,7 @@ namespace SyveTor.Stubs.Server
                     else
                     {
                         var pts = amount * I(bonus["percent"]) / 100;
-                        c.Points += pts;
+                        c.Points += pts; c.Earned += pts;
                         c.Messages.Add(PointsMessage(pts, $"You got {pts} points for your purchase."));
                     }
                 }
@@ -465,6 +467,23 @@ namespace SyveTor.Stubs.Server
             }
             e.Add(A(k["buttons"]).Select((b, i) => new XElement("call-button", new XAttribute("priority", i), CData("text", S(b["text"])), CData("phone", S(b["phone"])))));
             return e;
+        }
+
+        /// <summary>Tiers by points earned so far: the current one is the highest whose "from" is reached.</summary>
+        public (int, JsonNode) Tiers(string clientId)
+        {
+            lock (_lock)
+            {
+                if (!Clients.TryGetValue(clientId ?? "", out var c)) return (403, null);
+                var tiers = A(Data["tiers"]).ToList();
+                var current = tiers.LastOrDefault(t => I(t["from"]) <= c.Earned);
+                var next = tiers.FirstOrDefault(t => I(t["from"]) > c.Earned);
+                var to = next == null ? 100 : (c.Earned - I(current?["from"])) * 100 / Math.Max(1, I(next["from"]) - I(current?["from"]));
+                return (200, new JsonObject { ["accepted"] = tiers.Count > 0, ["errors"] = new JsonArray(), ["chargesType"] = "points", ["lineLoadPercentage"] = to,
+                    ["motivatingText"] = next == null ? "You have reached the top tier." : $"{I(next["from"]) - c.Earned} more points to {S(next["title"])}.",
+                    ["tiers"] = new JsonArray(tiers.Select(t => (JsonNode)new JsonObject { ["grade"] = I(t["grade"]), ["title"] = S(t["title"]),
+                        ["subtitle"] = $"From {I(t["from"])} points", ["currentLevel"] = t == current }).ToArray()) });
+            }
         }
 
         public (int, JsonNode) LegalInfo(JsonObject body)
