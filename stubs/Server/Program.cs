@@ -31,8 +31,8 @@ namespace SyveTor.Stubs.Server
 
         public static Task Main(string[] args) => Build(args).RunAsync();
 
-        /// <summary>Starts on url (loopback; port 0 picks a free one); dataPath defaults to data.json beside the assembly.</summary>
-        public static BackendServer Start(string url = "http://127.0.0.1:0", string dataPath = null)
+        /// <summary>Starts on url (a loopback URL; port 0 picks a free one); dataPath defaults to data.json beside the assembly.</summary>
+        public static BackendServer Start(string url, string dataPath = null)
         {
             var app = Build(new[] { "--urls", url }, dataPath);
             app.StartAsync().GetAwaiter().GetResult();
@@ -48,7 +48,7 @@ namespace SyveTor.Stubs.Server
         public static WebApplication Build(string[] args, string dataPath = null)
         {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
-            var urls = builder.Configuration["urls"] ?? "http://127.0.0.1:5080";
+            var urls = builder.Configuration["urls"] ?? throw new ArgumentException("usage: --urls http://127.0.0.1:PORT");
             foreach (var u in urls.Split(';', StringSplitOptions.RemoveEmptyEntries))
             {
                 var host = new Uri(u.Trim()).Host;
