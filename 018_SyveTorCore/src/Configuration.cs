@@ -1,3 +1,5 @@
+using SyveTor.Core.Network;
+
 namespace SyveTor.Core
 {
     public class Configuration

@@ -1,13 +1,10 @@
 using System;
-using SyveTor.Core.Configurations;
-using SyveTor.Core.Platforms;
 using SyveTor.Core.Tasks;
 using System.Diagnostics.Contracts;
 using SyveTor.Core.Services;
 using System.Net.Http;
 using SyveTor.Core.Utils;
 using SyveTor.Core.Auth;
-using SyveTor.Core.Scopes;
 using Newtonsoft.Json;
 
 namespace SyveTor.Core

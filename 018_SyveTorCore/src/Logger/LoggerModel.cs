@@ -20,7 +20,7 @@ namespace SyveTor.Core.Logger
         /// Debug builds log to file at verbose level, others at info level. Reads Engine.Instance,
         /// so the engine must be configured before this model is built.
         /// </summary>
-        private LogLevel _fileLogLevel = Engine.Instance.Configuration.Debug ? LogLevel.v : LogLevel.i;
+        private LogLevel _fileLogLevel = Engine.Instance.Configuration.Debug ? LogLevel.Debug : LogLevel.Info;
 
         public LoggerModel()
         {

@@ -1,4 +1,6 @@
+using SyveTor.Content.Model;
 using SyveTor.Core.Model;
+using SyveTor.Images.Model;
 using SyveTor.Core.UI;
 using System.Collections.Generic;
 using System.Threading.Tasks;

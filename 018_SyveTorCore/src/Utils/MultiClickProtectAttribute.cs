@@ -24,7 +24,7 @@ namespace SyveTor.Core.Utils
         private readonly Dictionary<string, MultiplyActionPreventer> _multiplyActionProtector =
             new Dictionary<string, MultiplyActionPreventer>();
 
-        [Advice(Kind.Around, Targets = Target.Async)]
+        [Advice(Kind.Around, Targets = Target.Method)]
         public object Handle(
             [Argument(Source.Target)] Func<object[], object> target,       // method to execute
             [Argument(Source.Arguments)] object[] args,                    // arguments collection

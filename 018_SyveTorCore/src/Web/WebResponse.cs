@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using SyveTor.Base;
 using SyveTor.Core.Exceptions;
 
 namespace SyveTor.Core.Web

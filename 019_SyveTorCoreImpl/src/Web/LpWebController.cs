@@ -3,7 +3,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using SyveTor.Core.Exceptions;
 using SyveTor.Core.Web;
-using SyveTor.Core.Web.Parameters;
+using WebHeader = SyveTor.Base.WebHeader;
 using RestSharp;
 
 namespace SyveTor.CoreImpl.Web
@@ -69,21 +69,21 @@ namespace SyveTor.CoreImpl.Web
                 ParameterType paramType = ParameterType.GetOrPost;
                 switch (parameter.Type)
                 {
-                    case WebParameter.WebParameterType.None:
+                    case WebParameter.WebParameterType.UrlSegment:
                         // Parameters of type None are substituted into {name} placeholders in the
                         // URL, not sent as form data.
                         paramType = ParameterType.UrlSegment;
                         break;
-                    case WebParameter.WebParameterType.BodyContent:
+                    case WebParameter.WebParameterType.RequestBody:
                         paramType = ParameterType.RequestBody;
                         break;
-                    case WebParameter.WebParameterType.Header:
+                    case WebParameter.WebParameterType.HttpHeader:
                         paramType = ParameterType.HttpHeader;
                         break;
-                    case WebParameter.WebParameterType.Url:
+                    case WebParameter.WebParameterType.QueryString:
                         paramType = ParameterType.QueryString;
                         break;
-                    case WebParameter.WebParameterType.UrlEncoded:
+                    case WebParameter.WebParameterType.GetOrPost:
                         paramType = ParameterType.GetOrPost;
                         break;
                     case WebParameter.WebParameterType.Cookie:
