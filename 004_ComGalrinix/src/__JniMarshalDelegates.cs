@@ -1,3 +1,5 @@
+namespace Com.Galrinix;
+
 /// <summary>
 /// Signatures for JNI callbacks: after the two P pointer slots, letters name the argument types and
 /// the letter after '_' the return type.

@@ -5,7 +5,6 @@ namespace TorriDor.Droid {
 	/// <summary>
 	///  Fake resource class
 	/// </summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
 		public partial class Id
 		{

@@ -2,6 +2,7 @@ using Android.Animation;
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
+using Orientation = Android.Content.Res.Orientation;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.OS;

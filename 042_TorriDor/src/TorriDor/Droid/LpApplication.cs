@@ -6,6 +6,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
+using Android.Support.Multidex;
 using HockeyApp.Android;
 using SyveTor.Core;
 using SyveTor.Core.Logger;

@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using System.IO;
 using ZXing.Common;
+using TorriDor.Droid;
 
 namespace Utils.Customdrawables
 {

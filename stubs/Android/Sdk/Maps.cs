@@ -1,0 +1,204 @@
+// Stands in for Google Maps (Android.Gms.Maps and .Model): a map fragment whose map is ready on the
+// UI loop; the map keeps its camera, padding and markers; nothing is drawn.
+using System;
+using System.Collections.Generic;
+using Android.Graphics;
+using Android.Runtime;
+
+namespace Android.Gms.Maps
+{
+	using Android.Gms.Maps.Model;
+
+	public interface IOnMapReadyCallback : IJavaObject { void OnMapReady (GoogleMap googleMap); }
+
+	public class SupportMapFragment : AndroidX.Fragment.App.Fragment
+	{
+		GoogleMap map;
+		public static SupportMapFragment NewInstance () { return new SupportMapFragment (); }
+		public void GetMapAsync (IOnMapReadyCallback callback) { Android.Host.Device.Post (() => callback.OnMapReady (map ?? (map = new GoogleMap ()))); }
+		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState) { return new Android.Widget.FrameLayout (Context); }
+	}
+
+	public class UiSettings : Java.Lang.Object
+	{
+		public bool MyLocationButtonEnabled { get; set; }
+		public bool ZoomControlsEnabled { get; set; }
+		public bool CompassEnabled { get; set; }
+		public bool MapToolbarEnabled { get; set; }
+		public bool RotateGesturesEnabled { get; set; }
+		public bool ScrollGesturesEnabled { get; set; }
+		public bool ZoomGesturesEnabled { get; set; }
+	}
+
+	public class GoogleMap : Java.Lang.Object
+	{
+		public interface ICancelableCallback : IJavaObject
+		{
+			void OnCancel ();
+			void OnFinish ();
+		}
+
+		public static class OnCameraMoveStartedListener
+		{
+			public const int ReasonGesture = 1;
+			public const int ReasonApiAnimation = 2;
+			public const int ReasonDeveloperAnimation = 3;
+		}
+
+		public class MarkerClickEventArgs : EventArgs
+		{
+			public MarkerClickEventArgs (bool handled, Marker marker) { Handled = handled; Marker = marker; }
+			public bool Handled { get; set; }
+			public Marker Marker { get; }
+		}
+
+		public class MapClickEventArgs : EventArgs
+		{
+			public MapClickEventArgs (LatLng point) { Point = point; }
+			public LatLng Point { get; }
+		}
+
+		public class CameraMoveStartedEventArgs : EventArgs
+		{
+			public CameraMoveStartedEventArgs (int reason) { Reason = reason; }
+			public int Reason { get; }
+		}
+
+		readonly List<Marker> markers = new List<Marker> ();
+
+		public UiSettings UiSettings { get; } = new UiSettings ();
+		public bool MyLocationEnabled { get; set; }
+		public CameraPosition CameraPosition { get; private set; } = new CameraPosition (new LatLng (0, 0), 2);
+		public int MapType { get; set; } = 1;
+		public event EventHandler<MarkerClickEventArgs> MarkerClick;
+		public event EventHandler<MapClickEventArgs> MapClick;
+		public event EventHandler<CameraMoveStartedEventArgs> CameraMoveStarted;
+		public event EventHandler CameraIdle;
+		public event EventHandler CameraMove;
+
+		public void SetPadding (int left, int top, int right, int bottom) { }
+		public Marker AddMarker (MarkerOptions options) { var m = new Marker (options); markers.Add (m); return m; }
+		public void Clear () { markers.Clear (); }
+		public void MoveCamera (CameraUpdate update) { CameraPosition = update.Apply (CameraPosition); CameraIdle?.Invoke (this, EventArgs.Empty); }
+		public void AnimateCamera (CameraUpdate update) { MoveCamera (update); }
+		public void AnimateCamera (CameraUpdate update, ICancelableCallback callback) { MoveCamera (update); Android.Host.Device.Post (callback.OnFinish); }
+		public void AnimateCamera (CameraUpdate update, int durationMs, ICancelableCallback callback) { AnimateCamera (update, callback); }
+		public void SetMapStyle (MapStyleOptions style) { }
+		/// A tap on a marker, as the device's user would make it.
+		public bool PerformMarkerClick (Marker marker) { var args = new MarkerClickEventArgs (true, marker); MarkerClick?.Invoke (this, args); return args.Handled; }
+		public IList<Marker> Markers => markers;
+	}
+
+	public class CameraUpdate : Java.Lang.Object
+	{
+		readonly Func<CameraPosition, CameraPosition> apply;
+		internal CameraUpdate (Func<CameraPosition, CameraPosition> apply) { this.apply = apply; }
+		internal CameraPosition Apply (CameraPosition current) { return apply (current); }
+	}
+
+	public static class CameraUpdateFactory
+	{
+		public static CameraUpdate NewLatLng (LatLng latLng) { return new CameraUpdate (c => new CameraPosition (latLng, c.Zoom)); }
+		public static CameraUpdate NewLatLngZoom (LatLng latLng, float zoom) { return new CameraUpdate (c => new CameraPosition (latLng, zoom)); }
+		public static CameraUpdate NewCameraPosition (CameraPosition cameraPosition) { return new CameraUpdate (c => cameraPosition); }
+		public static CameraUpdate NewLatLngBounds (LatLngBounds bounds, int padding) { return new CameraUpdate (c => new CameraPosition (bounds.Center, c.Zoom)); }
+		public static CameraUpdate NewLatLngBounds (LatLngBounds bounds, int width, int height, int padding) { return NewLatLngBounds (bounds, padding); }
+		public static CameraUpdate ZoomTo (float zoom) { return new CameraUpdate (c => new CameraPosition (c.Target, zoom)); }
+	}
+
+	public static class MapsInitializer
+	{
+		public static void Initialize (Android.Content.Context context) { }
+	}
+}
+
+namespace Android.Gms.Maps.Model
+{
+	public sealed class LatLng : Java.Lang.Object
+	{
+		public LatLng (double latitude, double longitude) { Latitude = latitude; Longitude = longitude; }
+		public double Latitude { get; }
+		public double Longitude { get; }
+	}
+
+	public sealed class LatLngBounds : Java.Lang.Object
+	{
+		public LatLngBounds (LatLng southwest, LatLng northeast) { Southwest = southwest; Northeast = northeast; }
+		public LatLng Southwest { get; }
+		public LatLng Northeast { get; }
+		public LatLng Center => new LatLng ((Southwest.Latitude + Northeast.Latitude) / 2, (Southwest.Longitude + Northeast.Longitude) / 2);
+
+		public sealed class Builder : Java.Lang.Object
+		{
+			double south = double.MaxValue, west = double.MaxValue, north = double.MinValue, east = double.MinValue;
+			public Builder Include (LatLng point)
+			{
+				south = Math.Min (south, point.Latitude); north = Math.Max (north, point.Latitude);
+				west = Math.Min (west, point.Longitude); east = Math.Max (east, point.Longitude);
+				return this;
+			}
+			public LatLngBounds Build () { return new LatLngBounds (new LatLng (south, west), new LatLng (north, east)); }
+		}
+	}
+
+	public sealed class CameraPosition : Java.Lang.Object
+	{
+		public CameraPosition (LatLng target, float zoom) { Target = target; Zoom = zoom; }
+		public LatLng Target { get; }
+		public float Zoom { get; }
+
+		public sealed class Builder : Java.Lang.Object
+		{
+			LatLng target = new LatLng (0, 0);
+			float zoom;
+			public Builder Target (LatLng value) { target = value; return this; }
+			public Builder Zoom (float value) { zoom = value; return this; }
+			public Builder Bearing (float value) { return this; }
+			public Builder Tilt (float value) { return this; }
+			public CameraPosition Build () { return new CameraPosition (target, zoom); }
+		}
+	}
+
+	public sealed class BitmapDescriptor : Java.Lang.Object { }
+
+	public static class BitmapDescriptorFactory
+	{
+		public static BitmapDescriptor FromBitmap (Bitmap image) { return new BitmapDescriptor (); }
+		public static BitmapDescriptor FromResource (int resourceId) { return new BitmapDescriptor (); }
+		public static BitmapDescriptor DefaultMarker () { return new BitmapDescriptor (); }
+	}
+
+	public sealed class MarkerOptions : Java.Lang.Object
+	{
+		public LatLng Position { get; private set; }
+		public string Title { get; private set; }
+		public string Snippet { get; private set; }
+		public float Alpha { get; private set; } = 1;
+		public MarkerOptions SetPosition (LatLng position) { Position = position; return this; }
+		public MarkerOptions SetTitle (string title) { Title = title; return this; }
+		public MarkerOptions SetSnippet (string snippet) { Snippet = snippet; return this; }
+		public MarkerOptions SetIcon (BitmapDescriptor icon) { return this; }
+		public MarkerOptions SetAlpha (float alpha) { Alpha = alpha; return this; }
+		public MarkerOptions Anchor (float u, float v) { return this; }
+	}
+
+	public sealed class Marker : Java.Lang.Object
+	{
+		internal Marker (MarkerOptions options) { Position = options.Position; Title = options.Title; Alpha = options.Alpha; }
+		public LatLng Position { get; set; }
+		public string Title { get; set; }
+		public float Alpha { get; set; }
+		public bool Visible { get; set; } = true;
+		public Java.Lang.Object Tag { get; set; }
+		public void SetIcon (BitmapDescriptor icon) { }
+		public void ShowInfoWindow () { }
+		public void HideInfoWindow () { }
+		public void Remove () { Visible = false; }
+	}
+
+	public sealed class MapStyleOptions : Java.Lang.Object
+	{
+		public MapStyleOptions (string json) { }
+		public static MapStyleOptions LoadRawResourceStyle (Android.Content.Context context, int resourceId) { return new MapStyleOptions ("[]"); }
+	}
+}

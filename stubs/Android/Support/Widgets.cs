@@ -1,0 +1,505 @@
+// Stands in for Android.Support.V7.Widget (RecyclerView with its adapter, view holders and layout
+// managers; Toolbar; CardView; AppCompat widgets), Android.Support.V4.Widget and
+// Android.Support.Design.Widget (AppBarLayout, CoordinatorLayout, TabLayout, TextInputLayout...).
+// A RecyclerView binds every item of its adapter, each item view a child, so that the screen print
+// shows them all and click works on them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.OS;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.Support.V7.Widget
+{
+	using View = Android.Views.View;
+
+	public class RecyclerView : ViewGroup
+	{
+		public const int NoPosition = -1;
+		public const int ScrollStateIdle = 0;
+		public const int ScrollStateDragging = 1;
+		public const int ScrollStateSettling = 2;
+		public const int Horizontal = 0;
+		public const int Vertical = 1;
+
+		Adapter adapter;
+		readonly List<ViewHolder> holders = new List<ViewHolder> ();
+		readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener> ();
+		readonly List<ItemDecoration> decorations = new List<ItemDecoration> ();
+
+		public RecyclerView (Context context) : base (context) { }
+		public RecyclerView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public RecyclerView (Context context, IAttributeSet attrs, int defStyle) : base (context, attrs, defStyle) { }
+		protected RecyclerView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		public LayoutManager GetLayoutManager () { return layoutManager; }
+		public void SetLayoutManager (LayoutManager layout) { layoutManager = layout; if (layout != null) layout.Recycler = this; }
+		LayoutManager layoutManager;
+		public ItemAnimator GetItemAnimator () { return itemAnimator; }
+		public void SetItemAnimator (ItemAnimator animator) { itemAnimator = animator; }
+		ItemAnimator itemAnimator;
+		public bool HasFixedSize { get; set; }
+		public void SetHasFixedSize (bool hasFixedSize) { HasFixedSize = hasFixedSize; }
+		public bool NestedScrollingEnabled { get; set; } = true;
+		public int ScrollState => ScrollStateIdle;
+		public OnFlingListener GetOnFlingListener () { return flingListener; }
+		public void SetOnFlingListener (OnFlingListener value) { flingListener = value; }
+		OnFlingListener flingListener;
+		public void SetRecycledViewPool (RecycledViewPool pool) { }
+		public void SetItemViewCacheSize (int size) { }
+
+		public Adapter GetAdapter () { return adapter; }
+		public void SetAdapter (Adapter value)
+		{
+			if (adapter != null)
+				adapter.Changed -= Rebind;
+			adapter = value;
+			if (adapter != null)
+				adapter.Changed += Rebind;
+			Rebind ();
+		}
+		public void SwapAdapter (Adapter value, bool removeAndRecycleExistingViews) { SetAdapter (value); }
+
+		/// Creates and binds a holder for every item of the adapter.
+		void Rebind ()
+		{
+			foreach (var h in holders)
+				adapter?.OnViewDetachedFromWindow (h);
+			holders.Clear ();
+			RemoveAllViews ();
+			if (adapter == null)
+				return;
+			int count = adapter.ItemCount;
+			for (int position = 0; position < count; position++) {
+				int type = adapter.GetItemViewType (position);
+				var holder = adapter.OnCreateViewHolder (this, type);
+				holder.Owner = this;
+				holder.ItemViewType = type;
+				holder.Position_ = position;
+				adapter.OnBindViewHolder (holder, position, new List<Java.Lang.Object> ());
+				holders.Add (holder);
+				AddView (holder.ItemView);
+				adapter.OnViewAttachedToWindow (holder);
+			}
+		}
+
+		public ViewHolder FindViewHolderForAdapterPosition (int position) { return holders.FirstOrDefault (h => h.Position_ == position); }
+		public ViewHolder FindViewHolderForLayoutPosition (int position) { return FindViewHolderForAdapterPosition (position); }
+		public ViewHolder FindContainingViewHolder (View view) { while (view != null && !(view.Parent == this)) view = view.Parent as View; return view == null ? null : GetChildViewHolder (view); }
+		public ViewHolder GetChildViewHolder (View child) { return holders.FirstOrDefault (h => h.ItemView == child); }
+		public int GetChildAdapterPosition (View child) { return GetChildViewHolder (child)?.Position_ ?? NoPosition; }
+		public int GetChildLayoutPosition (View child) { return GetChildAdapterPosition (child); }
+		public View FindChildViewUnder (float x, float y) { return null; }
+		public void ScrollToPosition (int position) { layoutManager?.ScrollToPosition (position); NotifyScrolled (); }
+		public void SmoothScrollToPosition (int position) { ScrollToPosition (position); }
+		public void SmoothScrollBy (int dx, int dy) { NotifyScrolled (); }
+		public new void ScrollBy (int x, int y) { NotifyScrolled (); }
+		public void StopScroll () { }
+		public bool Fling (int velocityX, int velocityY) { return false; }
+		public void AddOnScrollListener (OnScrollListener listener) { scrollListeners.Add (listener); }
+		public void RemoveOnScrollListener (OnScrollListener listener) { scrollListeners.Remove (listener); }
+		public void ClearOnScrollListeners () { scrollListeners.Clear (); }
+		public void AddItemDecoration (ItemDecoration decor) { decorations.Add (decor); }
+		public void AddItemDecoration (ItemDecoration decor, int index) { decorations.Insert (index, decor); }
+		public void RemoveItemDecoration (ItemDecoration decor) { decorations.Remove (decor); }
+		public int ItemDecorationCount => decorations.Count;
+		public void AddOnItemTouchListener (IOnItemTouchListener listener) { }
+		public void InvalidateItemDecorations () { }
+		public event EventHandler<ScrollEventArgs> Scroll;
+		public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
+
+		void NotifyScrolled ()
+		{
+			foreach (var l in scrollListeners.ToArray ())
+				l.OnScrolled (this, 0, 0);
+			Scroll?.Invoke (this, new ScrollEventArgs (0, 0));
+		}
+
+		public class ScrollEventArgs : EventArgs
+		{
+			public ScrollEventArgs (int dx, int dy) { Dx = dx; Dy = dy; }
+			public int Dx { get; }
+			public int Dy { get; }
+		}
+
+		public class ScrollStateChangedEventArgs : EventArgs
+		{
+			public ScrollStateChangedEventArgs (int newState) { NewState = newState; }
+			public int NewState { get; }
+		}
+
+		public abstract class Adapter : Java.Lang.Object
+		{
+			internal event Action Changed;
+			protected Adapter () { }
+			protected Adapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+			public abstract int ItemCount { get; }
+			public abstract ViewHolder OnCreateViewHolder (ViewGroup parent, int viewType);
+			public abstract void OnBindViewHolder (ViewHolder holder, int position);
+			public virtual void OnBindViewHolder (ViewHolder holder, int position, IList<Java.Lang.Object> payloads) { OnBindViewHolder (holder, position); }
+			public virtual int GetItemViewType (int position) { return 0; }
+			public virtual long GetItemId (int position) { return NoId; }
+			public bool HasStableIds { get; set; }
+			public void SetHasStableIds (bool hasStableIds) { HasStableIds = hasStableIds; }
+			public virtual void OnViewRecycled (Java.Lang.Object holder) { }
+			public virtual void OnViewAttachedToWindow (Java.Lang.Object holder) { }
+			public virtual void OnViewDetachedFromWindow (Java.Lang.Object holder) { }
+			public virtual void OnAttachedToRecyclerView (RecyclerView recyclerView) { }
+			public virtual void OnDetachedFromRecyclerView (RecyclerView recyclerView) { }
+			public void NotifyDataSetChanged () { Changed?.Invoke (); }
+			public void NotifyItemChanged (int position) { Changed?.Invoke (); }
+			public void NotifyItemChanged (int position, Java.Lang.Object payload) { Changed?.Invoke (); }
+			public void NotifyItemInserted (int position) { Changed?.Invoke (); }
+			public void NotifyItemRemoved (int position) { Changed?.Invoke (); }
+			public void NotifyItemMoved (int fromPosition, int toPosition) { Changed?.Invoke (); }
+			public void NotifyItemRangeChanged (int positionStart, int itemCount) { Changed?.Invoke (); }
+			public void NotifyItemRangeChanged (int positionStart, int itemCount, Java.Lang.Object payload) { Changed?.Invoke (); }
+			public void NotifyItemRangeInserted (int positionStart, int itemCount) { Changed?.Invoke (); }
+			public void NotifyItemRangeRemoved (int positionStart, int itemCount) { Changed?.Invoke (); }
+			public void RegisterAdapterDataObserver (AdapterDataObserver observer) { Changed += observer.OnChanged; }
+			public void UnregisterAdapterDataObserver (AdapterDataObserver observer) { Changed -= observer.OnChanged; }
+		}
+
+		public abstract class AdapterDataObserver : Java.Lang.Object
+		{
+			public virtual void OnChanged () { }
+		}
+
+		public abstract class ViewHolder : Java.Lang.Object
+		{
+			internal RecyclerView Owner;
+			internal int Position_ = NoPosition;
+			protected ViewHolder (View itemView) { ItemView = itemView ?? throw new Java.Lang.IllegalArgumentException ("itemView may not be null"); }
+			protected ViewHolder (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+			public View ItemView { get; }
+			public int AdapterPosition => Position_;
+			public int LayoutPosition => Position_;
+			public int BindingAdapterPosition => Position_;
+			public int AbsoluteAdapterPosition => Position_;
+			public int OldPosition => NoPosition;
+			public int Position => Position_;
+			public long ItemId => Owner?.adapter?.GetItemId (Position_) ?? NoId;
+			public int ItemViewType { get; internal set; }
+			public bool IsRecyclable { get; set; } = true;
+			public void SetIsRecyclable (bool recyclable) { IsRecyclable = recyclable; }
+		}
+
+		public abstract class LayoutManager : Java.Lang.Object
+		{
+			internal RecyclerView Recycler;
+			public virtual void ScrollToPosition (int position) { }
+			public virtual bool CanScrollVertically () { return true; }
+			public virtual bool CanScrollHorizontally () { return false; }
+			public int ChildCount => Recycler?.ChildCount ?? 0;
+			public int ItemCount => Recycler?.adapter?.ItemCount ?? 0;
+			public View GetChildAt (int index) { return Recycler?.GetChildAt (index); }
+			public View FindViewByPosition (int position) { return Recycler?.FindViewHolderForAdapterPosition (position)?.ItemView; }
+			public int GetPosition (View view) { return Recycler?.GetChildAdapterPosition (view) ?? NoPosition; }
+			public int Width => Recycler?.Width ?? 0;
+			public int Height => Recycler?.Height ?? 0;
+			public int PaddingLeft => 0;
+			public int PaddingRight => 0;
+			public virtual void SmoothScrollToPosition (RecyclerView recyclerView, State state, int position) { ScrollToPosition (position); }
+			public void StartSmoothScroll (SmoothScroller smoothScroller) { ScrollToPosition (smoothScroller.TargetPosition); }
+			public virtual bool IsAutoMeasureEnabled => true;
+			public int GetDecoratedLeft (View child) { return child.Left; }
+			public int GetDecoratedRight (View child) { return child.Right; }
+			public int GetDecoratedTop (View child) { return child.Top; }
+			public int GetDecoratedBottom (View child) { return child.Bottom; }
+			public int GetDecoratedMeasuredWidth (View child) { return child.Width; }
+		}
+
+		public class State : Java.Lang.Object
+		{
+			public int ItemCount => 0;
+		}
+
+
+		public abstract class ItemDecoration : Java.Lang.Object
+		{
+			public virtual void GetItemOffsets (Rect outRect, View view, RecyclerView parent, State state) { }
+			public virtual void OnDraw (Canvas c, RecyclerView parent, State state) { }
+			public virtual void OnDrawOver (Canvas c, RecyclerView parent, State state) { }
+		}
+
+		public abstract class OnScrollListener : Java.Lang.Object
+		{
+			public virtual void OnScrolled (RecyclerView recyclerView, int dx, int dy) { }
+			public virtual void OnScrollStateChanged (RecyclerView recyclerView, int newState) { }
+		}
+
+		public abstract class OnFlingListener : Java.Lang.Object
+		{
+			public abstract bool OnFling (int velocityX, int velocityY);
+		}
+
+		public interface IOnItemTouchListener : IJavaObject { }
+
+		public class ItemAnimator : Java.Lang.Object
+		{
+			public long ChangeDuration { get; set; }
+			public long AddDuration { get; set; }
+			public long RemoveDuration { get; set; }
+			public long MoveDuration { get; set; }
+		}
+
+		public class RecycledViewPool : Java.Lang.Object
+		{
+			public void SetMaxRecycledViews (int viewType, int max) { }
+		}
+
+		public abstract class SmoothScroller : Java.Lang.Object
+		{
+			public interface IScrollVectorProvider : IJavaObject { PointF ComputeScrollVectorForPosition (int targetPosition); }
+			public int TargetPosition { get; set; }
+		}
+	}
+
+	public class DefaultItemAnimator : RecyclerView.ItemAnimator
+	{
+		public bool SupportsChangeAnimations { get; set; }
+	}
+
+	public abstract class SimpleItemAnimator : RecyclerView.ItemAnimator
+	{
+		public bool SupportsChangeAnimations { get; set; }
+	}
+
+	public class LinearLayoutManager : RecyclerView.LayoutManager, RecyclerView.SmoothScroller.IScrollVectorProvider
+	{
+		public PointF ComputeScrollVectorForPosition (int targetPosition) { return Orientation == Horizontal ? new PointF (1, 0) : new PointF (0, 1); }
+		public const int Horizontal = 0;
+		public const int Vertical = 1;
+		int first;
+		public LinearLayoutManager (Context context) { }
+		public LinearLayoutManager (Context context, int orientation, bool reverseLayout) { Orientation = orientation; ReverseLayout = reverseLayout; }
+		public LinearLayoutManager (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) { }
+		public int Orientation { get; set; } = Vertical;
+		public bool ReverseLayout { get; set; }
+		public bool StackFromEnd { get; set; }
+		public override bool CanScrollVertically () { return Orientation == Vertical; }
+		public override bool CanScrollHorizontally () { return Orientation == Horizontal; }
+		public override void ScrollToPosition (int position) { first = Math.Max (0, position); }
+		public void ScrollToPositionWithOffset (int position, int offset) { ScrollToPosition (position); }
+		public int FindFirstVisibleItemPosition () { return ItemCount == 0 ? RecyclerView.NoPosition : Math.Min (first, ItemCount - 1); }
+		public int FindFirstCompletelyVisibleItemPosition () { return FindFirstVisibleItemPosition (); }
+		public int FindLastVisibleItemPosition () { return ItemCount - 1; }
+		public int FindLastCompletelyVisibleItemPosition () { return ItemCount - 1; }
+	}
+
+	public class GridLayoutManager : LinearLayoutManager
+	{
+		public GridLayoutManager (Context context, int spanCount) : base (context) { SpanCount = spanCount; }
+		public GridLayoutManager (Context context, int spanCount, int orientation, bool reverseLayout) : base (context, orientation, reverseLayout) { SpanCount = spanCount; }
+		public int SpanCount { get; set; }
+		public SpanSizeLookup GetSpanSizeLookup () { return lookup; }
+		public void SetSpanSizeLookup (SpanSizeLookup value) { lookup = value; }
+		SpanSizeLookup lookup;
+
+		public abstract class SpanSizeLookup : Java.Lang.Object
+		{
+			public abstract int GetSpanSize (int position);
+		}
+	}
+
+	public class StaggeredGridLayoutManager : RecyclerView.LayoutManager
+	{
+		public StaggeredGridLayoutManager (int spanCount, int orientation) { }
+	}
+
+	public abstract class SnapHelper : RecyclerView.OnFlingListener
+	{
+		protected virtual RecyclerView.SmoothScroller CreateScroller (RecyclerView.LayoutManager layoutManager) { return new SnapScroller (); }
+		protected virtual LinearSmoothScroller CreateSnapScroller (RecyclerView.LayoutManager layoutManager) { return new SnapScroller (); }
+		class SnapScroller : LinearSmoothScroller { public SnapScroller () : base (null) { } }
+		RecyclerView attached;
+		public virtual void AttachToRecyclerView (RecyclerView recyclerView) { attached = recyclerView; }
+		public abstract int [] CalculateDistanceToFinalSnap (RecyclerView.LayoutManager layoutManager, View targetView);
+		public abstract View FindSnapView (RecyclerView.LayoutManager layoutManager);
+		public abstract int FindTargetSnapPosition (RecyclerView.LayoutManager layoutManager, int velocityX, int velocityY);
+		public override bool OnFling (int velocityX, int velocityY) { return false; }
+		public virtual int [] CalculateScrollDistance (int velocityX, int velocityY) { return new int [2]; }
+	}
+
+	public class LinearSmoothScroller : RecyclerView.SmoothScroller
+	{
+		public LinearSmoothScroller (Context context) { }
+		protected virtual float CalculateSpeedPerPixel (DisplayMetrics displayMetrics) { return 1; }
+	}
+
+	public class LinearSnapHelper : SnapHelper
+	{
+		public override int [] CalculateDistanceToFinalSnap (RecyclerView.LayoutManager layoutManager, View targetView) { return new int [2]; }
+		public override View FindSnapView (RecyclerView.LayoutManager layoutManager) { return layoutManager.ChildCount > 0 ? layoutManager.GetChildAt (0) : null; }
+		public override int FindTargetSnapPosition (RecyclerView.LayoutManager layoutManager, int velocityX, int velocityY) { return RecyclerView.NoPosition; }
+	}
+
+	public class PagerSnapHelper : LinearSnapHelper { }
+
+	public class Toolbar : ViewGroup
+	{
+		public class NavigationClickEventArgs : EventArgs { }
+		public class MenuItemClickEventArgs : EventArgs
+		{
+			public MenuItemClickEventArgs (bool handled, IMenuItem item) { Handled = handled; Item = item; }
+			public bool Handled { get; set; }
+			public IMenuItem Item { get; }
+		}
+		public interface IOnMenuItemClickListener : IJavaObject { bool OnMenuItemClick (IMenuItem item); }
+
+		View.IOnClickListener navigationListener;
+		public Toolbar (Context context) : base (context) { }
+		public Toolbar (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public Toolbar (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+		protected Toolbar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public string Title { get; set; }
+		public string Subtitle { get; set; }
+		public Drawable NavigationIcon { get; set; }
+		public Drawable OverflowIcon { get; set; }
+		public IMenu Menu => menu ?? (menu = new Android.Views.Menu (Context));
+		IMenu menu;
+		public int ContentInsetStart { get; private set; }
+		public event EventHandler<NavigationClickEventArgs> NavigationClick;
+		public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
+		public void SetNavigationOnClickListener (View.IOnClickListener listener) { navigationListener = listener; }
+		public void SetNavigationIcon (int resId) { NavigationIcon = new ColorDrawable (Color.Transparent); }
+		public void SetTitleTextColor (Color color) { }
+		public void SetSubtitleTextColor (Color color) { }
+		public void SetContentInsetsAbsolute (int contentInsetLeft, int contentInsetRight) { ContentInsetStart = contentInsetLeft; }
+		public void SetContentInsetsRelative (int contentInsetStart, int contentInsetEnd) { ContentInsetStart = contentInsetStart; }
+		public void SetOnMenuItemClickListener (IOnMenuItemClickListener listener) { }
+		public void InflateMenu (int resId) { new MenuInflater (Context).Inflate (resId, Menu); }
+		public void SetTitle (int resId) { Title = Context.GetString (resId); }
+		/// The navigation (up) button, as a tap on it does.
+		public void PerformNavigationClick ()
+		{
+			navigationListener?.OnClick (this);
+			NavigationClick?.Invoke (this, new NavigationClickEventArgs ());
+		}
+	}
+
+	public class CardView : FrameLayout
+	{
+		public CardView (Context context) : base (context) { }
+		public CardView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public CardView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+		protected CardView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public float Radius { get; set; }
+		public float CardElevation { get; set; }
+		public float MaxCardElevation { get; set; }
+		public bool PreventCornerOverlap { get; set; }
+		public bool UseCompatPadding { get; set; }
+		public Android.Content.Res.ColorStateList CardBackgroundColor { get; private set; }
+		public void SetCardBackgroundColor (Color color) { CardBackgroundColor = Android.Content.Res.ColorStateList.ValueOf (color); }
+		public void SetCardBackgroundColor (Android.Content.Res.ColorStateList color) { CardBackgroundColor = color; }
+		public void SetContentPadding (int left, int top, int right, int bottom) { SetPadding (left, top, right, bottom); }
+	}
+
+	public class AppCompatTextView : TextView
+	{
+		public AppCompatTextView (Context context) : base (context) { }
+		public AppCompatTextView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public AppCompatTextView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+		protected AppCompatTextView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+
+	public class AppCompatEditText : EditText
+	{
+		public AppCompatEditText (Context context) : base (context) { }
+		public AppCompatEditText (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public AppCompatEditText (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+		protected AppCompatEditText (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+
+	public class AppCompatButton : Button
+	{
+		public AppCompatButton (Context context) : base (context) { }
+		public AppCompatButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public AppCompatButton (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+	}
+
+	public class AppCompatImageView : ImageView
+	{
+		public AppCompatImageView (Context context) : base (context) { }
+		public AppCompatImageView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public AppCompatImageView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+		protected AppCompatImageView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+
+	public class AppCompatImageButton : ImageButton
+	{
+		public AppCompatImageButton (Context context) : base (context) { }
+		public AppCompatImageButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public AppCompatImageButton (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+	}
+
+	public class AppCompatCheckBox : CheckBox
+	{
+		public AppCompatCheckBox (Context context) : base (context) { }
+		public AppCompatCheckBox (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public AppCompatCheckBox (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+		public Android.Content.Res.ColorStateList SupportButtonTintList { get; set; }
+	}
+
+	public class AppCompatRadioButton : RadioButton
+	{
+		public AppCompatRadioButton (Context context) : base (context) { }
+		public AppCompatRadioButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
+	}
+
+	public class AppCompatSeekBar : SeekBar
+	{
+		public AppCompatSeekBar (Context context) : base (context) { }
+		public AppCompatSeekBar (Context context, IAttributeSet attrs) : base (context, attrs) { }
+	}
+
+	public class SwitchCompat : CompoundButton
+	{
+		public SwitchCompat (Context context) : base (context) { }
+		public SwitchCompat (Context context, IAttributeSet attrs) : base (context, attrs) { }
+	}
+
+	public class SearchView : LinearLayout
+	{
+		public SearchView (Context context) : base (context) { }
+		public SearchView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public string Query { get; private set; }
+		public void SetQuery (string query, bool submit) { Query = query; }
+		public string QueryHint { get; set; }
+	}
+
+	public class ListPopupWindow : Java.Lang.Object { }
+}
+
+namespace AndroidX.Core.Widget
+{
+	using View = Android.Views.View;
+
+	public class NestedScrollView : FrameLayout
+	{
+		public interface IOnScrollChangeListener : IJavaObject { void OnScrollChange (NestedScrollView v, int scrollX, int scrollY, int oldScrollX, int oldScrollY); }
+		public NestedScrollView (Context context) : base (context) { }
+		public NestedScrollView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public NestedScrollView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+		protected NestedScrollView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public void SmoothScrollTo (int x, int y) { ScrollTo (x, y); }
+		public bool FullScroll (FocusSearchDirection direction) { return true; }
+		public void SetOnScrollChangeListener (IOnScrollChangeListener listener) { }
+		public bool NestedScrollingEnabled { get; set; } = true;
+	}
+
+	public class TextViewCompat : Java.Lang.Object
+	{
+		public static void SetTextAppearance (TextView textView, int resId) { textView.SetTextAppearance (resId); }
+		public static void SetAutoSizeTextTypeWithDefaults (TextView textView, int autoSizeTextType) { }
+		public static void SetAutoSizeTextTypeUniformWithConfiguration (TextView textView, int autoSizeMinTextSize, int autoSizeMaxTextSize, int autoSizeStepGranularity, int unit) { }
+		public static int GetMaxLines (TextView textView) { return textView.MaxLines; }
+		public const int AutoSizeTextTypeUniform = 1;
+	}
+	}
