@@ -25,6 +25,7 @@ namespace Android.OS
 		public static readonly string Display = "STANDIN";
 		public static readonly string Bootloader = "unknown";
 		public static readonly string [] SupportedAbis = { "x86_64", "arm64-v8a" };
+		public static readonly string CpuAbi = "x86_64";
 
 		public static class VERSION
 		{

@@ -1,5 +1,6 @@
-// Stands in for the library Resource classes (HockeyApp, Stripe, Android) whose id fields the app's
-// generated Resource.designer.cs files assign at start: the fields those files name, nothing more.
+// Stands in for the library Resource classes (HockeyApp, Stripe) whose id fields the app's generated
+// Resource.designer.cs files assign at start (the fields those files name, nothing more), and for the
+// platform's android.R ids the app names.
 
 namespace HockeyApp
 {
@@ -210,11 +211,29 @@ namespace Stripe
 
 namespace Android
 {
+	/// The platform's own resource ids the app names (android.R), with the platform's values.
 	public partial class Resource
 	{
+		public class Attribute
+		{
+			public const int ActionBarSize = 16843499;
+		}
+
+		public class Color
+		{
+			public const int Transparent = 17170445;
+			public const int White = 17170443;
+		}
+
+		public class Id
+		{
+			public const int Home = 16908332;
+		}
+
 		public class Style
 		{
-			public static int ThemeTranslucentNoTitleBar;
+			public const int ThemeBlackNoTitleBar = 16973830;
+			public const int ThemeTranslucentNoTitleBar = 16973839;
 		}
 	}
 }

@@ -368,8 +368,10 @@ namespace Android.Support.V4.App
 				return;
 			f.IsRemoving = true;
 			(f as global::AndroidX.Fragment.App.DialogFragment)?.CloseDialog ();
-			f.PerformPause ();
-			f.PerformStop ();
+			if (f.Resumed) {
+				f.PerformPause ();
+				f.PerformStop ();
+			}
 			if (f.View?.Parent is ViewGroup container)
 				container.RemoveView (f.View);
 			f.PerformDestroy ();
@@ -383,8 +385,8 @@ namespace Android.Support.V4.App
 			f.OnHiddenChanged (hidden);
 		}
 
-		internal void ResumeAll () { foreach (var f in fragments.ToList ()) { f.PerformStart (); f.PerformResume (); } }
-		internal void PauseAll () { foreach (var f in fragments.ToList ()) { f.PerformPause (); f.PerformStop (); } }
+		internal void ResumeAll () { foreach (var f in fragments.ToList ()) if (!f.Resumed) { f.PerformStart (); f.PerformResume (); } }
+		internal void PauseAll () { foreach (var f in fragments.ToList ()) if (f.Resumed) { f.PerformPause (); f.PerformStop (); } }
 		internal void DestroyAll () { foreach (var f in fragments.ToList ()) RemoveFragment (f); }
 		internal bool DispatchBack () { return PopBackStackImmediate (); }
 
