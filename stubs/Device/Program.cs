@@ -18,7 +18,9 @@ namespace Device
 {
 	static class Program
 	{
-		const string Usage = "usage: Device [--app <assembly.dll>] [--resources <folder>] [--data <folder>]";
+		const string Usage = "usage: Device [--app <assembly.dll>] [--resources <folder>] [--data <folder>] [--settle <ms>]";
+		/// How long the UI loop must stay quiet before the screen is printed.
+		static int settle = 500;
 
 		static int Main (string [] args)
 		{
@@ -28,6 +30,7 @@ namespace Device
 				case "--app" when i + 1 < args.Length: appPath = args [++i]; break;
 				case "--resources" when i + 1 < args.Length: resources = args [++i]; break;
 				case "--data" when i + 1 < args.Length: data = args [++i]; break;
+				case "--settle" when i + 1 < args.Length && int.TryParse (args [i + 1], out settle): i++; break;
 				default:
 					Console.Error.WriteLine (Usage);
 					return 64;
@@ -47,7 +50,7 @@ namespace Device
 			var application = CreateApplication (assembly);
 			Android.Host.Device.Application = application;
 			Run (() => application.OnCreate (), "Application.OnCreate");
-			Android.Host.Device.RunUntilIdle ();
+			Settle ();
 
 			var launcher = FindLauncher (assembly);
 			if (launcher == null) {
@@ -56,7 +59,7 @@ namespace Device
 			}
 			var intent = new Intent (application, launcher).SetAction (Intent.ActionMain).AddCategory (Intent.CategoryLauncher);
 			Run (() => Activities.Start (application, intent, -1, null), "starting " + launcher.FullName);
-			Android.Host.Device.RunUntilIdle ();
+			Settle ();
 			Print ();
 
 			string line;
@@ -71,6 +74,7 @@ namespace Device
 				case "exit":
 					return 0;
 				case "screen":
+					Settle ();
 					Print ();
 					continue;
 				case "back":
@@ -88,7 +92,7 @@ namespace Device
 					Console.WriteLine ("? commands: click <id-name or text>, type <id-name> <text>, back, screen, quit");
 					continue;
 				}
-				Android.Host.Device.RunUntilIdle ();
+				Settle ();
 				if (Android.Host.Device.TopActivity == null && Android.Host.Device.Dialogs.Count == 0) {
 					Console.WriteLine ("(the app has no activity left)");
 					return 0;
@@ -97,6 +101,8 @@ namespace Device
 			}
 			return 0;
 		}
+
+		static void Settle () { Android.Host.Device.RunUntilIdle (settle, Math.Max (15000, settle * 4)); }
 
 		static void Run (Action action, string what)
 		{
@@ -122,7 +128,7 @@ namespace Device
 				Console.WriteLine ("[device] no [Application] class in " + assembly.GetName ().Name + "; a plain Application stands in");
 				return new Application ();
 			}
-			return (Application) Activator.CreateInstance (types [0]);
+			return (Application) Android.Host.Device.Create (types [0]);
 		}
 
 		static Type FindLauncher (Assembly assembly)

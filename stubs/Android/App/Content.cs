@@ -242,7 +242,7 @@ namespace Android.Content
 				if (intent.Action != null && f.HasAction (intent.Action))
 					Host.Device.Post (() => r.OnReceive (context, intent));
 			if (intent.Component?.Type != null && typeof (BroadcastReceiver).IsAssignableFrom (intent.Component.Type)) {
-				var receiver = (BroadcastReceiver) Activator.CreateInstance (intent.Component.Type);
+				var receiver = (BroadcastReceiver) Android.Host.Device.Create (intent.Component.Type);
 				Host.Device.Post (() => receiver.OnReceive (context, intent));
 			}
 		}

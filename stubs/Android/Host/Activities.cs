@@ -33,7 +33,7 @@ namespace Android.Host
 					return existing;
 				}
 			}
-			var activity = (Activity) Activator.CreateInstance (type);
+			var activity = (Activity) Device.Create (type);
 			activity.Attach (Device.Application);
 			activity.Intent = intent;
 			activity.Caller = from as Activity;
@@ -118,7 +118,7 @@ namespace Android.Host
 			var type = intent?.Component?.Type;
 			if (type == null || !typeof (Service).IsAssignableFrom (type))
 				return;
-			var service = (Service) Activator.CreateInstance (type);
+			var service = (Service) Device.Create (type);
 			service.Attach (Device.Application);
 			Device.Post (() => {
 				service.OnCreate ();

@@ -87,6 +87,16 @@ namespace Android.Host
 
 		public static Activity TopActivity => Activities.LastOrDefault ();
 
+		/// Creates an app class as Android does: by its parameterless constructor, or else by the
+		/// (IntPtr, JniHandleOwnership) one that the runtime calls for classes Java creates.
+		public static object Create (Type type)
+		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			if (type.GetConstructor (flags, null, Type.EmptyTypes, null) != null)
+				return Activator.CreateInstance (type, true);
+			return Activator.CreateInstance (type, flags, null, new object [] { IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer }, null);
+		}
+
 		/// Hands an exception that reached the host to the app's UnhandledExceptionRaiser; false
 		/// when nobody handled it.
 		public static bool ReportUnhandled (Exception e) { return Android.Runtime.AndroidEnvironment.Raise (e); }
