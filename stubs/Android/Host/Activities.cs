@@ -42,8 +42,17 @@ namespace Android.Host
 			previous?.PerformPause ();
 			stack.Add (activity);
 			activity.PerformCreate (state);
-			if (activity.IsFinishing)
+			if (activity.IsFinishing) {
+				// Finished in OnCreate: it never shows; the one below comes back.
+				stack.Remove (activity);
+				activity.PerformDestroy ();
+				if (previous != null && Device.TopActivity == previous) {
+					if (activity.Caller == previous && requestCode >= 0)
+						previous.PerformActivityResult (requestCode, activity.ResultCode, activity.ResultData);
+					previous.PerformResume ();
+				}
 				return activity;
+			}
 			activity.PerformStart ();
 			activity.PerformResume ();
 			previous?.PerformStop ();
@@ -61,13 +70,9 @@ namespace Android.Host
 			if (activity.IsFinishing && !Device.Activities.Contains (activity))
 				return;
 			activity.IsFinishing = true;
-			var stack = Device.Activities;
-			if (!activity.Created) {
-				// Finish called from OnCreate: the stand-in removes it once OnCreate returns.
-				Device.Post (() => Remove (activity));
-				return;
-			}
-			Remove (activity);
+			// Finish called from OnCreate: Start takes it off the stack once OnCreate returns.
+			if (activity.Created)
+				Remove (activity);
 		}
 
 		static void Remove (Activity activity)
