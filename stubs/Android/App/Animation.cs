@@ -29,15 +29,10 @@ namespace Android.Animation
 		public event EventHandler AnimationRepeat;
 
 		public virtual long Duration { get; set; } = 300;
-		public virtual long StartDelay { get; set; }
 		public bool IsRunning => running;
-		public bool IsStarted => running;
 		public virtual Animator SetDuration (long duration) { Duration = duration; return this; }
 		public virtual void SetInterpolator (ITimeInterpolator value) { }
 		public virtual void SetTarget (Java.Lang.Object target) { }
-		public void AddListener (IAnimatorListener listener) { listeners.Add (listener); }
-		public void RemoveListener (IAnimatorListener listener) { listeners.Remove (listener); }
-		public void RemoveAllListeners () { listeners.Clear (); }
 
 		public virtual void Start ()
 		{
@@ -74,14 +69,6 @@ namespace Android.Animation
 		public virtual void End () { Finish (); }
 	}
 
-	public class AnimatorListenerAdapter : Java.Lang.Object, Animator.IAnimatorListener
-	{
-		public virtual void OnAnimationStart (Animator animation) { }
-		public virtual void OnAnimationEnd (Animator animation) { }
-		public virtual void OnAnimationCancel (Animator animation) { }
-		public virtual void OnAnimationRepeat (Animator animation) { }
-	}
-
 	public class ValueAnimator : Animator
 	{
 		public interface IAnimatorUpdateListener : IJavaObject { void OnAnimationUpdate (ValueAnimator animation); }
@@ -103,7 +90,6 @@ namespace Android.Animation
 		public ValueAnimatorRepeatMode RepeatMode { get; set; }
 		public float AnimatedFraction { get; private set; }
 		public Java.Lang.Object AnimatedValue => values.Length == 0 ? null : evaluator != null && values.Length > 1 ? evaluator.Evaluate (AnimatedFraction, values [0], values [values.Length - 1]) : values [values.Length - 1];
-		public long CurrentPlayTime { get; set; }
 
 		public static ValueAnimator OfInt (params int [] values) { var a = new ValueAnimator (); a.SetIntValues (values); return a; }
 		public static ValueAnimator OfFloat (params float [] values) { var a = new ValueAnimator (); a.SetFloatValues (values); return a; }
@@ -115,8 +101,6 @@ namespace Android.Animation
 		public void SetEvaluator (ITypeEvaluator value) { evaluator = value; }
 		public new ValueAnimator SetDuration (long duration) { Duration = duration; return this; }
 		public void AddUpdateListener (IAnimatorUpdateListener listener) { updateListeners.Add (listener); }
-		public void RemoveUpdateListener (IAnimatorUpdateListener listener) { updateListeners.Remove (listener); }
-		public void RemoveAllUpdateListeners () { updateListeners.Clear (); }
 		public void Reverse () { Array.Reverse (values); Start (); }
 
 		internal override void Apply ()
@@ -142,7 +126,6 @@ namespace Android.Animation
 		public static ObjectAnimator OfObject (Java.Lang.Object target, string propertyName, ITypeEvaluator evaluator, params Java.Lang.Object [] values) { var a = new ObjectAnimator { target = target, property = propertyName }; a.SetEvaluator (evaluator); a.SetObjectValues (values); return a; }
 		public static ObjectAnimator OfArgb (Java.Lang.Object target, string propertyName, params int [] values) { return OfInt (target, propertyName, values); }
 		public override void SetTarget (Java.Lang.Object value) { target = value; }
-		public string PropertyName { get => property; set => property = value; }
 		public new ObjectAnimator SetDuration (long duration) { Duration = duration; return this; }
 
 		internal override void ApplyValue ()
@@ -166,9 +149,7 @@ namespace Android.Animation
 		readonly List<Animator> children = new List<Animator> ();
 		public void PlayTogether (params Animator [] items) { children.AddRange (items); }
 		public void PlayTogether (ICollection<Animator> items) { children.AddRange (items); }
-		public void PlaySequentially (params Animator [] items) { children.AddRange (items); }
 		public Builder Play (Animator anim) { children.Add (anim); return new Builder (this); }
-		public IList<Animator> ChildAnimations => children;
 		public new AnimatorSet SetDuration (long duration) { Duration = duration; return this; }
 		public override void Start () { foreach (var c in children) c.Start (); base.Start (); }
 
@@ -198,12 +179,9 @@ namespace Android.Animation
 	public class LayoutTransition : Java.Lang.Object
 	{
 		public void EnableTransitionType (LayoutTransitionType transitionType) { }
-		public void DisableTransitionType (LayoutTransitionType transitionType) { }
 		public void SetDuration (long duration) { }
 		public void SetDuration (LayoutTransitionType transitionType, long duration) { }
-		public void SetAnimator (LayoutTransitionType transitionType, Animator animator) { }
 		public void SetStartDelay (LayoutTransitionType transitionType, long delay) { }
-		public void SetAnimateParentHierarchy (bool animateParentHierarchy) { }
 	}
 }
 
@@ -216,12 +194,9 @@ namespace Android.Views.Animations
 		public virtual float GetInterpolation (float input) { return input; }
 	}
 
-	public class LinearInterpolator : BaseInterpolator { }
 	public class AccelerateInterpolator : BaseInterpolator { public AccelerateInterpolator () { } public AccelerateInterpolator (float factor) { } }
 	public class DecelerateInterpolator : BaseInterpolator { public DecelerateInterpolator () { } public DecelerateInterpolator (float factor) { } }
-	public class AccelerateDecelerateInterpolator : BaseInterpolator { }
 	public class OvershootInterpolator : BaseInterpolator { public OvershootInterpolator () { } public OvershootInterpolator (float tension) { } }
-	public class BounceInterpolator : BaseInterpolator { }
 
 	public enum Dimension { Absolute = 0, RelativeToSelf = 1, RelativeToParent = 2 }
 	public enum RepeatMode { Restart = 1, Reverse = 2 }
@@ -248,13 +223,10 @@ namespace Android.Views.Animations
 		public long Duration { get; set; }
 		public long StartOffset { get; set; }
 		public bool FillAfter { get; set; }
-		public bool FillBefore { get; set; }
 		public int RepeatCount { get; set; }
 		public RepeatMode RepeatMode { get; set; }
-		public IInterpolator Interpolator { get; set; }
 		public bool HasStarted { get; private set; }
 		public bool HasEnded { get; private set; }
-		public void SetAnimationListener (IAnimationListener value) { listener = value; }
 		public void Cancel () { HasEnded = true; }
 		public void Reset () { HasStarted = HasEnded = false; }
 		public void Start () { }
@@ -304,7 +276,6 @@ namespace Android.Views.Animations
 	public class AnimationSet : Animation
 	{
 		public AnimationSet (bool shareInterpolator) { }
-		public void AddAnimation (Animation a) { }
 	}
 
 	public class PlainAnimation : Animation { }
@@ -312,6 +283,5 @@ namespace Android.Views.Animations
 	public static class AnimationUtils
 	{
 		public static Animation LoadAnimation (Android.Content.Context context, int id) { return new PlainAnimation (); }
-		public static long CurrentAnimationTimeMillis () { return Environment.TickCount64; }
 	}
 }

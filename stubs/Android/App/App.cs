@@ -26,10 +26,8 @@ namespace Android.App
 		public bool Exported { get; set; }
 		public LaunchMode LaunchMode { get; set; }
 		public ScreenOrientation ScreenOrientation { get; set; }
-		public ConfigChanges ConfigurationChanges { get; set; }
 		public SoftInput WindowSoftInputMode { get; set; }
 		public Type ParentActivity { get; set; }
-		public string TaskAffinity { get; set; }
 		public bool ExcludeFromRecents { get; set; }
 	}
 
@@ -40,10 +38,6 @@ namespace Android.App
 		public string Icon { get; set; }
 		public string Label { get; set; }
 		public string Theme { get; set; }
-		public bool AllowBackup { get; set; }
-		public bool LargeHeap { get; set; }
-		public bool UsesCleartextTraffic { get; set; }
-		public string NetworkSecurityConfig { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class)]
@@ -78,12 +72,7 @@ namespace Android.App
 		public IntentFilterAttribute (string [] actions) { Actions = actions; }
 		public string [] Actions { get; }
 		public string [] Categories { get; set; }
-		public string DataScheme { get; set; }
-		public string DataHost { get; set; }
-		public string DataPathPrefix { get; set; }
-		public string [] DataSchemes { get; set; }
 		public int Priority { get; set; }
-		public bool AutoVerify { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Assembly, AllowMultiple = true)]
@@ -99,7 +88,6 @@ namespace Android.App
 		protected Application (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public static Context Context => Host.Device.Application;
 		public virtual void OnCreate () { }
-		public virtual void OnTerminate () { }
 		public virtual void OnLowMemory () { }
 		public virtual void OnTrimMemory (TrimMemory level) { }
 		public override Context ApplicationContext => this;
@@ -117,8 +105,6 @@ namespace Android.App
 		}
 
 		internal readonly List<IActivityLifecycleCallbacks> Callbacks = new List<IActivityLifecycleCallbacks> ();
-		public void RegisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback) { Callbacks.Add (callback); }
-		public void UnregisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback) { Callbacks.Remove (callback); }
 	}
 
 	public class Activity : ContextThemeWrapper
@@ -140,14 +126,11 @@ namespace Android.App
 		public Application Application => Host.Device.Application;
 		public bool IsFinishing { get; internal set; }
 		public bool IsDestroyed { get; internal set; }
-		public virtual bool IsChangingConfigurations => false;
 		public virtual string Title { get; set; }
 		public Java.Lang.ICharSequence TitleFormatted { get => Title == null ? null : new Java.Lang.String (Title); set => Title = value?.ToString (); }
 		public View CurrentFocus => null;
 		public virtual LayoutInflater LayoutInflater => LayoutInflater.From (this);
 		public virtual MenuInflater MenuInflater => new MenuInflater (this);
-		public ScreenOrientation RequestedOrientation { get; set; }
-		public ComponentName CallingActivity => Caller == null ? null : new ComponentName (this, Caller.GetType ());
 		public ComponentName ComponentName => new ComponentName (this, GetType ());
 		public Activity Parent => null;
 		internal View ContentView => content;
@@ -168,7 +151,6 @@ namespace Android.App
 		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) { }
 		public virtual void OnBackPressed () { Finish (); }
 		public virtual bool OnCreateOptionsMenu (IMenu menu) { return true; }
-		public virtual bool OnPrepareOptionsMenu (IMenu menu) { return true; }
 		public virtual bool OnOptionsItemSelected (IMenuItem item) { return false; }
 		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Permission [] grantResults) { }
 		public virtual void OnTrimMemory (TrimMemory level) { }
@@ -176,11 +158,7 @@ namespace Android.App
 		public virtual void OnWindowFocusChanged (bool hasFocus) { }
 		public virtual void OnAttachedToWindow () { }
 		public virtual void OnContentChanged () { }
-		public virtual bool OnKeyDown (Keycode keyCode, KeyEvent e) { return false; }
-		public virtual bool OnKeyUp (Keycode keyCode, KeyEvent e) { return false; }
 		public virtual bool DispatchTouchEvent (MotionEvent ev) { return false; }
-		public virtual bool OnSupportNavigateUp () { OnBackPressed (); return true; }
-		public virtual void OnUserInteraction () { }
 
 		// The lifecycle steps, called by the device's activity stack.
 		internal void PerformCreate (Bundle state) { OnCreate (state); Created = true; OnPostCreate (state); foreach (var c in Application?.Callbacks ?? new List<Application.IActivityLifecycleCallbacks> ()) c.OnActivityCreated (this, state); }
@@ -209,7 +187,6 @@ namespace Android.App
 		public virtual void SetContentView (int layoutResID) { SetContentView (LayoutInflater.Inflate (layoutResID, null)); }
 		public virtual void SetContentView (View view) { content = view; view?.AttachedToWindow (); OnContentChanged (); }
 		public virtual void SetContentView (View view, ViewGroup.LayoutParams @params) { SetContentView (view); }
-		public virtual void AddContentView (View view, ViewGroup.LayoutParams @params) { (content as ViewGroup)?.AddView (view, @params); }
 		public virtual View FindViewById (int id) { return content?.FindViewById (id); }
 		public virtual T FindViewById<T> (int id) where T : View { return content?.FindViewById (id) as T; }
 
@@ -217,16 +194,12 @@ namespace Android.App
 		public virtual void StartActivityForResult (Intent intent, int requestCode) { Host.Activities.Start (this, intent, requestCode, null); }
 		public virtual void StartActivityForResult (Intent intent, int requestCode, Bundle options) { StartActivityForResult (intent, requestCode); }
 		public virtual void StartActivityForResult (Type activityType, int requestCode) { StartActivityForResult (new Intent (this, activityType), requestCode); }
-		public void StartIntentSenderForResult (IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags) { }
 		public virtual void Finish () { Host.Activities.Finish (this); }
 		public void FinishAffinity () { Host.Activities.FinishAll (); }
-		public void FinishAndRemoveTask () { Finish (); }
-		public bool MoveTaskToBack (bool nonRoot) { return true; }
 		public void SetResult (Result resultCode) { ResultCode = resultCode; ResultData = null; }
 		public void SetResult (Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
 		public void RunOnUiThread (Action action) { if (Host.Device.IsUiThread) action (); else Host.Device.Post (action); }
 		public void RunOnUiThread (Java.Lang.IRunnable action) { RunOnUiThread (action.Run); }
-		public void OverridePendingTransition (int enterAnim, int exitAnim) { }
 		public virtual void InvalidateOptionsMenu () { OptionsMenu = new Menu (this); OnCreateOptionsMenu (OptionsMenu); }
 		public void RequestPermissions (string [] permissions, int requestCode)
 		{
@@ -236,14 +209,6 @@ namespace Android.App
 		public bool ShouldShowRequestPermissionRationale (string permission) { return false; }
 		public void SetTitle (int titleId) { Title = GetString (titleId); }
 		public bool RequestWindowFeature (WindowFeatures featureId) { return true; }
-		public void SetFinishOnTouchOutside (bool finish) { }
-		public void StartPostponedEnterTransition () { }
-		public void PostponeEnterTransition () { }
-		public Intent ParentActivityIntent => null;
-		public bool NavigateUpTo (Intent upIntent) { Finish (); return true; }
-		public bool ShouldUpRecreateTask (Intent targetIntent) { return false; }
-		public void Recreate () { }
-		public object LastNonConfigurationInstance => null;
 	}
 
 	public class Dialog : Java.Lang.Object, IDialogInterface
@@ -262,7 +227,6 @@ namespace Android.App
 		public Window Window { get; }
 		public bool IsShowing { get; private set; }
 		public virtual string Title { get; private set; }
-		public Activity OwnerActivity { get; set; }
 		public LayoutInflater LayoutInflater => LayoutInflater.From (Context);
 		internal View ContentView => content;
 
@@ -320,10 +284,8 @@ namespace Android.App
 		public virtual void SetTitle (Java.Lang.ICharSequence title) { Title = title?.ToString (); }
 		public void SetTitle (string title) { Title = title; }
 		public void SetCancelable (bool flag) { cancelable = flag; }
-		public void SetCanceledOnTouchOutside (bool cancel) { }
 		public void SetOnDismissListener (IDialogInterfaceOnDismissListener listener) { dismissListener = listener; }
 		public void SetOnCancelListener (IDialogInterfaceOnCancelListener listener) { cancelListener = listener; }
-		public void SetOnShowListener (IDialogInterfaceOnShowListener listener) { showListener = listener; }
 		public void SetOnKeyListener (IDialogInterfaceOnKeyListener listener) { }
 		public bool RequestWindowFeature (int featureId) { return true; }
 		public bool RequestWindowFeature (WindowFeatures featureId) { return true; }
@@ -338,7 +300,6 @@ namespace Android.App
 		public virtual StartCommandResult OnStartCommand (Intent intent, StartCommandFlags flags, int startId) { return StartCommandResult.NotSticky; }
 		public virtual void OnDestroy () { }
 		public abstract IBinder OnBind (Intent intent);
-		public void StopSelf () { }
 		public Application Application => Host.Device.Application;
 	}
 
@@ -366,20 +327,9 @@ namespace Android.App
 		internal Intent Intent { get; }
 		internal bool IsService { get; }
 		public IntentSender IntentSender => new IntentSender ();
-		public static PendingIntent GetActivity (Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent (context, intent, false); }
 		public static PendingIntent GetService (Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent (context, intent, true); }
-		public static PendingIntent GetBroadcast (Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent (context, intent, false); }
 		public void Send () { if (IsService) Context.StartService (Intent); else Context.SendBroadcast (Intent); }
 		public void Cancel () { }
 	}
 
-	public class ActivityManager : Java.Lang.Object
-	{
-		public class MemoryInfo : Java.Lang.Object
-		{
-			public long AvailMem;
-			public long TotalMem;
-			public bool LowMemory;
-		}
-	}
 }

@@ -12,7 +12,6 @@ using Android.Views;
 
 namespace Android.Content
 {
-	public enum FileCreationMode { Private = 0, Append = 32768, WorldReadable = 1, WorldWriteable = 2 }
 	[Flags] public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, SingleTop = 536870912, ClearTask = 32768, NoHistory = 1073741824, ReorderToFront = 131072, NoAnimation = 65536, GrantReadUriPermission = 1, GrantWriteUriPermission = 2, MultipleTask = 134217728, ExcludeFromRecents = 8388608 }
 	[Flags] public enum Bind { AutoCreate = 1 }
 	public enum TrimMemory { Complete = 80, Moderate = 60, Background = 40, UiHidden = 20, RunningCritical = 15, RunningLow = 10, RunningModerate = 5 }
@@ -27,10 +26,6 @@ namespace Android.Content
 		public const string TelephonyService = "phone";
 		public const string WifiService = "wifi";
 		public const string WindowService = "window";
-		public const string NotificationService = "notification";
-		public const string VibratorService = "vibrator";
-		public const string AudioService = "audio";
-		public const string TelecomService = "telecom";
 
 		protected Context () { }
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -44,10 +39,6 @@ namespace Android.Content
 		public virtual Android.Content.Res.Resources.Theme Theme => new Android.Content.Res.Resources.Theme ();
 		public virtual Java.IO.File FilesDir => new Java.IO.File (Path.Combine (Host.Device.DataFolder, "files"));
 		public virtual Java.IO.File CacheDir => new Java.IO.File (Path.Combine (Host.Device.DataFolder, "cache"));
-		public virtual Java.IO.File ExternalCacheDir => CacheDir;
-		public Java.IO.File GetExternalFilesDir (string type) { return FilesDir; }
-		public Java.IO.File GetDir (string name, FileCreationMode mode) { return new Java.IO.File (Path.Combine (Host.Device.DataFolder, "app_" + name)); }
-		public Java.IO.File GetDatabasePath (string name) { return new Java.IO.File (Path.Combine (Host.Device.DataFolder, "databases", name)); }
 		public virtual Android.Content.PM.PackageInfo PackageInfo => PackageManager.GetPackageInfo (PackageName, 0);
 		public virtual Looper MainLooper => Looper.MainLooper;
 		public virtual Java.Lang.ClassLoader ClassLoader => new Java.Lang.ClassLoader ();
@@ -58,28 +49,19 @@ namespace Android.Content
 		public Android.Graphics.Color GetColor (int id) { return Resources.GetColor (id); }
 		public Android.Graphics.Drawables.Drawable GetDrawable (int id) { return Resources.GetDrawable (id); }
 
-		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode) { return SharedPreferences.Open (name); }
 		public virtual Java.Lang.Object GetSystemService (string name) { return SystemServices.Get (name, this); }
 		public virtual void StartActivity (Intent intent) { Host.Activities.Start (this, intent, -1, null); }
 		public virtual void StartActivity (Intent intent, Bundle options) { StartActivity (intent); }
 		public virtual void StartActivity (Type type) { StartActivity (new Intent (this, type)); }
 		public virtual ComponentName StartService (Intent service) { Host.Activities.StartService (this, service); return service.Component; }
-		public virtual bool StopService (Intent service) { return true; }
 		public virtual void SendBroadcast (Intent intent) { Receivers.Send (this, intent); }
-		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) { Receivers.Register (receiver, filter); return null; }
-		public virtual void UnregisterReceiver (BroadcastReceiver receiver) { Receivers.Unregister (receiver); }
 		public virtual void GrantUriPermission (string toPackage, Android.Net.Uri uri, ActivityFlags modeFlags) { }
 		public virtual void RevokeUriPermission (Android.Net.Uri uri, ActivityFlags modeFlags) { }
 		public virtual Android.Content.PM.Permission CheckSelfPermission (string permission) { return Android.Content.PM.Permission.Granted; }
-		public virtual Android.Content.PM.Permission CheckCallingOrSelfPermission (string permission) { return Android.Content.PM.Permission.Granted; }
-		public virtual Stream OpenFileOutput (string name, FileCreationMode mode) { Directory.CreateDirectory (FilesDir.AbsolutePath); return File.Open (Path.Combine (FilesDir.AbsolutePath, name), mode == FileCreationMode.Append ? FileMode.Append : FileMode.Create); }
-		public virtual Stream OpenFileInput (string name) { return File.OpenRead (Path.Combine (FilesDir.AbsolutePath, name)); }
-		public virtual bool DeleteFile (string name) { var p = Path.Combine (FilesDir.AbsolutePath, name); bool had = File.Exists (p); File.Delete (p); return had; }
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs) { return new Android.Content.Res.TypedArray (); }
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs, int defStyleAttr, int defStyleRes) { return new Android.Content.Res.TypedArray (); }
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (int [] attrs) { return new Android.Content.Res.TypedArray (); }
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (int resid, int [] attrs) { return new Android.Content.Res.TypedArray (); }
-		public virtual void SetTheme (int resid) { }
 	}
 
 	public class ContextWrapper : Context
@@ -87,7 +69,6 @@ namespace Android.Content
 		Context baseContext;
 		public ContextWrapper (Context baseContext) { this.baseContext = baseContext; }
 		protected ContextWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-		public Context BaseContext => baseContext;
 		protected virtual void AttachBaseContext (Context @base) { baseContext = @base; }
 		internal void Attach (Context @base) { AttachBaseContext (@base); }
 	}
@@ -100,32 +81,21 @@ namespace Android.Content
 		public string PackageName { get; }
 		public string ClassName { get; }
 		internal Type Type { get; }
-		public string ShortClassName => ClassName;
 	}
 
 	public class Intent : Java.Lang.Object, IParcelable
 	{
 		public const string ActionView = "android.intent.action.VIEW";
 		public const string ActionSend = "android.intent.action.SEND";
-		public const string ActionSendto = "android.intent.action.SENDTO";
-		public const string ActionDial = "android.intent.action.DIAL";
-		public const string ActionCall = "android.intent.action.CALL";
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
 		public const string ActionGetContent = "android.intent.action.GET_CONTENT";
-		public const string ActionPick = "android.intent.action.PICK";
 		public const string ActionChooser = "android.intent.action.CHOOSER";
 		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
-		public const string CategoryDefault = "android.intent.category.DEFAULT";
-		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
-		public const string CategoryOpenable = "android.intent.category.OPENABLE";
 		public const string ExtraText = "android.intent.extra.TEXT";
-		public const string ExtraSubject = "android.intent.extra.SUBJECT";
-		public const string ExtraEmail = "android.intent.extra.EMAIL";
 		public const string ExtraStream = "android.intent.extra.STREAM";
 		public const string ExtraTitle = "android.intent.extra.TITLE";
 		public const string ExtraIntent = "android.intent.extra.INTENT";
-		public const string ExtraHtmlText = "android.intent.extra.HTML_TEXT";
 
 		Bundle extras;
 
@@ -139,7 +109,6 @@ namespace Android.Content
 
 		public string Action { get; set; }
 		public Android.Net.Uri Data { get; set; }
-		public string DataString => Data?.ToString ();
 		public string Type { get; set; }
 		public ComponentName Component { get; set; }
 		public ActivityFlags Flags { get; set; }
@@ -150,15 +119,11 @@ namespace Android.Content
 		Bundle Bag => extras ?? (extras = new Bundle ());
 
 		public Intent SetAction (string action) { Action = action; return this; }
-		public Intent SetData (Android.Net.Uri data) { Data = data; return this; }
 		public Intent SetType (string type) { Type = type; return this; }
-		public Intent SetDataAndType (Android.Net.Uri data, string type) { Data = data; Type = type; return this; }
 		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
 		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
-		public Intent SetPackage (string package) { Package = package; return this; }
 		public Intent SetClass (Context packageContext, Java.Lang.Class cls) { Component = new ComponentName (packageContext, cls); return this; }
 		public Intent SetClass (Context packageContext, System.Type type) { Component = new ComponentName (packageContext, type); return this; }
-		public Intent SetComponent (ComponentName component) { Component = component; return this; }
 		public Intent AddCategory (string category) { Categories.Add (category); return this; }
 		public static Intent CreateChooser (Intent target, string title) { var i = new Intent (ActionChooser); i.PutExtra (ExtraIntent, (IParcelable) target); i.PutExtra (ExtraTitle, title); return i; }
 		public static Intent CreateChooser (Intent target, Java.Lang.ICharSequence title) { return CreateChooser (target, title?.ToString ()); }
@@ -177,25 +142,13 @@ namespace Android.Content
 		public Intent PutExtra (string name, Java.Lang.ICharSequence value) { Bag.PutString (name, value?.ToString ()); return this; }
 		public Intent PutExtras (Bundle extras) { Bag.PutAll (extras); return this; }
 		public Intent PutExtras (Intent src) { if (src.extras != null) Bag.PutAll (src.extras); return this; }
-		public Intent PutStringArrayListExtra (string name, IList<string> value) { Bag.PutStringArrayList (name, value); return this; }
-		public Intent PutIntegerArrayListExtra (string name, IList<Java.Lang.Integer> value) { Bag.Put (name, value); return this; }
-		public void RemoveExtra (string name) { extras?.Remove (name); }
 		public bool HasExtra (string name) { return extras != null && extras.ContainsKey (name); }
 
 		public string GetStringExtra (string name) { return extras?.GetString (name); }
 		public int GetIntExtra (string name, int defaultValue) { return extras == null ? defaultValue : extras.GetInt (name, defaultValue); }
 		public long GetLongExtra (string name, long defaultValue) { return extras == null ? defaultValue : extras.GetLong (name, defaultValue); }
 		public bool GetBooleanExtra (string name, bool defaultValue) { return extras == null ? defaultValue : extras.GetBoolean (name, defaultValue); }
-		public double GetDoubleExtra (string name, double defaultValue) { return extras == null ? defaultValue : extras.GetDouble (name, defaultValue); }
-		public float GetFloatExtra (string name, float defaultValue) { return extras == null ? defaultValue : extras.GetFloat (name, defaultValue); }
-		public string [] GetStringArrayExtra (string name) { return extras?.GetStringArray (name); }
-		public int [] GetIntArrayExtra (string name) { return extras?.GetIntArray (name); }
-		public IList<string> GetStringArrayListExtra (string name) { return extras?.GetStringArrayList (name); }
 		public Bundle GetBundleExtra (string name) { return extras?.GetBundle (name); }
-		public Java.Lang.Object GetParcelableExtra (string name) { return extras?.GetParcelable (name) as Java.Lang.Object; }
-		public Java.IO.ISerializable GetSerializableExtra (string name) { return extras?.GetSerializable (name); }
-		public Java.Lang.ICharSequence GetCharSequenceExtra (string name) { var s = GetStringExtra (name); return s == null ? null : new Java.Lang.String (s); }
-		public Intent ReplaceExtras (Bundle extras) { this.extras = extras == null ? null : new Bundle (extras); return this; }
 		public Intent ResolveActivity (Android.Content.PM.PackageManager pm) { return this; }
 		public ComponentName ResolveActivity (Android.Content.PM.PackageManager pm, int flags) { return Component; }
 		public int DescribeContents () { return 0; }
@@ -208,7 +161,6 @@ namespace Android.Content
 		readonly List<string> actions = new List<string> ();
 		public IntentFilter () { }
 		public IntentFilter (string action) { actions.Add (action); }
-		public void AddAction (string action) { actions.Add (action); }
 		public bool HasAction (string action) { return actions.Contains (action); }
 	}
 
@@ -226,8 +178,6 @@ namespace Android.Content
 		protected BroadcastReceiver () { }
 		protected BroadcastReceiver (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public abstract void OnReceive (Context context, Intent intent);
-		public bool IsOrderedBroadcast => false;
-		public PendingResult GoAsync () { return new PendingResult (); }
 		public class PendingResult : Java.Lang.Object { public void Finish () { } }
 	}
 
@@ -252,7 +202,6 @@ namespace Android.Content
 	{
 		internal static readonly ContentResolver Instance = new ContentResolver ();
 		public Stream OpenInputStream (Android.Net.Uri uri) { return File.OpenRead (uri.Path); }
-		public Stream OpenOutputStream (Android.Net.Uri uri) { return File.Create (uri.Path); }
 		public string GetType (Android.Net.Uri uri) { return null; }
 	}
 
@@ -264,7 +213,6 @@ namespace Android.Content
 		public static ClipData NewPlainText (string label, string text) { return new ClipData (label, text); }
 		public static ClipData NewPlainText (Java.Lang.ICharSequence label, Java.Lang.ICharSequence text) { return new ClipData (label?.ToString (), text?.ToString ()); }
 		public int ItemCount => 1;
-		public Item GetItemAt (int index) { return new Item (Text); }
 		public class Item : Java.Lang.Object
 		{
 			public Item (string text) { Text = text; }
@@ -277,7 +225,6 @@ namespace Android.Content
 	{
 		internal static readonly ClipboardManager Instance = new ClipboardManager ();
 		public ClipData PrimaryClip { get; set; }
-		public bool HasPrimaryClip => PrimaryClip != null;
 		public string Text { get => PrimaryClip?.Text; set => PrimaryClip = ClipData.NewPlainText ("", value); }
 	}
 
@@ -310,7 +257,6 @@ namespace Android.Content
 	public interface IDialogInterfaceOnDismissListener : IJavaObject { void OnDismiss (IDialogInterface dialog); }
 	public interface IDialogInterfaceOnShowListener : IJavaObject { void OnShow (IDialogInterface dialog); }
 	public interface IDialogInterfaceOnKeyListener : IJavaObject { bool OnKey (IDialogInterface dialog, Keycode keyCode, KeyEvent e); }
-	public interface IDialogInterfaceOnMultiChoiceClickListener : IJavaObject { void OnClick (IDialogInterface dialog, int which, bool isChecked); }
 
 	public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
 

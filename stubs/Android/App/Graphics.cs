@@ -16,24 +16,13 @@ namespace Android.Graphics
 		public byte R { get => (byte) (argb >> 16); set => argb = (int) (argb & 0xFF00FFFF) | value << 16; }
 		public byte G { get => (byte) (argb >> 8); set => argb = (int) (argb & 0xFFFF00FF) | value << 8; }
 		public byte B { get => (byte) argb; set => argb = (int) (argb & 0xFFFFFF00) | value; }
-		public int ToArgb () { return argb; }
 		public static implicit operator int (Color c) { return c.argb; }
 		public static Color Black => new Color (unchecked ((int) 0xFF000000));
 		public static Color White => new Color (unchecked ((int) 0xFFFFFFFF));
 		public static Color Transparent => new Color (0);
 		public static Color Red => new Color (unchecked ((int) 0xFFFF0000));
-		public static Color Green => new Color (unchecked ((int) 0xFF00FF00));
-		public static Color Blue => new Color (unchecked ((int) 0xFF0000FF));
-		public static Color Gray => new Color (unchecked ((int) 0xFF888888));
-		public static Color LightGray => new Color (unchecked ((int) 0xFFCCCCCC));
-		public static Color DarkGray => new Color (unchecked ((int) 0xFF444444));
-		public static Color Yellow => new Color (unchecked ((int) 0xFFFFFF00));
 		public static Color Argb (int a, int r, int g, int b) { return new Color (r, g, b, a); }
 		public static Color Rgb (int r, int g, int b) { return new Color (r, g, b); }
-		public static int GetAlphaComponent (int color) { return (color >> 24) & 255; }
-		public static int GetRedComponent (int color) { return (color >> 16) & 255; }
-		public static int GetGreenComponent (int color) { return (color >> 8) & 255; }
-		public static int GetBlueComponent (int color) { return color & 255; }
 		public static Color ParseColor (string colorString)
 		{
 			var hex = colorString.TrimStart ('#');
@@ -70,15 +59,9 @@ namespace Android.Graphics
 		Typeface (string family, TypefaceStyle style) { Family = family; Style = style; }
 		public string Family { get; }
 		public TypefaceStyle Style { get; }
-		public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
 		public static readonly Typeface Default = new Typeface ("sans-serif", TypefaceStyle.Normal);
-		public static readonly Typeface DefaultBold = new Typeface ("sans-serif", TypefaceStyle.Bold);
-		public static readonly Typeface SansSerif = Default;
-		public static readonly Typeface Monospace = new Typeface ("monospace", TypefaceStyle.Normal);
 		public static Typeface Create (string familyName, TypefaceStyle style) { return new Typeface (familyName, style); }
 		public static Typeface Create (Typeface family, TypefaceStyle style) { return new Typeface (family?.Family, style); }
-		public static Typeface CreateFromAsset (Android.Content.Res.AssetManager mgr, string path) { return new Typeface (path, TypefaceStyle.Normal); }
-		public static Typeface CreateFromFile (string path) { return new Typeface (path, TypefaceStyle.Normal); }
 	}
 
 	[Flags] public enum PaintFlags { AntiAlias = 1, FilterBitmap = 2, Dither = 4, UnderlineText = 8, StrikeThruText = 16, FakeBoldText = 32 }
@@ -86,8 +69,6 @@ namespace Android.Graphics
 	public class Paint : Java.Lang.Object
 	{
 		public enum Style { Fill, Stroke, FillAndStroke }
-		public enum Cap { Butt, Round, Square }
-		public enum Align { Left, Center, Right }
 
 		public Paint () { }
 		public Paint (PaintFlags flags) { Flags = flags; }
@@ -96,7 +77,6 @@ namespace Android.Graphics
 		public int Alpha { get; set; } = 255;
 		public bool AntiAlias { get; set; }
 		public bool FakeBoldText { get; set; }
-		public float StrokeWidth { get; set; }
 		public float TextSize { get; set; } = 14;
 		public Typeface Typeface { get; set; }
 		public Shader Shader { get; set; }
@@ -107,18 +87,12 @@ namespace Android.Graphics
 		public float TextSkewX { get; set; }
 		public Xfermode SetXfermode (Xfermode xfermode) { Xfermode = xfermode; return xfermode; }
 		public ColorFilter SetColorFilter (ColorFilter filter) { ColorFilter = filter; return filter; }
-		public Style GetStyle () { return style; }
 		public void SetStyle (Style value) { style = value; }
 		Style style;
-		public void SetStrokeCap (Cap cap) { }
-		public void SetTextAlign (Align align) { }
 		public Typeface SetTypeface (Typeface tf) { Typeface = tf; return tf; }
 		public void SetShadowLayer (float radius, float dx, float dy, Color color) { }
 		public void SetARGB (int a, int r, int g, int b) { Color = Color.Argb (a, r, g, b); }
 		public float MeasureText (string text) { return (text?.Length ?? 0) * TextSize * 0.55f; }
-		public void GetTextBounds (string text, int start, int end, Rect bounds) { bounds.Set (0, 0, (int) MeasureText (text.Substring (start, end - start)), (int) TextSize); }
-		public float Ascent () { return -TextSize * 0.8f; }
-		public float Descent () { return TextSize * 0.2f; }
 	}
 
 	public class Rect : Java.Lang.Object
@@ -133,7 +107,6 @@ namespace Android.Graphics
 		public int CenterX () { return (Left + Right) / 2; }
 		public int CenterY () { return (Top + Bottom) / 2; }
 		public bool Contains (int x, int y) { return x >= Left && x < Right && y >= Top && y < Bottom; }
-		public void Offset (int dx, int dy) { Left += dx; Right += dx; Top += dy; Bottom += dy; }
 		public void Inset (int dx, int dy) { Left += dx; Right -= dx; Top += dy; Bottom -= dy; }
 		public bool IsEmpty => Left >= Right || Top >= Bottom;
 	}
@@ -169,24 +142,14 @@ namespace Android.Graphics
 	public class Path : Java.Lang.Object
 	{
 		public enum Direction { Cw, Ccw }
-		public void MoveTo (float x, float y) { }
-		public void LineTo (float x, float y) { }
 		public void Close () { }
 		public void Reset () { }
 		public void AddRoundRect (RectF rect, float rx, float ry, Direction dir) { }
 		public void AddRoundRect (RectF rect, float [] radii, Direction dir) { }
-		public void AddCircle (float x, float y, float radius, Direction dir) { }
-		public void QuadTo (float x1, float y1, float x2, float y2) { }
-		public void ArcTo (RectF oval, float startAngle, float sweepAngle) { }
 	}
 
 	public class Matrix : Java.Lang.Object
 	{
-		public void SetScale (float sx, float sy) { }
-		public void PostScale (float sx, float sy) { }
-		public void PostTranslate (float dx, float dy) { }
-		public void PostRotate (float degrees) { }
-		public bool PreRotate (float degrees) { return true; }
 	}
 
 	public class Canvas : Java.Lang.Object
@@ -197,16 +160,12 @@ namespace Android.Graphics
 		public int Height { get; }
 		public int Save () { return 1; }
 		public void Restore () { }
-		public void RestoreToCount (int count) { }
 		public int SaveLayer (RectF bounds, Paint paint) { return 1; }
 		public int SaveLayer (float left, float top, float right, float bottom, Paint paint) { return 1; }
 		public void Translate (float dx, float dy) { }
-		public void Scale (float sx, float sy) { }
-		public void Rotate (float degrees) { }
 		public bool ClipRect (Rect rect) { return true; }
 		public bool ClipRect (RectF rect) { return true; }
 		public bool ClipRect (float left, float top, float right, float bottom) { return true; }
-		public bool ClipPath (Path path) { return true; }
 		public void DrawColor (Color color) { }
 		public void DrawColor (Color color, PorterDuff.Mode mode) { }
 		public void DrawRect (Rect rect, Paint paint) { }
@@ -215,16 +174,10 @@ namespace Android.Graphics
 		public void DrawRoundRect (RectF rect, float rx, float ry, Paint paint) { }
 		public void DrawRoundRect (float left, float top, float right, float bottom, float rx, float ry, Paint paint) { }
 		public void DrawCircle (float cx, float cy, float radius, Paint paint) { }
-		public void DrawOval (RectF oval, Paint paint) { }
-		public void DrawArc (RectF oval, float startAngle, float sweepAngle, bool useCenter, Paint paint) { }
-		public void DrawLine (float startX, float startY, float stopX, float stopY, Paint paint) { }
-		public void DrawPath (Path path, Paint paint) { }
-		public void DrawText (string text, float x, float y, Paint paint) { }
 		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint paint) { }
 		public void DrawBitmap (Bitmap bitmap, Rect src, Rect dst, Paint paint) { }
 		public void DrawBitmap (Bitmap bitmap, Rect src, RectF dst, Paint paint) { }
 		public void DrawBitmap (Bitmap bitmap, Matrix matrix, Paint paint) { }
-		public void DrawPaint (Paint paint) { }
 	}
 
 	public sealed class Bitmap : Java.Lang.Object
@@ -237,15 +190,11 @@ namespace Android.Graphics
 		public int Width { get; }
 		public int Height { get; }
 		public bool IsRecycled { get; private set; }
-		public int ByteCount => Width * Height * 4;
 		public Config GetConfig () { return Config.Argb8888; }
 		public static Bitmap CreateBitmap (int width, int height, Config config) { return new Bitmap (width, height); }
 		public static Bitmap CreateBitmap (Bitmap source) { return new Bitmap (source.Width, source.Height); }
 		public static Bitmap CreateBitmap (Bitmap source, int x, int y, int width, int height) { return new Bitmap (width, height); }
 		public static Bitmap CreateBitmap (Bitmap source, int x, int y, int width, int height, Matrix m, bool filter) { return new Bitmap (width, height); }
-		public static Bitmap CreateScaledBitmap (Bitmap src, int dstWidth, int dstHeight, bool filter) { return new Bitmap (dstWidth, dstHeight); }
-		public void SetPixel (int x, int y, Color color) { pixels [y * Width + x] = color; }
-		public int GetPixel (int x, int y) { return pixels [y * Width + x]; }
 		public void SetPixels (int [] src, int offset, int stride, int x, int y, int width, int height)
 		{
 			for (int row = 0; row < height; row++)
@@ -259,7 +208,6 @@ namespace Android.Graphics
 		public bool Compress (CompressFormat format, int quality, System.IO.Stream stream) { return true; }
 		public Bitmap Copy (Config config, bool isMutable) { var b = new Bitmap (Width, Height); Array.Copy (pixels, b.pixels, pixels.Length); return b; }
 		public void Recycle () { IsRecycled = true; }
-		public void EraseColor (Color color) { for (int i = 0; i < pixels.Length; i++) pixels [i] = color; }
 	}
 
 	public static class BitmapFactory
@@ -270,8 +218,6 @@ namespace Android.Graphics
 			public int InSampleSize;
 			public int OutWidth;
 			public int OutHeight;
-			public Bitmap.Config InPreferredConfig;
-			public bool InMutable;
 		}
 
 		public static Bitmap DecodeResource (Android.Content.Res.Resources res, int id) { return Bitmap.CreateBitmap (1, 1, Bitmap.Config.Argb8888); }
@@ -348,8 +294,6 @@ namespace Android.Graphics.Drawables
 		int alpha = 255;
 		public ColorFilter ColorFilter { get; private set; }
 		public bool IsVisible => true;
-		public int [] GetState () { return new int [0]; }
-		public virtual bool SetState (int [] stateSet) { return false; }
 		public void SetBounds (int left, int top, int right, int bottom) { Bounds = new Rect (left, top, right, bottom); OnBoundsChange (Bounds); }
 		public void SetBounds (Rect bounds) { Bounds = bounds; OnBoundsChange (bounds); }
 		protected virtual void OnBoundsChange (Rect bounds) { }
@@ -363,12 +307,10 @@ namespace Android.Graphics.Drawables
 		public Drawable Mutate () { return this; }
 		public virtual void InvalidateSelf () { }
 		public Drawable Current => this;
-		public ConstantState GetConstantState () { return new ConstantState (this); }
 		public class ConstantState : Java.Lang.Object
 		{
 			readonly Drawable drawable;
 			internal ConstantState (Drawable drawable) { this.drawable = drawable; }
-			public Drawable NewDrawable () { return drawable; }
 		}
 	}
 
@@ -387,7 +329,6 @@ namespace Android.Graphics.Drawables
 		public Bitmap Bitmap { get; }
 		public Shader.TileMode TileModeX { get; set; }
 		public Shader.TileMode TileModeY { get; set; }
-		public void SetTileModeXY (Shader.TileMode x, Shader.TileMode y) { TileModeX = x; TileModeY = y; }
 		public override int IntrinsicWidth => Bitmap?.Width ?? -1;
 		public override int IntrinsicHeight => Bitmap?.Height ?? -1;
 		public override void Draw (Canvas canvas) { }
@@ -405,14 +346,10 @@ namespace Android.Graphics.Drawables
 		public void SetShape (ShapeType shape) { Shape = shape; }
 		public void SetColor (int argb) { }
 		public void SetColor (Android.Content.Res.ColorStateList colors) { }
-		public void SetColors (int [] colors) { }
-		public void SetCornerRadius (float radius) { CornerRadius = radius; }
 		public void SetCornerRadii (float [] radii) { }
 		public void SetStroke (int width, Color color) { }
 		public void SetStroke (int width, Color color, float dashWidth, float dashGap) { }
 		public void SetStroke (int width, Android.Content.Res.ColorStateList colors) { }
-		public void SetSize (int width, int height) { }
-		public void SetGradientType (int type) { }
 		public override void Draw (Canvas canvas) { }
 	}
 
@@ -422,30 +359,8 @@ namespace Android.Graphics.Drawables
 		public override void Draw (Canvas canvas) { }
 	}
 
-	public class StateListDrawable : Drawable
-	{
-		public void AddState (int [] stateSet, Drawable drawable) { }
-		public override void Draw (Canvas canvas) { }
-	}
-
-	public class ShapeDrawable : Drawable
-	{
-		public Paint Paint { get; } = new Paint ();
-		public override void Draw (Canvas canvas) { }
-	}
-
-	public class AnimationDrawable : Drawable
-	{
-		public void Start () { }
-		public void Stop () { }
-		public bool IsRunning => false;
-		public override void Draw (Canvas canvas) { }
-	}
-
 	public class TransitionDrawable : LayerDrawable
 	{
 		public TransitionDrawable (Drawable [] layers) : base (layers) { }
-		public void StartTransition (int durationMillis) { }
-		public bool CrossFadeEnabled { get; set; }
 	}
 }

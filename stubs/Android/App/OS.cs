@@ -17,22 +17,17 @@ namespace Android.OS
 		public static readonly string Product = "headless";
 		public static readonly string Hardware = "stand-in";
 		public static readonly string Fingerprint = "stand-in/headless/headless:13/STANDIN/1:user/release-keys";
-		public static readonly string Serial = "unknown";
 		public static readonly string Tags = "release-keys";
 		public static readonly string Board = "stand-in";
 		public static readonly string Host = "localhost";
 		public static readonly string Id = "STANDIN";
 		public static readonly string Display = "STANDIN";
-		public static readonly string Bootloader = "unknown";
-		public static readonly string [] SupportedAbis = { "x86_64", "arm64-v8a" };
 		public static readonly string CpuAbi = "x86_64";
 
 		public static class VERSION
 		{
 			public static readonly BuildVersionCodes SdkInt = BuildVersionCodes.Tiramisu;
 			public static readonly string Release = "13";
-			public static readonly string Incremental = "1";
-			public static readonly string Codename = "REL";
 		}
 	}
 
@@ -44,7 +39,6 @@ namespace Android.OS
 		public Bundle (Bundle b) { if (b != null) foreach (var p in b.values) values [p.Key] = p.Value; }
 		protected Bundle (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public ICollection<string> KeySet () { return values.Keys; }
 		public int Size () { return values.Count; }
 		public bool IsEmpty => values.Count == 0;
 		public bool ContainsKey (string key) { return values.ContainsKey (key); }
@@ -80,8 +74,6 @@ namespace Android.OS
 		public void PutBundle (string key, Bundle value) { values [key] = value; }
 		public void PutParcelable (string key, IParcelable value) { values [key] = value; }
 		public void PutSerializable (string key, Java.IO.ISerializable value) { values [key] = value; }
-		public void PutCharSequence (string key, Java.Lang.ICharSequence value) { values [key] = value?.ToString (); }
-		public void PutParcelableArrayList (string key, IList<IParcelable> value) { values [key] = value; }
 
 		public string GetString (string key) { return Get<string> (key, null); }
 		public string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
@@ -102,7 +94,6 @@ namespace Android.OS
 		public IParcelable GetParcelable (string key) { return Get<IParcelable> (key, null); }
 		public Java.Lang.Object GetParcelable (string key, Java.Lang.Class cls) { return Get<IParcelable> (key, null) as Java.Lang.Object; }
 		public Java.IO.ISerializable GetSerializable (string key) { return Get<Java.IO.ISerializable> (key, null); }
-		public Java.Lang.ICharSequence GetCharSequence (string key) { var s = GetString (key); return s == null ? null : new Java.Lang.String (s); }
 
 		public int DescribeContents () { return 0; }
 		public void WriteToParcel (Parcel dest, ParcelableWriteFlags flags) { }
@@ -112,12 +103,6 @@ namespace Android.OS
 	{
 		int DescribeContents ();
 		void WriteToParcel (Parcel dest, ParcelableWriteFlags flags);
-	}
-
-	public interface IParcelableCreator : IJavaObject
-	{
-		Java.Lang.Object CreateFromParcel (Parcel source);
-		Java.Lang.Object [] NewArray (int size);
 	}
 
 	[Flags] public enum ParcelableWriteFlags { None = 0, ReturnValue = 1 }
@@ -130,19 +115,7 @@ namespace Android.OS
 		public static Parcel Obtain () { return new Parcel (); }
 		public void Recycle () { }
 		public void WriteString (string value) { items.Add (value); }
-		public void WriteInt (int value) { items.Add (value); }
-		public void WriteLong (long value) { items.Add (value); }
-		public void WriteDouble (double value) { items.Add (value); }
-		public void WriteByte (sbyte value) { items.Add (value); }
-		public void WriteParcelable (IParcelable value, ParcelableWriteFlags flags) { items.Add (value); }
 		public string ReadString () { return (string) items [position++]; }
-		public int ReadInt () { return (int) items [position++]; }
-		public long ReadLong () { return (long) items [position++]; }
-		public double ReadDouble () { return (double) items [position++]; }
-		public sbyte ReadByte () { return (sbyte) items [position++]; }
-		public Java.Lang.Object ReadParcelable (Java.Lang.ClassLoader loader) { return (Java.Lang.Object) items [position++]; }
-		public int DataPosition () { return position; }
-		public void SetDataPosition (int pos) { position = pos; }
 	}
 
 	public interface IBinder : IJavaObject { }
@@ -153,22 +126,17 @@ namespace Android.OS
 	{
 		public static Looper MainLooper { get; } = new Looper ();
 		public static Looper MyLooper () { return Host.Device.IsUiThread ? MainLooper : null; }
-		public static void Prepare () { }
 		public Java.Lang.Thread Thread => null;
-		public bool IsCurrentThread => Host.Device.IsUiThread;
 	}
 
 	public class Message : Java.Lang.Object
 	{
 		public int What;
 		public int Arg1;
-		public int Arg2;
-		public Java.Lang.Object Obj;
 		public Bundle Data { get; set; } = new Bundle ();
 		public static Message Obtain () { return new Message (); }
 		public static Message Obtain (Handler h, int what) { return new Message { What = what, Target = h }; }
 		public Handler Target { get; set; }
-		public void SendToTarget () { Target?.SendMessage (this); }
 	}
 
 	/// Posts to the device's one UI loop.
@@ -189,43 +157,13 @@ namespace Android.OS
 		public bool Post (Java.Lang.IRunnable r) { Host.Device.Post (r.Run); return true; }
 		public bool PostDelayed (Action action, long delayMillis) { Host.Device.Post (action, delayMillis); return true; }
 		public bool PostDelayed (Java.Lang.IRunnable r, long delayMillis) { Host.Device.Post (r.Run, delayMillis); return true; }
-		public bool PostAtFrontOfQueue (Action action) { Host.Device.Post (action); return true; }
 		public void RemoveCallbacks (Action action) { Host.Device.RemoveAll (a => a == action); }
 		public void RemoveCallbacks (Java.Lang.IRunnable r) { Host.Device.RemoveAll (a => a.Target == r); }
-		public void RemoveCallbacksAndMessages (Java.Lang.Object token) { }
-		public void RemoveMessages (int what) { }
 		public bool SendMessage (Message msg) { Host.Device.Post (() => HandleMessage (msg)); return true; }
-		public bool SendEmptyMessage (int what) { return SendMessage (new Message { What = what }); }
-		public bool SendEmptyMessageDelayed (int what, long delayMillis) { var m = new Message { What = what }; Host.Device.Post (() => HandleMessage (m), delayMillis); return true; }
-		public bool SendMessageDelayed (Message msg, long delayMillis) { Host.Device.Post (() => HandleMessage (msg), delayMillis); return true; }
-		public Message ObtainMessage (int what) { return new Message { What = what, Target = this }; }
 	}
 
 	public static class Process
 	{
-		public static int MyPid () { return Environment.ProcessId; }
-		public static void KillProcess (int pid) { }
 	}
 
-
-	public static class StrictMode
-	{
-		public static void SetThreadPolicy (ThreadPolicy policy) { }
-		public static void SetVmPolicy (VmPolicy policy) { }
-		public sealed class ThreadPolicy : Java.Lang.Object
-		{
-			public sealed class Builder : Java.Lang.Object
-			{
-				public Builder PermitAll () { return this; }
-				public ThreadPolicy Build () { return new ThreadPolicy (); }
-			}
-		}
-		public sealed class VmPolicy : Java.Lang.Object
-		{
-			public sealed class Builder : Java.Lang.Object
-			{
-				public VmPolicy Build () { return new VmPolicy (); }
-			}
-		}
-	}
 }

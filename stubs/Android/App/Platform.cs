@@ -24,10 +24,8 @@ namespace Android.Net
 		public abstract IList<string> PathSegments { get; }
 		public abstract string GetQueryParameter (string key);
 		public static Uri Parse (string uriString) { return new StringUri (uriString); }
-		public static Uri FromFile (Java.IO.File file) { return new StringUri ("file://" + file.AbsolutePath); }
 		public static string Encode (string s) { return System.Uri.EscapeDataString (s ?? ""); }
 		public static string Decode (string s) { return System.Uri.UnescapeDataString (s ?? ""); }
-		public Builder BuildUpon () { return new Builder (ToString ()); }
 
 		public class Builder : Java.Lang.Object
 		{
@@ -35,10 +33,7 @@ namespace Android.Net
 			public Builder () { }
 			internal Builder (string uri) { var u = new StringUri (uri); scheme = u.Scheme; authority = u.Host; path = u.Path ?? ""; query = u.Query ?? ""; }
 			public Builder Scheme (string value) { scheme = value; return this; }
-			public Builder Authority (string value) { authority = value; return this; }
 			public Builder Path (string value) { path = value; return this; }
-			public Builder AppendPath (string segment) { path = path.TrimEnd ('/') + "/" + Encode (segment); return this; }
-			public Builder AppendQueryParameter (string key, string value) { query += (query.Length > 0 ? "&" : "") + Encode (key) + "=" + Encode (value); return this; }
 			public Uri Build () { return Parse ((scheme != null ? scheme + "://" : "") + authority + path + (query.Length > 0 ? "?" + query : "")); }
 		}
 
@@ -74,30 +69,16 @@ namespace Android.Net
 	public class ConnectivityManager : Java.Lang.Object
 	{
 		internal static readonly ConnectivityManager Instance = new ConnectivityManager ();
-		public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
 		public NetworkInfo ActiveNetworkInfo => new NetworkInfo ();
-		public Network ActiveNetwork => new Network ();
-		public NetworkCapabilities GetNetworkCapabilities (Network network) { return new NetworkCapabilities (); }
 	}
 
 	public class Network : Java.Lang.Object { }
 
-	public class NetworkCapabilities : Java.Lang.Object
-	{
-		public bool HasTransport (TransportType type) { return type == TransportType.Wifi; }
-		public bool HasCapability (NetCapability capability) { return true; }
-	}
-
-	public enum TransportType { Cellular = 0, Wifi = 1, Ethernet = 3 }
-	public enum NetCapability { Internet = 12, Validated = 16 }
-
 	public class NetworkInfo : Java.Lang.Object
 	{
 		public bool IsConnected => true;
-		public bool IsConnectedOrConnecting => true;
 		public bool IsAvailable => true;
 		public ConnectivityType Type => ConnectivityType.Wifi;
-		public string TypeName => "WIFI";
 	}
 }
 
@@ -113,8 +94,6 @@ namespace Android.Net.Wifi
 	public class WifiInfo : Java.Lang.Object
 	{
 		public string MacAddress => "02:00:00:00:00:00";
-		public string SSID => "<unknown ssid>";
-		public int IpAddress => 0;
 	}
 }
 
@@ -128,11 +107,8 @@ namespace Android.Locations
 		public double Latitude { get; set; }
 		public double Longitude { get; set; }
 		public float Accuracy { get; set; }
-		public double Altitude { get; set; }
 		public float Bearing { get; set; }
-		public float Speed { get; set; }
 		public long Time { get; set; }
-		public bool HasAccuracy => Accuracy > 0;
 		public float DistanceTo (Location dest)
 		{
 			float [] r = new float [1];
@@ -164,14 +140,8 @@ namespace Android.Locations
 		internal static readonly LocationManager Instance = new LocationManager ();
 		public const string GpsProvider = "gps";
 		public const string NetworkProvider = "network";
-		public const string PassiveProvider = "passive";
-		public const string ProvidersChangedAction = "android.location.PROVIDERS_CHANGED";
 		public bool IsProviderEnabled (string provider) { return false; }
-		public Location GetLastKnownLocation (string provider) { return null; }
-		public IList<string> GetProviders (bool enabledOnly) { return new List<string> (); }
 		public void RequestLocationUpdates (string provider, long minTime, float minDistance, ILocationListener listener) { }
-		public void RequestSingleUpdate (string provider, ILocationListener listener, Android.OS.Looper looper) { }
-		public void RemoveUpdates (ILocationListener listener) { }
 		public bool IsLocationEnabled => false;
 	}
 
@@ -179,22 +149,14 @@ namespace Android.Locations
 	{
 		public double Latitude { get; set; }
 		public double Longitude { get; set; }
-		public string Locality { get; set; }
-		public string CountryName { get; set; }
-		public string Thoroughfare { get; set; }
-		public string SubThoroughfare { get; set; }
-		public string GetAddressLine (int index) { return null; }
 	}
 
 	public sealed class Geocoder : Java.Lang.Object
 	{
 		public Geocoder (Context context) { }
 		public Geocoder (Context context, Java.Util.Locale locale) { }
-		public static bool IsPresent => false;
 		public IList<Address> GetFromLocation (double latitude, double longitude, int maxResults) { return new List<Address> (); }
 		public IList<Address> GetFromLocationName (string locationName, int maxResults) { return new List<Address> (); }
-		public System.Threading.Tasks.Task<IList<Address>> GetFromLocationAsync (double latitude, double longitude, int maxResults) { return System.Threading.Tasks.Task.FromResult (GetFromLocation (latitude, longitude, maxResults)); }
-		public System.Threading.Tasks.Task<IList<Address>> GetFromLocationNameAsync (string locationName, int maxResults) { return System.Threading.Tasks.Task.FromResult (GetFromLocationName (locationName, maxResults)); }
 	}
 }
 
@@ -217,7 +179,6 @@ namespace Android.Webkit
 		public WebViewClient WebViewClient { get; private set; } = new WebViewClient ();
 		public WebChromeClient WebChromeClient { get; private set; }
 		public void SetWebViewClient (WebViewClient client) { WebViewClient = client ?? new WebViewClient (); }
-		public void SetWebChromeClient (WebChromeClient client) { WebChromeClient = client; }
 		public virtual void LoadUrl (string url)
 		{
 			if (WebViewClient.ShouldOverrideUrlLoading (this, url))
@@ -228,9 +189,6 @@ namespace Android.Webkit
 			Finished (url);
 		}
 		public virtual void LoadUrl (string url, IDictionary<string, string> additionalHttpHeaders) { LoadUrl (url); }
-		public void LoadData (string data, string mimeType, string encoding) { Html = data; Url = "data:"; Finished (Url); }
-		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl) { Html = data; Url = baseUrl; Finished (baseUrl); }
-		public void PostUrl (string url, byte [] postData) { Url = url; Finished (url); }
 		void Finished (string url)
 		{
 			var client = WebViewClient;
@@ -239,50 +197,23 @@ namespace Android.Webkit
 				client.OnPageFinished (this, url);
 			});
 		}
-		public void Reload () { if (Url != null) Finished (Url); }
-		public void StopLoading () { }
 		public bool CanGoBack () { return false; }
 		public void GoBack () { }
 		public void ClearCache (bool includeDiskFiles) { }
-		public void ClearHistory () { }
 		public void OnResume () { }
 		public void OnPause () { }
-		public void Destroy () { }
 		public void AddJavascriptInterface (Java.Lang.Object obj, string name) { interfaces [name] = obj; }
-		public void RemoveJavascriptInterface (string name) { interfaces.Remove (name); }
-		public void EvaluateJavascript (string script, IValueCallback resultCallback) { if (resultCallback != null) Host.Device.Post (() => resultCallback.OnReceiveValue (new Java.Lang.String ("null"))); }
-		public static void SetWebContentsDebuggingEnabled (bool enabled) { }
 	}
 
 	public class WebSettings : Java.Lang.Object
 	{
 		public enum LayoutAlgorithm { Normal, SingleColumn, NarrowColumns, TextAutosizing }
-		public enum ZoomDensity { Far, Medium, Close }
 		public bool JavaScriptEnabled { get; set; }
 		public bool DomStorageEnabled { get; set; }
 		public bool BuiltInZoomControls { get; set; }
 		public bool DisplayZoomControls { get; set; }
-		public bool LoadWithOverviewMode { get; set; }
-		public bool UseWideViewPort { get; set; }
-		public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
-		public bool AllowFileAccess { get; set; }
-		public bool AllowContentAccess { get; set; }
-		public bool DatabaseEnabled { get; set; }
-		public string UserAgentString { get; set; } = "Mozilla/5.0 (Linux; Android 13; Headless)";
-		public CacheModes CacheMode { get; set; }
-		public MixedContentHandling MixedContentMode { get; set; }
-		public int TextZoom { get; set; } = 100;
 		public void SetLayoutAlgorithm (LayoutAlgorithm l) { }
-		public void SetSupportZoom (bool support) { }
-		public void SetAppCacheEnabled (bool flag) { }
-		public void SetRenderPriority (RenderPriority priority) { }
-		public void SetSupportMultipleWindows (bool support) { }
-		public void SetGeolocationEnabled (bool flag) { }
-		public enum RenderPriority { Normal, High, Low }
 	}
-
-	public enum CacheModes { Default = -1, NoCache = 2, CacheElseNetwork = 1, CacheOnly = 3 }
-	public enum MixedContentHandling { AlwaysAllow = 0, NeverAllow = 1, CompatibilityMode = 2 }
 
 	public class WebViewClient : Java.Lang.Object
 	{
@@ -292,9 +223,6 @@ namespace Android.Webkit
 		public virtual void OnPageFinished (WebView view, string url) { }
 		public virtual void OnReceivedError (WebView view, ClientError errorCode, string description, string failingUrl) { }
 		public virtual void OnReceivedError (WebView view, IWebResourceRequest request, WebResourceError error) { }
-		public virtual void OnReceivedSslError (WebView view, SslErrorHandler handler, Android.Net.Http.SslError error) { handler.Cancel (); }
-		public virtual void OnReceivedHttpError (WebView view, IWebResourceRequest request, WebResourceResponse errorResponse) { }
-		public virtual WebResourceResponse ShouldInterceptRequest (WebView view, IWebResourceRequest request) { return null; }
 	}
 
 	public enum ClientError { Unknown = -1, HostLookup = -2, Connect = -6, Timeout = -8 }
@@ -319,22 +247,8 @@ namespace Android.Webkit
 		public int StatusCode => 200;
 	}
 
-	public class SslErrorHandler : Java.Lang.Object
-	{
-		public void Cancel () { }
-		public void Proceed () { }
-	}
-
 	public class WebChromeClient : Java.Lang.Object
 	{
-		public virtual void OnProgressChanged (WebView view, int newProgress) { }
-		public virtual void OnReceivedTitle (WebView view, string title) { }
-		public virtual bool OnConsoleMessage (ConsoleMessage consoleMessage) { return false; }
-	}
-
-	public class ConsoleMessage : Java.Lang.Object
-	{
-		public string Message () { return ""; }
 	}
 
 	public interface IValueCallback : IJavaObject { void OnReceiveValue (Java.Lang.Object value); }
@@ -346,15 +260,8 @@ namespace Android.Webkit
 	{
 		readonly Dictionary<string, string> cookies = new Dictionary<string, string> ();
 		public static CookieManager Instance { get; } = new CookieManager ();
-		public bool AcceptCookie () { return true; }
-		public void SetAcceptCookie (bool accept) { }
-		public void SetAcceptThirdPartyCookies (WebView webview, bool accept) { }
-		public void SetCookie (string url, string value) { cookies [url] = value; }
-		public string GetCookie (string url) { return cookies.TryGetValue (url, out var v) ? v : null; }
 		public void RemoveAllCookie () { cookies.Clear (); }
 		public void RemoveAllCookies (IValueCallback callback) { cookies.Clear (); }
-		public void RemoveSessionCookie () { }
-		public void RemoveSessionCookies (IValueCallback callback) { }
 		public void Flush () { }
 	}
 
@@ -363,14 +270,7 @@ namespace Android.Webkit
 		public static CookieSyncManager Instance { get; } = new CookieSyncManager ();
 		public static CookieSyncManager CreateInstance (Context context) { return Instance; }
 		public void Sync () { }
-		public void StartSync () { }
-		public void StopSync () { }
 	}
-}
-
-namespace Android.Net.Http
-{
-	public class SslError : Java.Lang.Object { public string Url => null; }
 }
 
 namespace Android.Telephony
@@ -380,16 +280,8 @@ namespace Android.Telephony
 		internal static readonly TelephonyManager Instance = new TelephonyManager ();
 		public string DeviceId => null;
 		public string NetworkOperatorName => "";
-		public string NetworkOperator => "";
-		public string SimOperator => "";
-		public string SimOperatorName => "";
-		public string NetworkCountryIso => "";
-		public string SimCountryIso => "";
-		public string Line1Number => null;
 		public string SimSerialNumber => null;
 		public PhoneType PhoneType => PhoneType.None;
-		public string GetDeviceId (int slot) { return null; }
-		public string Imei => null;
 	}
 
 	public enum PhoneType { None = 0, Gsm = 1, Cdma = 2, Sip = 3 }
@@ -399,15 +291,10 @@ namespace Android.Provider
 {
 	public static class Settings
 	{
-		public const string ActionLocationSourceSettings = "android.settings.LOCATION_SOURCE_SETTINGS";
-		public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
-		public const string ActionSettings = "android.settings.SETTINGS";
-		public const string ActionWirelessSettings = "android.settings.WIRELESS_SETTINGS";
 
 		public static class Secure
 		{
 			public const string AndroidId = "android_id";
-			public const string LocationMode = "location_mode";
 			public static string GetString (ContentResolver resolver, string name) { return name == AndroidId ? "0000000000000001" : null; }
 			public static int GetInt (ContentResolver resolver, string name) { return 0; }
 			public static int GetInt (ContentResolver resolver, string name, int def) { return def; }
@@ -433,10 +320,8 @@ namespace Android.Media
 		public const string PropertyDeviceUniqueId = "deviceUniqueId";
 		public MediaDrm (Java.Util.UUID uuid) { throw new UnsupportedSchemeException ("no DRM on the device stand-in"); }
 		public byte [] GetPropertyByteArray (string propertyName) { return new byte [0]; }
-		public string GetPropertyString (string propertyName) { return ""; }
 		public void Close () { }
 		public void Release () { }
-		public static bool IsCryptoSchemeSupported (Java.Util.UUID uuid) { return false; }
 	}
 
 	public class UnsupportedSchemeException : Java.Lang.Exception
@@ -454,12 +339,5 @@ namespace Android.Transitions
 	}
 
 	public class ChangeBounds : Transition { }
-	public class Fade : Transition { }
-	public class AutoTransition : Transition { }
 
-	public static class TransitionManager
-	{
-		public static void BeginDelayedTransition (ViewGroup sceneRoot) { }
-		public static void BeginDelayedTransition (ViewGroup sceneRoot, Transition transition) { }
-	}
 }

@@ -90,7 +90,6 @@ namespace Android.Content.Res
 			return Host.Device.ResourceId (kind, name);
 		}
 		public string GetResourceEntryName (int resid) { return Host.Device.ResourceName ("Id", resid) ?? Host.Device.ResourceName ("Drawable", resid); }
-		public string GetResourceName (int resid) { return GetResourceEntryName (resid); }
 		public Drawable GetDrawable (int id) { return new ColorDrawable (Color.Transparent); }
 		public Drawable GetDrawable (int id, Theme theme) { return GetDrawable (id); }
 		public Stream OpenRawResource (int id)
@@ -102,8 +101,6 @@ namespace Android.Content.Res
 				throw new NotFoundException ("raw resource " + (name ?? id.ToString ()));
 			return File.OpenRead (file);
 		}
-		public TypedArray ObtainTypedArray (int id) { return new TypedArray (); }
-		public TypedArray ObtainAttributes (Android.Util.IAttributeSet set, int [] attrs) { return new TypedArray (); }
 
 		public class NotFoundException : Android.Util.AndroidException
 		{
@@ -117,22 +114,16 @@ namespace Android.Content.Res
 			public TypedArray ObtainStyledAttributes (int [] attrs) { return new TypedArray (); }
 			public TypedArray ObtainStyledAttributes (int resid, int [] attrs) { return new TypedArray (); }
 			public TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs, int defStyleAttr, int defStyleRes) { return new TypedArray (); }
-			public void ApplyStyle (int resId, bool force) { }
 		}
 	}
-
 
 	public class Configuration : Java.Lang.Object
 	{
 		public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
 		public Orientation Orientation { get; set; } = Orientation.Portrait;
 		public float FontScale { get; set; } = 1;
-		public int ScreenWidthDp { get; set; } = 411;
-		public int ScreenHeightDp { get; set; } = 731;
 		public int DensityDpi { get; set; } = 420;
 		public UiMode UiMode { get; set; } = UiMode.NightNo;
-		public void SetLocale (Java.Util.Locale locale) { Locale = locale; }
-		public LocaleList Locales => new LocaleList (Locale);
 	}
 
 	public sealed class LocaleList : Java.Lang.Object
@@ -151,7 +142,6 @@ namespace Android.Content.Res
 		public ColorStateList (int [] [] states, int [] colors) { DefaultColor = colors.Length > 0 ? colors [colors.Length - 1] : 0; }
 		public int DefaultColor { get; }
 		public static ColorStateList ValueOf (Color color) { return new ColorStateList (new [] { new int [0] }, new int [] { color }); }
-		public int GetColorForState (int [] stateSet, Color defaultColor) { return DefaultColor; }
 	}
 
 	public class TypedArray : Java.Lang.Object
@@ -165,10 +155,8 @@ namespace Android.Content.Res
 		public int GetDimensionPixelSize (int index, int defValue) { return defValue; }
 		public int GetDimensionPixelOffset (int index, int defValue) { return defValue; }
 		public int GetColor (int index, int defValue) { return defValue; }
-		public int GetResourceId (int index, int defValue) { return defValue; }
 		public Drawable GetDrawable (int index) { return null; }
 		public ColorStateList GetColorStateList (int index) { return null; }
-		public bool HasValue (int index) { return false; }
 		public int Length () { return 0; }
 		public void Recycle () { }
 	}
@@ -198,15 +186,11 @@ namespace Android.Content.PM
 	public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, User = 2, Behind = 3, Sensor = 4, Nosensor = 5, SensorLandscape = 6, SensorPortrait = 7, FullSensor = 10, Locked = 14 }
 	public enum Permission { Granted = 0, Denied = -1 }
 	[Flags] public enum PackageInfoFlags { MatchDefaultOnly = 65536, Activities = 1, Receivers = 2, Services = 4, Providers = 8, Instrumentation = 16, Signatures = 64, MetaData = 128, GidS = 256, Permissions = 4096, SigningCertificates = 134217728 }
-	[Flags] public enum ConfigChanges { Mcc = 1, Mnc = 2, Locale = 4, Touchscreen = 8, Keyboard = 16, KeyboardHidden = 32, Navigation = 64, Orientation = 128, ScreenLayout = 256, UiMode = 512, ScreenSize = 1024, SmallestScreenSize = 2048, Density = 4096, LayoutDirection = 8192, FontScale = 1073741824 }
 	[Flags] public enum ApplicationInfoFlags { Debuggable = 2 }
 
 	public class PackageManager : Java.Lang.Object
 	{
 		internal static readonly PackageManager Instance = new PackageManager ();
-		public const string FeatureTelephony = "android.hardware.telephony";
-		public const string FeatureCamera = "android.hardware.camera";
-		public const string FeatureLocation = "android.hardware.location";
 
 		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
 		{
@@ -216,12 +200,9 @@ namespace Android.Content.PM
 			return new PackageInfo { PackageName = packageName, VersionName = own.Version?.ToString (3) ?? "1.0", VersionCode = own.Version?.Build ?? 1, LongVersionCode = own.Version?.Build ?? 1 };
 		}
 		public PackageInfo GetPackageInfo (string packageName, int flags) { return GetPackageInfo (packageName, (PackageInfoFlags) flags); }
-		public ApplicationInfo GetApplicationInfo (string packageName, PackageInfoFlags flags) { return new ApplicationInfo { PackageName = packageName }; }
-		public bool HasSystemFeature (string name) { return false; }
 		public IList<PackageInfo> GetInstalledPackages (PackageInfoFlags flags) { return new List<PackageInfo> { GetPackageInfo (Host.Device.AppAssembly?.GetName ().Name ?? "", flags) }; }
 		public IList<ResolveInfo> QueryIntentActivities (Intent intent, PackageInfoFlags flags) { return new List<ResolveInfo> (); }
 		public ResolveInfo ResolveActivity (Intent intent, PackageInfoFlags flags) { return null; }
-		public Intent GetLaunchIntentForPackage (string packageName) { return null; }
 		public string GetInstallerPackageName (string packageName) { return null; }
 
 		public class NameNotFoundException : Android.Util.AndroidException
@@ -237,8 +218,6 @@ namespace Android.Content.PM
 		public string VersionName;
 		public int VersionCode;
 		public long LongVersionCode;
-		public long FirstInstallTime;
-		public long LastUpdateTime;
 		public Signature [] Signatures = new Signature [0];
 		public ApplicationInfo ApplicationInfo;
 	}
@@ -246,10 +225,8 @@ namespace Android.Content.PM
 	public class ApplicationInfo : Java.Lang.Object
 	{
 		public string PackageName;
-		public string DataDir;
 		public ApplicationInfoFlags Flags;
 		public Android.OS.Bundle MetaData = new Android.OS.Bundle ();
-		public int TargetSdkVersion = 33;
 	}
 
 	public class Signature : Java.Lang.Object
@@ -325,7 +302,6 @@ namespace Android.Util
 		public static int Error (string tag, string msg) { return Write (LogPriority.Error, tag, msg); }
 		public static int Verbose (string tag, string msg) { return Write (LogPriority.Verbose, tag, msg); }
 		public static int WriteLine (LogPriority priority, string tag, string msg) { return Write (priority, tag, msg); }
-		public static bool IsLoggable (string tag, LogPriority level) { return true; }
 	}
 
 	public static class Base64
@@ -333,17 +309,9 @@ namespace Android.Util
 		public const int Default = 0;
 		public const int NoWrap = 2;
 		public const int UrlSafe = 8;
-		public static string EncodeToString (byte [] input, Base64Flags flags) { return Convert.ToBase64String (input); }
 		public static byte [] Decode (string str, Base64Flags flags) { return Convert.FromBase64String (str); }
 	}
 
 	[Flags] public enum Base64Flags { Default = 0, NoPadding = 1, NoWrap = 2, Crlf = 4, UrlSafe = 8 }
 
-	public class SparseArray : Java.Lang.Object
-	{
-		readonly SortedDictionary<int, Java.Lang.Object> values = new SortedDictionary<int, Java.Lang.Object> ();
-		public void Put (int key, Java.Lang.Object value) { values [key] = value; }
-		public Java.Lang.Object Get (int key) { return values.TryGetValue (key, out var v) ? v : null; }
-		public int Size () { return values.Count; }
-	}
 }

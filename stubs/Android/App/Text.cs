@@ -48,8 +48,6 @@ namespace Android.Text
 		public static IEditable Replace (this IEditable e, int st, int en, string text) { return e.Replace (st, en, new Java.Lang.String (text ?? "")); }
 	}
 
-	public interface IParcelableSpan : IJavaObject { }
-
 	public interface ITextWatcher : IJavaObject, INoCopySpan
 	{
 		void AfterTextChanged (IEditable s);
@@ -66,11 +64,6 @@ namespace Android.Text
 	{
 		public InputFilterLengthFilter (int max) { Max = max; }
 		public int Max { get; }
-		public ICharSequence FilterFormatted (ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend) { return null; }
-	}
-
-	public class InputFilterAllCaps : Java.Lang.Object, IInputFilter
-	{
 		public ICharSequence FilterFormatted (ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend) { return null; }
 	}
 
@@ -150,28 +143,13 @@ namespace Android.Text
 			return new SpannableStringBuilder (System.Net.WebUtility.HtmlDecode (text).Trim ());
 		}
 		public static ISpanned FromHtml (string source, FromHtmlOptions flags, IImageGetter imageGetter, ITagHandler tagHandler) { return FromHtml (source, flags); }
-		public static string ToHtml (ISpanned text) { return System.Net.WebUtility.HtmlEncode (text?.ToString () ?? ""); }
-		public static string EscapeHtml (ICharSequence text) { return System.Net.WebUtility.HtmlEncode (text?.ToString () ?? ""); }
 
 		public interface IImageGetter : IJavaObject { Android.Graphics.Drawables.Drawable GetDrawable (string source); }
 		public interface ITagHandler : IJavaObject { void HandleTag (bool opening, string tag, IEditable output, Org.Xml.Sax.IXMLReader xmlReader); }
 	}
 
-	public static class TextUtils
-	{
-		public enum TruncateAt { Start, Middle, End, Marquee }
-		public static bool IsEmpty (string str) { return string.IsNullOrEmpty (str); }
-		public static bool IsEmpty (ICharSequence str) { return str == null || str.Length () == 0; }
-		public static string Join (string delimiter, IEnumerable<object> tokens) { return string.Join (delimiter, tokens); }
-		public static ICharSequence ConcatFormatted (params ICharSequence [] text) { return new SpannableStringBuilder (string.Concat (text.Select (t => t?.ToString ()))); }
-		public static bool IsDigitsOnly (string str) { return str.All (char.IsDigit); }
-		public static ICharSequence EllipsizeFormatted (ICharSequence text, TextPaint p, float avail, TruncateAt where) { return text; }
-	}
-
 	public class TextPaint : Android.Graphics.Paint
 	{
-		public int LinkColor;
-		public int BgColor;
 		public TextPaint () { }
 		public TextPaint (PaintFlags flags) : base (flags) { }
 	}
@@ -213,8 +191,6 @@ namespace Android.Text.Method
 		static readonly LinkMovementMethod instance = new LinkMovementMethod ();
 		public static IMovementMethod Instance => instance;
 	}
-
-	public class ScrollingMovementMethod : Java.Lang.Object, IMovementMethod { }
 
 	public class NumberKeyListener : Java.Lang.Object, IKeyListener
 	{
@@ -304,16 +280,6 @@ namespace Android.Text.Style
 		public AbsoluteSizeSpan (int size, bool dip) { }
 		public override void UpdateDrawState (Android.Text.TextPaint tp) { }
 		public override void UpdateMeasureState (Android.Text.TextPaint textPaint) { }
-	}
-
-	public class StrikethroughSpan : CharacterStyle
-	{
-		public override void UpdateDrawState (Android.Text.TextPaint tp) { }
-	}
-
-	public class UnderlineSpan : CharacterStyle
-	{
-		public override void UpdateDrawState (Android.Text.TextPaint tp) { }
 	}
 
 	public class URLSpan : ClickableSpan

@@ -27,7 +27,6 @@ namespace Xamarin.Facebook.Login
 	{
 		public static LoginManager Instance { get; } = new LoginManager ();
 		public void LogOut () { }
-		public void LogInWithReadPermissions (Android.App.Activity activity, ICollection<string> permissions) { }
 		public void RegisterCallback (Xamarin.Facebook.ICallbackManager callbackManager, Xamarin.Facebook.IFacebookCallback callback) { }
 	}
 }

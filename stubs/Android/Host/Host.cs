@@ -154,6 +154,5 @@ namespace Android.Host
 			done.Wait ();
 		}
 
-		public override System.Threading.SynchronizationContext CreateCopy () { return this; }
 	}
 }

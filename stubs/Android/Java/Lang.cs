@@ -68,9 +68,7 @@ namespace Java.Lang
 		void Run ();
 	}
 
-	public interface ICloneable : IJavaObject { }
 	public interface IComparable : IJavaObject { int CompareTo (Object o); }
-	public interface IIterable : IJavaObject { }
 
 	public sealed class String : Object, ICharSequence
 	{
@@ -100,10 +98,7 @@ namespace Java.Lang
 		public virtual JniPeerMembers JniPeerMembers => null;
 		protected virtual IntPtr ThresholdClass => IntPtr.Zero;
 		protected virtual Type ThresholdType => GetType ();
-		public Throwable Cause => InnerException as Throwable;
-		public virtual string LocalizedMessage => Message;
 		public Class Class => new Class (GetType ());
-		public void PrintStackTrace () { Console.Error.WriteLine (this); }
 		public void Dispose () { }
 		public static Throwable FromException (System.Exception e) { return e as Throwable ?? new Throwable (e.Message, e); }
 	}
@@ -164,7 +159,6 @@ namespace Java.Lang
 		public Class (Type type) { this.type = type; }
 		public string Name => type.FullName;
 		public string SimpleName => type.Name;
-		public string CanonicalName => type.FullName;
 		public static Class FromType (Type type) { return new Class (type); }
 		public static Class ForName (string name) { return new Class (Type.GetType (name) ?? typeof (Object)); }
 		public override string ToString () { return "class " + Name; }
@@ -180,7 +174,6 @@ namespace Java.Lang
 		public override long LongValue () { return value; }
 		public override double DoubleValue () { return value; }
 		public static Integer ValueOf (int value) { return new Integer (value); }
-		public static int ParseInt (string s) { return int.Parse (s); }
 		public override string ToString () { return value.ToString (); }
 		public override bool Equals (object obj) { return obj is Integer i && i.value == value; }
 		public override int GetHashCode () { return value; }
@@ -213,7 +206,6 @@ namespace Java.Lang
 		public override int IntValue () { return (int) value; }
 		public override long LongValue () { return (long) value; }
 		public override double DoubleValue () { return value; }
-		public float FloatValue () { return value; }
 		public override string ToString () { return value.ToString (System.Globalization.CultureInfo.InvariantCulture); }
 	}
 
@@ -237,18 +229,10 @@ namespace Java.Lang
 		public override int GetHashCode () { return value ? 1 : 0; }
 	}
 
-	public sealed class JavaSystem
-	{
-		public static long CurrentTimeMillis () { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds (); }
-	}
-
 	public class Runtime : Object
 	{
 		static readonly Runtime runtime = new Runtime ();
 		public static Runtime GetRuntime () { return runtime; }
-		public long MaxMemory () { return GC.GetGCMemoryInfo ().TotalAvailableMemoryBytes; }
-		public long TotalMemory () { return GC.GetTotalMemory (false); }
-		public long FreeMemory () { return 0; }
 		public Process Exec (string command) { throw new Java.IO.IOException ("no shell on the device stand-in: " + command); }
 		public Process Exec (string [] command) { throw new Java.IO.IOException ("no shell on the device stand-in"); }
 	}
@@ -256,7 +240,6 @@ namespace Java.Lang
 	public abstract class Process : Object
 	{
 		public abstract System.IO.Stream InputStream { get; }
-		public abstract int WaitFor ();
 	}
 
 	public class Thread : Object, IRunnable
@@ -299,7 +282,5 @@ namespace Org.Json
 		public JSONObject () { }
 		protected JSONObject (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public JSONObject Put (string name, string value) { values [name] = value; return this; }
-		public string OptString (string name) { return values.TryGetValue (name, out var v) ? v?.ToString () ?? "" : ""; }
-		public bool Has (string name) { return values.ContainsKey (name); }
 	}
 }

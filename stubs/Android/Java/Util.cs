@@ -16,25 +16,12 @@ namespace Java.IO
 		public File (File parent, string child) { path = System.IO.Path.Combine (parent.path, child); }
 		public string AbsolutePath => System.IO.Path.GetFullPath (path);
 		public string Path => path;
-		public string CanonicalPath => AbsolutePath;
 		public string Name => System.IO.Path.GetFileName (path);
 		public string Parent => System.IO.Path.GetDirectoryName (path);
-		public File ParentFile => new File (Parent);
-		public File AbsoluteFile => new File (AbsolutePath);
 		public bool Exists () { return System.IO.File.Exists (path) || Directory.Exists (path); }
-		public bool IsDirectory => Directory.Exists (path);
-		public bool IsFile => System.IO.File.Exists (path);
-		public bool CanRead () { return Exists (); }
-		public bool CanWrite () { return true; }
 		public long Length () { return System.IO.File.Exists (path) ? new FileInfo (path).Length : 0; }
-		public long LastModified () { return Exists () ? new DateTimeOffset (System.IO.File.GetLastWriteTimeUtc (path)).ToUnixTimeMilliseconds () : 0; }
-		public bool Mkdirs () { Directory.CreateDirectory (path); return true; }
-		public bool Mkdir () { Directory.CreateDirectory (path); return true; }
 		public bool Delete () { if (System.IO.File.Exists (path)) { System.IO.File.Delete (path); return true; } if (Directory.Exists (path)) { Directory.Delete (path, true); return true; } return false; }
-		public bool CreateNewFile () { if (System.IO.File.Exists (path)) return false; System.IO.File.Create (path).Dispose (); return true; }
-		public File [] ListFiles () { return Directory.Exists (path) ? Directory.GetFileSystemEntries (path).Select (p => new File (p)).ToArray () : null; }
 		public string [] List () { return Directory.Exists (path) ? Directory.GetFileSystemEntries (path).Select (System.IO.Path.GetFileName).ToArray () : null; }
-		public static File CreateTempFile (string prefix, string suffix, File directory) { var p = System.IO.Path.Combine (directory?.path ?? System.IO.Path.GetTempPath (), prefix + Guid.NewGuid ().ToString ("N") + suffix); System.IO.File.Create (p).Dispose (); return new File (p); }
 		public override string ToString () { return path; }
 	}
 
@@ -103,7 +90,6 @@ namespace Java.Net
 		public int ConnectTimeout { get; set; }
 		public int ReadTimeout { get; set; }
 		public bool DoOutput { get; set; }
-		public bool DoInput { get; set; } = true;
 		public virtual void Connect () { }
 		public void SetRequestProperty (string key, string value) { Properties [key] = value; }
 	}
@@ -151,12 +137,7 @@ namespace Java.Net
 	{
 		readonly System.Net.IPAddress address;
 		internal InetAddress (System.Net.IPAddress address) { this.address = address; }
-		public string HostAddress => address.ToString ();
-		public string HostName => address.ToString ();
-		public bool IsLoopbackAddress => System.Net.IPAddress.IsLoopback (address);
-		public byte [] GetAddress () { return address.GetAddressBytes (); }
 		public static InetAddress GetByName (string host) { return new InetAddress (System.Net.Dns.GetHostAddresses (host).First ()); }
-		public static InetAddress [] GetAllByName (string host) { return System.Net.Dns.GetHostAddresses (host).Select (a => new InetAddress (a)).ToArray (); }
 		internal System.Net.IPAddress Address => address;
 	}
 
@@ -172,9 +153,7 @@ namespace Java.Net
 		public string Name => inner.Name;
 		public string DisplayName => inner.Description;
 		public bool IsLoopback => inner.NetworkInterfaceType == System.Net.NetworkInformation.NetworkInterfaceType.Loopback;
-		public bool IsUp => inner.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up;
 		public byte [] GetHardwareAddress () { return inner.GetPhysicalAddress ().GetAddressBytes (); }
-		public IList<InetAddress> InetAddresses => inner.GetIPProperties ().UnicastAddresses.Select (a => a.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork ? new Inet4Address (a.Address) : new InetAddress (a.Address)).ToList ();
 		public static Interfaces NetworkInterfaces => new Interfaces (System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces ().Select (i => new NetworkInterface (i)).ToList ());
 		public static NetworkInterface GetByName (string name) { return NetworkInterfaces.FirstOrDefault (n => n.Name == name); }
 
@@ -208,7 +187,6 @@ namespace Java.Net
 		public Socket (InetAddress address, int port) { }
 		public virtual bool IsConnected => false;
 		public virtual void Close () { }
-		public virtual int SoTimeout { get; set; }
 	}
 
 	public abstract class Authenticator : Java.Lang.Object
@@ -224,7 +202,6 @@ namespace Java.Net
 	{
 		public PasswordAuthentication (string userName, char [] password) { UserName = userName; Password = password; }
 		public string UserName { get; }
-		public char [] GetPassword () { return Password; }
 		internal char [] Password { get; }
 	}
 }
@@ -286,20 +263,11 @@ namespace Java.Util
 		public Locale (string language, string country) : this (new System.Globalization.CultureInfo (language + "-" + country)) { }
 		Locale (System.Globalization.CultureInfo culture) { this.culture = culture; }
 		public static Locale Default { get; set; } = new Locale (System.Globalization.CultureInfo.InvariantCulture.Name.Length == 0 ? new System.Globalization.CultureInfo ("en-US") : System.Globalization.CultureInfo.CurrentCulture);
-		public static readonly Locale Us = new Locale ("en", "US");
-		public static readonly Locale English = new Locale ("en");
 		public static readonly Locale Root = new Locale (System.Globalization.CultureInfo.InvariantCulture);
 		public string Language => culture.TwoLetterISOLanguageName;
-		public string Country => culture.Name.Contains ('-') ? culture.Name.Substring (culture.Name.IndexOf ('-') + 1) : "";
-		public string DisplayLanguage => culture.DisplayName;
 		public string DisplayName => culture.DisplayName;
-		public string ISO3Language => culture.ThreeLetterISOLanguageName;
-		public string ToLanguageTag () { return culture.Name; }
-		public static Locale ForLanguageTag (string tag) { return new Locale (new System.Globalization.CultureInfo (tag)); }
-		public static Locale GetDefault (Category category) { return Default; }
 		public static void SetDefault (Locale locale) { Default = locale; }
 		public override string ToString () { return culture.Name.Replace ('-', '_'); }
-		public enum Category { Display, Format }
 	}
 
 	public sealed class UUID : Java.Lang.Object
@@ -312,9 +280,6 @@ namespace Java.Util
 			value = new Guid (BitConverter.ToString (bytes).Replace ("-", "").Insert (8, "-").Insert (13, "-").Insert (18, "-").Insert (23, "-"));
 		}
 		UUID (Guid value) { this.value = value; }
-		public static UUID RandomUUID () { return new UUID (Guid.NewGuid ()); }
-		public static UUID FromString (string name) { return new UUID (Guid.Parse (name)); }
-		public static UUID NameUUIDFromBytes (byte [] name) { var md5 = System.Security.Cryptography.MD5.HashData (name); md5 [6] = (byte) ((md5 [6] & 0x0f) | 0x30); md5 [8] = (byte) ((md5 [8] & 0x3f) | 0x80); return new UUID (new Guid (BitConverter.ToString (md5).Replace ("-", "").Insert (8, "-").Insert (13, "-").Insert (18, "-").Insert (23, "-"))); }
 		public override string ToString () { return value.ToString (); }
 	}
 }
@@ -343,9 +308,7 @@ namespace Javax.Net.Ssl
 
 	public abstract class SSLSocket : Java.Net.Socket
 	{
-		public abstract string [] GetEnabledProtocols ();
 		public abstract void SetEnabledProtocols (string [] protocols);
-		public abstract string [] GetSupportedProtocols ();
 	}
 
 	public sealed class SSLContext : Java.Lang.Object
@@ -364,6 +327,5 @@ namespace Javax.Net.Ssl
 	{
 		internal HttpsURLConnection (Java.Net.URL url) : base (url) { }
 		public SSLSocketFactory SSLSocketFactory { get; set; }
-		public static SSLSocketFactory DefaultSSLSocketFactory { get; set; }
 	}
 }

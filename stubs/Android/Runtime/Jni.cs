@@ -25,7 +25,6 @@ namespace Android.Runtime
 		public string Signature { get; set; }
 		public string Connector { get; set; }
 		public bool DoNotGenerateAcw { get; set; }
-		public int ApiSince { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Assembly, AllowMultiple = true)]
@@ -39,8 +38,6 @@ namespace Android.Runtime
 	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface)]
 	public sealed class PreserveAttribute : Attribute
 	{
-		public bool AllMembers;
-		public bool Conditional;
 	}
 
 	public static class ResourceIdManager
@@ -213,41 +210,9 @@ namespace Android.Runtime
 		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
 		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod) { return 0; }
-		public static long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return 0; }
-		public static long CallStaticLongMethod (IntPtr jclass, IntPtr jmethod) { return 0; }
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static long CallStaticLongMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
 		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe long CallStaticLongMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
 		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe long CallStaticLongMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod) { return 0; }
-		public static float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return 0; }
-		public static float CallStaticFloatMethod (IntPtr jclass, IntPtr jmethod) { return 0; }
-		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static float CallStaticFloatMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static unsafe float CallFloatMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe float CallStaticFloatMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe float CallFloatMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe float CallStaticFloatMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static double CallDoubleMethod (IntPtr jobject, IntPtr jmethod) { return 0; }
-		public static double CallNonvirtualDoubleMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return 0; }
-		public static double CallStaticDoubleMethod (IntPtr jclass, IntPtr jmethod) { return 0; }
-		public static double CallDoubleMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static double CallNonvirtualDoubleMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static double CallStaticDoubleMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static unsafe double CallDoubleMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe double CallNonvirtualDoubleMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe double CallStaticDoubleMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe double CallDoubleMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe double CallNonvirtualDoubleMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe double CallStaticDoubleMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
 		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod) { }
 		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { }
 		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod) { }

@@ -13,7 +13,6 @@ namespace Android.Gms.Tasks
 {
 	public interface IOnSuccessListener : IJavaObject { void OnSuccess (Java.Lang.Object result); }
 	public interface IOnFailureListener : IJavaObject { void OnFailure (Java.Lang.Exception e); }
-	public interface IOnCompleteListener : IJavaObject { void OnComplete (Task task); }
 
 	/// A task already finished with a result or an exception; listeners run on the UI loop.
 	public class Task : Java.Lang.Object
@@ -21,15 +20,12 @@ namespace Android.Gms.Tasks
 		internal Task (Java.Lang.Object result, Java.Lang.Exception exception) { Result = result; Exception = exception; }
 		public Java.Lang.Object Result { get; }
 		public Java.Lang.Exception Exception { get; }
-		public bool IsComplete => true;
 		public bool IsSuccessful => Exception == null;
 		public bool IsCanceled => false;
-		public Java.Lang.Object GetResult (Java.Lang.Class exceptionType) { if (Exception != null) throw Exception; return Result; }
 		public Task AddOnSuccessListener (IOnSuccessListener listener) { if (Exception == null) Android.Host.Device.Post (() => listener.OnSuccess (Result)); return this; }
 		public Task AddOnSuccessListener (Activity activity, IOnSuccessListener listener) { return AddOnSuccessListener (listener); }
 		public Task AddOnFailureListener (IOnFailureListener listener) { if (Exception != null) Android.Host.Device.Post (() => listener.OnFailure (Exception)); return this; }
 		public Task AddOnFailureListener (Activity activity, IOnFailureListener listener) { return AddOnFailureListener (listener); }
-		public Task AddOnCompleteListener (IOnCompleteListener listener) { Android.Host.Device.Post (() => listener.OnComplete (this)); return this; }
 		internal static Task FromResult (Java.Lang.Object result) { return new Task (result, null); }
 		internal static Task FromException (Java.Lang.Exception e) { return new Task (null, e); }
 	}
@@ -40,7 +36,6 @@ namespace Android.Gms.Common
 	public class ConnectionResult : Java.Lang.Object
 	{
 		public const int Success = 0;
-		public const int ServiceMissing = 1;
 		public const int SignInRequired = 4;
 		public ConnectionResult (int statusCode) { ErrorCode = statusCode; }
 		public int ErrorCode { get; }
@@ -54,8 +49,6 @@ namespace Android.Gms.Common
 	{
 		public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability ();
 		public int IsGooglePlayServicesAvailable (Context context) { return ConnectionResult.Success; }
-		public bool IsUserResolvableError (int errorCode) { return false; }
-		public Dialog GetErrorDialog (Activity activity, int errorCode, int requestCode) { return new Dialog (activity); }
 	}
 
 	public class GooglePlayServicesNotAvailableException : Java.Lang.Exception
@@ -63,8 +56,6 @@ namespace Android.Gms.Common
 		public GooglePlayServicesNotAvailableException (int errorCode) { ErrorCode = errorCode; }
 		public int ErrorCode { get; }
 	}
-
-	public class GooglePlayServicesRepairableException : Java.Lang.Exception { }
 
 	public class SupportErrorDialogFragment : AndroidX.Fragment.App.DialogFragment
 	{
@@ -82,7 +73,6 @@ namespace Android.Gms.Common.Apis
 		public Statuses (int code) { StatusCode = code; }
 		public int StatusCode { get; }
 		public bool IsSuccess => StatusCode == 0;
-		public string StatusMessage => null;
 		public Statuses Status => this;
 		public bool HasResolution => false;
 	}
@@ -117,7 +107,6 @@ namespace Android.Gms.Common.Apis
 	public class CommonStatusCodes : Java.Lang.Object
 	{
 		public const int Success = 0;
-		public const int ResolutionRequired = 6;
 		public const int Canceled = 16;
 	}
 
@@ -143,7 +132,6 @@ namespace Android.Gms.Common.Apis
 				Android.Host.Device.Post (() => c.OnConnected (null));
 		}
 		public void Disconnect () { IsConnected = false; }
-		public void Reconnect () { Connect (); }
 
 		public sealed class Builder : Java.Lang.Object
 		{
@@ -152,7 +140,6 @@ namespace Android.Gms.Common.Apis
 			public Builder AddApi (Api api) { return this; }
 			public Builder AddConnectionCallbacks (IConnectionCallbacks listener) { callbacks.Add (listener); return this; }
 			public Builder AddOnConnectionFailedListener (IOnConnectionFailedListener listener) { return this; }
-			public Builder EnableAutoManage (AndroidX.Fragment.App.FragmentActivity activity, IOnConnectionFailedListener listener) { return this; }
 			public GoogleApiClient Build () { return new GoogleApiClient (callbacks); }
 		}
 	}
@@ -168,8 +155,6 @@ namespace Android.Gms.Location
 	public static class Geofence
 	{
 		public const int GeofenceTransitionEnter = 1;
-		public const int GeofenceTransitionExit = 2;
-		public const int GeofenceTransitionDwell = 4;
 		public const long NeverExpire = -1;
 	}
 
@@ -187,22 +172,17 @@ namespace Android.Gms.Location
 		public GeofenceBuilder SetCircularRegion (double latitude, double longitude, float radius) { item.Latitude = latitude; item.Longitude = longitude; item.Radius = radius; return this; }
 		public GeofenceBuilder SetExpirationDuration (long durationMillis) { return this; }
 		public GeofenceBuilder SetTransitionTypes (int transitionTypes) { return this; }
-		public GeofenceBuilder SetLoiteringDelay (int loiteringDelayMs) { return this; }
-		public GeofenceBuilder SetNotificationResponsiveness (int notificationResponsivenessMs) { return this; }
 		public IGeofence Build () { return item; }
 	}
 
 	public class GeofencingRequest : Java.Lang.Object
 	{
 		public const int InitialTriggerEnter = 1;
-		public const int InitialTriggerExit = 2;
-		public const int InitialTriggerDwell = 4;
 		public IList<IGeofence> Geofences { get; private set; } = new List<IGeofence> ();
 
 		public sealed class Builder : Java.Lang.Object
 		{
 			readonly GeofencingRequest request = new GeofencingRequest ();
-			public Builder AddGeofence (IGeofence geofence) { request.Geofences.Add (geofence); return this; }
 			public Builder AddGeofences (IList<IGeofence> geofences) { foreach (var g in geofences) request.Geofences.Add (g); return this; }
 			public Builder SetInitialTrigger (int initialTrigger) { return this; }
 			public GeofencingRequest Build () { return request; }
@@ -216,12 +196,10 @@ namespace Android.Gms.Location
 		public int ErrorCode => 0;
 		public int GeofenceTransition => -1;
 		public IList<IGeofence> TriggeringGeofences => new List<IGeofence> ();
-		public Android.Locations.Location TriggeringLocation => null;
 	}
 
 	public static class GeofenceStatusCodes
 	{
-		public const int GeofenceNotAvailable = 1000;
 		public static string GetStatusCodeString (int statusCode) { return "status " + statusCode; }
 	}
 
@@ -256,7 +234,6 @@ namespace Android.Gms.Location
 		public static FusedLocationProviderClient GetFusedLocationProviderClient (Activity activity) { return new FusedLocationProviderClient (); }
 		public static SettingsClient GetSettingsClient (Context context) { return new SettingsClient (); }
 		public static SettingsClient GetSettingsClient (Activity activity) { return new SettingsClient (); }
-		public static GeofencingClient GetGeofencingClient (Context context) { return new GeofencingClient (); }
 	}
 
 	public class FusedLocationProviderClient : Java.Lang.Object
@@ -265,12 +242,6 @@ namespace Android.Gms.Location
 		public Task GetLastLocation () { return LastLocation; }
 		public Task RequestLocationUpdates (LocationRequest request, LocationCallback callback, Android.OS.Looper looper) { return Task.FromResult (null); }
 		public Task RemoveLocationUpdates (LocationCallback callback) { return Task.FromResult (null); }
-	}
-
-	public class GeofencingClient : Java.Lang.Object
-	{
-		public Task AddGeofences (GeofencingRequest request, PendingIntent pendingIntent) { return Task.FromResult (null); }
-		public Task RemoveGeofences (PendingIntent pendingIntent) { return Task.FromResult (null); }
 	}
 
 	public class SettingsClient : Java.Lang.Object
@@ -282,8 +253,6 @@ namespace Android.Gms.Location
 	public class LocationRequest : Java.Lang.Object
 	{
 		public const int PriorityHighAccuracy = 100;
-		public const int PriorityBalancedPowerAccuracy = 102;
-		public const int PriorityLowPower = 104;
 		public static LocationRequest Create () { return new LocationRequest (); }
 		public int Priority { get; set; }
 		public long Interval { get; set; }
@@ -293,8 +262,6 @@ namespace Android.Gms.Location
 		public LocationRequest SetPriority (int priority) { Priority = priority; return this; }
 		public LocationRequest SetInterval (long millis) { Interval = millis; return this; }
 		public LocationRequest SetFastestInterval (long millis) { FastestInterval = millis; return this; }
-		public LocationRequest SetNumUpdates (int numUpdates) { NumUpdates = numUpdates; return this; }
-		public LocationRequest SetSmallestDisplacement (float meters) { SmallestDisplacement = meters; return this; }
 		public LocationRequest SetExpirationDuration (long millis) { return this; }
 	}
 
@@ -303,7 +270,6 @@ namespace Android.Gms.Location
 		public sealed class Builder : Java.Lang.Object
 		{
 			public Builder AddLocationRequest (LocationRequest request) { return this; }
-			public Builder SetAlwaysShow (bool show) { return this; }
 			public LocationSettingsRequest Build () { return new LocationSettingsRequest (); }
 		}
 	}
@@ -316,8 +282,6 @@ namespace Android.Gms.Location
 	public class LocationSettingsStates : Java.Lang.Object
 	{
 		public bool IsGpsUsable => false;
-		public bool IsLocationUsable => false;
-		public bool IsNetworkLocationUsable => false;
 	}
 
 	public class LocationResult : Java.Lang.Object
@@ -326,15 +290,9 @@ namespace Android.Gms.Location
 		public IList<Android.Locations.Location> Locations => new List<Android.Locations.Location> ();
 	}
 
-	public class LocationAvailability : Java.Lang.Object
-	{
-		public bool IsLocationAvailable => false;
-	}
-
 	public abstract class LocationCallback : Java.Lang.Object
 	{
 		public virtual void OnLocationResult (LocationResult result) { }
-		public virtual void OnLocationAvailability (LocationAvailability availability) { }
 	}
 
 	public abstract class LocationCallbackBase : LocationCallback { }
@@ -347,13 +305,11 @@ namespace Android.Gms.Auth.Api.SignIn
 	public class GoogleSignInAccount : Java.Lang.Object
 	{
 		public string Id { get; }
-		public string IdToken { get; }
 		public string Email { get; }
 		public string DisplayName { get; }
 		public string GivenName { get; }
 		public string FamilyName { get; }
 		public string ServerAuthCode { get; }
-		public Android.Net.Uri PhotoUrl { get; }
 	}
 
 	public class GoogleSignInOptions : Java.Lang.Object
@@ -364,10 +320,7 @@ namespace Android.Gms.Auth.Api.SignIn
 		{
 			public Builder (GoogleSignInOptions options) { }
 			public Builder RequestEmail () { return this; }
-			public Builder RequestProfile () { return this; }
 			public Builder RequestId () { return this; }
-			public Builder RequestIdToken (string serverClientId) { return this; }
-			public Builder RequestServerAuthCode (string serverClientId) { return this; }
 			public GoogleSignInOptions Build () { return new GoogleSignInOptions (); }
 		}
 	}
@@ -376,9 +329,6 @@ namespace Android.Gms.Auth.Api.SignIn
 	public class GoogleSignInClient : Java.Lang.Object
 	{
 		public Intent SignInIntent => new Intent (SignInActivity.Action);
-		public Task SignOut () { return Task.FromResult (null); }
-		public Task RevokeAccess () { return Task.FromResult (null); }
-		public Task SilentSignIn () { return Task.FromException (new Android.Gms.Common.Apis.ApiException (new Android.Gms.Common.Apis.Statuses (Android.Gms.Common.ConnectionResult.SignInRequired))); }
 	}
 
 	static class SignInActivity
@@ -390,7 +340,6 @@ namespace Android.Gms.Auth.Api.SignIn
 	{
 		public static GoogleSignInClient GetClient (Activity activity, GoogleSignInOptions options) { return new GoogleSignInClient (); }
 		public static GoogleSignInClient GetClient (Context context, GoogleSignInOptions options) { return new GoogleSignInClient (); }
-		public static GoogleSignInAccount GetLastSignedInAccount (Context context) { return null; }
 		public static Task GetSignedInAccountFromIntent (Intent data)
 		{
 			return Task.FromException (new Android.Gms.Common.Apis.ApiException (new Android.Gms.Common.Apis.Statuses (Android.Gms.Common.Apis.CommonStatusCodes.Canceled)));

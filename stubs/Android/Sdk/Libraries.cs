@@ -17,11 +17,7 @@ namespace Android
 		public static class Permission
 		{
 			public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
-			public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
 			public const string Camera = "android.permission.CAMERA";
-			public const string CallPhone = "android.permission.CALL_PHONE";
-			public const string ReadPhoneState = "android.permission.READ_PHONE_STATE";
-			public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
 		}
 	}
 }
@@ -39,7 +35,6 @@ namespace Java.Lang.Reflect
 		public Java.Lang.Object Invoke (Java.Lang.Object receiver, params Java.Lang.Object [] args) { throw new Java.Lang.Exception ("no such method on the device stand-in"); }
 	}
 }
-
 
 namespace Com.Bumptech.Glide
 {
@@ -124,11 +119,6 @@ namespace Com.Bumptech.Glide.Request.Target
 	public interface ITarget : IJavaObject { }
 }
 
-namespace Com.Bumptech.Glide.Request.Animation
-{
-	public interface IGlideAnimation : IJavaObject { }
-}
-
 namespace Com.Airbnb.Lottie
 {
 	public class LottieAnimationView : Android.Widget.ImageView
@@ -136,9 +126,7 @@ namespace Com.Airbnb.Lottie
 		public LottieAnimationView (Context context) : base (context) { }
 		public LottieAnimationView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public bool IsAnimating { get; private set; }
-		public void PlayAnimation () { IsAnimating = true; Android.Host.Device.Post (() => IsAnimating = false); }
 		public void CancelAnimation () { IsAnimating = false; }
-		public void SetAnimation (string assetName) { }
 		public void AddValueCallback (Com.Airbnb.Lottie.Model.KeyPath keyPath, Java.Lang.Object property, Com.Airbnb.Lottie.Value.LottieValueCallback callback) { }
 	}
 
@@ -181,8 +169,6 @@ namespace Com.Adjust.Sdk
 
 	public class AdjustConfig : Java.Lang.Object
 	{
-		public const string EnvironmentSandbox = "sandbox";
-		public const string EnvironmentProduction = "production";
 		public AdjustConfig (Context context, string appToken, string environment) { }
 	}
 
@@ -191,9 +177,6 @@ namespace Com.Adjust.Sdk
 		public string Adid { get; set; }
 		public string Campaign { get; set; }
 		public string Network { get; set; }
-		public string Adgroup { get; set; }
-		public string Creative { get; set; }
-		public string TrackerName { get; set; }
 	}
 
 	public class AdjustEvent : Java.Lang.Object
@@ -206,7 +189,6 @@ namespace Com.Adjust.Sdk
 		public string Currency { get; private set; }
 		public void SetRevenue (double revenue, string currency) { Revenue = revenue; Currency = currency; }
 		public void AddPartnerParameter (string key, string value) { partnerParameters [key] = value; }
-		public void AddCallbackParameter (string key, string value) { callbackParameters [key] = value; }
 	}
 }
 
@@ -219,7 +201,6 @@ namespace HockeyApp.Android
 		public virtual void OnNewCrashesFound () { }
 		public virtual bool IncludeThreadDetails () { return false; }
 		public virtual void OnCrashesSent () { }
-		public virtual void OnCrashesNotSent () { }
 		public virtual string Description => null;
 		public virtual string Contact => null;
 		public virtual string UserID => null;
@@ -273,7 +254,6 @@ namespace Xamarin.Facebook
 
 	public class AccessToken : Java.Lang.Object
 	{
-		public static AccessToken CurrentAccessToken => null;
 		public string Token { get; }
 		public string UserId { get; }
 		public string ApplicationId { get; }
@@ -285,14 +265,6 @@ namespace Xamarin.Facebook.Login
 	public class LoginResult : Java.Lang.Object
 	{
 		public Xamarin.Facebook.AccessToken AccessToken { get; }
-	}
-}
-
-namespace Xamarin.Facebook.Share
-{
-	public class Sharer : Java.Lang.Object
-	{
-		public class Result : Java.Lang.Object { public string PostId { get; } }
 	}
 }
 

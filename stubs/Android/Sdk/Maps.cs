@@ -22,12 +22,6 @@ namespace Android.Gms.Maps
 	public class UiSettings : Java.Lang.Object
 	{
 		public bool MyLocationButtonEnabled { get; set; }
-		public bool ZoomControlsEnabled { get; set; }
-		public bool CompassEnabled { get; set; }
-		public bool MapToolbarEnabled { get; set; }
-		public bool RotateGesturesEnabled { get; set; }
-		public bool ScrollGesturesEnabled { get; set; }
-		public bool ZoomGesturesEnabled { get; set; }
 	}
 
 	public class GoogleMap : Java.Lang.Object
@@ -41,8 +35,6 @@ namespace Android.Gms.Maps
 		public static class OnCameraMoveStartedListener
 		{
 			public const int ReasonGesture = 1;
-			public const int ReasonApiAnimation = 2;
-			public const int ReasonDeveloperAnimation = 3;
 		}
 
 		public class MarkerClickEventArgs : EventArgs
@@ -69,12 +61,10 @@ namespace Android.Gms.Maps
 		public UiSettings UiSettings { get; } = new UiSettings ();
 		public bool MyLocationEnabled { get; set; }
 		public CameraPosition CameraPosition { get; private set; } = new CameraPosition (new LatLng (0, 0), 2);
-		public int MapType { get; set; } = 1;
 		public event EventHandler<MarkerClickEventArgs> MarkerClick;
 		public event EventHandler<MapClickEventArgs> MapClick;
 		public event EventHandler<CameraMoveStartedEventArgs> CameraMoveStarted;
 		public event EventHandler CameraIdle;
-		public event EventHandler CameraMove;
 
 		public void SetPadding (int left, int top, int right, int bottom) { }
 		public Marker AddMarker (MarkerOptions options) { var m = new Marker (options); markers.Add (m); return m; }
@@ -83,10 +73,7 @@ namespace Android.Gms.Maps
 		public void AnimateCamera (CameraUpdate update) { MoveCamera (update); }
 		public void AnimateCamera (CameraUpdate update, ICancelableCallback callback) { MoveCamera (update); Android.Host.Device.Post (callback.OnFinish); }
 		public void AnimateCamera (CameraUpdate update, int durationMs, ICancelableCallback callback) { AnimateCamera (update, callback); }
-		public void SetMapStyle (MapStyleOptions style) { }
 		/// A tap on a marker, as the device's user would make it.
-		public bool PerformMarkerClick (Marker marker) { var args = new MarkerClickEventArgs (true, marker); MarkerClick?.Invoke (this, args); return args.Handled; }
-		public IList<Marker> Markers => markers;
 	}
 
 	public class CameraUpdate : Java.Lang.Object
@@ -98,18 +85,12 @@ namespace Android.Gms.Maps
 
 	public static class CameraUpdateFactory
 	{
-		public static CameraUpdate NewLatLng (LatLng latLng) { return new CameraUpdate (c => new CameraPosition (latLng, c.Zoom)); }
 		public static CameraUpdate NewLatLngZoom (LatLng latLng, float zoom) { return new CameraUpdate (c => new CameraPosition (latLng, zoom)); }
 		public static CameraUpdate NewCameraPosition (CameraPosition cameraPosition) { return new CameraUpdate (c => cameraPosition); }
 		public static CameraUpdate NewLatLngBounds (LatLngBounds bounds, int padding) { return new CameraUpdate (c => new CameraPosition (bounds.Center, c.Zoom)); }
 		public static CameraUpdate NewLatLngBounds (LatLngBounds bounds, int width, int height, int padding) { return NewLatLngBounds (bounds, padding); }
-		public static CameraUpdate ZoomTo (float zoom) { return new CameraUpdate (c => new CameraPosition (c.Target, zoom)); }
 	}
 
-	public static class MapsInitializer
-	{
-		public static void Initialize (Android.Content.Context context) { }
-	}
 }
 
 namespace Android.Gms.Maps.Model
@@ -154,7 +135,6 @@ namespace Android.Gms.Maps.Model
 			public Builder Target (LatLng value) { target = value; return this; }
 			public Builder Zoom (float value) { zoom = value; return this; }
 			public Builder Bearing (float value) { return this; }
-			public Builder Tilt (float value) { return this; }
 			public CameraPosition Build () { return new CameraPosition (target, zoom); }
 		}
 	}
@@ -164,8 +144,6 @@ namespace Android.Gms.Maps.Model
 	public static class BitmapDescriptorFactory
 	{
 		public static BitmapDescriptor FromBitmap (Bitmap image) { return new BitmapDescriptor (); }
-		public static BitmapDescriptor FromResource (int resourceId) { return new BitmapDescriptor (); }
-		public static BitmapDescriptor DefaultMarker () { return new BitmapDescriptor (); }
 	}
 
 	public sealed class MarkerOptions : Java.Lang.Object
@@ -176,10 +154,8 @@ namespace Android.Gms.Maps.Model
 		public float Alpha { get; private set; } = 1;
 		public MarkerOptions SetPosition (LatLng position) { Position = position; return this; }
 		public MarkerOptions SetTitle (string title) { Title = title; return this; }
-		public MarkerOptions SetSnippet (string snippet) { Snippet = snippet; return this; }
 		public MarkerOptions SetIcon (BitmapDescriptor icon) { return this; }
 		public MarkerOptions SetAlpha (float alpha) { Alpha = alpha; return this; }
-		public MarkerOptions Anchor (float u, float v) { return this; }
 	}
 
 	public sealed class Marker : Java.Lang.Object
@@ -192,13 +168,11 @@ namespace Android.Gms.Maps.Model
 		public Java.Lang.Object Tag { get; set; }
 		public void SetIcon (BitmapDescriptor icon) { }
 		public void ShowInfoWindow () { }
-		public void HideInfoWindow () { }
 		public void Remove () { Visible = false; }
 	}
 
 	public sealed class MapStyleOptions : Java.Lang.Object
 	{
 		public MapStyleOptions (string json) { }
-		public static MapStyleOptions LoadRawResourceStyle (Android.Content.Context context, int resourceId) { return new MapStyleOptions ("[]"); }
 	}
 }

@@ -25,16 +25,11 @@ namespace AndroidX.AppCompat.App
 		protected AppCompatActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public ActionBar SupportActionBar => actionBar;
 		public void SetSupportActionBar (Android.Support.V7.Widget.Toolbar toolbar) { actionBar = new ActionBar (this, toolbar); }
-		public virtual bool OnSupportNavigateUp_ () { return true; }
 		public AppCompatDelegate Delegate { get; } = new AppCompatDelegate ();
 	}
 
 	public class AppCompatDelegate : Java.Lang.Object
 	{
-		public static int DefaultNightMode { get; set; }
-		public const int ModeNightNo = 1;
-		public const int ModeNightYes = 2;
-		public static bool CompatVectorFromResourcesEnabled { get; set; }
 	}
 
 	public class ActionBar : Java.Lang.Object
@@ -48,13 +43,8 @@ namespace AndroidX.AppCompat.App
 		public bool IsShowing { get; private set; } = true;
 		public float Elevation { get; set; }
 		public int Height => 0;
-		public Context ThemedContext => context;
 		public void SetTitle (int resId) { Title = context.GetString (resId); }
 		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) { }
-		public void SetDisplayShowHomeEnabled (bool showHome) { }
-		public void SetDisplayShowTitleEnabled (bool showTitle) { }
-		public void SetDisplayShowCustomEnabled (bool showCustom) { }
-		public void SetHomeButtonEnabled (bool enabled) { }
 		public void SetHomeAsUpIndicator (Drawable indicator) { }
 		public void SetHomeAsUpIndicator (int resId) { }
 		public void SetBackgroundDrawable (Drawable d) { }
@@ -62,7 +52,6 @@ namespace AndroidX.AppCompat.App
 		public void SetCustomView (int resId) { CustomView = LayoutInflater.From (context).Inflate (resId, null); }
 		public void SetCustomView (View view, LayoutParams layoutParams) { CustomView = view; }
 		public void SetIcon (int resId) { }
-		public void SetLogo (int resId) { }
 		public void Show () { IsShowing = true; }
 		public void Hide () { IsShowing = false; }
 
@@ -172,7 +161,6 @@ namespace AndroidX.AppCompat.App
 			public Builder SetMessage (Java.Lang.ICharSequence value) { message = value?.ToString (); return this; }
 			public Builder SetView (View value) { view = value; return this; }
 			public Builder SetView (int layoutResId) { view = LayoutInflater.From (context).Inflate (layoutResId, null); return this; }
-			public Builder SetCustomTitle (View value) { return this; }
 			public Builder SetIcon (int resId) { return this; }
 			public Builder SetIcon (Drawable icon) { return this; }
 			public Builder SetCancelable (bool value) { cancelable = value; return this; }
@@ -182,7 +170,6 @@ namespace AndroidX.AppCompat.App
 			public Builder SetItems (string [] value, EventHandler<DialogClickEventArgs> handler) { items = value; itemHandler = handler; return this; }
 			public Builder SetItems (string [] value, IDialogInterfaceOnClickListener listener) { items = value; itemListener = listener; return this; }
 			public Builder SetItems (Java.Lang.ICharSequence [] value, IDialogInterfaceOnClickListener listener) { items = value.Select (v => v?.ToString ()).ToArray (); itemListener = listener; return this; }
-			public Builder SetSingleChoiceItems (string [] value, int checkedItem, EventHandler<DialogClickEventArgs> handler) { return SetItems (value, handler); }
 
 			Builder Button (DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler, IDialogInterfaceOnClickListener listener) { buttons.Add ((which, text, handler, listener)); return this; }
 			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler) { return Button (DialogButtonType.Positive, text, handler, null); }
@@ -238,8 +225,6 @@ namespace AndroidX.Core.Content
 		public static Android.Content.Res.ColorStateList GetColorStateList (Context context, int id) { return context.Resources.GetColorStateList (id); }
 		public static Android.Content.PM.Permission CheckSelfPermission (Context context, string permission) { return context.CheckSelfPermission (permission); }
 		public static void StartActivity (Context context, Intent intent, Bundle options) { context.StartActivity (intent); }
-		public static void StartForegroundService (Context context, Intent intent) { context.StartService (intent); }
-		public static Java.IO.File [] GetExternalFilesDirs (Context context, string type) { return new [] { context.FilesDir }; }
 	}
 
 	public class FileProvider : Java.Lang.Object
@@ -268,22 +253,9 @@ namespace AndroidX.Core.App
 		public static void RequestPermissions (Android.App.Activity activity, string [] permissions, int requestCode) { activity.RequestPermissions (permissions, requestCode); }
 		public static bool ShouldShowRequestPermissionRationale (Android.App.Activity activity, string permission) { return false; }
 		public static void FinishAffinity (Android.App.Activity activity) { activity.FinishAffinity (); }
-		public static void FinishAfterTransition (Android.App.Activity activity) { activity.Finish (); }
 		public static void StartActivityForResult (Android.App.Activity activity, Intent intent, int requestCode, Bundle options) { activity.StartActivityForResult (intent, requestCode); }
 	}
 
-	public class NavUtils : Java.Lang.Object
-	{
-		public static void NavigateUpFromSameTask (Android.App.Activity activity) { activity.Finish (); }
-		public static Intent GetParentActivityIntent (Android.App.Activity activity) { return null; }
-	}
-
-	public class ActivityOptionsCompat : Java.Lang.Object
-	{
-		public static ActivityOptionsCompat MakeSceneTransitionAnimation (Android.App.Activity activity, View sharedElement, string sharedElementName) { return new ActivityOptionsCompat (); }
-		public static ActivityOptionsCompat MakeCustomAnimation (Context context, int enterResId, int exitResId) { return new ActivityOptionsCompat (); }
-		public Bundle ToBundle () { return new Bundle (); }
-	}
 }
 
 namespace AndroidX.Core.Graphics
@@ -291,7 +263,6 @@ namespace AndroidX.Core.Graphics
 	using View = Android.Views.View;
 	public class ColorUtils : Java.Lang.Object
 	{
-		public static int SetAlphaComponent (int color, int alpha) { return (color & 0x00FFFFFF) | (alpha << 24); }
 		public static double CalculateLuminance (int color)
 		{
 			double Channel (int c) { double v = c / 255.0; return v <= 0.03928 ? v / 12.92 : Math.Pow ((v + 0.055) / 1.055, 2.4); }
@@ -342,8 +313,6 @@ namespace AndroidX.Core.Graphics.Drawable
 		public static Android.Graphics.Drawables.Drawable Wrap (Android.Graphics.Drawables.Drawable drawable) { return drawable; }
 		public static void SetTint (Android.Graphics.Drawables.Drawable drawable, int tint) { drawable?.SetTint (tint); }
 		public static void SetTintList (Android.Graphics.Drawables.Drawable drawable, Android.Content.Res.ColorStateList tint) { drawable?.SetTintList (tint); }
-		public static void SetTintMode (Android.Graphics.Drawables.Drawable drawable, PorterDuff.Mode mode) { }
-		public static Android.Graphics.Drawables.Drawable Unwrap (Android.Graphics.Drawables.Drawable drawable) { return drawable; }
 	}
 }
 
@@ -353,29 +322,19 @@ namespace AndroidX.Core.View
 	public class ViewCompat : Java.Lang.Object
 	{
 		public static void SetElevation (Android.Views.View view, float elevation) { view.Elevation = elevation; }
-		public static float GetElevation (Android.Views.View view) { return view.Elevation; }
-		public static void SetTranslationZ (Android.Views.View view, float z) { view.TranslationZ = z; }
-		public static void SetBackgroundTintList (Android.Views.View view, Android.Content.Res.ColorStateList tint) { view.BackgroundTintList = tint; }
 		public static void SetBackground (Android.Views.View view, Drawable background) { view.Background = background; }
 		public static bool IsAttachedToWindow (Android.Views.View view) { return view.IsAttachedToWindow; }
 		public static bool IsLaidOut (Android.Views.View view) { return true; }
-		public static void SetTransitionName (Android.Views.View view, string name) { }
 		public static void SetNestedScrollingEnabled (Android.Views.View view, bool enabled) { }
 		public static void PostOnAnimation (Android.Views.View view, Action action) { view.Post (action); }
 		public static void PostOnAnimation (Android.Views.View view, Java.Lang.IRunnable action) { view.Post (action); }
 		public static int GenerateViewId () { return Android.Views.View.GenerateViewId (); }
 		public static void SetLayerType (Android.Views.View view, LayerType layerType, Paint paint) { view.SetLayerType (layerType, paint); }
 		public static bool CanScrollVertically (Android.Views.View view, int direction) { return view.CanScrollVertically (direction); }
-		public static int GetLayoutDirection (Android.Views.View view) { return 0; }
-		public static void SetImportantForAccessibility (Android.Views.View view, int mode) { }
-		public static void SetOnApplyWindowInsetsListener (Android.Views.View view, IOnApplyWindowInsetsListener listener) { }
-		public static void RequestApplyInsets (Android.Views.View view) { }
-		public static float GetTranslationY (Android.Views.View view) { return view.TranslationY; }
 		public static void SetY (Android.Views.View view, float y) { view.SetY (y); }
 		public static void SetAlpha (Android.Views.View view, float alpha) { view.Alpha = alpha; }
 	}
 
-	public interface IOnApplyWindowInsetsListener : IJavaObject { }
 }
 
 namespace AndroidX.ViewPager.Widget
@@ -388,20 +347,15 @@ namespace AndroidX.ViewPager.Widget
 		protected PagerAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		internal event EventHandler Changed;
 		public const int PositionUnchanged = -1;
-		public const int PositionNone = -2;
 		public abstract int Count { get; }
 		public abstract bool IsViewFromObject (Android.Views.View view, Java.Lang.Object @object);
 		public virtual Java.Lang.Object InstantiateItem (ViewGroup container, int position) { throw new NotSupportedException ("InstantiateItem"); }
 		public virtual void DestroyItem (ViewGroup container, int position, Java.Lang.Object @object) { }
-		public virtual int GetItemPosition (Java.Lang.Object @object) { return PositionUnchanged; }
 		public virtual Java.Lang.ICharSequence GetPageTitleFormatted (int position) { return null; }
-		public virtual float GetPageWidth (int position) { return 1; }
 		public virtual void SetPrimaryItem (ViewGroup container, int position, Java.Lang.Object @object) { }
 		public virtual void StartUpdate (ViewGroup container) { }
 		public virtual void FinishUpdate (ViewGroup container) { }
 		public void NotifyDataSetChanged () { Changed?.Invoke (this, EventArgs.Empty); }
-		public void RegisterDataSetObserver (Android.Database.DataSetObserver observer) { }
-		public void UnregisterDataSetObserver (Android.Database.DataSetObserver observer) { }
 	}
 
 	/// A pager that binds every item of its adapter (all pages are children; the current one shows).
@@ -413,8 +367,6 @@ namespace AndroidX.ViewPager.Widget
 			void OnPageScrolled (int position, float positionOffset, int positionOffsetPixels);
 			void OnPageSelected (int position);
 		}
-
-		public interface IPageTransformer : IJavaObject { void TransformPage (Android.Views.View page, float position); }
 
 		public class PageSelectedEventArgs : EventArgs
 		{
@@ -446,8 +398,6 @@ namespace AndroidX.ViewPager.Widget
 		protected ViewPager (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		public event EventHandler<PageSelectedEventArgs> PageSelected;
-		public event EventHandler<PageScrolledEventArgs> PageScrolled;
-		public event EventHandler<PageScrollStateChangedEventArgs> PageScrollStateChanged;
 
 		public PagerAdapter Adapter
 		{
@@ -466,13 +416,6 @@ namespace AndroidX.ViewPager.Widget
 		}
 
 		public int CurrentItem { get => current; set => SetCurrentItem (value, true); }
-		public int OffscreenPageLimit { get; set; } = 1;
-		public int PageMargin { get; set; }
-		public void SetPageTransformer (bool reverseDrawingOrder, IPageTransformer transformer) { }
-		public void AddOnPageChangeListener (IOnPageChangeListener listener) { listeners.Add (listener); }
-		public void RemoveOnPageChangeListener (IOnPageChangeListener listener) { listeners.Remove (listener); }
-		public void ClearOnPageChangeListeners () { listeners.Clear (); }
-		public void SetOnPageChangeListener (IOnPageChangeListener listener) { listeners.Clear (); if (listener != null) listeners.Add (listener); }
 
 		public void SetCurrentItem (int item, bool smoothScroll)
 		{
@@ -525,11 +468,3 @@ namespace AndroidX.ViewPager.Widget
 	}
 }
 
-namespace Android.Database
-{
-	public abstract class DataSetObserver : Java.Lang.Object
-	{
-		public virtual void OnChanged () { }
-		public virtual void OnInvalidated () { }
-	}
-}

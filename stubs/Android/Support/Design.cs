@@ -30,7 +30,6 @@ namespace Android.Support.Design.Widget
 		public BottomNavigationView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public IMenu Menu => menu ?? (menu = new Android.Views.Menu (Context));
 		IMenu menu;
-		public int SelectedItemId { get; set; }
 	}
 
 	public class NavigationView : FrameLayout
@@ -50,16 +49,12 @@ namespace Android.Support.Design.Widget
 	/// A snackbar shows its text as a toast on the device's screen.
 	public sealed class Snackbar : Java.Lang.Object
 	{
-		public const int LengthShort = -1;
-		public const int LengthLong = 0;
-		public const int LengthIndefinite = -2;
 		readonly string text;
 		Snackbar (View view, string text) { View = view; this.text = text; }
 		public View View { get; }
 		public static Snackbar Make (View view, string text, int duration) { return new Snackbar (view, text); }
 		public static Snackbar Make (View view, int resId, int duration) { return new Snackbar (view, view.Context.GetString (resId)); }
 		public Snackbar SetAction (string text, Action<View> listener) { return this; }
-		public Snackbar SetActionTextColor (Color color) { return this; }
 		public void Show () { Android.Host.Device.Toasts.Add (text); }
 		public void Dismiss () { }
 	}
@@ -77,13 +72,8 @@ namespace AndroidX.AppCompat.App
 	{
 		public AppCompatDialog (Context context) : base (context) { }
 		public AppCompatDialog (Context context, int theme) : base (context, theme) { }
-		public bool SupportRequestWindowFeature (int featureId) { return true; }
 	}
 
-	public class AppCompatDialogFragment : AndroidX.Fragment.App.DialogFragment
-	{
-		public override Android.App.Dialog OnCreateDialog (Android.OS.Bundle savedInstanceState) { return new AppCompatDialog (Activity); }
-	}
 }
 
 namespace AndroidX.MultiDex
@@ -96,7 +86,6 @@ namespace AndroidX.MultiDex
 
 	public static class MultiDex
 	{
-		public static void Install (Context context) { }
 	}
 }
 
@@ -124,10 +113,6 @@ namespace AndroidX.CoordinatorLayout.Widget
 			protected Behavior (Context context, IAttributeSet attrs) { }
 			public virtual bool LayoutDependsOn (CoordinatorLayout parent, Java.Lang.Object child, View dependency) { return false; }
 			public virtual bool OnDependentViewChanged (CoordinatorLayout parent, Java.Lang.Object child, View dependency) { return false; }
-			public virtual bool OnLayoutChild (CoordinatorLayout parent, Java.Lang.Object child, int layoutDirection) { return false; }
-			public virtual bool OnStartNestedScroll (CoordinatorLayout coordinatorLayout, Java.Lang.Object child, View directTargetChild, View target, int axes, int type) { return false; }
-			public virtual void OnNestedPreScroll (CoordinatorLayout coordinatorLayout, Java.Lang.Object child, View target, int dx, int dy, int [] consumed, int type) { }
-			public virtual void OnNestedScroll (CoordinatorLayout coordinatorLayout, Java.Lang.Object child, View target, int dxConsumed, int dyConsumed, int dxUnconsumed, int dyUnconsumed, int type) { }
 		}
 
 		public new class LayoutParams : MarginLayoutParams
@@ -135,8 +120,6 @@ namespace AndroidX.CoordinatorLayout.Widget
 			public LayoutParams (int width, int height) : base (width, height) { }
 			public LayoutParams (ViewGroup.LayoutParams source) : base (source) { }
 			public Behavior Behavior { get; set; }
-			public int AnchorId { get; set; }
-			public GravityFlags AnchorGravity;
 			public GravityFlags Gravity;
 		}
 	}
@@ -146,8 +129,6 @@ namespace AndroidX.CoordinatorLayout.Widget
 		public ViewOffsetBehavior () { }
 		public ViewOffsetBehavior (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public int TopAndBottomOffset { get; set; }
-		public int LeftAndRightOffset { get; set; }
-		public bool SetTopAndBottomOffset (int offset) { TopAndBottomOffset = offset; return true; }
 	}
 
 	public class HeaderBehavior : ViewOffsetBehavior
@@ -186,7 +167,6 @@ namespace Google.Android.Material.AppBar
 		public int TotalScrollRange => 0;
 		public event EventHandler<OffsetChangedEventArgs> OffsetChanged;
 		public void AddOnOffsetChangedListener (IOnOffsetChangedListener listener) { listeners.Add (listener); }
-		public void RemoveOnOffsetChangedListener (IOnOffsetChangedListener listener) { listeners.Remove (listener); }
 		public void SetExpanded (bool expanded) { SetExpanded (expanded, true); }
 		public void SetExpanded (bool expanded, bool animate)
 		{
@@ -194,7 +174,6 @@ namespace Google.Android.Material.AppBar
 				l.OnOffsetChanged (this, 0);
 			OffsetChanged?.Invoke (this, new OffsetChangedEventArgs (this, 0));
 		}
-		public float TargetElevation { get; set; }
 
 		public new class Behavior : global::AndroidX.CoordinatorLayout.Widget.HeaderBehavior
 		{
@@ -217,13 +196,8 @@ namespace Google.Android.Material.AppBar
 
 		public new class LayoutParams : LinearLayout.LayoutParams
 		{
-			public const int ScrollFlagScroll = 1;
-			public const int ScrollFlagExitUntilCollapsed = 2;
-			public const int ScrollFlagEnterAlways = 4;
-			public const int ScrollFlagSnap = 16;
 			public LayoutParams (int width, int height) : base (width, height) { }
 			public LayoutParams (ViewGroup.LayoutParams source) : base (source) { }
-			public int ScrollFlags { get; set; }
 		}
 	}
 
@@ -232,11 +206,6 @@ namespace Google.Android.Material.AppBar
 		public CollapsingToolbarLayout (Context context) : base (context) { }
 		public CollapsingToolbarLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public string Title { get; set; }
-		public bool TitleEnabled { get; set; }
-		public void SetContentScrimColor (Color color) { }
-		public void SetStatusBarScrimColor (Color color) { }
-		public void SetCollapsedTitleTextColor (Color color) { }
-		public void SetExpandedTitleColor (Color color) { }
 	}
 }
 
@@ -273,22 +242,12 @@ namespace Google.Android.Material.Tabs
 		public TabLayout (Context context) : base (context) { }
 		public TabLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
 
-		public int TabCount => tabs.Count;
 		public int SelectedTabPosition => selected?.Position ?? -1;
-		public int TabMode { get; set; }
-		public int TabGravity { get; set; }
 		public event EventHandler<TabSelectedEventArgs> TabSelected;
 		public event EventHandler<TabSelectedEventArgs> TabUnselected;
 		public event EventHandler<TabSelectedEventArgs> TabReselected;
 		public Tab NewTab () { return new Tab (this); }
 		public void AddTab (Tab tab) { tab.Position = tabs.Count; tabs.Add (tab); if (selected == null) Select (tab); }
-		public Tab GetTabAt (int index) { return index >= 0 && index < tabs.Count ? tabs [index] : null; }
-		public void RemoveAllTabs () { tabs.Clear (); selected = null; }
-		public void AddOnTabSelectedListener (IOnTabSelectedListener listener) { listeners.Add (listener); }
-		public void RemoveOnTabSelectedListener (IOnTabSelectedListener listener) { listeners.Remove (listener); }
-		public void SetOnTabSelectedListener (IOnTabSelectedListener listener) { listeners.Clear (); if (listener != null) listeners.Add (listener); }
-		public void SetSelectedTabIndicatorColor (Color color) { }
-		public void SetTabTextColors (Color normalColor, Color selectedColor) { }
 		public void SetupWithViewPager (global::AndroidX.ViewPager.Widget.ViewPager viewPager)
 		{
 			tabs.Clear ();
@@ -326,7 +285,6 @@ namespace Google.Android.Material.Tabs
 			public string Text { get; private set; }
 			public View CustomView { get; private set; }
 			public Java.Lang.Object Tag { get; set; }
-			public bool IsSelected => parent.selected == this;
 			public Tab SetText (string text) { Text = text; return this; }
 			public Tab SetText (int resId) { Text = parent.Context.GetString (resId); return this; }
 			public Tab SetIcon (int resId) { return this; }
@@ -358,16 +316,9 @@ namespace Google.Android.Material.TextField
 		protected TextInputLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public EditText EditText { get { for (int i = 0; i < ChildCount; i++) if (GetChildAt (i) is EditText e) return e; return null; } }
 		public string Error { get; set; }
-		public bool ErrorEnabled { get; set; }
 		public string Hint { get; set; }
-		public bool HintEnabled { get; set; } = true;
 		public bool HintAnimationEnabled { get; set; } = true;
-		public bool PasswordVisibilityToggleEnabled { get; set; }
-		public bool CounterEnabled { get; set; }
-		public int CounterMaxLength { get; set; }
 		public Typeface Typeface { get; set; }
-		public void SetHintTextAppearance (int resId) { }
-		public void SetErrorTextAppearance (int resId) { }
 		public global::Android.Content.Res.ColorStateList DefaultHintTextColor { get; set; }
 		public global::Android.Content.Res.ColorStateList HintTextColor { get; set; }
 	}

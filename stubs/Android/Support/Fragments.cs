@@ -36,27 +36,18 @@ namespace AndroidX.Fragment.App
 		public int Id => ContainerId;
 		public bool IsAdded => Added;
 		public bool IsVisible => Added && view != null && view.IsShown;
-		public bool IsResumed => Resumed;
 		public bool IsDetached => !Added;
 		public bool IsRemoving { get; internal set; }
 		public bool IsHidden { get; internal set; }
 		public bool IsStateSaved => false;
-		public bool RetainInstance { get; set; }
 		public bool HasOptionsMenu { get; private set; }
-		public bool UserVisibleHint { get; set; } = true;
-		public Fragment ParentFragment => ParentFragment_;
 		public Fragment TargetFragment { get; private set; }
 		public int TargetRequestCode { get; private set; }
 		public Android.Content.Res.Resources Resources => Android.Content.Res.Resources.Instance;
 		public Android.Support.V4.App.FragmentManager FragmentManager => ParentFragment_ != null ? ParentFragment_.ChildFragmentManager : Host_?.SupportFragmentManager;
-		public Android.Support.V4.App.FragmentManager ParentFragmentManager => FragmentManager;
 		public Android.Support.V4.App.FragmentManager ChildFragmentManager => childManager ?? (childManager = new Android.Support.V4.App.FragmentManager (Host_, this));
 		public LayoutInflater LayoutInflater => LayoutInflater.From (Host_);
 		public FragmentActivity RequireActivity () { return Host_ ?? throw new Java.Lang.IllegalStateException ("Fragment " + this + " not attached to an activity."); }
-		public Context RequireContext () { return RequireActivity (); }
-		public Bundle RequireArguments () { return Arguments ?? throw new Java.Lang.IllegalStateException ("Fragment " + this + " does not have any arguments."); }
-		public View RequireView () { return view ?? throw new Java.Lang.IllegalStateException ("Fragment " + this + " did not return a View."); }
-		public Android.Support.V4.App.FragmentManager RequireFragmentManager () { return FragmentManager; }
 
 		public virtual void OnAttach (Context context) { }
 		public virtual void OnAttach (Android.App.Activity activity) { }
@@ -78,11 +69,7 @@ namespace AndroidX.Fragment.App
 		public virtual bool OnOptionsItemSelected (IMenuItem item) { return false; }
 		public virtual void OnHiddenChanged (bool hidden) { }
 		public virtual void OnLowMemory () { }
-		public virtual void SetMenuVisibility (bool menuVisible) { }
-		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig) { }
 
-		public void SetHasOptionsMenu (bool hasMenu) { HasOptionsMenu = hasMenu; }
-		public void SetTargetFragment (Fragment fragment, int requestCode) { TargetFragment = fragment; TargetRequestCode = requestCode; }
 		public string GetString (int resId) { return Resources.GetString (resId); }
 		public string GetString (int resId, params Java.Lang.Object [] formatArgs) { return Resources.GetString (resId, formatArgs); }
 		public void StartActivity (Intent intent) { Host_?.StartActivity (intent); }
@@ -130,10 +117,7 @@ namespace AndroidX.Fragment.App
 
 	public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
 	{
-		public const int StyleNormal = 0;
-		public const int StyleNoTitle = 1;
 		public const int StyleNoFrame = 2;
-		public const int StyleNoInput = 3;
 
 		Dialog dialog;
 
@@ -146,7 +130,6 @@ namespace AndroidX.Fragment.App
 		public int Theme { get; private set; }
 		public void SetStyle (int style, int theme) { Theme = theme; }
 		public void SetStyle (Android.App.DialogFragmentStyle style, int theme) { Theme = theme; }
-		public Dialog RequireDialog () { return dialog ?? throw new Java.Lang.IllegalStateException ("DialogFragment " + this + " does not have a Dialog."); }
 
 		public virtual Dialog OnCreateDialog (Bundle savedInstanceState) { return new Dialog (Activity); }
 		public virtual void OnCancel (IDialogInterface dialog) { }
@@ -163,9 +146,7 @@ namespace AndroidX.Fragment.App
 			return transaction.Commit ();
 		}
 
-		public void ShowNow (Android.Support.V4.App.FragmentManager manager, string tag) { manager.BeginTransaction ().Add (this, tag).CommitNow (); }
 		public virtual void Dismiss () { dialog?.Dismiss (); if (IsAdded) FragmentManager?.BeginTransaction ().Remove (this).CommitAllowingStateLoss (); }
-		public virtual void DismissAllowingStateLoss () { Dismiss (); }
 
 		internal void ShowDialog ()
 		{
@@ -218,11 +199,6 @@ namespace AndroidX.Fragment.App
 				f.OnActivityResult (requestCode, (int) resultCode, data);
 		}
 
-		public virtual void OnAttachFragment (Fragment fragment) { }
-		public void SupportInvalidateOptionsMenu () { InvalidateOptionsMenu (); }
-		public void SupportFinishAfterTransition () { Finish (); }
-		public void SupportStartPostponedEnterTransition () { }
-		public void SupportPostponeEnterTransition () { }
 	}
 
 	public abstract class FragmentPagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
@@ -245,7 +221,6 @@ namespace AndroidX.Fragment.App
 			if (@object is Fragment f)
 				manager.BeginTransaction ().Remove (f).CommitNow ();
 		}
-		public const int BehaviorResumeOnlyCurrentFragment = 1;
 	}
 
 	public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
@@ -281,9 +256,6 @@ namespace Android.Support.V4.App
 		public abstract int CommitAllowingStateLoss ();
 		public abstract void CommitNow ();
 		public abstract void CommitNowAllowingStateLoss ();
-		public const int TransitFragmentFade = 4099;
-		public const int TransitFragmentOpen = 4097;
-		public const int TransitFragmentClose = 8194;
 	}
 
 	/// The fragments of one activity (or one parent fragment), in the order they were added.
@@ -300,15 +272,12 @@ namespace Android.Support.V4.App
 		internal FragmentManager (global::AndroidX.Fragment.App.FragmentActivity activity, global::AndroidX.Fragment.App.Fragment parent = null) { this.activity = activity; this.parent = parent; }
 
 		public IList<global::AndroidX.Fragment.App.Fragment> Fragments => fragments.ToList ();
-		public int BackStackEntryCount => backStack.Count;
 		public bool IsDestroyed => activity == null || activity.IsDestroyed;
 		public bool IsStateSaved => false;
 		public FragmentTransaction BeginTransaction () { return new Transaction (this); }
 		public global::AndroidX.Fragment.App.Fragment FindFragmentById (int id) { return fragments.LastOrDefault (f => f.ContainerId == id); }
 		public global::AndroidX.Fragment.App.Fragment FindFragmentByTag (string tag) { return fragments.LastOrDefault (f => f.Tag == tag); }
 		public bool ExecutePendingTransactions () { return true; }
-		public void AddOnBackStackChangedListener (IOnBackStackChangedListener l) { backStackListeners.Add (l); }
-		public void RemoveOnBackStackChangedListener (IOnBackStackChangedListener l) { backStackListeners.Remove (l); }
 		public event EventHandler BackStackChanged;
 
 		public bool PopBackStackImmediate ()

@@ -143,12 +143,10 @@ namespace AndroidX.RecyclerView.Widget
 			public abstract int NewListSize { get; }
 			public abstract bool AreItemsTheSame (int oldItemPosition, int newItemPosition);
 			public abstract bool AreContentsTheSame (int oldItemPosition, int newItemPosition);
-			public virtual Java.Lang.Object GetChangePayload (int oldItemPosition, int newItemPosition) { return null; }
 		}
 
 		public class DiffResult : Java.Lang.Object
 		{
-			public void DispatchUpdatesTo (Android.Support.V7.Widget.RecyclerView.Adapter adapter) { adapter.NotifyDataSetChanged (); }
 		}
 
 		public static DiffResult CalculateDiff (Callback cb) { return new DiffResult (); }

@@ -23,8 +23,6 @@ namespace Android.Support.V7.Widget
 	{
 		public const int NoPosition = -1;
 		public const int ScrollStateIdle = 0;
-		public const int ScrollStateDragging = 1;
-		public const int ScrollStateSettling = 2;
 		public const int Horizontal = 0;
 		public const int Vertical = 1;
 
@@ -41,18 +39,10 @@ namespace Android.Support.V7.Widget
 		public LayoutManager GetLayoutManager () { return layoutManager; }
 		public void SetLayoutManager (LayoutManager layout) { layoutManager = layout; if (layout != null) layout.Recycler = this; }
 		LayoutManager layoutManager;
-		public ItemAnimator GetItemAnimator () { return itemAnimator; }
-		public void SetItemAnimator (ItemAnimator animator) { itemAnimator = animator; }
 		ItemAnimator itemAnimator;
 		public bool HasFixedSize { get; set; }
-		public void SetHasFixedSize (bool hasFixedSize) { HasFixedSize = hasFixedSize; }
 		public bool NestedScrollingEnabled { get; set; } = true;
-		public int ScrollState => ScrollStateIdle;
-		public OnFlingListener GetOnFlingListener () { return flingListener; }
-		public void SetOnFlingListener (OnFlingListener value) { flingListener = value; }
 		OnFlingListener flingListener;
-		public void SetRecycledViewPool (RecycledViewPool pool) { }
-		public void SetItemViewCacheSize (int size) { }
 
 		public Adapter GetAdapter () { return adapter; }
 		public void SetAdapter (Adapter value)
@@ -64,7 +54,6 @@ namespace Android.Support.V7.Widget
 				adapter.Changed += Rebind;
 			Rebind ();
 		}
-		public void SwapAdapter (Adapter value, bool removeAndRecycleExistingViews) { SetAdapter (value); }
 
 		/// Creates and binds a holder for every item of the adapter.
 		void Rebind ()
@@ -90,29 +79,14 @@ namespace Android.Support.V7.Widget
 		}
 
 		public ViewHolder FindViewHolderForAdapterPosition (int position) { return holders.FirstOrDefault (h => h.Position_ == position); }
-		public ViewHolder FindViewHolderForLayoutPosition (int position) { return FindViewHolderForAdapterPosition (position); }
-		public ViewHolder FindContainingViewHolder (View view) { while (view != null && !(view.Parent == this)) view = view.Parent as View; return view == null ? null : GetChildViewHolder (view); }
 		public ViewHolder GetChildViewHolder (View child) { return holders.FirstOrDefault (h => h.ItemView == child); }
 		public int GetChildAdapterPosition (View child) { return GetChildViewHolder (child)?.Position_ ?? NoPosition; }
-		public int GetChildLayoutPosition (View child) { return GetChildAdapterPosition (child); }
-		public View FindChildViewUnder (float x, float y) { return null; }
 		public void ScrollToPosition (int position) { layoutManager?.ScrollToPosition (position); NotifyScrolled (); }
 		public void SmoothScrollToPosition (int position) { ScrollToPosition (position); }
-		public void SmoothScrollBy (int dx, int dy) { NotifyScrolled (); }
 		public new void ScrollBy (int x, int y) { NotifyScrolled (); }
-		public void StopScroll () { }
-		public bool Fling (int velocityX, int velocityY) { return false; }
-		public void AddOnScrollListener (OnScrollListener listener) { scrollListeners.Add (listener); }
-		public void RemoveOnScrollListener (OnScrollListener listener) { scrollListeners.Remove (listener); }
-		public void ClearOnScrollListeners () { scrollListeners.Clear (); }
 		public void AddItemDecoration (ItemDecoration decor) { decorations.Add (decor); }
 		public void AddItemDecoration (ItemDecoration decor, int index) { decorations.Insert (index, decor); }
-		public void RemoveItemDecoration (ItemDecoration decor) { decorations.Remove (decor); }
-		public int ItemDecorationCount => decorations.Count;
-		public void AddOnItemTouchListener (IOnItemTouchListener listener) { }
-		public void InvalidateItemDecorations () { }
 		public event EventHandler<ScrollEventArgs> Scroll;
-		public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
 
 		void NotifyScrolled ()
 		{
@@ -146,29 +120,13 @@ namespace Android.Support.V7.Widget
 			public virtual int GetItemViewType (int position) { return 0; }
 			public virtual long GetItemId (int position) { return NoId; }
 			public bool HasStableIds { get; set; }
-			public void SetHasStableIds (bool hasStableIds) { HasStableIds = hasStableIds; }
-			public virtual void OnViewRecycled (Java.Lang.Object holder) { }
 			public virtual void OnViewAttachedToWindow (Java.Lang.Object holder) { }
 			public virtual void OnViewDetachedFromWindow (Java.Lang.Object holder) { }
-			public virtual void OnAttachedToRecyclerView (RecyclerView recyclerView) { }
-			public virtual void OnDetachedFromRecyclerView (RecyclerView recyclerView) { }
 			public void NotifyDataSetChanged () { Changed?.Invoke (); }
 			public void NotifyItemChanged (int position) { Changed?.Invoke (); }
 			public void NotifyItemChanged (int position, Java.Lang.Object payload) { Changed?.Invoke (); }
-			public void NotifyItemInserted (int position) { Changed?.Invoke (); }
-			public void NotifyItemRemoved (int position) { Changed?.Invoke (); }
-			public void NotifyItemMoved (int fromPosition, int toPosition) { Changed?.Invoke (); }
 			public void NotifyItemRangeChanged (int positionStart, int itemCount) { Changed?.Invoke (); }
 			public void NotifyItemRangeChanged (int positionStart, int itemCount, Java.Lang.Object payload) { Changed?.Invoke (); }
-			public void NotifyItemRangeInserted (int positionStart, int itemCount) { Changed?.Invoke (); }
-			public void NotifyItemRangeRemoved (int positionStart, int itemCount) { Changed?.Invoke (); }
-			public void RegisterAdapterDataObserver (AdapterDataObserver observer) { Changed += observer.OnChanged; }
-			public void UnregisterAdapterDataObserver (AdapterDataObserver observer) { Changed -= observer.OnChanged; }
-		}
-
-		public abstract class AdapterDataObserver : Java.Lang.Object
-		{
-			public virtual void OnChanged () { }
 		}
 
 		public abstract class ViewHolder : Java.Lang.Object
@@ -179,15 +137,10 @@ namespace Android.Support.V7.Widget
 			protected ViewHolder (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 			public View ItemView { get; }
 			public int AdapterPosition => Position_;
-			public int LayoutPosition => Position_;
-			public int BindingAdapterPosition => Position_;
-			public int AbsoluteAdapterPosition => Position_;
-			public int OldPosition => NoPosition;
 			public int Position => Position_;
 			public long ItemId => Owner?.adapter?.GetItemId (Position_) ?? NoId;
 			public int ItemViewType { get; internal set; }
 			public bool IsRecyclable { get; set; } = true;
-			public void SetIsRecyclable (bool recyclable) { IsRecyclable = recyclable; }
 		}
 
 		public abstract class LayoutManager : Java.Lang.Object
@@ -207,12 +160,6 @@ namespace Android.Support.V7.Widget
 			public int PaddingRight => 0;
 			public virtual void SmoothScrollToPosition (RecyclerView recyclerView, State state, int position) { ScrollToPosition (position); }
 			public void StartSmoothScroll (SmoothScroller smoothScroller) { ScrollToPosition (smoothScroller.TargetPosition); }
-			public virtual bool IsAutoMeasureEnabled => true;
-			public int GetDecoratedLeft (View child) { return child.Left; }
-			public int GetDecoratedRight (View child) { return child.Right; }
-			public int GetDecoratedTop (View child) { return child.Top; }
-			public int GetDecoratedBottom (View child) { return child.Bottom; }
-			public int GetDecoratedMeasuredWidth (View child) { return child.Width; }
 		}
 
 		public class State : Java.Lang.Object
@@ -220,18 +167,14 @@ namespace Android.Support.V7.Widget
 			public int ItemCount => 0;
 		}
 
-
 		public abstract class ItemDecoration : Java.Lang.Object
 		{
-			public virtual void GetItemOffsets (Rect outRect, View view, RecyclerView parent, State state) { }
 			public virtual void OnDraw (Canvas c, RecyclerView parent, State state) { }
-			public virtual void OnDrawOver (Canvas c, RecyclerView parent, State state) { }
 		}
 
 		public abstract class OnScrollListener : Java.Lang.Object
 		{
 			public virtual void OnScrolled (RecyclerView recyclerView, int dx, int dy) { }
-			public virtual void OnScrollStateChanged (RecyclerView recyclerView, int newState) { }
 		}
 
 		public abstract class OnFlingListener : Java.Lang.Object
@@ -239,14 +182,8 @@ namespace Android.Support.V7.Widget
 			public abstract bool OnFling (int velocityX, int velocityY);
 		}
 
-		public interface IOnItemTouchListener : IJavaObject { }
-
 		public class ItemAnimator : Java.Lang.Object
 		{
-			public long ChangeDuration { get; set; }
-			public long AddDuration { get; set; }
-			public long RemoveDuration { get; set; }
-			public long MoveDuration { get; set; }
 		}
 
 		public class RecycledViewPool : Java.Lang.Object
@@ -261,16 +198,6 @@ namespace Android.Support.V7.Widget
 		}
 	}
 
-	public class DefaultItemAnimator : RecyclerView.ItemAnimator
-	{
-		public bool SupportsChangeAnimations { get; set; }
-	}
-
-	public abstract class SimpleItemAnimator : RecyclerView.ItemAnimator
-	{
-		public bool SupportsChangeAnimations { get; set; }
-	}
-
 	public class LinearLayoutManager : RecyclerView.LayoutManager, RecyclerView.SmoothScroller.IScrollVectorProvider
 	{
 		public PointF ComputeScrollVectorForPosition (int targetPosition) { return Orientation == Horizontal ? new PointF (1, 0) : new PointF (0, 1); }
@@ -282,15 +209,11 @@ namespace Android.Support.V7.Widget
 		public LinearLayoutManager (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) { }
 		public int Orientation { get; set; } = Vertical;
 		public bool ReverseLayout { get; set; }
-		public bool StackFromEnd { get; set; }
 		public override bool CanScrollVertically () { return Orientation == Vertical; }
 		public override bool CanScrollHorizontally () { return Orientation == Horizontal; }
 		public override void ScrollToPosition (int position) { first = Math.Max (0, position); }
-		public void ScrollToPositionWithOffset (int position, int offset) { ScrollToPosition (position); }
 		public int FindFirstVisibleItemPosition () { return ItemCount == 0 ? RecyclerView.NoPosition : Math.Min (first, ItemCount - 1); }
-		public int FindFirstCompletelyVisibleItemPosition () { return FindFirstVisibleItemPosition (); }
 		public int FindLastVisibleItemPosition () { return ItemCount - 1; }
-		public int FindLastCompletelyVisibleItemPosition () { return ItemCount - 1; }
 	}
 
 	public class GridLayoutManager : LinearLayoutManager
@@ -298,7 +221,6 @@ namespace Android.Support.V7.Widget
 		public GridLayoutManager (Context context, int spanCount) : base (context) { SpanCount = spanCount; }
 		public GridLayoutManager (Context context, int spanCount, int orientation, bool reverseLayout) : base (context, orientation, reverseLayout) { SpanCount = spanCount; }
 		public int SpanCount { get; set; }
-		public SpanSizeLookup GetSpanSizeLookup () { return lookup; }
 		public void SetSpanSizeLookup (SpanSizeLookup value) { lookup = value; }
 		SpanSizeLookup lookup;
 
@@ -324,7 +246,6 @@ namespace Android.Support.V7.Widget
 		public abstract View FindSnapView (RecyclerView.LayoutManager layoutManager);
 		public abstract int FindTargetSnapPosition (RecyclerView.LayoutManager layoutManager, int velocityX, int velocityY);
 		public override bool OnFling (int velocityX, int velocityY) { return false; }
-		public virtual int [] CalculateScrollDistance (int velocityX, int velocityY) { return new int [2]; }
 	}
 
 	public class LinearSmoothScroller : RecyclerView.SmoothScroller
@@ -351,7 +272,6 @@ namespace Android.Support.V7.Widget
 			public bool Handled { get; set; }
 			public IMenuItem Item { get; }
 		}
-		public interface IOnMenuItemClickListener : IJavaObject { bool OnMenuItemClick (IMenuItem item); }
 
 		View.IOnClickListener navigationListener;
 		public Toolbar (Context context) : base (context) { }
@@ -361,20 +281,11 @@ namespace Android.Support.V7.Widget
 		public string Title { get; set; }
 		public string Subtitle { get; set; }
 		public Drawable NavigationIcon { get; set; }
-		public Drawable OverflowIcon { get; set; }
 		public IMenu Menu => menu ?? (menu = new Android.Views.Menu (Context));
 		IMenu menu;
 		public int ContentInsetStart { get; private set; }
 		public event EventHandler<NavigationClickEventArgs> NavigationClick;
-		public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
 		public void SetNavigationOnClickListener (View.IOnClickListener listener) { navigationListener = listener; }
-		public void SetNavigationIcon (int resId) { NavigationIcon = new ColorDrawable (Color.Transparent); }
-		public void SetTitleTextColor (Color color) { }
-		public void SetSubtitleTextColor (Color color) { }
-		public void SetContentInsetsAbsolute (int contentInsetLeft, int contentInsetRight) { ContentInsetStart = contentInsetLeft; }
-		public void SetContentInsetsRelative (int contentInsetStart, int contentInsetEnd) { ContentInsetStart = contentInsetStart; }
-		public void SetOnMenuItemClickListener (IOnMenuItemClickListener listener) { }
-		public void InflateMenu (int resId) { new MenuInflater (Context).Inflate (resId, Menu); }
 		public void SetTitle (int resId) { Title = Context.GetString (resId); }
 		/// The navigation (up) button, as a tap on it does.
 		public void PerformNavigationClick ()
@@ -398,7 +309,6 @@ namespace Android.Support.V7.Widget
 		public Android.Content.Res.ColorStateList CardBackgroundColor { get; private set; }
 		public void SetCardBackgroundColor (Color color) { CardBackgroundColor = Android.Content.Res.ColorStateList.ValueOf (color); }
 		public void SetCardBackgroundColor (Android.Content.Res.ColorStateList color) { CardBackgroundColor = color; }
-		public void SetContentPadding (int left, int top, int right, int bottom) { SetPadding (left, top, right, bottom); }
 	}
 
 	public class AppCompatTextView : TextView
@@ -444,7 +354,6 @@ namespace Android.Support.V7.Widget
 		public AppCompatCheckBox (Context context) : base (context) { }
 		public AppCompatCheckBox (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public AppCompatCheckBox (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
-		public Android.Content.Res.ColorStateList SupportButtonTintList { get; set; }
 	}
 
 	public class AppCompatRadioButton : RadioButton
@@ -470,8 +379,6 @@ namespace Android.Support.V7.Widget
 		public SearchView (Context context) : base (context) { }
 		public SearchView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public string Query { get; private set; }
-		public void SetQuery (string query, bool submit) { Query = query; }
-		public string QueryHint { get; set; }
 	}
 
 	public class ListPopupWindow : Java.Lang.Object { }
@@ -499,7 +406,5 @@ namespace AndroidX.Core.Widget
 		public static void SetTextAppearance (TextView textView, int resId) { textView.SetTextAppearance (resId); }
 		public static void SetAutoSizeTextTypeWithDefaults (TextView textView, int autoSizeTextType) { }
 		public static void SetAutoSizeTextTypeUniformWithConfiguration (TextView textView, int autoSizeMinTextSize, int autoSizeMaxTextSize, int autoSizeStepGranularity, int unit) { }
-		public static int GetMaxLines (TextView textView) { return textView.MaxLines; }
-		public const int AutoSizeTextTypeUniform = 1;
 	}
 	}

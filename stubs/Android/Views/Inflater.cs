@@ -232,7 +232,6 @@ namespace Android.Views
 			return int.TryParse (GetAttributeValue (namespaceURI, attribute), out var v) ? v : defaultValue;
 		}
 		public int GetAttributeResourceValue (string namespaceURI, string attribute, int defaultValue) { return defaultValue; }
-		public string IdAttribute => GetAttributeValue ("http://schemas.android.com/apk/res/android", "id");
 	}
 }
 

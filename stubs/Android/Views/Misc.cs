@@ -17,7 +17,6 @@ namespace Android.Views
 	public enum FocusSearchDirection { Backward = 1, Forward = 2, Left = 17, Up = 33, Right = 66, Down = 130 }
 	public enum MenuCategory { Container = 65536, System = 131072, Secondary = 196608, Alternative = 262144 }
 	[Flags] public enum ShowAsAction { Never = 0, IfRoom = 1, Always = 2, WithText = 4, CollapseActionView = 8 }
-	[Flags] public enum SystemUiFlags { Visible = 0, LowProfile = 1, HideNavigation = 2, Fullscreen = 4, LayoutStable = 256, LayoutHideNavigation = 512, LayoutFullscreen = 1024, Immersive = 2048, ImmersiveSticky = 4096, LightStatusBar = 8192 }
 
 	public enum Keycode { Unknown = 0, Back = 4, Del = 67, Enter = 66, Menu = 82, Num0 = 7, Num1 = 8, Num2 = 9, Num3 = 10, Num4 = 11, Num5 = 12, Num6 = 13, Num7 = 14, Num8 = 15, Num9 = 16, Search = 84, Tab = 61, DpadCenter = 23 }
 	public enum KeyEventActions { Down = 0, Up = 1, Multiple = 2 }
@@ -45,8 +44,6 @@ namespace Android.Views
 		public float GetY () { return Y; }
 		public void SetLocation (float x, float y) { X = x; Y = y; }
 		public int PointerCount => 1;
-		public long EventTime => 0;
-		public long DownTime => 0;
 		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) { return new MotionEvent (action, x, y); }
 		public void Recycle () { }
 	}
@@ -167,23 +164,13 @@ namespace Android.Views
 		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams ();
 		public int StatusBarColor { get; set; }
 		public int NavigationBarColor { get; set; }
-		public void SetStatusBarColor (Color color) { StatusBarColor = color; }
-		public void SetNavigationBarColor (Color color) { NavigationBarColor = color; }
 		public void AddFlags (WindowManagerFlags flags) { Attributes.Flags |= flags; }
-		public void ClearFlags (WindowManagerFlags flags) { Attributes.Flags &= ~flags; }
 		public void SetFlags (WindowManagerFlags flags, WindowManagerFlags mask) { Attributes.Flags = (Attributes.Flags & ~mask) | (flags & mask); }
-		public void SetSoftInputMode (SoftInput mode) { }
-		public void SetLayout (int width, int height) { }
 		public void SetGravity (GravityFlags gravity) { }
 		public void SetBackgroundDrawable (Drawable drawable) { }
-		public void SetBackgroundDrawableResource (int resId) { }
-		public void SetDimAmount (float amount) { }
-		public void SetWindowAnimations (int resId) { }
-		public void RequestFeature (WindowFeatures feature) { }
 		public View FindViewById (int id) { return DecorView.FindViewById (id); }
 		public T FindViewById<T> (int id) where T : View { return DecorView.FindViewById (id) as T; }
 		public Android.Transitions.Transition SharedElementEnterTransition { get; set; }
-		public Android.Transitions.Transition SharedElementExitTransition { get; set; }
 	}
 
 	public class WindowManagerLayoutParams : ViewGroup.LayoutParams
@@ -191,10 +178,8 @@ namespace Android.Views
 		public WindowManagerLayoutParams () : base (MatchParent, MatchParent) { }
 		public WindowManagerFlags Flags;
 		public GravityFlags Gravity;
-		public float DimAmount;
 		public float Alpha = 1;
 		public int WindowAnimations;
-		public SoftInput SoftInputMode;
 		public float ScreenBrightness = -1;
 	}
 
@@ -216,7 +201,6 @@ namespace Android.Views
 		public void GetMetrics (Android.Util.DisplayMetrics metrics) { metrics.SetTo (Android.Util.DisplayMetrics.Device); }
 		public void GetRealMetrics (Android.Util.DisplayMetrics metrics) { GetMetrics (metrics); }
 		public void GetSize (Point size) { size.X = Width; size.Y = Height; }
-		public void GetRealSize (Point size) { GetSize (size); }
 		public SurfaceOrientation Rotation => SurfaceOrientation.Rotation0;
 	}
 
@@ -240,7 +224,6 @@ namespace Android.Views.InputMethods
 		public bool IsActive => false;
 		public bool ShowSoftInput (View view, ShowFlags flags) { return true; }
 		public bool HideSoftInputFromWindow (Android.OS.IBinder windowToken, HideSoftInputFlags flags) { return true; }
-		public void ToggleSoftInput (ShowFlags showFlags, HideSoftInputFlags hideFlags) { }
 	}
 
 }

@@ -18,7 +18,6 @@ namespace Android.Views
 		public interface IOnLongClickListener : IJavaObject { bool OnLongClick (View v); }
 		public interface IOnTouchListener : IJavaObject { bool OnTouch (View v, MotionEvent e); }
 		public interface IOnFocusChangeListener : IJavaObject { void OnFocusChange (View v, bool hasFocus); }
-		public interface IOnLayoutChangeListener : IJavaObject { void OnLayoutChange (View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom); }
 		public interface IOnKeyListener : IJavaObject { bool OnKey (View v, Keycode keyCode, KeyEvent e); }
 		public interface IOnScrollChangeListener : IJavaObject { void OnScrollChange (View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY); }
 
@@ -49,8 +48,6 @@ namespace Android.Views
 			public KeyEvent Event { get; }
 		}
 
-		public class LayoutChangeEventArgs : EventArgs { }
-
 		public class ScrollChangeEventArgs : EventArgs
 		{
 			public ScrollChangeEventArgs (int scrollX, int scrollY, int oldScrollX, int oldScrollY) { ScrollX = scrollX; ScrollY = scrollY; OldScrollX = oldScrollX; OldScrollY = oldScrollY; }
@@ -61,7 +58,6 @@ namespace Android.Views
 		}
 
 		public const int NoId = -1;
-		public static readonly int SystemUiFlagLightStatusBar = 8192;
 
 		readonly Context context;
 		IOnClickListener clickListener;
@@ -82,16 +78,11 @@ namespace Android.Views
 		public virtual ViewStates Visibility { get; set; }
 		public bool Enabled { get; set; } = true;
 		public virtual bool Clickable { get; set; }
-		public bool LongClickable { get; set; }
 		public bool Focusable { get; set; }
-		public bool FocusableInTouchMode { get; set; }
-		public bool Selected { get; set; }
-		public bool Activated { get; set; }
 		public bool IsShown => Visibility == ViewStates.Visible && (Parent as View)?.IsShown != false;
 		public bool IsAttachedToWindow => Parent != null;
 		public bool IsLaidOut => true;
 		public bool HasFocus { get; private set; }
-		public bool IsFocused => HasFocus;
 		public Java.Lang.Object Tag { get; set; }
 		public IViewParent Parent { get; internal set; }
 		public View RootView { get { View v = this; while (v.Parent is View p) v = p; return v; } }
@@ -103,11 +94,7 @@ namespace Android.Views
 		public float TranslationY { get; set; }
 		public float TranslationZ { get; set; }
 		public float Rotation { get; set; }
-		public float RotationX { get; set; }
-		public float RotationY { get; set; }
 		public float Elevation { get; set; }
-		public float PivotX { get; set; }
-		public float PivotY { get; set; }
 		public float GetX () { return Left + TranslationX; }
 		public float GetY () { return Top + TranslationY; }
 		public void SetX (float x) { TranslationX = x - Left; }
@@ -118,14 +105,10 @@ namespace Android.Views
 		public int Bottom { get; set; }
 		public int Width => Right - Left;
 		public int Height => Bottom - Top;
-		public int MeasuredWidth => Width;
-		public int MeasuredHeight => Height;
 		public int PaddingLeft { get; private set; }
 		public int PaddingTop { get; private set; }
 		public int PaddingRight { get; private set; }
 		public int PaddingBottom { get; private set; }
-		public int PaddingStart => PaddingLeft;
-		public int PaddingEnd => PaddingRight;
 		public int ScrollX { get; set; }
 		public int ScrollY { get; set; }
 		public int MinimumHeight { get; set; }
@@ -135,11 +118,8 @@ namespace Android.Views
 		public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
 		public Android.Content.Res.Resources Resources => context?.Resources;
 		public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver ();
-		public int SystemUiVisibility { get; set; }
-		public StatusBarVisibility SystemUiVisibilityFlags { get; set; }
 		public string ContentDescription { get; set; }
 		public Android.OS.Handler Handler => new Android.OS.Handler ();
-		public bool HapticFeedbackEnabled { get; set; }
 		public LayerType LayerType { get; private set; }
 		public Animations.Animation Animation { get; private set; }
 
@@ -151,19 +131,11 @@ namespace Android.Views
 		public event EventHandler<TouchEventArgs> Touch;
 		public event EventHandler<FocusChangeEventArgs> FocusChange;
 		public event EventHandler<KeyEventArgs> KeyPress;
-		public event EventHandler<LayoutChangeEventArgs> LayoutChange;
-		public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 		public event EventHandler ViewAttachedToWindow;
 
 		public void SetOnClickListener (IOnClickListener l) { clickListener = l; click = null; Clickable = true; }
-		public void SetOnLongClickListener (IOnLongClickListener l) { longClickListener = l; }
-		public void SetOnTouchListener (IOnTouchListener l) { touchListener = l; }
-		public void SetOnFocusChangeListener (IOnFocusChangeListener l) { focusListener = l; }
-		public IOnFocusChangeListener OnFocusChangeListener { get => focusListener; set => focusListener = value; }
 		public void SetOnKeyListener (IOnKeyListener l) { }
 		public void SetOnScrollChangeListener (IOnScrollChangeListener l) { }
-		public void AddOnLayoutChangeListener (IOnLayoutChangeListener l) { }
-		public void RemoveOnLayoutChangeListener (IOnLayoutChangeListener l) { }
 
 		public bool HasOnClickListeners => clickListener != null || click != null;
 
@@ -227,7 +199,6 @@ namespace Android.Views
 			FocusChange?.Invoke (this, new FocusChangeEventArgs (false));
 		}
 
-		public View FindFocus () { return HasFocus ? this : null; }
 		public bool RequestFocusFromTouch () { return RequestFocus (); }
 		public virtual View FocusSearch (FocusSearchDirection direction) { return null; }
 
@@ -242,23 +213,14 @@ namespace Android.Views
 		public void SetTag (int key, Java.Lang.Object tag) { keyedTags [key] = tag; }
 
 		public void SetPadding (int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
-		public void SetPaddingRelative (int start, int top, int end, int bottom) { SetPadding (start, top, end, bottom); }
 		public virtual void SetBackgroundColor (Color color) { Background = new ColorDrawable (color); }
 		public void SetBackgroundResource (int resid) { Background = new ColorDrawable (Color.Transparent); }
 		public void SetBackgroundDrawable (Drawable d) { Background = d; }
 		public void SetBackground (Drawable d) { Background = d; }
 		public void GetWindowVisibleDisplayFrame (Rect outRect) { outRect.Set (0, 0, Android.Util.DisplayMetrics.Device.WidthPixels, Android.Util.DisplayMetrics.Device.HeightPixels); }
 		public void SetMinimumHeight (int h) { MinimumHeight = h; }
-		public void SetMinimumWidth (int w) { MinimumWidth = w; }
 		public void SetLayerType (LayerType type, Paint paint) { LayerType = type; }
 		public void Layout (int l, int t, int r, int b) { Left = l; Top = t; Right = r; Bottom = b; }
-		public void Measure (int widthMeasureSpec, int heightMeasureSpec) { }
-		public void Invalidate () { }
-		public void PostInvalidate () { }
-		public void RequestLayout () { }
-		public void ForceLayout () { }
-		public void BringToFront () { }
-		public void RefreshDrawableState () { }
 		public virtual void Draw (Canvas canvas) { }
 		protected virtual void OnDraw (Canvas canvas) { }
 		protected virtual void OnMeasure (int widthMeasureSpec, int heightMeasureSpec) { }
@@ -270,11 +232,6 @@ namespace Android.Views
 		internal void FinishInflate () { OnFinishInflate (); }
 		internal void AttachedToWindow () { OnAttachedToWindow (); }
 		protected void SetMeasuredDimension (int w, int h) { }
-		public void GetLocationOnScreen (int [] location) { location [0] = Left; location [1] = Top; }
-		public void GetLocationInWindow (int [] location) { location [0] = Left; location [1] = Top; }
-		public bool GetGlobalVisibleRect (Rect r) { r.Set (Left, Top, Right, Bottom); return IsShown; }
-		public void GetHitRect (Rect r) { r.Set (Left, Top, Right, Bottom); }
-		public void GetDrawingRect (Rect r) { r.Set (ScrollX, ScrollY, ScrollX + Width, ScrollY + Height); }
 		public bool Post (Action action) { Host.Device.Post (action); return true; }
 		public bool Post (Java.Lang.IRunnable action) { Host.Device.Post (action.Run); return true; }
 		public bool PostDelayed (Action action, long delayMillis) { Host.Device.Post (action, delayMillis); return true; }
@@ -284,7 +241,6 @@ namespace Android.Views
 		public void ScrollBy (int x, int y) { ScrollX += x; ScrollY += y; }
 		public bool CanScrollVertically (int direction) { return false; }
 		public bool CanScrollHorizontally (int direction) { return false; }
-		public virtual void SetOnCreateContextMenuListener (IOnCreateContextMenuListener l) { }
 		public bool PerformHapticFeedback (FeedbackConstants feedback) { return true; }
 		public bool PerformHapticFeedback (FeedbackConstants feedback, FeedbackFlags flags) { return true; }
 		public virtual void SetElevation (float e) { Elevation = e; }
@@ -301,19 +257,9 @@ namespace Android.Views
 			return LayoutInflater.From (context).Inflate (resource, root);
 		}
 
-		public class MeasureSpec
-		{
-			public static int MakeMeasureSpec (int size, MeasureSpecMode mode) { return size | (int) mode; }
-			public static int GetSize (int measureSpec) { return measureSpec & 0x3FFFFFFF; }
-			public static MeasureSpecMode GetMode (int measureSpec) { return (MeasureSpecMode) (measureSpec & unchecked ((int) 0xC0000000)); }
-		}
-
-		public interface IOnCreateContextMenuListener : IJavaObject { }
 	}
 
-	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
 	public enum LayerType { None = 0, Software = 1, Hardware = 2 }
-	[Flags] public enum StatusBarVisibility { Visible = 0, Hidden = 1 }
 	public enum FeedbackConstants { LongPress = 0, VirtualKey = 1, KeyboardTap = 3, ContextClick = 6 }
 	[Flags] public enum FeedbackFlags { IgnoreViewSetting = 1, IgnoreGlobalSetting = 2 }
 
@@ -340,15 +286,11 @@ namespace Android.Views
 
 		public int ChildCount => children.Count;
 		public View GetChildAt (int index) { return index >= 0 && index < children.Count ? children [index] : null; }
-		public int IndexOfChild (View child) { return children.IndexOf (child); }
 		public Android.Animation.LayoutTransition LayoutTransition { get; set; }
 		public bool ClipChildren { get; set; } = true;
 		public bool ClipToPadding { get; set; } = true;
 		public DescendantFocusability DescendantFocusability { get; set; }
-		public void SetClipChildren (bool clip) { ClipChildren = clip; }
-		public void SetClipToPadding (bool clip) { ClipToPadding = clip; }
 		public void RequestDisallowInterceptTouchEvent (bool disallowIntercept) { }
-		public virtual bool OnInterceptTouchEvent (MotionEvent e) { return false; }
 
 		public virtual void AddView (View child) { AddView (child, -1, child.LayoutParameters); }
 		public virtual void AddView (View child, int index) { AddView (child, index, child.LayoutParameters); }
@@ -381,14 +323,11 @@ namespace Android.Views
 		}
 
 		public virtual void RemoveViewAt (int index) { RemoveView (children [index]); }
-		public void RemoveViewInLayout (View view) { RemoveView (view); }
 		public virtual void RemoveAllViews ()
 		{
 			foreach (var child in children.ToArray ())
 				RemoveView (child);
 		}
-		public void RemoveAllViewsInLayout () { RemoveAllViews (); }
-		public void RemoveViews (int start, int count) { for (int i = 0; i < count; i++) RemoveViewAt (start); }
 
 		internal IReadOnlyList<View> Children => children;
 
@@ -420,7 +359,6 @@ namespace Android.Views
 		{
 			public const int MatchParent = -1;
 			public const int WrapContent = -2;
-			public const int FillParent = -1;
 			public int Width;
 			public int Height;
 			public LayoutParams (int width, int height) { Width = width; Height = height; }
@@ -434,8 +372,6 @@ namespace Android.Views
 			public int TopMargin;
 			public int RightMargin;
 			public int BottomMargin;
-			public int MarginStart { get => LeftMargin; set => LeftMargin = value; }
-			public int MarginEnd { get => RightMargin; set => RightMargin = value; }
 			public MarginLayoutParams (int width, int height) : base (width, height) { }
 			public MarginLayoutParams (LayoutParams source) : base (source) { }
 			public MarginLayoutParams (Context c, IAttributeSet attrs) : base (c, attrs) { }
@@ -448,20 +384,9 @@ namespace Android.Views
 	public class ViewTreeObserver : Java.Lang.Object
 	{
 		public interface IOnGlobalLayoutListener : IJavaObject { void OnGlobalLayout (); }
-		public interface IOnPreDrawListener : IJavaObject { bool OnPreDraw (); }
-		public interface IOnScrollChangedListener : IJavaObject { void OnScrollChanged (); }
 
 		public event EventHandler GlobalLayout { add { Host.Device.Post (() => value (this, EventArgs.Empty)); } remove { } }
-		public event EventHandler<PreDrawEventArgs> PreDraw { add { Host.Device.Post (() => value (this, new PreDrawEventArgs (true))); } remove { } }
-		public event EventHandler ScrollChanged { add { } remove { } }
-		public bool IsAlive => true;
 		public void AddOnGlobalLayoutListener (IOnGlobalLayoutListener l) { Host.Device.Post (l.OnGlobalLayout); }
-		public void RemoveOnGlobalLayoutListener (IOnGlobalLayoutListener l) { }
-		public void RemoveGlobalOnLayoutListener (IOnGlobalLayoutListener l) { }
-		public void AddOnPreDrawListener (IOnPreDrawListener l) { Host.Device.Post (() => l.OnPreDraw ()); }
-		public void RemoveOnPreDrawListener (IOnPreDrawListener l) { }
-		public void AddOnScrollChangedListener (IOnScrollChangedListener l) { }
-		public void RemoveOnScrollChangedListener (IOnScrollChangedListener l) { }
 
 		public class PreDrawEventArgs : EventArgs
 		{
@@ -479,22 +404,18 @@ namespace Android.Views
 		internal ViewPropertyAnimator (View view) { this.view = view; Host.Device.Post (Fire); }
 		void Fire () { if (fired) return; fired = true; start?.Invoke (); end?.Invoke (); }
 		public ViewPropertyAnimator Alpha (float value) { view.Alpha = value; return this; }
-		public ViewPropertyAnimator AlphaBy (float value) { view.Alpha += value; return this; }
 		public ViewPropertyAnimator ScaleX (float value) { view.ScaleX = value; return this; }
 		public ViewPropertyAnimator ScaleY (float value) { view.ScaleY = value; return this; }
 		public ViewPropertyAnimator TranslationX (float value) { view.TranslationX = value; return this; }
 		public ViewPropertyAnimator TranslationY (float value) { view.TranslationY = value; return this; }
-		public ViewPropertyAnimator TranslationYBy (float value) { view.TranslationY += value; return this; }
 		public ViewPropertyAnimator X (float value) { view.SetX (value); return this; }
 		public ViewPropertyAnimator Y (float value) { view.SetY (value); return this; }
 		public ViewPropertyAnimator Rotation (float value) { view.Rotation = value; return this; }
 		public ViewPropertyAnimator SetDuration (long duration) { return this; }
 		public ViewPropertyAnimator SetStartDelay (long delay) { return this; }
 		public ViewPropertyAnimator SetInterpolator (Android.Animation.ITimeInterpolator interpolator) { return this; }
-		public ViewPropertyAnimator SetListener (Android.Animation.Animator.IAnimatorListener listener) { start = () => listener?.OnAnimationStart (null); end = () => listener?.OnAnimationEnd (null); return this; }
 		public ViewPropertyAnimator WithEndAction (Action action) { end = action; return this; }
 		public ViewPropertyAnimator WithEndAction (Java.Lang.IRunnable action) { end = action.Run; return this; }
-		public ViewPropertyAnimator WithStartAction (Action action) { start = action; return this; }
 		public void Start () { }
 		public void Cancel () { fired = true; }
 	}

@@ -56,11 +56,7 @@ namespace Android.Widget
 		public int MaxLines { get; set; } = int.MaxValue;
 		public int MinLines { get; set; }
 		public int LineCount => Text.Split ('\n').Length;
-		public int LineHeight => (int) TextSize;
-		public TextUtils.TruncateAt Ellipsize { get; set; }
-		public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
 		public Android.Text.Method.IKeyListener KeyListener { get; set; }
-		public Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
 		public IInputFilter [] GetFilters () { return filters; }
 		public void SetFilters (IInputFilter [] value) { filters = value; }
 		IInputFilter [] filters = new IInputFilter [0];
@@ -69,13 +65,10 @@ namespace Android.Widget
 		public Android.Text.Layout Layout => null;
 		public int SelectionStart { get; private set; }
 		public int SelectionEnd { get; private set; }
-		public Drawable [] GetCompoundDrawables () { return compound; }
 		Drawable [] compound = new Drawable [4];
-		public int CompoundDrawablePadding { get; set; }
 		public bool Cursor { get; set; }
 		public float LetterSpacing { get; set; }
 		public TextAlignment TextAlignment { get; set; }
-		public bool HasSelection => SelectionStart != SelectionEnd;
 
 		public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
 		public event EventHandler<TextChangedEventArgs> TextChanged;
@@ -114,7 +107,6 @@ namespace Android.Widget
 
 		public void AddTextChangedListener (ITextWatcher watcher) { watchers.Add (watcher); }
 		public void RemoveTextChangedListener (ITextWatcher watcher) { watchers.Remove (watcher); }
-		public void SetOnEditorActionListener (IOnEditorActionListener l) { editorActionListener = l; }
 
 		/// Runs the editor action handlers, as the keyboard's action key does.
 		public void OnEditorAction (Android.Views.InputMethods.ImeAction action)
@@ -126,8 +118,6 @@ namespace Android.Widget
 
 		public void SetTextColor (Color color) { CurrentTextColor = color; }
 		public void SetTextColor (Android.Content.Res.ColorStateList colors) { TextColors = colors; }
-		public void SetHintTextColor (Color color) { }
-		public void SetLinkTextColor (Color color) { }
 		public void SetTextSize (ComplexUnitType unit, float size) { TextSize = size; }
 		public void SetTextAppearance (int resid) { }
 		public void SetTextAppearance (Context context, int resid) { }
@@ -136,17 +126,10 @@ namespace Android.Widget
 		public void SetSingleLine (bool single) { MaxLines = single ? 1 : int.MaxValue; }
 		public void SetLines (int lines) { MaxLines = MinLines = lines; }
 		public void SetMaxLines (int lines) { MaxLines = lines; }
-		public void SetMinLines (int lines) { MinLines = lines; }
-		public void SetMaxEms (int ems) { }
-		public void SetLineSpacing (float add, float mult) { }
-		public void SetIncludeFontPadding (bool include) { }
-		public void SetHorizontallyScrolling (bool whether) { }
-		public void SetAllCaps (bool allCaps) { }
 		public void SetCursorVisible (bool visible) { Cursor = visible; }
 		public void SetRawInputType (InputTypes type) { InputType = type; }
 		public void SetSelection (int index) { SelectionStart = SelectionEnd = index; }
 		public void SetSelection (int start, int stop) { SelectionStart = start; SelectionEnd = stop; }
-		public void SelectAll () { SetSelection (0, Text.Length); }
 		public void SetCompoundDrawablesWithIntrinsicBounds (Drawable left, Drawable top, Drawable right, Drawable bottom) { compound = new [] { left, top, right, bottom }; }
 		public void SetCompoundDrawablesWithIntrinsicBounds (int left, int top, int right, int bottom) { }
 		public void SetCompoundDrawables (Drawable left, Drawable top, Drawable right, Drawable bottom) { compound = new [] { left, top, right, bottom }; }
@@ -155,10 +138,7 @@ namespace Android.Widget
 		public void SetShadowLayer (float radius, float dx, float dy, Color color) { }
 		public void SetError (string error, Drawable icon) { Error = error; }
 		public void SetError (ICharSequence error) { Error = error?.ToString (); }
-		public void SetHint (int resid) { Hint = Context?.GetString (resid); }
-		public void SetEms (int ems) { }
 		public void SetAutoSizeTextTypeWithDefaults (int autoSizeTextType) { }
-		public float GetTextSize () { return TextSize; }
 	}
 
 	public class EditText : TextView
@@ -212,7 +192,6 @@ namespace Android.Widget
 
 		public void SetOnCheckedChangeListener (IOnCheckedChangeListener l) { listener = l; }
 		public virtual void Toggle () { Checked = !Checked; }
-		public Android.Content.Res.ColorStateList ButtonTintList { get; set; }
 		public void SetButtonDrawable (Drawable d) { }
 		public void SetButtonDrawable (int resid) { }
 		internal override void OnPerformClick () { Toggle (); }
@@ -255,10 +234,7 @@ namespace Android.Widget
 		protected LinearLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public Orientation Orientation { get; set; }
 		public GravityFlags Gravity { get; set; }
-		public float WeightSum { get; set; }
 		public void SetGravity (GravityFlags gravity) { Gravity = gravity; }
-		public void SetHorizontalGravity (GravityFlags gravity) { }
-		public Drawable DividerDrawable { get; set; }
 		public ShowDividers ShowDividers { get; set; }
 
 		public new class LayoutParams : MarginLayoutParams
@@ -290,8 +266,6 @@ namespace Android.Widget
 		public int CheckedRadioButtonId { get; private set; } = NoId;
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 		public void SetOnCheckedChangeListener (IOnCheckedChangeListener l) { listener = l; }
-		public void Check (int id) { (FindViewById (id) as CompoundButton)?.SetChecked (true); }
-		public void ClearCheck () { foreach (var child in Children) if (child is RadioButton r) r.Checked = false; CheckedRadioButtonId = NoId; }
 
 		internal void ChildChecked (CompoundButton button)
 		{
@@ -319,7 +293,6 @@ namespace Android.Widget
 		public FrameLayout (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr) { }
 		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public Drawable Foreground { get; set; }
-		public GravityFlags ForegroundGravity { get; set; }
 
 		public new class LayoutParams : MarginLayoutParams
 		{
@@ -344,7 +317,6 @@ namespace Android.Widget
 			public LayoutParams (ViewGroup.LayoutParams source) : base (source) { }
 			public void AddRule (LayoutRules verb) { rules [verb] = -1; }
 			public void AddRule (LayoutRules verb, int subject) { rules [verb] = subject; }
-			public void RemoveRule (LayoutRules verb) { rules.Remove (verb); }
 		}
 	}
 
@@ -378,27 +350,19 @@ namespace Android.Widget
 		protected ImageView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		public Drawable Drawable { get; private set; }
-		public ScaleType GetScaleType () { return scaleType; }
 		public void SetScaleType (ScaleType type) { scaleType = type; }
 		ScaleType scaleType = ScaleType.FitCenter;
-		public Android.Content.Res.ColorStateList ImageTintList { get; set; }
-		public bool AdjustViewBounds { get; set; }
 		public ColorFilter ColorFilter { get; private set; }
 		public int ImageAlpha { get; set; } = 255;
 		/// Where the image was loaded from, when an image loader set one (shown on the screen print).
 		public string Source { get; set; }
 
 		public virtual void SetImageDrawable (Drawable drawable) { Drawable = drawable; }
-		public virtual void SetImageBitmap (Bitmap bitmap) { Drawable = bitmap == null ? null : new BitmapDrawable (bitmap); }
 		public virtual void SetImageResource (int resId) { Drawable = new ColorDrawable (Color.Transparent); }
-		public void SetImageURI (Android.Net.Uri uri) { Source = uri?.ToString (); }
 		public virtual void SetColorFilter (Color color) { ColorFilter = new PorterDuffColorFilter (color, PorterDuff.Mode.SrcAtop); }
 		public virtual void SetColorFilter (Color color, PorterDuff.Mode mode) { ColorFilter = new PorterDuffColorFilter (color, mode); }
 		public virtual void SetColorFilter (ColorFilter filter) { ColorFilter = filter; }
 		public void ClearColorFilter () { ColorFilter = null; }
-		public void SetImageAlpha (int alpha) { ImageAlpha = alpha; }
-		public void SetMaxHeight (int h) { }
-		public void SetMaxWidth (int w) { }
 	}
 
 	public class ImageButton : ImageView
@@ -416,12 +380,6 @@ namespace Android.Widget
 		public ProgressBar (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
 		public int Progress { get; set; }
 		public int Max { get; set; } = 100;
-		public bool Indeterminate { get; set; }
-		public Drawable IndeterminateDrawable { get; set; }
-		public Drawable ProgressDrawable { get; set; }
-		public Android.Content.Res.ColorStateList IndeterminateTintList { get; set; }
-		public Android.Content.Res.ColorStateList ProgressTintList { get; set; }
-		public void SetProgress (int value, bool animate) { Progress = value; }
 	}
 
 	public class SeekBar : ProgressBar
@@ -495,7 +453,6 @@ namespace Android.Widget
 		public Spinner (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public ISpinnerAdapter Adapter { get => adapter; set { adapter = value; SetSelection (adapter != null && adapter.Count > 0 ? 0 : -1); } }
 		public int SelectedItemPosition => selected;
-		public Java.Lang.Object SelectedItem => selected >= 0 ? adapter?.GetItem (selected) : null;
 		public void SetSelection (int position)
 		{
 			selected = position;
