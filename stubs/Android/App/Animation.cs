@@ -215,7 +215,6 @@ namespace Android.Views.Animations
 		public class AnimationRepeatEventArgs : EventArgs { public AnimationRepeatEventArgs (Animation animation) { Animation = animation; } public Animation Animation { get; } }
 
 		public const int Infinite = -1;
-		IAnimationListener listener;
 		public event EventHandler<AnimationStartEventArgs> AnimationStart;
 		public event EventHandler<AnimationEndEventArgs> AnimationEnd;
 		public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
@@ -235,7 +234,6 @@ namespace Android.Views.Animations
 		internal void RunOn (View view)
 		{
 			HasStarted = true;
-			listener?.OnAnimationStart (this);
 			AnimationStart?.Invoke (this, new AnimationStartEventArgs (this));
 			if (RepeatCount == Infinite)
 				return;
@@ -243,7 +241,6 @@ namespace Android.Views.Animations
 				if (HasEnded)
 					return;
 				HasEnded = true;
-				listener?.OnAnimationEnd (this);
 				AnimationEnd?.Invoke (this, new AnimationEndEventArgs (this));
 			});
 		}

@@ -217,7 +217,6 @@ namespace Android.App
 		bool cancelable = true;
 		IDialogInterfaceOnDismissListener dismissListener;
 		IDialogInterfaceOnCancelListener cancelListener;
-		IDialogInterfaceOnShowListener showListener;
 
 		public Dialog (Context context) { Context = context; Window = new Window (context); }
 		public Dialog (Context context, int themeResId) : this (context) { }
@@ -233,7 +232,6 @@ namespace Android.App
 		public event EventHandler DismissEvent;
 		public event EventHandler CancelEvent;
 		public event EventHandler ShowEvent;
-		public event EventHandler<DialogKeyEventArgs> KeyPress;
 
 		protected virtual void OnCreate (Bundle savedInstanceState) { }
 		protected virtual void OnStart () { }
@@ -251,7 +249,6 @@ namespace Android.App
 			IsShowing = true;
 			Host.Device.Dialogs.Add (this);
 			OnStart ();
-			showListener?.OnShow (this);
 			ShowEvent?.Invoke (this, EventArgs.Empty);
 		}
 

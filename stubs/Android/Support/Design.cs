@@ -175,7 +175,7 @@ namespace Google.Android.Material.AppBar
 			OffsetChanged?.Invoke (this, new OffsetChangedEventArgs (this, 0));
 		}
 
-		public new class Behavior : global::AndroidX.CoordinatorLayout.Widget.HeaderBehavior
+		public class Behavior : global::AndroidX.CoordinatorLayout.Widget.HeaderBehavior
 		{
 			public Behavior () { }
 			public Behavior (Context context, IAttributeSet attrs) : base (context, attrs) { }

@@ -39,10 +39,8 @@ namespace Android.Support.V7.Widget
 		public LayoutManager GetLayoutManager () { return layoutManager; }
 		public void SetLayoutManager (LayoutManager layout) { layoutManager = layout; if (layout != null) layout.Recycler = this; }
 		LayoutManager layoutManager;
-		ItemAnimator itemAnimator;
 		public bool HasFixedSize { get; set; }
 		public bool NestedScrollingEnabled { get; set; } = true;
-		OnFlingListener flingListener;
 
 		public Adapter GetAdapter () { return adapter; }
 		public void SetAdapter (Adapter value)
@@ -390,14 +388,12 @@ namespace AndroidX.Core.Widget
 
 	public class NestedScrollView : FrameLayout
 	{
-		public interface IOnScrollChangeListener : IJavaObject { void OnScrollChange (NestedScrollView v, int scrollX, int scrollY, int oldScrollX, int oldScrollY); }
 		public NestedScrollView (Context context) : base (context) { }
 		public NestedScrollView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public NestedScrollView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
 		protected NestedScrollView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 		public void SmoothScrollTo (int x, int y) { ScrollTo (x, y); }
 		public bool FullScroll (FocusSearchDirection direction) { return true; }
-		public void SetOnScrollChangeListener (IOnScrollChangeListener listener) { }
 		public bool NestedScrollingEnabled { get; set; } = true;
 	}
 

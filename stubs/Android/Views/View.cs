@@ -61,9 +61,6 @@ namespace Android.Views
 
 		readonly Context context;
 		IOnClickListener clickListener;
-		IOnLongClickListener longClickListener;
-		IOnTouchListener touchListener;
-		IOnFocusChangeListener focusListener;
 		readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object> ();
 
 		public View (Context context) { this.context = context; }
@@ -161,8 +158,6 @@ namespace Android.Views
 
 		public bool PerformLongClick ()
 		{
-			if (longClickListener != null)
-				return longClickListener.OnLongClick (this);
 			var args = new LongClickEventArgs (true);
 			LongClick?.Invoke (this, args);
 			return LongClick != null;
@@ -171,8 +166,6 @@ namespace Android.Views
 		public virtual bool OnTouchEvent (MotionEvent e) { return false; }
 		public virtual bool DispatchTouchEvent (MotionEvent e)
 		{
-			if (touchListener != null && touchListener.OnTouch (this, e))
-				return true;
 			if (Touch != null) {
 				var args = new TouchEventArgs (true, e);
 				Touch (this, args);
@@ -185,7 +178,6 @@ namespace Android.Views
 		public bool RequestFocus ()
 		{
 			HasFocus = true;
-			focusListener?.OnFocusChange (this, true);
 			FocusChange?.Invoke (this, new FocusChangeEventArgs (true));
 			return true;
 		}
@@ -195,7 +187,6 @@ namespace Android.Views
 			if (!HasFocus)
 				return;
 			HasFocus = false;
-			focusListener?.OnFocusChange (this, false);
 			FocusChange?.Invoke (this, new FocusChangeEventArgs (false));
 		}
 
@@ -399,10 +390,9 @@ namespace Android.Views
 	{
 		readonly View view;
 		Action end;
-		Action start;
 		bool fired;
 		internal ViewPropertyAnimator (View view) { this.view = view; Host.Device.Post (Fire); }
-		void Fire () { if (fired) return; fired = true; start?.Invoke (); end?.Invoke (); }
+		void Fire () { if (fired) return; fired = true; end?.Invoke (); }
 		public ViewPropertyAnimator Alpha (float value) { view.Alpha = value; return this; }
 		public ViewPropertyAnimator ScaleX (float value) { view.ScaleX = value; return this; }
 		public ViewPropertyAnimator ScaleY (float value) { view.ScaleY = value; return this; }

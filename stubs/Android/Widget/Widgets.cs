@@ -33,7 +33,6 @@ namespace Android.Widget
 
 		ICharSequence text = new Java.Lang.String ("");
 		readonly List<ITextWatcher> watchers = new List<ITextWatcher> ();
-		IOnEditorActionListener editorActionListener;
 
 		public TextView (Context context) : base (context) { }
 		public TextView (Context context, IAttributeSet attrs) : base (context, attrs) { }
@@ -62,7 +61,7 @@ namespace Android.Widget
 		IInputFilter [] filters = new IInputFilter [0];
 		public TextPaint Paint { get; } = new TextPaint ();
 		public PaintFlags PaintFlags { get; set; }
-		public Android.Text.Layout Layout => null;
+		public new Android.Text.Layout Layout => null;
 		public int SelectionStart { get; private set; }
 		public int SelectionEnd { get; private set; }
 		Drawable [] compound = new Drawable [4];
@@ -111,8 +110,6 @@ namespace Android.Widget
 		/// Runs the editor action handlers, as the keyboard's action key does.
 		public void OnEditorAction (Android.Views.InputMethods.ImeAction action)
 		{
-			if (editorActionListener != null && editorActionListener.OnEditorAction (this, action, null))
-				return;
 			EditorAction?.Invoke (this, new EditorActionEventArgs (true, action, null));
 		}
 
@@ -292,7 +289,6 @@ namespace Android.Widget
 		public FrameLayout (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
 		public FrameLayout (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr) { }
 		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-		public Drawable Foreground { get; set; }
 
 		public new class LayoutParams : MarginLayoutParams
 		{
