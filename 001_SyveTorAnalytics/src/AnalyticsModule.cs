@@ -7,6 +7,7 @@ using SyveTor.Core.Analytics;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Model;
 using SyveTor.Core.Modules;
+using WebRequest = SyveTor.Core.Web.WebRequest;
 
 namespace SyveTor.Analytics
 {

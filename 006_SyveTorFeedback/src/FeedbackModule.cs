@@ -15,7 +15,6 @@ using SyveTor.Messages.Model;
 using SyveTor.Messages.Model.ServerMessages;
 using SyveTor.Partner;
 using SyveTor.Texts;
-using SyveTor.Texts.Avails;
 using System.Xml;
 using System.Xml.Linq;
 

@@ -1,11 +1,10 @@
 using System;
 using System.Threading.Tasks;
 using SyveTor.Core.Analytics;
-using SyveTor.Core.Engine;
+using SyveTor.Core;
 using SyveTor.Core.Modules;
 using SyveTor.Likes.Model;
 using SyveTor.Texts;
-using SyveTor.Core.Debug;
 
 namespace SyveTor.Likes
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SyveTor.Core.Modules;
 using SyveTor.Likes.Model;
-using SyveTor.Core.Debug;
 
 namespace SyveTor.Likes
 {

@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using SyveTor.Content;
 using SyveTor.Content.Model;
 using SyveTor.Content.Utils;
-using SyveTor.Core.Engine;
+using SyveTor.Core;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
 using SyveTor.Core.Sync;

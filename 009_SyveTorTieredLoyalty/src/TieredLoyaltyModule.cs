@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SyveTor.Core.Logger;
 using SyveTor.Content;
+using SyveTor.Content.Model;
 using SyveTor.Core.Modules;
 using System.Xml.Linq;
 using SyveTor.Partner;

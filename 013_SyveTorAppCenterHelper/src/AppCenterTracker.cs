@@ -11,7 +11,7 @@ namespace SyveTor.AppCenterHelper
     {
         public void TrackEvent(string name, IDictionary<string, string> properties = null)
         {
-            Analytics.TrackEvent(name, properties);
+            Microsoft.AppCenter.Analytics.Analytics.TrackEvent(name, properties);
         }
         public void TrackMethod(string className, string method, IDictionary<string, object> arguments)
         {

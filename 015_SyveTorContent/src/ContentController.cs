@@ -25,7 +25,7 @@ namespace SyveTor.Content {
 
             // Only the standard section style is capped at CardsCountToShow; every other style
             // lays out all of the section's cards.
-            var cardsToShow = parentSection.ParentSectionCustomization.SectionStyle == ParentSectionCustomization.SectionStyles.Standart ?
+            var cardsToShow = parentSection.ParentSectionCustomization.SectionStyle == ParentSectionCustomization.SectionStyles.Default ?
                 parentSection.GetCards().Take(parentSection.CardsCountToShow) :
                 parentSection.GetCards();
 

@@ -175,8 +175,8 @@ namespace SyveTor.Content {
                 // A standard section holding exactly one special card switches to the special card
                 // style; sections with other styles or card counts are left alone.
                 if (cards.Count == 1 &&
-                    parentSection.ParentSectionCustomization.SectionStyle == ParentSectionCustomization.SectionStyles.Standart &&
-                    parentSection.ParentSectionCustomization.CardsStyle == ParentSectionCustomization.CardsStyles.Standart &&
+                    parentSection.ParentSectionCustomization.SectionStyle == ParentSectionCustomization.SectionStyles.Default &&
+                    parentSection.ParentSectionCustomization.CardsStyle == ParentSectionCustomization.CardsStyles.Default &&
                     cards[0].IsSpecial)
                     parentSection.ParentSectionCustomization.CardsStyle = ParentSectionCustomization.CardsStyles.Special;
             }

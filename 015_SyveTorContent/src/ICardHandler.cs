@@ -15,5 +15,7 @@ namespace SyveTor.Content
 		void RemoveCard(int id);
 
 		IList<Card> GetCards();
+
+		void Save();
 	}
 }

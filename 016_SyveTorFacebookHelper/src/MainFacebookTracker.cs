@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SyveTor.Core.Analytics;
+using SyveTor.Core.Model;
 using SyveTor.Core.Web;
 
 
@@ -72,6 +73,42 @@ namespace SyveTor.FacebookHelper
             // dedicated callback.
             this.SendEvent( "cart_upsell_click", properties );
         }
+
+        public void TrackAddToCart(List<AnalyticItemStructure> items)
+        {
+            foreach (var item in items)
+                this.TrackAddToCart(item.ItemPrice);
+        }
+
+        public void PurchaseAction(List<AnalyticItemStructure> items, double totalPrice, bool isOnlinePayment, string paymentType, double tax, double shippingCost)
+            => this.TrackPurchase(totalPrice);
+
+        public void TrackSignUpAction(string method) => this.TrackUserRegister();
+
+        public void TrackUpsellItemClick(string itemName) => this.TrackUpsell(itemName);
+
+        public void AppOpenAction() { }
+        public void AppFirstLaunch() { }
+        public void ShowedScreen(string screenName) { }
+        public void ClickedDoCoupon() { }
+        public void OpenDoCategory(string id, string name) { }
+        public void OpenItemDoCategory(List<AnalyticItemStructure> items) { }
+        public void ViewDoMenu(string outletId) { }
+        public void TrackApplyPromocode(string promocode, string orderSource) { }
+        public void ViewItemAction(string itemName) { }
+        public void TrackRemoveFromCart(double itemPrice, string currency, string itemName) { }
+        public void ViewCartEvent(List<AnalyticItemStructure> items, double totalPrice) { }
+        public void BeginCheckoutEvent(List<AnalyticItemStructure> items, double totalPrice, string paymentType, double tax, double shippingCost) { }
+        public void AddShippingInfoEvent(List<AnalyticItemStructure> items, double totalPrice) { }
+        public void AddPaymentInfoEvent(List<AnalyticItemStructure> items, double totalPrice, string paymentType) { }
+        public void TrackUpsellItemAddToCart(string itemName) { }
+        public void TrackQrOrder(string outletId, string orderSource) { }
+        public void TrackSelectDoProcess(string processName) { }
+        public void TrackSelectOutlesOrOutlet(string placeName) { }
+        public void TrackSelectModifier(double itemPrice, string currency, string itemName, bool selected) { }
+        public void TrackComboNextStep(string stepNumber, string stepName) { }
+        public void TrackSelectPaymentMethod(string methodName) { }
+
         protected abstract
         void SendEvent( String name, System.Collections.Generic.IDictionary<String, String>  properties = null);
         protected abstract

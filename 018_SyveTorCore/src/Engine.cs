@@ -1,18 +1,19 @@
+using SyveTor.Backend;
 using SyveTor.Core.Auth;
 using SyveTor.Core.Cache;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
 using SyveTor.Core.Network;
+using SyveTor.Core.Services;
 using SyveTor.Core.Sync;
 using SyveTor.Core.Tasks;
 using SyveTor.Core.Utils;
 using SyveTor.Core.Web;
 using SyveTor.CoreImpl.Cache;
 using SyveTor.CoreImpl.Web;
+using SyveTor.Texts;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -55,6 +56,17 @@ namespace SyveTor.Core
 
         public IWebController WebController { get; }
 
+        public IConnectivityService ConnectivityService { get; }
+
+        public Analytics.Analytics Analytics { get; } = new Analytics.Analytics();
+
+        /// <summary>
+        /// The texts of the current language, as the texts module holds them.
+        /// </summary>
+        public TextsModel Texts => TextsModule.Instance?.Model;
+
+        public List<string> Features => Model.Features;
+
         public bool IsLoaded { get; private set; }
 
         public DateTime LastAppLaunchStartDateTime { get; private set; }
@@ -69,16 +81,17 @@ namespace SyveTor.Core
 
         public bool IsFirstInstallFromServer => Model.IsFirstInstallFromServer;
 
+        public long FirstInstallTimestampFromServer => Model.FirstInstallTimestampFromServer;
+
         public bool IsAppHasSuccessfullyDownloadNecessaryContent => Model.FirstSyncWasDone;
 
         private Engine(ISyveTorCore core)
         {
             Core = core;
             Configuration = new Configuration(core.GetPartnerId(), Server.GetServerByUrl(core.GetServerUrl()));
-            var rootPath = core.GetRootDirectoryPath();
-            Directory.CreateDirectory(rootPath);
-            CacheController = new JsonCacheController(rootPath);
+            CacheController = new LpCacheController(core.GetRootDirectoryPath());
             WebController = new LpWebController();
+            ConnectivityService = new ConnectivityService(Platform);
         }
 
         public static void Initialize(ISyveTorCore core)
@@ -133,32 +146,24 @@ namespace SyveTor.Core
         }
 
         /// <summary>
-        /// Takes an offset such as "UTC+03:00" or "UTC-05:30"; a value that does not parse keeps
-        /// the offset held before.
+        /// Takes an offset such as "UTC+03:00"; one that does not parse keeps the offset held.
         /// </summary>
         public void SetTimeZoneOffset(string offset)
         {
-            var value = offset?.Replace("UTC", "").Replace("GMT", "").Trim();
-            if (string.IsNullOrEmpty(value))
+            if (LpDateTime.TryParseTimeZoneOffset(offset, out var millis))
             {
-                return;
-            }
-
-            var negative = value.StartsWith("-");
-            if (TimeSpan.TryParse(value.TrimStart('+', '-'), CultureInfo.InvariantCulture, out var span))
-            {
-                Model.TimeZoneOffsetMillis = (long)(negative ? -span.TotalMilliseconds : span.TotalMilliseconds);
+                Model.TimeZoneOffsetMillis = millis;
             }
         }
 
         /// <summary>
-        /// Starts the application flow: the first module that handles proceeding (the backend
-        /// module) shows the splash screen, registers, syncs and shows the main screen.
+        /// Starts the application flow: the backend module counts the launch, shows the splash
+        /// screen, registers, syncs and shows the main screen.
         /// </summary>
         public void Start()
         {
             EngineState = EngineState.Started;
-            ProceedApp();
+            _ = BackendModule.Instance?.StartApplication();
         }
 
         public void Stop()
@@ -169,6 +174,14 @@ namespace SyveTor.Core
         public void ProceedApp(SyncType syncType = SyncType.Default)
         {
             GetModule<IProceedHandler>()?.ProceedApp(syncType);
+        }
+
+        /// <summary>
+        /// Starts a sync in the background; its reply reaches the modules as any sync's does.
+        /// </summary>
+        public void Sync(SyncType syncType = SyncType.Default)
+        {
+            _ = SyncAsync(syncType);
         }
 
         public async Task LoadAllAsync()

@@ -1,8 +1,19 @@
 using SyveTor.Core.Model;
 using SyveTor.Core.Modules;
 using SyveTor.Core.UI;
-using SyveTor.Core.Utils.Actions;
+using SyveTor.Content.Actions;
+using SyveTor.Core.Utils;
+using SyveTor.InviteFriend.Model;
+using SyveTor.Loyalty.Model;
+using SyveTor.MakeCall.Model;
+using SyveTor.Maps.Model;
+using SyveTor.OpenUrl.Model;
+using SyveTor.Partner.Model;
+using SyveTor.PromoCode.Actions;
+using SyveTor.Surveys.Model;
 using System.Collections.Generic;
+
+using SyveTor.Offer.Model;
 
 namespace SyveTor.Core
 {
@@ -44,7 +55,7 @@ namespace SyveTor.Core
 
         void ShowLoadingIndicator(string text);
 
-        void ShowPosOnMapCardScreen(PosOnMapCard posOnMapCard);
+        void ShowPosOnMapCardScreen(OutletsCard posOnMapCard);
 
         void ShowLoadingScreen();
 
@@ -93,7 +104,7 @@ namespace SyveTor.Core
         /// </summary>
         void UpdateMainScreen(bool isNecessaryUpdate = false);
 
-        void ShowOfferScreen(Offer offer);
+        void ShowOfferScreen(OfferCard offer);
 
         void ShowMapScreen();
 
@@ -117,7 +128,7 @@ namespace SyveTor.Core
 
         void ShowFollowTripadvisorScreen(AddReviewTripadvisorCard addReviewTripadvisorCard);
 
-        void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, ShowQRCodeCard showQrCodeCard);
+        void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, LoyaltyCard showQrCodeCard);
 
         void NavigateBack();
 
@@ -137,7 +148,7 @@ namespace SyveTor.Core
 
         void ShowStartBioScreen(CommonAction action);
 
-        void ShowSurveyScreen(ShowSurveyScreen action);
+        void ShowSurveyScreen(ShowSurveyScreenAction action);
 
         void ShowNotificationSettings();
 

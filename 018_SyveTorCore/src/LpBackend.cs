@@ -8,13 +8,27 @@ using SyveTor.Core.Texts;
 
 using SyveTor.Core.Utils;
 
-using SyveTor.Core.Utils.Actions;
+using SyveTor.Backend.UI;
+
+using SyveTor.Content.Model;
+
+using SyveTor.Feedback.Model;
+
+using SyveTor.Images.Model;
+
+using SyveTor.Maps.Model;
+
+using SyveTor.OpenUrl.Model;
+
+using SyveTor.Partner.Model;
+
+using SyveTor.Surveys.Model;
+
+using SyveTor.User.Model;
 
 using SyveTor.Core.Tasks;
 
 using SyveTor.Core.Model;
-
-using SyveTor.Core.Push;
 
 using SyveTor.Core.Cache;
 
@@ -150,12 +164,7 @@ namespace SyveTor.Core
 			{
 				// Partner outlets take priority. The map card's outlets are used only when the
 				// partner has none.
-				List<Outlet> outlets = Engine.Instance.Partner.Outlets;
-				if (outlets == null)
-				{
-					outlets = PosOnMapCard?.Outlets;
-				}
-				List<Outlet> list = outlets;
+				List<Outlet> list = Engine.Instance.Partner.Outlets;
 				// Never returns null. It returns an empty list when neither source has outlets,
 				// and outlets flagged hidden on map are always dropped.
 				if (list == null)
@@ -222,7 +231,7 @@ namespace SyveTor.Core
 		/// </summary>
 		public string LastSyncTimestamp => Engine.Instance.User.LastSyncTimestamp.ToString("dd.MM.yyyy") + "    " + Engine.Instance.User.LastSyncTimestamp.ToString("HH:mm:ss");
 
-		public BaseCard GetCard(int id)
+		public Card GetCard(int id)
 		{
 			return Engine.Instance.Content.GetCard(id);
 		}
@@ -242,7 +251,7 @@ namespace SyveTor.Core
 
 		public void OnClickedCard(int cardId)
 		{
-			BaseCard card = GetCard(cardId);
+			Card card = GetCard(cardId);
 			if (card == null)
 			{
 				LpLogger.LOG_W("Card was clicked but is not found in model: " + cardId);
@@ -274,9 +283,9 @@ namespace SyveTor.Core
 		}
 
 		/// <summary>
-		/// The first PosOnMapCard among all cards, or null when there is none.
+		/// The first outlets card among all cards, or null when there is none.
 		/// </summary>
-		public PosOnMapCard PosOnMapCard => (PosOnMapCard)Engine.Instance.Content.AllCards.FirstOrDefault((Card card) => card is PosOnMapCard);
+		public OutletsCard PosOnMapCard => (OutletsCard)Engine.Instance.Content.AllCards.FirstOrDefault((Card card) => card is OutletsCard);
 
 		public IList<ILpSelectableCity> GetCities()
 		{

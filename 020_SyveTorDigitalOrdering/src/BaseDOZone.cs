@@ -11,24 +11,25 @@ using SyveTor.Core.Utils;
 using SyveTor.Payment.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SyveTor.DigitalOrdering.Model.Zones;
 
 namespace SyveTor.DigitalOrdering
 {
     [Serializable]
-    public abstract class BaseDOZone
+    public abstract partial class BaseDOZone
     {
         public int Id { get; set; }
         public decimal MinimalOrderSum { get; set; }
         public bool EnableOrderWhileNotWorking { get; set; }
         public decimal Tax { get; set; }
         public int DefaultExecutionTime { get; set; }
-        public List<int> Tips { get; set; }
-        public int DefaultTip { get; set; }
+        public List<decimal> Tips { get; set; }
+        public decimal DefaultTip { get; set; }
         public int ProcessId { get; set; }
         public int TimePickerInterval { get; set; }
         public int DelayAfterOpening { get; set; }
         public int StopBeforeClosing { get; set; }
-        public List<PaymentMethod.Types> PaymentTypes { get; set; }
+        public List<PaymentMethodType> PaymentTypes { get; set; }
         public List<WorkingDay> WorkingDays { get; set; }
         public List<Tuple<string, PeakInterval>> PeakHours { get; set; }
         public int MaximumDaysForOrder { get; set; }
@@ -45,8 +46,8 @@ namespace SyveTor.DigitalOrdering
             EnableOrderWhileNotWorking = false;
             DefaultExecutionTime = 0;
             DefaultTip = 0;
-            Tips = new List<int>();
-            PaymentTypes = new List<PaymentMethod.Types>();
+            Tips = new List<decimal>();
+            PaymentTypes = new List<PaymentMethodType>();
             EnableOrderWhileNotWorking = false;
             DefaultExecutionTime = 0;
             DelayAfterOpening = 0;
@@ -68,7 +69,7 @@ namespace SyveTor.DigitalOrdering
             foreach (var interval in intervals)
             {
                 // Intervals whose day string matches no working day are dropped silently.
-                var workingDay = WorkingDays.FirstOrDefault(arg => arg.DayStr == interval.Item1);
+                var workingDay = WorkingDays.FirstOrDefault(arg => arg.Day == LpDateTime.ParseServerDay(interval.Item1));
                 workingDay?.PeakIntervals.Add(interval.Item2);
             }
         }
@@ -101,7 +102,7 @@ namespace SyveTor.DigitalOrdering
                 // is lower than Postmates time
                 if (this is DODistrict && (this as DODistrict).ExternalVendor != null && (this as DODistrict).ExternalVendor is DoPostmatesVendor)
                 {
-                    var postmates = ((this as DODistrict).ExternalVendor as DoPostmatesVendor).MinimalExecutionTime.TimeOfDay;
+                    var postmates = LpDateTime.PartnerNow.AddMinutes(((this as DODistrict).ExternalVendor as DoPostmatesVendor).MinimalExecutionTime).TimeOfDay;
                     if (time < postmates)
                     {
                         time = postmates;
@@ -113,14 +114,8 @@ namespace SyveTor.DigitalOrdering
             {
                 // For a later day, start from opening plus DelayAfterOpening and add the peak
                 // preparation minutes, e.g. 09:00 opening + 15 delay + 20 peak = 09:35.
-                time = day.From(this);
-                var interval = DigitalOrderingModule.Instance.CurrentOrder
-                    .GetEarlyOrCurrentExecutionTime(day.PeakIntervals, now);
-
-                if (interval != null)
-                {
-                    time = time.Add(TimeSpan.FromMinutes(interval.Value));
-                }
+                time = day.GetFrom().Add(TimeSpan.FromMinutes(DelayAfterOpening));
+                time = time.Add(TimeSpan.FromMinutes(day.GetExecutionTimeMinutes(selectedDate.Date.Add(time))));
             }
 
             return time;
@@ -156,9 +151,9 @@ namespace SyveTor.DigitalOrdering
 
             foreach (var o in WorkingDays)
             {
-                if (o.IsDateTimeAvailable(dt))
+                var interval = o.GetIntervalForDateTime(dt);
+                if (interval != null)
                 {
-                    var interval = o.GetDateTimeAvailableInterval(dt);
                     if (interval != null)
                     {
                         // Within the last 15 minutes of the current interval a closing notice is
@@ -222,7 +217,7 @@ namespace SyveTor.DigitalOrdering
                             // overlap.
                             if (now.TimeOfDay >= peakInterval.From && now.TimeOfDay <= peakInterval.To)
                             {
-                                defaultPeakInterval = peakInterval.ExecutionTime;
+                                defaultPeakInterval = peakInterval.PeakExecutionTime;
                                 break;
                             }
                         }
@@ -251,11 +246,11 @@ namespace SyveTor.DigitalOrdering
             if (this is DODistrict && (this as DODistrict).ExternalVendor != null && (this as DODistrict).ExternalVendor is DoPostmatesVendor)
             {
                 
-                var postmatesDt = ((this as DODistrict).ExternalVendor as DoPostmatesVendor).MinimalExecutionTime;
+                var postmatesMinutes = ((this as DODistrict).ExternalVendor as DoPostmatesVendor).MinimalExecutionTime;
 
-                if (postmatesDt != default(DateTime))
+                if (postmatesMinutes != default(int))
                 {
-                    var postmatesNow = ((this as DODistrict).ExternalVendor as DoPostmatesVendor).MinimalExecutionTime;
+                    var postmatesNow = LpDateTime.PartnerNow.AddMinutes(postmatesMinutes);
 
                     // The Postmates minimal time is used only when it falls on a different date
                     // and is later, so deliveries never start before the vendor can take them.
@@ -293,11 +288,11 @@ namespace SyveTor.DigitalOrdering
                         // day; other days are taken at midnight.
                         if (day.Day == now.DayOfWeek)
                         {
-                            if (day.IsDateTimeAvailable(loopDate))
+                            if (day.GetIntervalForDateTime(loopDate) != null)
                             {
                                 days.Add(loopDate);
                             }
-                            else if (day.From(this) >= loopDate.TimeOfDay)
+                            else if (day.GetFrom().Add(TimeSpan.FromMinutes(DelayAfterOpening)) >= loopDate.TimeOfDay)
                             {
                                 days.Add(loopDate);
                             }

@@ -14,7 +14,7 @@ namespace SyveTor.DigitalOrdering
     /// vendor.
     /// </summary>
     [Serializable]
-    public class DODistrict : BaseDOZone
+    public partial class DODistrict : BaseDOZone
     {
         public decimal FeeFix { get; set; }
         public decimal MinimalOrderSumForZeroFee { get; set; }

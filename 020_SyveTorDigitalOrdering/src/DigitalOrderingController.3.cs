@@ -4,18 +4,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using SyveTor.Core;
 using SyveTor.Core.Analytics;
-using SyveTor.Core.Controller;
 using SyveTor.Core.Images;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
 using SyveTor.DigitalOrdering.Model;
 using SyveTor.DigitalOrdering.Utils;
-using SyveTor.DigitalOrdering.Utils.Payment.Invoices;
 using SyveTor.Partner;
 using SyveTor.Payment;
-using SyveTor.Payment.Beans;
 using SyveTor.Texts;
-using SyveTor.View.Managers;
 
 namespace SyveTor.DigitalOrdering
 {

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using SyveTor.Content.Model;
 using SyveTor.Core;
 using SyveTor.Core.Analytics;
-using SyveTor.Core.Extensions;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
 using SyveTor.DigitalOrdering.Model;
@@ -14,7 +13,6 @@ using SyveTor.DigitalOrdering.Model.Zones;
 using SyveTor.DigitalOrdering.Tasks;
 using SyveTor.DigitalOrdering.Utils;
 using SyveTor.Loyalty;
-using SyveTor.Loyalty.Loyalty;
 using SyveTor.Messages;
 using SyveTor.Messages.ChooserMessages;
 using SyveTor.Payment;
@@ -35,7 +33,7 @@ namespace SyveTor.DigitalOrdering
 		/// </summary>
 		public async Task Start_DigitalOrder_RepeatOrderRequest(DOPaidOrder order)
 		{
-			if (Platform.NoInternetConnection)
+			if (Engine.Instance.Platform.NoInternetConnection)
 			{
 				CreateOkMessage(I18N.INET_REQUIRED_TO_CONTINUE);
 				return;
@@ -136,11 +134,11 @@ namespace SyveTor.DigitalOrdering
 			BaseDOZone zone = CurrentOrder.CurrentZone;
 			if (!zone.IsOrderingAvailable())
 			{
-				CreateOkMessage(DigitalOrderingTexts.WeCantAcceptYourOrder(zone), ShowMainScreen);
+				CreateOkMessage(DigitalOrderingTexts.WE_CANNOT_PROCESS_YOUR_ORDER(zone), ShowMainScreen);
 				return false;
 			}
 
-			if (Platform.NoInternetConnection)
+			if (Engine.Instance.Platform.NoInternetConnection)
 			{
 				CreateOkMessage(I18N.INET_REQUIRED_TO_CONTINUE);
 				return false;
@@ -173,7 +171,7 @@ namespace SyveTor.DigitalOrdering
 				DigitalOrderingModule.Instance.Controller.ShowPopup(message);
 			}
 
-			var precheck = await GetPrecheckResponse(false, true, false);
+			var precheck = await OrderPrecheck(false, true, false);
 
 			// The ASAP delivery interval is set up again after the failed-precheck resolution,
 			// since that resolution changes the cart and requests a fresh precheck.
@@ -211,7 +209,7 @@ namespace SyveTor.DigitalOrdering
 					}
 				}
 
-				if (IsNeedToDeleteBankCards())
+				if (Partner.PartnerModule.Instance.IsFeatureDeleteBankCards())
 				{
 					if (!await PaymentModule.Instance.DeleteAllBankCards())
 					{
@@ -254,7 +252,7 @@ namespace SyveTor.DigitalOrdering
 
 					// On Web the warning is shown right away. On other platforms it is postponed,
 					// so it does not compete with the checkout screen that has just opened.
-					if (Platform.PlatformNumber == PlatformType.Web)
+					if (Engine.Instance.Platform.PlatformNumber == PlatformType.Web)
 					{
 						CreateOkMessage(messageToShow);
 					}
@@ -307,7 +305,7 @@ namespace SyveTor.DigitalOrdering
 			// A fixed five-second pause is made before the second precheck request.
 			await Task.Delay(5000);
 			
-			var secondPrecheck = await GetPrecheckResponse(true, true, true);
+			var secondPrecheck = await OrderPrecheck(true, true, true);
 			HideLoadingIndicator();
 			precheck.IsPrecheckSuccess = secondPrecheck.IsPrecheckSuccess;
 			precheck.RejectedItemsIds = secondPrecheck.RejectedItemsIds;

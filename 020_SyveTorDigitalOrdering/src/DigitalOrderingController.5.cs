@@ -226,7 +226,7 @@ namespace SyveTor.DigitalOrdering
 
             if (!CurrentOrder.CurrentZone.IsOrderingAvailable())
             {
-                CreateOkMessage(DigitalOrderingTexts.WeCantAcceptYourOrder(CurrentOrder.CurrentZone), () => { ShowMainScreen(); });
+                CreateOkMessage(DigitalOrderingTexts.WE_CANNOT_PROCESS_YOUR_ORDER(CurrentOrder.CurrentZone), () => { ShowMainScreen(); });
                 return false;
             }
 
@@ -289,7 +289,7 @@ namespace SyveTor.DigitalOrdering
             {
                 // When no card has been added, user data is still pushed so it is current when the
                 // user returns to pay.
-                await Module.UpdateUserDataBeforePayment();
+                await Module.SyncAllData();
                 HideLoadingIndicator();
                 return false;
             }
@@ -305,7 +305,7 @@ namespace SyveTor.DigitalOrdering
                 }
 
                 // VivaWallet needs the user's info sent to the server before Pay runs.
-                await Module.UpdateUserDataBeforePayment();
+                await Module.SyncAllData();
             }
             
             if (isApplePay)

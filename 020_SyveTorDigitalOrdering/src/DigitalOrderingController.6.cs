@@ -8,14 +8,13 @@ using SyveTor.Texts;
 
 namespace SyveTor.DigitalOrdering
 {
-    [Analytics]
     public partial class DigitalOrderingController :
         BaseModuleController<DigitalOrderingModule, DigitalOrderingModel, IDigitalOrderingFrontend>
     {
         /// <summary>
         ///     The action is used to create new order with specified process.
         /// </summary>
-        public async void MainScreenInitialAction()
+        public async void MainScreenInitialAction(InitialMakeOrderActionModel actionModel, QrOrderSource orderSource)
         {
             LpLogger.LOG_I("DigitalOrderingModule.MainScreenInitialAction execution started.");
             LpAnalytics.TrackQrOrder(actionModel.OutletId?.ToString() ?? string.Empty, orderSource.ToString());
@@ -28,7 +27,7 @@ namespace SyveTor.DigitalOrdering
                 // not loaded yet, or when the module asks for a loading state during an update.
                 if (module.Processes?.FirstOrDefault(process => process.Type == actionModel.ProcessType)?.Form == null || module.IsNeedToShowLoadingWhenProcessesUpdating())
                 {
-                    frontend.ShowLoadingIndicator(I18N.PLEASE_WAIT);
+                    ShowLoadingIndicator(I18N.PLEASE_WAIT);
                     var result = await module.EnsureLoadProcesses();
                     // If loading fails, the user sees one message only: the generic one is skipped
                     // when a connection message was already shown.
@@ -36,7 +35,7 @@ namespace SyveTor.DigitalOrdering
                     {
                         if (!result.IsConnectionProblemMessageWasShown)
                         {
-                            frontend.CreateOkMessage(I18N.SORRY_FUNCTION_UNVAILABLE, null);
+                            CreateOkMessage(I18N.SORRY_FUNCTION_UNVAILABLE, null);
                         }
 
                         LpLogger.LOG_I("DigitalOrderingModule.CreateMakeOrderInitialAction(): Couldn't get processes. Can't create new order.");
@@ -46,7 +45,7 @@ namespace SyveTor.DigitalOrdering
 
                 // The frontend decides whether processes can be used; when it returns false, the
                 // action stops and shows nothing more here.
-                if (!frontend.IsProcessesAvailable(out var processes))
+                if (!IsProcessesAvailable(out var processes))
                 {
                     return;
                 }
@@ -80,22 +79,22 @@ namespace SyveTor.DigitalOrdering
                     if (!module.CreateOrder(processType, outletId, out var errorMessage))
                     {
                         LpLogger.LOG_W("DigitalOrderingModule.CreateMakeOrderInitialAction(): Couldn't create order");
-                        frontend.CreateOkMessage(errorMessage, null);
+                        CreateOkMessage(errorMessage, null);
                         return;
                     }
 
                     // CurrentOrder is used here before the null check below, so an order that was
                     // created but left null would throw and end in the catch block.
-                    frontend.Model.CurrentOrder.OrderType = OrderType.Default;
-                    frontend.Model.CurrentOrder.IsCreatedFromQrLanding = true;
+                    Model.CurrentOrder.OrderType = OrderType.Default;
+                    Model.CurrentOrder.IsCreatedFromQrLanding = true;
                     // The table number is optional, and a missing one keeps whatever value the new
                     // order has.
-                    if (actionModel.TableNumber != null && frontend.Model.CurrentOrder != null)
+                    if (actionModel.TableNumber != null && Model.CurrentOrder != null)
                     {
-                        frontend.Model.CurrentOrder.ScannedTableNumber = actionModel.TableNumber;
+                        Model.CurrentOrder.ScannedTableNumber = actionModel.TableNumber;
                     }
 
-                    await frontend.UpdateAndShowMenu();
+                    await UpdateAndShowMenu();
                 }
             }
             catch (Exception e)
@@ -106,7 +105,7 @@ namespace SyveTor.DigitalOrdering
             {
                 // This runs on every path, including early returns, so the indicator shown above
                 // is always hidden.
-                frontend.HideLoadingIndicator();
+                HideLoadingIndicator();
                 LpLogger.LOG_W("DigitalOrderingModule.MainScreenInitialAction execution finished.");
             }
         }

@@ -11,10 +11,7 @@ using SyveTor.DigitalOrdering.Model.Menu.Items;
 using SyveTor.Content.Model;
 
 using SyveTor.DigitalOrdering.Model;
-using SyveTor.DigitalOrdering.Model.Payments;
-using SyveTor.DigitalOrdering.Model.ViewModels;
 using SyveTor.DigitalOrdering.Model.Zones;
-using SyveTor.DigitalOrdering.Modules;
 using SyveTor.DigitalOrdering.Tasks;
 
 using SyveTor.Images.Model;
@@ -24,12 +21,10 @@ using SyveTor.Texts;
 
 
 using SyveTor.Core.Logger;
-using SyveTor.Core.Utils.TextValidation;
 using SyveTor.DigitalOrdering.Model.Cart;
 using SyveTor.Content;
 using SyveTor.Core.Analytics;
 using Newtonsoft.Json;
-using SyveTor.DigitalOrdering.Model.Menu.Items.Components;
 
 namespace SyveTor.DigitalOrdering
 {
@@ -108,7 +103,7 @@ namespace SyveTor.DigitalOrdering
             }
 
             ShowLoadingIndicator(I18N.LOADING);
-            var approveResult = await Module.ApproveOrder(order);
+            var approveResult = await Module.RequestApproveCall(order);
 
             // The server's message is shown when there is one, otherwise a generic one.
             if (!approveResult.Accepted)
@@ -299,7 +294,7 @@ namespace SyveTor.DigitalOrdering
                 // TryAdd only reports whether the item may be added; the item is put into the cart
                 // here, just before checkout.
                 CurrentOrder.Cart.AddCartEntity(targetCartItem);
-                return await PerformCheckoutAsync();
+                return await TryPrecheck();
             }
             finally
             {

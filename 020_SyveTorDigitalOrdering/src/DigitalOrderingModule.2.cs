@@ -1,9 +1,6 @@
 using SyveTor.Core.Auth;
-using SyveTor.Core.Backend;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
-using SyveTor.Core.Networking;
-using SyveTor.Core.Networking.EndPoints;
 using SyveTor.Core.SmartLandings;
 using SyveTor.Core.Sync;
 using SyveTor.Core.Utils;
@@ -12,32 +9,21 @@ using SyveTor.DigitalOrdering.Model.Cart;
 using SyveTor.DigitalOrdering.Model.Menu;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
 using SyveTor.DigitalOrdering.Model.Zones;
-using SyveTor.DigitalOrdering.Network.Response;
-using SyveTor.DigitalOrdering.Offer.Utils;
-using SyveTor.DigitalOrdering.Payment;
 using SyveTor.DigitalOrdering.Utils;
 using SyveTor.Feedback;
-using SyveTor.Images.Backend.Data;
 using SyveTor.Images.Utils;
 using SyveTor.Languages;
 using SyveTor.Loyalty;
-using SyveTor.Loyalty.Backend.LPApi;
 using SyveTor.Loyalty.Model;
-using SyveTor.Messages.Backend;
 using SyveTor.Offer;
-using SyveTor.Offer.Utils;
 using SyveTor.Partner;
 using SyveTor.Payment;
 using SyveTor.Texts;
-using SyveTor.User.Backend.LPApi;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using SyveTor.Content;
-using SyveTor.DigitalOrdering.Iiko;
-using SyveTor.DigitalOrdering.Utils.MenuHelpers;
-using SyveTor.DigitalOrdering.VUsOrders;
 using OrderStatus = SyveTor.DigitalOrdering.Model.OrderStatus;
 
 namespace SyveTor.DigitalOrdering
@@ -326,7 +312,7 @@ namespace SyveTor.DigitalOrdering
             double curLatitude, double curLongitude)
         {
             // When the controller wants all outlets on the map, no single outlet is preselected.
-            if (Controller != null && Controller.IsNeedToShowAllOfOutletsOnMap())
+            if (Controller != null && PartnerModule.Instance.IsNeedToShowAllOfOutletsOnMap())
             {
                 return null;
             }
@@ -396,7 +382,7 @@ namespace SyveTor.DigitalOrdering
 
         public DOOutlet GetPreselectedWorkedOutlet(DoProcessType type)
         {
-            if (Controller != null && Controller.IsNeedToShowAllOfOutletsOnMap())
+            if (Controller != null && PartnerModule.Instance.IsNeedToShowAllOfOutletsOnMap())
             {
                 return null;
             }

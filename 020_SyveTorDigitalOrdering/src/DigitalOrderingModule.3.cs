@@ -226,7 +226,7 @@ namespace SyveTor.DigitalOrdering
         /// </summary>
         public async Task<ResponseResult> EnsureLoadProcesses()
         {
-            ResponseResult responseResult = await UpdateProcesses(ensure: true);
+            ResponseResult responseResult = await UpdateProcesses(true);
 
             if (!responseResult.IsResponseEnsured)
             {
@@ -251,15 +251,15 @@ namespace SyveTor.DigitalOrdering
                         // Text-area fields without meta are reset to their default answer before
                         // multiline is set. Every text-area field is marked multiline, whatever
                         // its meta.
-                        if (field.Meta == Meta.None)
+                        if (field.Meta == Meta.NotDefined)
                         {
-                            if (field is TextBoxField textBoxField && textBoxField.TextBoxFieldType == TextBoxType.TEXT_AREA)
+                            if (field is TextBoxField textBoxField && textBoxField.TextBoxFieldType == TextBoxType.Multiline)
                             {
                                 field.ResetAnswerToDefault();
                             }
                         }
 
-                        if (field is TextBoxField textBox && textBox.TextBoxFieldType == TextBoxType.TEXT_AREA)
+                        if (field is TextBoxField textBox && textBox.TextBoxFieldType == TextBoxType.Multiline)
                         {
                             field.SetInTrueIsDoMultilineField();
                         }

@@ -226,7 +226,7 @@ namespace SyveTor.DigitalOrdering
 
         public string GetTimeTextForStatusScreen(DOPaidOrder order)
         {
-            return (PartnerModule.Instance.SpecificSettings.IsHideTimeAsap() && order.CompleteOrderType == CompleteTimeType.ASAP)
+            return (PartnerModule.Instance.SpecificSettings.IsHideTimeAsap() && order.CompleteOrderType == DOOrder.CompleteOrderTypes.Asap)
                 ? I18N.ORDERING_TIME_ASAP_WITHOUT_PARAMS
                 : order.GetFormattedTimeValue();
         }
@@ -387,7 +387,7 @@ namespace SyveTor.DigitalOrdering
 
         public List<AnalyticItemStructure> GetFormattedDictionaryForAnalytics(MenuItem entity)
         {
-            return GetFormattedDictionaryForAnalytics(new List<MenuItem>{ entity});
+            return GetFormattedDictionaryForAnalytics(new List<CartMenuItem>{ new CartMenuItem(entity) });
         }
     }
 }

@@ -5,23 +5,14 @@ using System.Threading.Tasks;
 using SyveTor.Content;
 using SyveTor.Core;
 using SyveTor.Core.Auth;
-using SyveTor.Core.Config;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
-using SyveTor.Core.Services.Landing;
-using SyveTor.Core.Services.Landing.GPS;
 using SyveTor.Core.SmartLandings;
 using SyveTor.Core.Sync;
 using SyveTor.Core.Tasks;
 using SyveTor.Core.Utils;
 using SyveTor.DigitalOrdering.Model;
 using SyveTor.DigitalOrdering.Model.Cart;
-using SyveTor.DigitalOrdering.Model.ConcurrentOrders;
-using SyveTor.DigitalOrdering.Model.Extensions;
-using SyveTor.DigitalOrdering.Model.Messaging;
-using SyveTor.DigitalOrdering.Model.Payment.Builder;
-using SyveTor.DigitalOrdering.Model.RestrictCode;
-using SyveTor.DigitalOrdering.Model.Terminal;
 using SyveTor.DigitalOrdering.Model.Zones;
 using SyveTor.DigitalOrdering.Tasks;
 using SyveTor.Texts;
@@ -29,15 +20,8 @@ using SyveTor.Loyalty;
 using SyveTor.Offer;
 using SyveTor.Surveys;
 using SyveTor.View;
-using SyveTor.DigitalOrdering.Tasks.Did;
 using SyveTor.Partner;
-using LPCore.Delegate;
-using Model.Utils;
 using Newtonsoft.Json;
-using Wheel.Adyen;
-using Wheel.Adyen.Unity.EventsListener.DTO;
-using SyveTor.DigitalOrdering.Model.Settings;
-using SyveTor.DigitalOrdering.Model.Settings.Map;
 using SyveTor.User;
 using SyveTor.Feedback;
 
@@ -49,94 +33,22 @@ namespace SyveTor.DigitalOrdering
     {
         #region Debug Treatment
 
-        /// <summary>
-        /// Called when successfully loaded module from cache
-        /// </summary>
-        public async Task<bool> LoadAsync()
-        {
-            DateTime start = DateTime.Now;
-            var result =  await LoadInBackgroundAsync();
-            var loadingTime = DateTime.Now.Subtract(start);
-            LpLogger.LOG_I("LoadAsync result = " + result);
-            // The 10 second threshold is inclusive, so a load of exactly 10 s is still logged as
-            // info. The "ss\:ff" format prints only the seconds part and hundredths, so a 75.5 s
-            // load shows as "15:50".
-            if (loadingTime.TotalSeconds <= 10)
-            {
-                LpLogger.LOG_I($"Loading from cache (DigitalOrderingModule) - loaded successfully! ANALYSIS_LOADING_DIGITAL_ORDERING_MODULE_FROM_CACHE_TIME = {loadingTime.ToString("ss\\:ff")} seconds");
-            }
-            else
-            {
-                LpLogger.LOG_W($"Loading from cache (DigitalOrderingModule) - that was too long... ANALYSIS_LOADING_DIGITAL_ORDERING_MODULE_FROM_CACHE_TIME_TOO_LONG = {loadingTime.ToString("ss\\:ff")} seconds");
-            }
-
-            return result;
-        }
-        
-        /// <summary>
-        /// Called when successfully saved module to cache
-        /// </summary>
-        public async Task<bool> SaveAsync()
-        {
-            DateTime start = DateTime.Now;
-            var result = await SaveInBackgroundAsync();
-            var savingTime = DateTime.Now.Subtract(start);
-            // Same inclusive 10 second threshold and "ss\:ff" display as in LoadAsync. The result
-            // is logged after the timing, whether or not saving succeeded.
-            if (savingTime.TotalSeconds <= 10)
-            {
-                LpLogger.LOG_I($"ANALYSIS_SAVING_DO_MODULE_TO_CACHE time = {savingTime.ToString("ss\\:ff")} seconds");
-            }
-            else
-            {
-                LpLogger.LOG_W($"ANALYSIS_SAVING_DO_MODULE_TO_CACHE time = {savingTime.ToString("ss\\:ff")} seconds - too long!");
-            }
-            LpLogger.LOG_I("SaveAsync result = " + result);
-            return result;
-        }
-
         #endregion
 
-        public async Task GetMenuWithMenuIdAsync(MenuIdentificator menuId)
+        /// <summary>
+        /// Requests the menu of the given zone and process; MenuResponse fills that menu.
+        /// </summary>
+        public async Task<MenuResponse> GetMenuWithMenuIdAsync(MenuIdentificator menuId)
         {
-            MenuResponse response = await GetMenuForOutletAsync(menuId.LocationId, menuId.OutletId, menuId.MenuIdentifier);
+            return await new LpTask<MenuResponse>().ExecuteAsync(new MenuRequest(CurrentOrder, menuId));
+        }
 
-            // The user sees a connectivity message before the Ok check below, so a failed request
-            // returns only after the message is shown.
-            if (response.IsNoInternetExceptionThrown())
-            {
-                Controller.CreateOkMessage(I18N.NO_INTERNET);
-            }
-            else if (response.IsLpServerNotReachable())
-            {
-                CreateMessageForConnectionProblems();
-            }
-
-            if (!response.Ok)
-            {
-                LpLogger.LOG_I("GetMenuForOutletAsync response ne ok");
-                return;
-            }
-
-            // On NoContent the cached menu for this id is read and processed as usual, so an
-            // unchanged menu still gets its linked gifts rebuilt and saved.
-            var model = GetMenu(menuId);
-
-            if (response.StatusCode == HttpStatusCode.NoContent)
-            {
-                LpLogger.LOG_I($"menu no change");
-            }
-
-            // A menu with no root categories returns without Save, so nothing is persisted for it.
-            if (!model.GetRootCategories().Any())
-            {
-                LpLogger.LOG_W($"Visible Categories with items == 0");
-                return;
-            }
-
-            model.CreateLinkedGifts();
-
-            Save();
+        /// <summary>
+        /// Requests the menu of the order, the current one when none is given.
+        /// </summary>
+        public async Task<MenuResponse> GetMenuAsync(DOOrder forOrder = null)
+        {
+            return await new LpTask<MenuResponse>().ExecuteAsync(new MenuRequest(forOrder ?? CurrentOrder));
         }
 
         public async Task<ResponseResult> UpdateProcesses(bool isBlockingRequest = false)
@@ -157,7 +69,7 @@ namespace SyveTor.DigitalOrdering
                 var requestTimeStart = LpDateTime.Now;
 
                 ProcessesResponse response =
-                    await new LpTask<ProcessesResponse>().ExecuteAsync(new ProcessesRequest(), 2, 10);
+                    await new LpTask<ProcessesResponse>().ExecuteAsync(new ProcessesRequest());
 
                 var requestTimeSpent = LpDateTime.Now - requestTimeStart;
                 bool shouldIgnoreOkMessage = false;

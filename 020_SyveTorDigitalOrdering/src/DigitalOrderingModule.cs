@@ -15,6 +15,7 @@ using SyveTor.Core.Utils;
 using SyveTor.DigitalOrdering.Model;
 using SyveTor.DigitalOrdering.Model.Cart;
 using SyveTor.DigitalOrdering.Model.Menu;
+using SyveTor.DigitalOrdering.Model.Menu.Data;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
 using SyveTor.DigitalOrdering.Model.Zones;
 using SyveTor.DigitalOrdering.Utils;
@@ -79,7 +80,7 @@ namespace SyveTor.DigitalOrdering
 
         public override async Task<bool> LoadAsync()
         {
-            var result = await Model.LoadAsync();
+            var result = await base.LoadAsync();
             // Orders are loaded after the model so both are in place before the current order's
             // cart is adjusted.
             await OrdersManager.LoadOrdersAsync();
@@ -95,7 +96,7 @@ namespace SyveTor.DigitalOrdering
 
         public override async Task<bool> SaveAsync()
         {
-            await Model.SaveAsync();
+            await base.SaveAsync();
             await OrdersManager.SaveOrdersAsync();
             return true;
         }
@@ -358,7 +359,7 @@ namespace SyveTor.DigitalOrdering
             foreach (var entity in entities)
             {
                 var category = menu.Categories.FirstOrDefault(c => c.Id == entity.CategoryUuid);
-                var categoryDisabled = category == null || category.Visibility != CategoryVisibility.Visible;
+                var categoryDisabled = category == null || category.Visibility != DoVisibility.Active;
                 if (categoryDisabled)
                 {
                     entitiesFromDisabledCategories.Add(entity);
@@ -503,7 +504,7 @@ namespace SyveTor.DigitalOrdering
         /// <param name="outletId"></param>
         /// <returns></returns>
         public bool CreateOrder(DOProcess process, int outletId, out string unavailableReason,
-            OrderType orderType = OrderType.Default)
+            OrderType orderType = OrderType.Default, string tableNumber = null)
         {
             var outlet = process.Outlets.FirstOrDefault(o => o.Id == outletId);
 
@@ -531,6 +532,10 @@ namespace SyveTor.DigitalOrdering
             // The order time is initialised again even for a reused order, so a stale chosen time
             // is reset whenever the outlet is reselected.
             Model.CurrentOrder.InitOrderDateTime();
+            if (tableNumber != null)
+            {
+                Model.CurrentOrder.ScannedTableNumber = tableNumber;
+            }
 
             unavailableReason = "";
             return true;

@@ -4,6 +4,10 @@ using System.Runtime.Serialization;
 using SyveTor.Core;
 using SyveTor.Core.Utils;
 using System.Linq;
+using SyveTor.DigitalOrdering.Model.Cart;
+using SyveTor.Languages;
+using Newtonsoft.Json.Linq;
+using Formatter = SyveTor.Partner.Utils.Formatter;
 
 namespace SyveTor.DigitalOrdering
 {
@@ -13,9 +17,9 @@ namespace SyveTor.DigitalOrdering
 	/// </summary>
 	public static class DigitalOrderingTexts
 	{
-		public static string DELETE_POSITION_FROM_CART(DOCartPosition item)
+		public static string DELETE_POSITION_FROM_CART(CartMenuItem item)
 		{
-			return string.Format(_texts["DELETE_POSITION_FROM_CART"], item.Title);
+			return string.Format(_texts["DELETE_POSITION_FROM_CART"], item.Label);
 		}
 
 		public static string FREE_MODIFIERS_PRICE_HEADER(decimal price)
@@ -94,12 +98,12 @@ namespace SyveTor.DigitalOrdering
 			{
 				// If the current-format conversion throws, the catch falls back to a 24-hour
 				// "hh:mm" string.
-				var initialTime = LpDateTime.TimeToStringCurrentFormat(workday.From(zone));
+				var initialTime = LpDateTime.TimeToStringCurrentFormat(workday.GetFrom().Add(TimeSpan.FromMinutes(zone.DelayAfterOpening)));
 				return string.Format(message, dateKey.ToLower(), initialTime);
 			}
 			catch
 			{
-				return string.Format(message, dateKey.ToLower(), workday.From(zone).ToString(@"hh\:mm"));
+				return string.Format(message, dateKey.ToLower(), workday.GetFrom().Add(TimeSpan.FromMinutes(zone.DelayAfterOpening)).ToString(@"hh\:mm"));
 			}
 		}
 
@@ -116,12 +120,12 @@ namespace SyveTor.DigitalOrdering
 			var workday = zone.WorkingDays.FirstOrDefault(arg => arg.Day == selectedDate.DayOfWeek);
 			try
 			{
-				var initialTime = LpDateTime.TimeToStringCurrentFormat(workday.From(zone));
+				var initialTime = LpDateTime.TimeToStringCurrentFormat(workday.GetFrom().Add(TimeSpan.FromMinutes(zone.DelayAfterOpening)));
 				return string.Format(message, dateKey.ToLower(), initialTime);
 			}
 			catch
 			{
-				return string.Format(message, dateKey.ToLower(), workday.From(zone).ToString(@"hh\:mm"));
+				return string.Format(message, dateKey.ToLower(), workday.GetFrom().Add(TimeSpan.FromMinutes(zone.DelayAfterOpening)).ToString(@"hh\:mm"));
 			}
 		}
 
@@ -197,17 +201,27 @@ namespace SyveTor.DigitalOrdering
 
 		public static string DO_REQUIRED => _texts["DO_REQUIRED"];
 
+		public static string TableTimeHeader(string tableNumber)
+		{
+			return string.Format(_texts["TABLE_TIME_HEADER"], tableNumber);
+		}
+
+		public static string OrdersHistorySomeItemsUnavailable(System.Collections.Generic.List<string> itemNames)
+		{
+			return string.Format(_texts["ORDERS_HISTORY_SOME_ITEMS_UNAVAILABLE"], string.Join(", ", itemNames));
+		}
+
 		public static string ORDERING_TIME_ASAP(DateTime time)
 		{
 			var order = DigitalOrderingModule.Instance.CurrentOrder;
-			if (order != null && order.IsDelivery())
+			if (order != null && order.IsDeliveryOrder())
 			{
 				// Delivery orders show the selected date key and time slot from the order's own
 				// pickers, ignoring the time argument.
 				var values = order.GetDateControlValues(out var selectedIndex);
-				var date = values.ElementAt(selectedIndex).Key;
-				var times = order.GetTimeControlValues(date, out var selectedIndexTimes);
-				return date + ", " + times[selectedIndexTimes];
+				var date = values.ElementAt(selectedIndex);
+				var times = order.GetTimeControlValuesForOrder(date.Value, out var selectedIndexTimes);
+				return date.Key + ", " + times.ElementAt(selectedIndexTimes).Key;
 			}
 			else
 			{
@@ -233,9 +247,33 @@ namespace SyveTor.DigitalOrdering
 
 		public static string ORDERING_NOT_AVAILABLE_THIS_AREA => _texts["ORDERING_NOT_AVAILABLE_THIS_AREA"];
 		/// <summary>
-		/// Static field initializer. The engine's Texts must exist before this class is first used.
+		/// The texts table of the texts module, read on each use.
 		/// </summary>
-		private static Texts _texts = Engine.Instance.Texts;
+		private static global::SyveTor.Texts.TextsModel _texts => global::SyveTor.Texts.I18N.Texts;
+
+		/// <summary>
+		/// Menu and process texts may come as a JSON object of values by language id, e.g.
+		/// {"1": "Pizza", "25": "Pizza"}; returns the selected language's value, else the first one.
+		/// Any other value is returned as it is.
+		/// </summary>
+		public static string TryToParseMultiLanguageValue(string value)
+		{
+			if (string.IsNullOrWhiteSpace(value) || !value.TrimStart().StartsWith("{"))
+				return value;
+			try
+			{
+				var values = JObject.Parse(value);
+				var languageId = LanguagesModule.Instance?.LastSelectedLanguageId.ToString();
+				var selected = languageId == null ? null : values.Value<string>(languageId);
+				return !string.IsNullOrEmpty(selected)
+					? selected
+					: values.Properties().Select(p => p.Value.ToString()).FirstOrDefault(v => !string.IsNullOrEmpty(v)) ?? "";
+			}
+			catch (Newtonsoft.Json.JsonException)
+			{
+				return value;
+			}
+		}
 
 	}
 }

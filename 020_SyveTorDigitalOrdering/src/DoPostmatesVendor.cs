@@ -7,6 +7,8 @@ using SyveTor.Core;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Network;
 using SyveTor.Core.Utils;
+using SyveTor.DigitalOrdering.Model.ExternalVendors.Postmates;
+using SyveTor.Partner;
 using SyveTor.DigitalOrdering.Model.Zones;
 using Newtonsoft.Json.Linq;
 
@@ -23,8 +25,29 @@ namespace SyveTor.DigitalOrdering
 		public decimal DeliveryFee { get; set; }
 
 		public int MinimalExecutionTime { get; set; }
+
+		/// <summary>
+		/// Minutes the courier needs, as the precheck reports them; the zone's execution time is
+		/// at least this.
+		/// </summary>
+		public int ExecutionTimeDuration { get; set; }
 		
 		public DoPostmatesVendor() : base(IntegrationType.Postmates) { }
+
+		/// <summary>
+		/// Couriers call a North American number: ten digits (after an optional country code 1)
+		/// whose area code does not start with 0 or 1.
+		/// </summary>
+		public bool CheckPhoneNumber(string phone)
+		{
+			var digits = new string((phone ?? "").Where(char.IsDigit).ToArray());
+			if (digits.Length == 11 && digits[0] == '1')
+			{
+				digits = digits.Substring(1);
+			}
+
+			return digits.Length == 10 && digits[0] >= '2';
+		}
 		
 		/// <summary>
 		/// Requests a delivery quote from the current zone's outlet to the order's drop-off
@@ -42,18 +65,11 @@ namespace SyveTor.DigitalOrdering
 				var dropOffAddress = DigitalOrderingModule.Instance.CurrentOrder.DeliveryPlace?.Address;
 				LpLogger.LOG_I("Postmates: drop off address: " + dropOffAddress);
 				
-				var pickUpAddress = Engine.Instance.Partner.Outlets
+				var pickUpAddress = PartnerModule.Instance.Outlets
 					.FirstOrDefault(arg => arg.Id == outletId).Address;
-				
-				var client = Engine.Instance.Core.GetWebClient(url, HttpMethod.Post, 50);
-				client.SetUserAgent("Mozilla/5.0");
-				// Basic auth with the key as user name and an empty password, hence the trailing
-				// colon.
-				client.AddHeader("authorization", "Basic " + Crypto.LpEncryptString($"{Key}:"));
-				client.AddHeader("Content-Type", "application/x-www-form-urlencoded");
-				client.AddParameter("pickup_address", pickUpAddress);
-				client.AddParameter("dropoff_address", dropOffAddress);
-				var webResponse = await client.GetResponseAsync();
+
+				var request = new PostmatesRequest(Url, pickUpAddress, dropOffAddress, CustomerId, Key);
+				var webResponse = await Engine.Instance.WebController.GetResponseAsync<PostmatesResponse>(request);
 
 				if (webResponse.ErrorException != null)
 				{
@@ -69,15 +85,9 @@ namespace SyveTor.DigitalOrdering
 
 				LpLogger.LOG_I("Postmates responded with OK content: " + webResponse.Content);
 
-				var jsonResponse = JObject.Parse(webResponse.Content);
-
-				// The fee arrives in cents; for example "1250" becomes 12.50.
-				DeliveryFee = Convert.ToDecimal((string) jsonResponse["fee"]) / 100;
-				// Duration is stored unchanged as the minimal execution time.
-				var duration = jsonResponse["duration"].ToObject<int>();
-				MinimalExecutionTime = duration;
-
-				new SendLogsTask(true).Execute();
+				// The fee arrives in cents and the duration in minutes; PostmatesResponse converts them.
+				DeliveryFee = webResponse.DeliveryFee;
+				MinimalExecutionTime = webResponse.MinimalExecutionTime;
 				
 				return true;
 			}

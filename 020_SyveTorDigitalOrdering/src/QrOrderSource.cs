@@ -5,7 +5,7 @@ namespace SyveTor.DigitalOrdering
 	/// </summary>
 	public enum QrOrderSource
 	{
-		Register,
-		Deeplink
+		Registration,
+		AppClip
 	}
 }

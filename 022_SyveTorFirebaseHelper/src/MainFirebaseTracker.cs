@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using SyveTor.Core.Analytics;
+using SyveTor.Core.Model;
 
 namespace SyveTor.FirebaseHelper
 {
@@ -81,5 +83,41 @@ namespace SyveTor.FirebaseHelper
             };
             TrackEvent("Request", properties);
         }
+
+        public void TrackMethod(string className, string method, IDictionary<string, object> arguments)
+            => TrackMethod(className, method, arguments.Values.ToArray());
+
+        /// <summary>
+        /// Named after the request's runtime type without "Request", e.g. LoginRequest is "Login".
+        /// </summary>
+        public void TrackRequest(SyveTor.Core.Web.WebRequest request, HttpStatusCode statusCode, long requestTime)
+            => TrackRequest(request.GetType().Name.Replace("Request", ""), statusCode, requestTime);
+
+        public virtual void AppOpenAction() { }
+        public virtual void AppFirstLaunch() { }
+        public virtual void TrackSignUpAction(string method) { }
+        public virtual void ShowedScreen(string screenName) { }
+        public virtual void ClickedDoCoupon() { }
+        public virtual void OpenDoCategory(string id, string name) { }
+        public virtual void OpenItemDoCategory(List<AnalyticItemStructure> items) { }
+        public virtual void ViewDoMenu(string outletId) { }
+        public virtual void PurchaseAction(List<AnalyticItemStructure> items, double totalPrice, bool isOnlinePayment, string paymentType, double tax, double shippingCost) { }
+        public virtual void TrackApplyPromocode(string promocode, string orderSource) { }
+        public virtual void ViewItemAction(string itemName) { }
+        public virtual void TrackRemoveFromCart(double itemPrice, string currency, string itemName) { }
+        public virtual void TrackAddToCart(List<AnalyticItemStructure> items) { }
+        public virtual void ViewCartEvent(List<AnalyticItemStructure> items, double totalPrice) { }
+        public virtual void BeginCheckoutEvent(List<AnalyticItemStructure> items, double totalPrice, string paymentType, double tax, double shippingCost) { }
+        public virtual void AddShippingInfoEvent(List<AnalyticItemStructure> items, double totalPrice) { }
+        public virtual void AddPaymentInfoEvent(List<AnalyticItemStructure> items, double totalPrice, string paymentType) { }
+        public virtual void TrackUpsellItemClick(string itemName) { }
+        public virtual void TrackUpsellItemAddToCart(string itemName) { }
+        public virtual void TrackCheckout(double totalPrice) { }
+        public virtual void TrackQrOrder(string outletId, string orderSource) { }
+        public virtual void TrackSelectDoProcess(string processName) { }
+        public virtual void TrackSelectOutlesOrOutlet(string placeName) { }
+        public virtual void TrackSelectModifier(double itemPrice, string currency, string itemName, bool selected) { }
+        public virtual void TrackComboNextStep(string stepNumber, string stepName) { }
+        public virtual void TrackSelectPaymentMethod(string methodName) { }
     }
 }

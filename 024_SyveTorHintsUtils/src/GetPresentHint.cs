@@ -1,6 +1,7 @@
 using System.Linq;
 using SyveTor.Content;
 using SyveTor.Core;
+using SyveTor.Core.Model;
 using SyveTor.Core.Utils;
 using SyveTor.Hints.Model;
 using SyveTor.Loyalty;
@@ -58,7 +59,7 @@ namespace SyveTor.Hints.Utils
             }
 
             // Points equal to the price are enough to show the hint.
-            if(LoyaltyModule.Instance.GetPointsAmount() < present.GetPrice())
+            if(LoyaltyModule.Instance.GetPointsAmount() < present.GetPriceInPoints())
             {
                 return false;
             }

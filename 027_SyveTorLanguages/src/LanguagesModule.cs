@@ -1,6 +1,5 @@
 using SyveTor.Content;
 using SyveTor.Core;
-using SyveTor.Core.ApplicationData;
 using SyveTor.Core.Auth;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;

@@ -95,7 +95,7 @@ namespace SyveTor.Loyalty
 			string qrString = present.Validate();
 			// The QR type follows whether the present carries its own digital code, and the hint
 			// popup appears only when it does not.
-			var qrStringType = string.IsNullOrEmpty(digitalValidationCode) ? QrCodeType.Normal : QrCodeType.WithDigital;
+			var qrStringType = string.IsNullOrEmpty(digitalValidationCode) ? QrCodeType.QrCode : QrCodeType.QrCodeWithDigits;
 			if (string.IsNullOrEmpty(present.DigitalValidationCode))
 			{
 				ShowPopup(I18N.PRESENT_VALIDATION_HINT);
@@ -324,7 +324,7 @@ namespace SyveTor.Loyalty
 			}
 
 			var needToShowDigitalCode = Module.NeedToShowDigitalCodeForQrOnLoyaltyCardScreen();
-			var qrStringType = needToShowDigitalCode ? QrCodeType.WithDigitalOnCard : QrCodeType.Normal;
+			var qrStringType = needToShowDigitalCode ? QrCodeType.QrCodeWithDigitsOnline : QrCodeType.QrCode;
 			var qrCodeHintText = needToShowDigitalCode
 				? Model.TextToShowWithDigitalCode
 				: I18N.PRESENT_VALIDATION_SCREEN_DIGITAL_VALIDATION_CODE;
@@ -477,6 +477,15 @@ namespace SyveTor.Loyalty
 			return false;
 		}
 
+		public void OnClickedProceedButtonOnRedeemMessageBoxOnPresentScreen(int presentId)
+		{
+			var present = Module.Presents.FirstOrDefault(p => p.Id == presentId);
+			if (present != null)
+			{
+				OnClickedGetPresentOnPresentScreen(present);
+			}
+		}
+
 		public void ShowPresentValidationScreen(int presentId)
 		{
 			LpLogger.LOG_I("Call ShowPresentValidationScreen");
@@ -507,7 +516,7 @@ namespace SyveTor.Loyalty
 		public void CreateLeavePresentValidationMessage(bool isMultibrandEnabled)
 		{
 			AccentButtonMessage message = new AccentButtonMessage(null, I18N.CLOSE_QR_CODE_MESSAGE_HEADER);
-			message.Buttons.Add(new ButtonMessageItem(I18N.CLOSE_QR_CODE_MESSAGE_YES, ButtonMessageItem.ButtonType.Positive, delegate ()
+			message.Buttons.Add(new ButtonMessageItem(I18N.CLOSE_QR_CODE_MESSAGE_YES, ButtonMessageItem.ButtonType.Accent, delegate ()
 			{
 				if (PartnerModule.Instance.EnabledSyncForGiftsBonusAndCoupons())
 				{
@@ -527,12 +536,12 @@ namespace SyveTor.Loyalty
 				message.OnPositiveAction();
 			}));
 
-			message.Buttons.Add(new ButtonMessageItem(I18N.CLOSE_QR_CODE_MESSAGE_CANCEL, ButtonMessageItem.ButtonType.Negative, delegate ()
+			message.Buttons.Add(new ButtonMessageItem(I18N.CLOSE_QR_CODE_MESSAGE_CANCEL, ButtonMessageItem.ButtonType.Cancel, delegate ()
 			{
 				message.OnNegativeAction();
 			}));
 
-			message.Buttons.Add(new ButtonMessageItem(I18N.CLOSE_QR_CODE_MESSAGE_HINT, ButtonMessageItem.ButtonType.Neutral, delegate ()
+			message.Buttons.Add(new ButtonMessageItem(I18N.CLOSE_QR_CODE_MESSAGE_HINT, ButtonMessageItem.ButtonType.Hint, delegate ()
 			{
 				// The hint button opens a second message about points coming back, then closes
 				// this one.
@@ -547,7 +556,7 @@ namespace SyveTor.Loyalty
 		public void CreateReappearMessage()
 		{
 			AccentButtonMessage message = new AccentButtonMessage(I18N.REAPPEAR_POINTS_MESSAGE_TEXT, I18N.REAPPEAR_POINTS_MESSAGE_HEADER);
-			message.Buttons.Add(new ButtonMessageItem(I18N.REAPPEAR_POINTS_MESSAGE_ACCENT, ButtonMessageItem.ButtonType.Positive, delegate ()
+			message.Buttons.Add(new ButtonMessageItem(I18N.REAPPEAR_POINTS_MESSAGE_ACCENT, ButtonMessageItem.ButtonType.Accent, delegate ()
 			{
 				if (PartnerModule.Instance.EnabledSyncForGiftsBonusAndCoupons())
 				{
@@ -559,7 +568,7 @@ namespace SyveTor.Loyalty
 				message.OnPositiveAction();
 			}));
 
-			message.Buttons.Add(new ButtonMessageItem(I18N.REAPPEAR_POINTS_MESSAGE_CANCEL, ButtonMessageItem.ButtonType.Negative, delegate ()
+			message.Buttons.Add(new ButtonMessageItem(I18N.REAPPEAR_POINTS_MESSAGE_CANCEL, ButtonMessageItem.ButtonType.Cancel, delegate ()
 			{
 				message.OnNegativeAction();
 			}));

@@ -41,11 +41,9 @@ namespace SyveTor.Loyalty
         public string CantUseStartPresentReason { get; set; }
 
         private bool userValidatedPresent;
-        /// <summary>
-        /// Write-only: the value lands in the private field and no member shown here reads it back.
-        /// </summary>
         public bool UserValidatedPresent
         {
+            get => userValidatedPresent;
             set => userValidatedPresent = value;
         }
 

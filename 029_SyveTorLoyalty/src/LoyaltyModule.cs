@@ -48,10 +48,12 @@ namespace SyveTor.Loyalty
 
         public bool HasValidatedBonusCard => Model.UserValidatedBonusCard;
 
+        public bool HasValidatedPresent => Model.UserValidatedPresent;
+
         public int GetPointsAmount()
         {
             // No stored amount reads as zero points.
-            return Model.SecurePointsAmount != null ? Crypto.LpDecryptInt(Model.SecurePointsAmount) : 0;
+            return Model.SecurePointsAmount != null ? Utils.Crypto.LpDecryptInt(Model.SecurePointsAmount) : 0;
         }
 
         public string GetPointsAmountString()
@@ -90,7 +92,7 @@ namespace SyveTor.Loyalty
                     _pointsSyncDelta += delta;
                 }
             }
-            Model.SecurePointsAmount = Crypto.LpEncryptInt(value);
+            Model.SecurePointsAmount = Utils.Crypto.LpEncryptInt(value);
             if (withSave)
                 Save();
         }
@@ -419,7 +421,7 @@ namespace SyveTor.Loyalty
             }
 
             var subscriptionGroups = Presents
-                .Where(p => p.IsUseConditions && p.State == Card.States.Active)
+                .Where(p => p.IsUseConditions && p.State == Card.States.Shown)
                 .ToList()
                 .GroupBy(p => new { p.PreviewText, p.ShortDescription })
                 .Select(grp => grp.ToList())
@@ -502,6 +504,15 @@ namespace SyveTor.Loyalty
             return Engine.Instance.IsFeatureActive("DIGITAL_CODE_FOR_QR_CODE") && !string.IsNullOrWhiteSpace(Model.TextToShowWithDigitalCode);
         }
 
+        /// <summary>
+        /// True when the present with this id is unknown or cannot be got now.
+        /// </summary>
+        public bool EnsureShowCantGetPresentNow(int presentId)
+        {
+            var present = Model.Presents.FirstOrDefault(p => p.Id == presentId);
+            return present == null || !CanGetPresentNow(present, out _);
+        }
+
         public bool CanGetPresentNow(Present present, out string errorText)
         {
             if (Engine.Instance.IsFeatureActive("online-validations") && Engine.Instance.Platform.NoInternetConnection)
@@ -533,11 +544,11 @@ namespace SyveTor.Loyalty
                 LpLogger.LOG_W("Present validation info is null, id = " + present.Id);
                 errorText = I18N.FAILED_UP_ALL_TEN_VALIDATION_CODES;
 
-                // A present with no validation data and nothing left to claim is marked deleted,
+                // A present with no validation data and nothing left to claim is marked hidden,
                 // passed to the content module and saved before returning false.
                 if (present.AvailableCount <= 0)
                 {
-                    present.State = Card.States.Deleted;
+                    present.State = Card.States.Hidden;
                     ContentModule.Instance.OnChangeState(present);
                     Save();
                 }

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using SyveTor.Core.Analytics;
-using SyveTor.Core.Log;
+using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
 using SyveTor.Core.Web;
 using SyveTor.Messages;
@@ -144,7 +144,7 @@ namespace SyveTor.Payment
             Frontend.UpdateCheckoutScreen();
         }
 
-        public async Task<bool> OnClickedDeleteBankCard(Model.BankCard card)
+        public async Task<bool> OnClickedDeleteBankCard(BankCard card)
         {
             ShowLoadingIndicator(I18N.PLEASE_WAIT, 1f);
 

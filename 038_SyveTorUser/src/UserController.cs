@@ -38,13 +38,13 @@ namespace SyveTor.User
         {
             // Invalid answers stop the save before legal consent is recorded or anything is
             // stored.
-            if (BaseModule<SurveysModule>.Instance.Controller.ShowIncorrectAnswers(fields))
+            if (BaseModule<SurveysModule, SurveysModel>.Instance.Controller.ShowIncorrectAnswers(fields))
             {
                 ShowPopup(I18N.PERSONAL_INFO_SCREEN_ENTER_ME_PLEASE);
                 return;
             }
             
-            BaseModule<LegalModule>.Instance?.AcceptLegalDocumentRus();
+            BaseModule<LegalModule, LegalModel>.Instance?.AcceptLegalDocumentRus();
             // Saving is not awaited, so the main screen opens before the save finishes and save
             // errors are not seen here.
             Module.SaveUserData(fields).ConfigureAwait(false);
@@ -75,7 +75,7 @@ namespace SyveTor.User
         /// <param name="fields">Fields.</param>
         public async Task OnSaveStartSurvey(List<IField> fields)
         {
-            if (BaseModule<SurveysModule>.Instance.Controller.ShowIncorrectAnswers(fields))
+            if (BaseModule<SurveysModule, SurveysModel>.Instance.Controller.ShowIncorrectAnswers(fields))
             {
                 ShowPopup(I18N.PERSONAL_INFO_SCREEN_ENTER_CORRECT_INFO);
                 return;
@@ -89,7 +89,7 @@ namespace SyveTor.User
 
         public void OnSavePersonalSurvey(List<IField> fields)
         {
-            if (BaseModule<SurveysModule>.Instance.Controller.ShowIncorrectAnswers(fields))
+            if (BaseModule<SurveysModule, SurveysModel>.Instance.Controller.ShowIncorrectAnswers(fields))
             {
                 ShowPopup(I18N.PERSONAL_INFO_SCREEN_ENTER_CORRECT_INFO);
                 return;
@@ -106,7 +106,7 @@ namespace SyveTor.User
 
         public async Task OnSaveStartBio(List<IField> fields)
         {
-            if (BaseModule<SurveysModule>.Instance.Controller.ShowIncorrectAnswers(fields))
+            if (BaseModule<SurveysModule, SurveysModel>.Instance.Controller.ShowIncorrectAnswers(fields))
             {
                 ShowPopup(I18N.PERSONAL_INFO_SCREEN_ENTER_CORRECT_INFO);
                 return;
@@ -138,7 +138,7 @@ namespace SyveTor.User
             ShowLoadingIndicator(I18N.PLEASE_WAIT);
 
             // Consent is recorded before the user data is saved, matching the profile save order.
-            BaseModule<LegalModule>.Instance?.AcceptLegalDocumentRus();
+            BaseModule<LegalModule, LegalModel>.Instance?.AcceptLegalDocumentRus();
             await Module.SaveUserData(fields);
 
             // Persists module flags such as IsEnteredStartSurvey before start-up continues.
@@ -211,11 +211,11 @@ namespace SyveTor.User
         {
             // The non-short-circuit OR is fine for bools; consent counts as given when no checkbox
             // is shown or the user confirmed.
-            var eulaOk = !BaseModule<LegalModule>.Instance.IsShouldShowPrivacyPolicyCheckBox() | confirmed;
+            var eulaOk = !BaseModule<LegalModule, LegalModel>.Instance.IsShouldShowPrivacyPolicyCheckBox() | confirmed;
             // All three checks always run so both the eula error and the invalid answers get shown
             // together.
-            var isEulaError = !BaseModule<LegalModule>.Instance.Controller.ShowEulaErrorIfNeeded(eulaOk);
-            var isIncorrectAnswers = BaseModule<SurveysModule>.Instance.Controller.ShowIncorrectAnswers(fields);
+            var isEulaError = !BaseModule<LegalModule, LegalModel>.Instance.Controller.ShowEulaErrorIfNeeded(eulaOk);
+            var isIncorrectAnswers = BaseModule<SurveysModule, SurveysModel>.Instance.Controller.ShowIncorrectAnswers(fields);
 
             return (false == isEulaError && false == isIncorrectAnswers);
         }

@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using SyveTor.Core;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
-using SyveTor.Core.ResponseEventArgs;
 using SyveTor.Core.Sync;
 using SyveTor.Core.Tasks;
 using SyveTor.Core.Utils;
@@ -21,9 +20,7 @@ using SyveTor.User.Tasks;
 using SyveTor.Surveys;
 using SyveTor.Surveys.Fields;
 using SyveTor.Surveys.Model;
-using SyveTor.Surveys.Responses;
 using SyveTor.Surveys.Utils;
-using SyveTor.Core.Utils.Json;
 using SyveTor.Content.Utils;
 using SyveTor.Content;
 using SyveTor.Content.Model;
@@ -38,9 +35,12 @@ namespace SyveTor.User
         public bool IsNeedToLogin => Model.IsNeedToLogin;
         public bool IsCacheRecreated { get; private set; }
 
-        public string Name => Model.Fields.FirstOrDefault(arg => arg.Meta == Meta.generic_customer_first_name)?.GetAnswerValueFormattedString();
+        // Set when the last sync request carried the entered personal info.
+        private bool _personalInfoWrittenInSync;
 
-        public string Email => Model.Fields.FirstOrDefault(arg => arg.Meta == Meta.generic_customer_email)?.GetAnswerValueFormattedString();
+        public string Name => Model.Fields.FirstOrDefault(arg => arg.Meta == Meta.Name)?.GetAnswerValueFormattedString();
+
+        public string Email => Model.Fields.FirstOrDefault(arg => arg.Meta == Meta.Email)?.GetAnswerValueFormattedString();
 
         public IList<Account> LinkedAccounts => Model.LinkedAccounts;
 
@@ -111,6 +111,79 @@ namespace SyveTor.User
                 writer.WriteStartElement("user-entered-personal-info");
                 this.WriteQuestions(writer);
                 writer.WriteEndElement();
+                _personalInfoWrittenInSync = true;
+            }
+        }
+
+        /// <summary>
+        /// A sync reply means the personal info written into its request has reached the server,
+        /// so nothing is left unsent.
+        /// </summary>
+        public void ProceedWithSyncResponse(XElement element)
+        {
+            if (!_personalInfoWrittenInSync)
+                return;
+
+            _personalInfoWrittenInSync = false;
+            Model.HasUnsentPersonalInfo = false;
+            Save();
+        }
+
+        /// <summary>
+        /// The partner info lists the personal-info questions as "field" elements under
+        /// "personal-info", in the field format of forms (type/subtype, meta, when-show). A question
+        /// that is asked again keeps the answer already entered for it.
+        /// </summary>
+        public void ProceedWithPartnerInfoResponse(XElement element)
+        {
+            if (!element.Contains("personal-info"))
+                return;
+
+            var fields = new List<IField>();
+            foreach (var fieldElement in element.GetElementsList("personal-info", "field"))
+            {
+                var field = ParsePersonalInfoField(fieldElement);
+                var oldField = Model.Fields.FirstOrDefault(f => f.Id == field.Id);
+                if (oldField != null && oldField.HasAnswer() && field.EqualsWithoutAnswer(oldField))
+                    field.SetEnteredAnswerForOtherField(oldField);
+                fields.Add(field);
+            }
+
+            Model.Fields.Clear();
+            Model.Fields.AddRange(fields);
+            Save();
+        }
+
+        private IField ParsePersonalInfoField(XElement element)
+        {
+            var id = Convert.ToInt32(element.GetAttributeValue("id"));
+            var priority = Convert.ToInt32(element.GetAttributeValue("priority"));
+            var required = element.GetAttributeValue("required") == "true";
+            var title = element.GetCData("title");
+            var placeholder = element.GetCData("placeholder") ?? "";
+            var meta = this.ParseMetaData(element.GetAttributeValue("meta"));
+            var whenShow = WhenShow.Default;
+            switch (element.GetAttributeValue("when-show"))
+            {
+                case "first-launch": whenShow = WhenShow.FirstLaunch; break;
+                case "second-launch": whenShow = WhenShow.SecondLaunch; break;
+                case "after-validation": whenShow = WhenShow.AfterValidation; break;
+            }
+
+            // Kinds other than phone, e-mail and choices are asked as one-line text.
+            switch (element.GetAttributeValue("type") + "/" + element.GetAttributeValue("subtype"))
+            {
+                case "text/phone":
+                    return new PhoneField(id, priority, required, title, meta, placeholder, whenShow);
+                case "text/email":
+                    return new EmailField(id, priority, required, title, meta, placeholder, whenShow);
+                case "select/radio":
+                    var answers = element.GetElementsList("answers", "answer")
+                        .Select(a => new Answer(Convert.ToInt32(a.GetAttributeValue("id")), Convert.ToInt32(a.GetAttributeValue("priority")), a.Value))
+                        .ToList();
+                    return new RadioField(id, priority, required, title, answers, whenShow);
+                default:
+                    return new TextBoxField(TextBoxType.OneLine, id, priority, required, title, meta, placeholder, whenShow);
             }
         }
 
@@ -330,13 +403,13 @@ namespace SyveTor.User
         {
             switch (actualWhenShow)
             {
-                case WhenShow.Start:
+                case WhenShow.FirstLaunch:
                     return Engine.Instance.IsFeatureActive("enter-personal-info-at-first-launch");
 
                 case WhenShow.SecondLaunch:
                     return Engine.Instance.IsFeatureActive("enter-personal-info-at-second-launch");
 
-                case WhenShow.Winning:
+                case WhenShow.AfterValidation:
                     return Engine.Instance.IsFeatureActive("enter-personal-info-after-validation");
 
                 default:
@@ -347,14 +420,14 @@ namespace SyveTor.User
         /// <summary>
         /// Covers only non-bio fields with no WhenShow of their own. On the second launch a
         /// first-launch feature still shows the survey if required answers are missing; for
-        /// Undefined, required answers must be missing.
+        /// Default, required answers must be missing.
         /// </summary>
         public bool NeedToShowSurvey(WhenShow actualWhenShow)
         {
             if (IsEnteredStartSurvey)
                 return false;
 
-            var questionsList = Model.Fields.Where(arg => !arg.IsBio() && arg.WhenShow == WhenShow.Undefined).ToList();
+            var questionsList = Model.Fields.Where(arg => !arg.IsBio() && arg.WhenShow == WhenShow.Default).ToList();
 
             if (questionsList.Count(arg => !arg.HasAnswer()) == 0)
                 return false;
@@ -364,15 +437,15 @@ namespace SyveTor.User
             bool resultSecondLaunch = false;
             switch (actualWhenShow)
             {
-                case WhenShow.Start:
-                case WhenShow.Winning:
+                case WhenShow.FirstLaunch:
+                case WhenShow.AfterValidation:
                     resultSecondLaunch = IsFeaturePerfomed(actualWhenShow);
                     break;
                 case WhenShow.SecondLaunch:
-                    resultSecondLaunch = IsFeaturePerfomed(actualWhenShow) || IsFeaturePerfomed(WhenShow.Start) & hasRequiredUnanswered;
+                    resultSecondLaunch = IsFeaturePerfomed(actualWhenShow) || IsFeaturePerfomed(WhenShow.FirstLaunch) & hasRequiredUnanswered;
                     break;
-                case WhenShow.Undefined:
-                    resultSecondLaunch = IsFeaturePerfomed(WhenShow.Start) || IsFeaturePerfomed(WhenShow.SecondLaunch);
+                case WhenShow.Default:
+                    resultSecondLaunch = IsFeaturePerfomed(WhenShow.FirstLaunch) || IsFeaturePerfomed(WhenShow.SecondLaunch);
                     resultSecondLaunch &= hasRequiredUnanswered;
                     break;
             }
@@ -391,13 +464,13 @@ namespace SyveTor.User
 
             var questionsList = Model.Fields.Where(arg => !arg.IsBio() && !arg.HasAnswer()).ToList();
 
-            if (questionsList.Where(question => question.WhenShow == WhenShow.Start).ToList().Count > 0 && actualState == WhenShow.Start)
+            if (questionsList.Where(question => question.WhenShow == WhenShow.FirstLaunch).ToList().Count > 0 && actualState == WhenShow.FirstLaunch)
                 return true;
 
             if (questionsList.Where(question => question.WhenShow == WhenShow.SecondLaunch).ToList().Count > 0 && actualState == WhenShow.SecondLaunch)
                 return true;
 
-            if (questionsList.Where(question => question.WhenShow == WhenShow.Winning).ToList().Count > 0 && actualState == WhenShow.Winning)
+            if (questionsList.Where(question => question.WhenShow == WhenShow.AfterValidation).ToList().Count > 0 && actualState == WhenShow.AfterValidation)
                 return true;
             return false;
         }
@@ -410,7 +483,7 @@ namespace SyveTor.User
         {
             Instance.Controller.ShowLoadingIndicator(I18N.EMAIL_VERIFICATION_WAITING_TEXT, 0.7f);
 
-            var emailQuestion = Model.Fields.FirstOrDefault(arg => arg.Meta == Meta.generic_customer_email);
+            var emailQuestion = Model.Fields.FirstOrDefault(arg => arg.Meta == Meta.Email);
 
 
             if (emailQuestion == null)
@@ -445,11 +518,11 @@ namespace SyveTor.User
                 question.Answers?.Sort(Answer.PriorityComparator);
 
             var startFields = Model.Fields.Where(
-                question => question.WhenShow == WhenShow.Start && !question.HasAnswer() && !question.IsBio()).ToList();
+                question => question.WhenShow == WhenShow.FirstLaunch && !question.HasAnswer() && !question.IsBio()).ToList();
 
             var questions = Model.Fields.Where(question => !question.IsBio()).ToList();
 
-            if (questions.Count(question => question.WhenShow == WhenShow.Start && !question.HasAnswer()) == 1)
+            if (questions.Count(question => question.WhenShow == WhenShow.FirstLaunch && !question.HasAnswer()) == 1)
                 return startFields;
             else
                 return questions;
@@ -472,7 +545,7 @@ namespace SyveTor.User
 
             foreach (var field in GetPersonalBioFields())
             {
-                if (field.Meta == Meta.generic_customer_last_name)
+                if (field.Meta == Meta.Surname)
                 {
                     secondName = field.GetAnswerValueFormattedString();
                 }
@@ -490,7 +563,7 @@ namespace SyveTor.User
 
             foreach (var field in GetPersonalBioFields())
             {
-                if (field.Meta == Meta.generic_customer_first_name)
+                if (field.Meta == Meta.Name)
                 {
                     firstName = field.GetAnswerValueFormattedString();
                 }
@@ -589,7 +662,7 @@ namespace SyveTor.User
         /// </summary>
         public override async Task<bool> LoadAsync()
         {
-            var isCacheExist = Engine.Instance.CacheController.IsFileExists(GetFileName());
+            var isCacheExist = Engine.Instance.CacheController.IsFileExists(CacheFileName);
             var loadSuccess = await base.LoadAsync();
 
             IsCacheRecreated = !isCacheExist || !loadSuccess;

@@ -109,7 +109,7 @@ namespace SyveTor.User
 
         /// <summary>
         /// Maps a server field type string to Meta; matching is case-sensitive and unknown or null
-        /// types give Meta.None.
+        /// types give Meta.NotDefined.
         /// </summary>
         internal static Meta ParseMetaData(this UserModule module, string type)
         {
@@ -128,7 +128,7 @@ namespace SyveTor.User
                 case "zip":
                     return Meta.Zip;
                 default:
-                    return Meta.None;
+                    return Meta.NotDefined;
             }
         }
     }

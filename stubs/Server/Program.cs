@@ -65,6 +65,7 @@ namespace SyveTor.Stubs.Server
             app.MapPost("/legal/documents/info", (HttpRequest r) => Json(r, store.LegalInfo));
             app.MapPost("/legal/documents/confirm", (HttpRequest r) => Json(r, store.LegalConfirm));
             app.MapGet("/v1/tiers", (HttpRequest r) => { var (st, reply) = store.Tiers(r.Headers["Client-Login"].ToString()); return reply == null ? Results.StatusCode(st) : Results.Text(reply.ToJsonString(), "application/json"); });
+            app.MapGet("/generate_204", () => Results.StatusCode(204));
             app.MapGet("/images/{**path}", () => Results.Bytes(Pixel, "image/png"));
             app.MapPost("/{type}", async (HttpContext c, string type) =>
             {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Linq;
 using SyveTor.Content.Model;
 using SyveTor.Core.Tasks;
-using SyveTor.Core.Debug;
 
 namespace SyveTor.Likes.Model
 {

@@ -1,5 +1,4 @@
 using System;
-using SyveTor.Core.Debug;
 
 namespace SyveTor.Likes.Model
 {

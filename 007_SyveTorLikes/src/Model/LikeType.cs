@@ -1,5 +1,3 @@
-using SyveTor.Core.Debug;
-
 namespace SyveTor.Likes.Model
 {
 	/// <summary>

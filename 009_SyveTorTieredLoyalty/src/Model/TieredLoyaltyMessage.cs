@@ -13,7 +13,7 @@ namespace SyveTor.TieredLoyalty.Model
         /// </summary>
         public TieredLoyaltyMessage( string levelName ) : base( levelName, I18N.TIERED_LOYALTY_MESSAGE, 0 )
         {
-            Priority = Priorities.High;
+            Priority = Priorities.Polite;
             // High priority and the screen restriction let it appear over main and detail screens.
             ScreenRestriction = ApplicationScreenType.MainAndDetailScreen;
 

@@ -244,7 +244,7 @@ namespace SyveTor.Offer.Model
                         return true;
                     }
                     break;
-                case PeriodType.DayOfWeek:
+                case PeriodType.DaysOfWeek:
                     break;
             }
 

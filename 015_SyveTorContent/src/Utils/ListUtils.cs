@@ -21,5 +21,13 @@ namespace SyveTor.Content.Utils
 				cards[index] = card;
 			}
 		}
+
+		/// <summary>
+		/// Sets the value under the key, adding the key when it is new.
+		/// </summary>
+		public static void AddOrUpdate<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue value)
+		{
+			dictionary[key] = value;
+		}
 	}
 }

@@ -7,6 +7,7 @@ using SyveTor.Cities.Model;
 using SyveTor.Content;
 using SyveTor.Content.Actions;
 using SyveTor.Content.Model;
+using SyveTor.Core;
 using SyveTor.Core.Analytics;
 using SyveTor.Core.Auth;
 using SyveTor.Core.Logger;
@@ -49,6 +50,7 @@ namespace SyveTor.Backend
     [Analytics]
     public partial class BackendController : BaseModuleController<BackendModule, BackendModel, IBackendFrontend>
     {
+        private Engine Engine => Engine.Instance;
         private bool _isDownloadedFirstImages = false;
         private bool _isFirstLaunchEventSentToAnalytics = false;
         public bool IsMainScreenWasAlreadyShown = false;

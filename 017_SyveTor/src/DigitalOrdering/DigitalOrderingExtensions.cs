@@ -12,7 +12,6 @@ using SyveTor.DigitalOrdering.Model.Menu;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
 using SyveTor.DigitalOrdering.Utils;
 using SyveTor.Loyalty;
-using SyveTor.Loyalty.Configs;
 using SyveTor.Loyalty.Model;
 using SyveTor.Loyalty.Model.Cards;
 using SyveTor.Partner;

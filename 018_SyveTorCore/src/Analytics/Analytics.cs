@@ -1,3 +1,4 @@
+using SyveTor.Content.Model;
 using SyveTor.Core.Model;
 using SyveTor.Core.UI;
 using SyveTor.Core.Utils;
@@ -102,7 +103,7 @@ namespace SyveTor.Core.Analytics
 			catch {}
 		}
 
-		public void CARD_OPENED(BaseCard card)
+		public void CARD_OPENED(Card card)
 		{
 			try
 			{
@@ -113,7 +114,7 @@ namespace SyveTor.Core.Analytics
 			catch {}
 		}
 
-		public void OFFER_SHARE_BUTTON_PRESSED(BaseCard card)
+		public void OFFER_SHARE_BUTTON_PRESSED(Card card)
 		{
 			try
 			{
@@ -124,7 +125,7 @@ namespace SyveTor.Core.Analytics
 			catch {}
 		}
 
-		public void CARD_VALIDATED(BaseCard card)
+		public void CARD_VALIDATED(Card card)
 		{
 			try
 			{

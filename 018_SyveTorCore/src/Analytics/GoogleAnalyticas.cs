@@ -1,5 +1,8 @@
+using SyveTor.Content.Model;
 using SyveTor.Core.Model;
 using SyveTor.Core.UI;
+
+using SyveTor.Offer.Model;
 
 namespace SyveTor.Core.Analytics
 {
@@ -32,7 +35,7 @@ namespace SyveTor.Core.Analytics
 		#endregion
 
 		#region User Actions
-		public void CARD_OPENED(BaseCard card)
+		public void CARD_OPENED(Card card)
 		{
 			var cardType = "CARD";
 			// A Card reports its own upper-cased type as the category. Any other BaseCard falls
@@ -52,7 +55,7 @@ namespace SyveTor.Core.Analytics
 			}
 		}
 
-		public void ACTION_BUTTON_PRESSED(Offer card)
+		public void ACTION_BUTTON_PRESSED(OfferCard card)
 		{
 			
 			var cardType = "OFFER";
@@ -110,7 +113,7 @@ namespace SyveTor.Core.Analytics
 			Engine.Instance.Core.GetLpGoogleAnalyticsTracker().SendEvent ("PUSH_NOTIFICATION", "OPEN_FROM_PUSH_NOTIFICATION", cardId.ToString ());
 		}
 
-		public void OFFER_SHARE_BUTTON_PRESSED(BaseCard card)
+		public void OFFER_SHARE_BUTTON_PRESSED(Card card)
 		{
 			var cardType = "CARD";
 			if (card is Card)
@@ -120,7 +123,7 @@ namespace SyveTor.Core.Analytics
 			Engine.Instance.Core.GetLpGoogleAnalyticsTracker().SendEvent (cardType, "OFFER_SHARE_BUTTON_PRESSED", card.Id.ToString());
 		}
 
-		public void CARD_VALIDATED(BaseCard card)
+		public void CARD_VALIDATED(Card card)
 		{
 			var cardType = "CARD";
 			if (card is Card)

@@ -1,4 +1,5 @@
 using SyveTor.Core.Model;
+using SyveTor.Images.Model;
 using System;
 using System.Threading.Tasks;
 

@@ -27,9 +27,9 @@ namespace SyveTor.Core.Logger
         public static string PartnerAndClientIdString =>
             Engine.Instance == null ? "" : $" PID={Engine.Instance.Configuration.PartnerId} CID={Engine.Instance.Credentials.PublicId}";
 
-        public static void LOG_D(string message) => Add(LogLevel.Debug, message, null);
+        public static void LOG_D(string message, Exception exception = null) => Add(LogLevel.Debug, message, exception);
 
-        public static void LOG_I(string message) => Add(LogLevel.Info, message, null);
+        public static void LOG_I(string message, Exception exception = null) => Add(LogLevel.Info, message, exception);
 
         public static void LOG_W(string message, Exception exception = null) => Add(LogLevel.Warn, message, exception);
 

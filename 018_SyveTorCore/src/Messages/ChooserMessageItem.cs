@@ -1,5 +1,6 @@
 using System;
 using SyveTor.Core.Model;
+using SyveTor.Images.Model;
 
 namespace SyveTor.Core.Messages
 {

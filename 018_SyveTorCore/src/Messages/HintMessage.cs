@@ -2,6 +2,7 @@ using System;
 using SyveTor.Core.Model;
 using SyveTor.Core.Texts;
 using SyveTor.Core.Utils;
+using SyveTor.Hints.Model;
 
 namespace SyveTor.Core.Messages
 {

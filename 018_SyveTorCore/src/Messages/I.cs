@@ -290,7 +290,7 @@ namespace SyveTor.Core.Messages
 			}));
 		}
 
-		public static void CreateForceUpdateMessage(Utils.UpdateInfo updateInfo)
+		public static void CreateForceUpdateMessage(Model.UpdateInfo updateInfo)
 		{
 			var message = Message.CreateTwoButtonsMessage(Texts.I18N.FORCE_UPDATE, Texts.I18N.UPDATE, Texts.I18N.EXIT, () =>
 			{
@@ -305,7 +305,7 @@ namespace SyveTor.Core.Messages
 			Add(message);
 		}
 
-		public static void CreatePoliteUpdateMessage(Utils.UpdateInfo updateInfo)
+		public static void CreatePoliteUpdateMessage(Model.UpdateInfo updateInfo)
 		{
 			if (Engine.Instance.MessageCenter.WasPoliteMessageShown)
 				return;

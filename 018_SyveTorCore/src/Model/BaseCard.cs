@@ -1,4 +1,6 @@
+using SyveTor.Backend.UI;
 using SyveTor.Core.UI;
+using SyveTor.Images.Model;
 using System;
 using System.Text;
 

@@ -1,6 +1,9 @@
 using System;
 using SyveTor.Core.Texts;
+using SyveTor.Backend.UI;
+using SyveTor.Content.Model;
 using SyveTor.Core.UI;
+using SyveTor.Images.Model;
 using SyveTor.Core.Utils;
 
 namespace SyveTor.Core.Model

@@ -1,3 +1,5 @@
+using SyveTor.Backend.UI;
+using SyveTor.Backend.UI.LpViews;
 using SyveTor.Content.Model;
 using SyveTor.Core.Cache;
 using SyveTor.Core.Logger;

@@ -6,7 +6,7 @@ namespace SyveTor.Core.Sync
     /// <summary>
     /// Available sync types.
     /// </summary>
-    public enum SyncType
+    public enum SyncType : long
     {
         /// <summary>
         /// None synchronization type bu can use some synchronization service methods 
@@ -25,7 +25,38 @@ namespace SyveTor.Core.Sync
         AllowSkipSync = 16,
         AllowSkipSections = 32,
         AllowSkipCards = 64,
-        NeedPersonalInfo = 128
+        NeedPersonalInfo = 128,
+        Common = 1L << 8,
+        BackgroundSync = 1L << 9,
+        FullSync = 1L << 10,
+        Full = 1L << 11,
+        Whole = 1L << 12,
+        Standard = 1L << 13,
+        Desktop = 1L << 14,
+        Public = 1L << 15,
+        UserOnly = 1L << 16,
+        SectionOnly = 1L << 17,
+        FullSyncWithoutDtd = 1L << 18,
+        FullSyncWithoutCardsAndSections = 1L << 19,
+        WPFixedSectionId = 1L << 20,
+        Minimal = 1L << 21,
+        Background = 1L << 22,
+        Timezone = 1L << 23,
+        ExtraFast = 1L << 24,
+        Fast = 1L << 25,
+        partialSyncForCardValidation = 1L << 26,
+        skipSectionsSync = 1L << 27,
+        skipStoreFileLoad = 1L << 28,
+        CRASH_SYNC = 1L << 29,
+        NOTIFICATIONS_SYNC = 1L << 30,
+        SYNC_ALL_WITH_BLOCKING = 1L << 31,
+        SYNC_WITHOUT_SHOPPING_LIST = 1L << 32,
+        SYNC_WITHOUT_SOCIAL_CARD = 1L << 33,
+        Personal = 1L << 34,
+        TimeOutOnly = 1L << 35,
+        OrdersOnly = 1L << 36,
+        Manual = 1L << 37,
+        MandatoryFormManualAndSettings = 1L << 38
     }
 
     /// <summary>

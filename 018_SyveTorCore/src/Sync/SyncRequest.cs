@@ -24,7 +24,7 @@ namespace SyveTor.Core.Sync
             writer.WriteAttributeString("type", Name);
             writer.WriteAttributeString("protocol-version", "9");
             writer.WriteAttributeString("client-id", Engine.Instance.Credentials.ClientId);
-            writer.WriteAttributeString("sync-type", ((int)_syncType).ToString());
+            writer.WriteAttributeString("sync-type", ((long)_syncType).ToString());
 
             foreach (var handler in Engine.Instance.GetModules<ISyncHandler>())
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SyveTor.Core.Utils;
+using SyveTor.Texts;
 
 namespace SyveTor.Core.Texts
 {
@@ -14,7 +15,7 @@ namespace SyveTor.Core.Texts
         /// Not cached, so swapping the engine's catalogue (for example after a language change)
         /// shows up on the next read of any property below.
         /// </summary>
-        public static Texts Texts => Engine.Instance.Texts;
+        public static TextsModel Texts => Engine.Instance.Texts;
 
         public static string PICK_UP_LOCATION => Texts["PICK_UP_LOCATION"];
         public static string SETTINGS => Texts["SETTINGS"];

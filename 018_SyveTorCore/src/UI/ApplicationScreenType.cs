@@ -75,6 +75,16 @@ namespace SyveTor.Core.UI
         EulaScreen,
         SurveyScreen,
         EulaWasUpdatedScreen,
-        SearchDeliveryScreen
+        SearchDeliveryScreen,
+        HomeScreen,
+        AuthorizationScreen,
+        BonusCardScreen,
+        CitiesScreen,
+        LanguagesScreen,
+        PromoCodeScreen,
+        Eula,
+        Menu,
+        MenuCategory,
+        Feedback
     }
 }

@@ -17,5 +17,39 @@ namespace SyveTor.Core.Utils
         {
             return values == null || !values.Any();
         }
+    
+        /// <summary>
+        /// Personal data for a log: the first and last characters, the rest masked.
+        /// </summary>
+        public static string GetMaskedValue(this string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.Length <= 2)
+            {
+                return new string('*', value?.Length ?? 0);
+            }
+
+            return value[0] + new string('*', value.Length - 2) + value[value.Length - 1];
+        }
+
+        public static string LimitLength(this string value, int maxLength)
+        {
+            return value == null || value.Length <= maxLength ? value : value.Substring(0, maxLength);
+        }
+
+        public static TValue GetOrCreate<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key) where TValue : new()
+        {
+            if (!dictionary.TryGetValue(key, out var value))
+            {
+                value = new TValue();
+                dictionary[key] = value;
+            }
+
+            return value;
+        }
+
+        public static void AddOrUpdate<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary[key] = value;
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace SyveTor.Core.Web
         /// </summary>
         Xml,
         Json,
-        Raw
+        Raw,
+        FORM
     }
 }

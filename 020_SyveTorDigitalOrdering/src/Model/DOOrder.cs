@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Utils;
-using SyveTor.Core.Types.Extensions;
 using SyveTor.DigitalOrdering.Model.Cart;
 using SyveTor.DigitalOrdering.Model.Menu.Data;
 using SyveTor.DigitalOrdering.Model.Menu;
@@ -450,7 +449,7 @@ namespace SyveTor.DigitalOrdering.Model
         public string GetTimeFormattedForTimePicker()
         {
             if (IsDeliveryOrCatering() && IsAsap)
-                return DigitalOrderingTexts.GetFormattedAsapDelivery();
+                return DigitalOrderingTexts.ORDERING_TIME_ASAP(AsapTime);
 
             return GetFormattedTimeValue();
         }
@@ -465,7 +464,7 @@ namespace SyveTor.DigitalOrdering.Model
                     return I18N.TODAY + ", " + LpDateTime.TimeToStringCurrentFormat(OrderTimeFrom) + " - " +
                            LpDateTime.TimeToStringCurrentFormat(OrderTimeTo);
                 // Pick-Up time
-                return DigitalOrderingTexts.FormattedAsap();
+                return DigitalOrderingTexts.ORDERING_TIME_ASAP(AsapTime);
             }
 
             string desired = OrderDate.ToString("MMM d", CultureInfo.CurrentCulture) + ", ";
@@ -551,7 +550,7 @@ namespace SyveTor.DigitalOrdering.Model
                 // current order's ASAP moment.
                 List<TimeInterval> available = CurrentZone.GetWorkingIntervals(date.Date.Add(time));
                 if (available.Any())
-                    reason = DigitalOrderingTexts.DoCannotSelectDateTime(available);
+                    reason = DigitalOrderingTexts.DO_CANNOT_SELECT_DATE_TIME(available.First().StartTime, available.Last().EndTime);
                 else
                 {
                     DateTime now = DigitalOrderingModule.Instance.CurrentOrder.AsapTime;
@@ -591,15 +590,15 @@ namespace SyveTor.DigitalOrdering.Model
             var orderTypeForMessage = PartnerModule.Instance.GetOrderTypeForPhoneChangedMessage();
             switch(orderTypeForMessage)
             {
-                case OrderTypeForPhoneChangedMessage.Both:
+                case OrderTypeForPhoneChangedMessage.All:
                     return true;
-                case OrderTypeForPhoneChangedMessage.Delivery:
+                case OrderTypeForPhoneChangedMessage.DeliveryAndCatering:
                     if (IsDeliveryOrCatering())
                     {
                         return true;
                     }
                     break;
-                case OrderTypeForPhoneChangedMessage.Pickup:
+                case OrderTypeForPhoneChangedMessage.PickupAndEatin:
                     if (!IsDeliveryOrCatering())
                     {
                         return true;

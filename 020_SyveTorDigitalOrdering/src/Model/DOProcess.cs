@@ -93,7 +93,7 @@ namespace SyveTor.DigitalOrdering.Model
             }
 
             var afterPartnersList = PartnerModule.Instance.Outlets.Select(o => o.Id).ToList();
-            if (!beforePartnersList.Match(afterPartnersList))
+            if (!beforePartnersList.SequenceEqual(afterPartnersList))
             {
                 LpLogger.LOG_W("Outlets was changed");
                 // A changed outlet set reloads the processes before stale outlets are pruned, and

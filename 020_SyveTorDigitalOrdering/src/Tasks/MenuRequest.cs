@@ -1,6 +1,6 @@
 using System;
 using System.Net.Http;
-using SyveTor.Core.Engine;
+using SyveTor.Core;
 using SyveTor.Core.Tasks;
 using SyveTor.DigitalOrdering.Model;
 
@@ -16,7 +16,7 @@ namespace SyveTor.DigitalOrdering.Tasks
 
         public override HttpMethod Method => HttpMethod.Get;
 
-        public override string Url => Config.Instance.Configuration.Server.Combine(
+        public override string Url => Engine.Instance.Configuration.Server.Combine(
             "do-menu/api/v1/menu" + (_changesRequest ? "/changes" : ""));
 
         public MenuRequest(DOOrder currentOrder, MenuIdentificator menuId = null)
@@ -31,7 +31,7 @@ namespace SyveTor.DigitalOrdering.Tasks
                 AddQuery("menuVersion", currentOrder.GetMenu().LastModified.ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ"));
             }
 
-            AddQuery("partnerId", Config.Instance.Configuration.PartnerId.ToString());
+            AddQuery("partnerId", Engine.Instance.Configuration.PartnerId.ToString());
 
             string currentZoneId;
             if (menuId != null)

@@ -1,4 +1,4 @@
-using SyveTor.Core.Engine;
+using SyveTor.Core;
 using System;
 using System.Collections.Generic;
 using SyveTor.Core.Logger;

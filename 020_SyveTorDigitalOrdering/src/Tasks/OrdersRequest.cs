@@ -1,5 +1,5 @@
 using System.Net.Http;
-using SyveTor.Core.Engine;
+using SyveTor.Core;
 using SyveTor.Core.Tasks;
 
 namespace SyveTor.DigitalOrdering.Tasks
@@ -13,7 +13,7 @@ namespace SyveTor.DigitalOrdering.Tasks
         public override HttpMethod Method => HttpMethod.Post;
 
         public override string Url =>
-            Config.Instance.Configuration.Server.Combine("/digitalordering/api/v1/orders");
+            Engine.Instance.Configuration.Server.Combine("/digitalordering/api/v1/orders");
 
         public OrdersRequest()
         {
@@ -25,7 +25,7 @@ namespace SyveTor.DigitalOrdering.Tasks
 
         protected override void WriteJson()
         {
-            JObject.Add("clientId", Config.Instance.Credentials.ClientId);
+            JObject.Add("clientId", Engine.Instance.Credentials.ClientId);
         }
     }
 }

@@ -212,6 +212,12 @@ namespace SyveTor.DigitalOrdering.Tasks
 
                     // The date must be in dd.MM.yyyy format; anything else throws and the order
                     // stays partly parsed.
+                    // ASAP unless the order was placed for a chosen time ("completeOrderTime" as sent
+                    // at checkout).
+                    order.CompleteOrderType = (string) o["completeOrderTime"]?["type"] == "CUSTOM"
+                        ? DOOrder.CompleteOrderTypes.Custom
+                        : DOOrder.CompleteOrderTypes.Asap;
+
                     order.Date = DateTime.ParseExact((string) o["date"], "dd.MM.yyyy",
                         CultureInfo.InvariantCulture);
 

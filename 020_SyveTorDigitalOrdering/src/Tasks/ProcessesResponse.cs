@@ -68,7 +68,7 @@ namespace SyveTor.DigitalOrdering.Tasks
                         defaultZoneSetting = new DODistrict { MaxCheckoutPeriod = 8 };
                         break;
                     default:
-                        defaultZoneSetting = new DOOutlet { MaxCheckoutPeriod = 3 };
+                        defaultZoneSetting = new DOOutlet(0) { MaxCheckoutPeriod = 3 };
                         break;
                 }
 
@@ -341,7 +341,7 @@ namespace SyveTor.DigitalOrdering.Tasks
 
                 foreach (string day in days)
                 {
-                    WorkingDay workingDay = result.FirstOrDefault(arg => arg.Day == day.ParseServerDay());
+                    WorkingDay workingDay = result.FirstOrDefault(arg => arg.Day == LpDateTime.ParseServerDay(day));
                     if (workingDay == null)
                     {
                         workingDay = new WorkingDay(day, delayAfterOpening, stopBeforeClosing, defaultExecution, cookingTime, deliveryTime);

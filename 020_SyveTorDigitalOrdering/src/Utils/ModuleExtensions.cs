@@ -1,11 +1,8 @@
 using System.Linq;
 using SyveTor.DigitalOrdering.Model;
-using SyveTor.Images.Module;
 using SyveTor.Messages;
 using SyveTor.Partner;
-using SyveTor.View.Layouts;
 using SyveTor.Core.Modules;
-using SyveTor.DigitalOrdering.Model.DeliveryFinalization;
 using SyveTor.User;
 
 namespace SyveTor.DigitalOrdering.Utils

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using SyveTor.Core.Modules;
 using SyveTor.Partner.Utils;
 using SyveTor.Payment;
+using SyveTor.Payment.Gates;
 using SyveTor.Payment.Model;
 using SyveTor.Texts;
 using Newtonsoft.Json.Linq;
@@ -53,7 +54,7 @@ namespace SyveTor.Donation.Model
         {
         }
 
-        public void OnMakePaymentFailed(string message)
+        public void OnMakePaymentFailed(string message, bool wasLpConnectionProblemsMessageShown, IErrorPaymentCallback errorPaymentCallback = null, bool isPostponedMessageNeeded = false)
         {
             if(BaseModule<DonationModule, DonationModel>.Instance.Controller != null)
             {
@@ -81,9 +82,9 @@ namespace SyveTor.Donation.Model
 
         public string SalesOutletId { get; }
 
-        public async Task<bool> OnPrePaymentActions()
+        public async Task<(bool, bool)> OnPrePaymentActions()
         {
-            return true;
+            return (true, false);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace SyveTor.GiftCertificates.Utils
         /// Resolved on every access rather than cached, so each property reads the texts table
         /// currently held by I18N and picks up a language change.
         /// </summary>
-        private static LPText.Texts _texts => LPText.I18N.Texts;
+        private static SyveTor.Texts.TextsModel _texts => LPText.I18N.Texts;
 
         public static string DELETE_GIFT_CARD => _texts["DELETE_GIFT_CARD"];
 

@@ -32,7 +32,7 @@ namespace SyveTor.Loyalty.Model
         public readonly int PurchaseMax;
         public readonly int Multiplier;
 
-        private bool AllowSkipSyncSections => ModuleExtensions.AllowSkipSyncTag(PartnerModule.Instance.SpecificSettings);
+        private bool AllowSkipSyncSections => Partner.Utils.ModuleExtensions.AllowSkipSyncTag(PartnerModule.Instance.SpecificSettings);
 
         public BonusCard(int id, long version, string previewText, string textToShowOnValidationScreen, int purchaseMin,
             int purchaseMax, int multiplier, int sectionId, int priority, string imageUrl) : base(id, version, previewText,

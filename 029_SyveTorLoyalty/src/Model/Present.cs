@@ -101,7 +101,7 @@ namespace SyveTor.Loyalty.Model
 
 		public int GetPriceInPoints()
 		{
-			return Crypto.LpDecryptInt(SecurePriceInPoints);
+			return Utils.Crypto.LpDecryptInt(SecurePriceInPoints);
 		}
 
 		public string GetPriceInPointsString()
@@ -111,7 +111,7 @@ namespace SyveTor.Loyalty.Model
 
 		public void SetPriceInPoints(int value)
 		{
-			SecurePriceInPoints = Crypto.LpEncryptInt(value);
+			SecurePriceInPoints = Utils.Crypto.LpEncryptInt(value);
 		}
 
 		public string GetPriceForPresentIfNeeded()
@@ -564,7 +564,7 @@ namespace SyveTor.Loyalty.Model
 				AvailableCount--;
 				if (AvailableCount <= 0)
 				{
-					State = States.STATE_HIDDEN;
+					State = States.Hidden;
 				}
 				ContentModule.Instance.OnChangeState(this);
 				// Clearing validation info makes CanUseNow false until the server sends fresh

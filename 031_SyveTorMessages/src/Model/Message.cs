@@ -44,10 +44,10 @@ namespace SyveTor.Messages.Model
         [NonSerialized] private System.Action _neutralAction;
 
         /// <summary>
-        /// State is not serialized, so a restored message starts at Init again.
+        /// State is not serialized, so a restored message starts at NotShown again.
         /// </summary>
         [NonSerialized]
-        internal State State = State.Init;
+        internal State State = State.NotShown;
 
         public bool IsShowing => State == State.IsShowing;
 

@@ -42,6 +42,12 @@ namespace SyveTor.Partner.Utils
             return priceForPresent;
         }
 
+        /// <summary>
+        /// The partner runs its own referral code flow, so the invite-a-friend cards are not used.
+        /// </summary>
+        public static bool IsReferralPromoCodeRequired(this PartnerModule partnerModule) =>
+            partnerModule?.SpecificSettings?.FirstOrDefault(x => x.Name == "REFERRAL_PROMO_CODE_REQUIRED") != null;
+
         public static bool IsSubscriptionLimitActive(this PartnerModule partnerModule) =>
             partnerModule?.SpecificSettings?.FirstOrDefault(x => x.Name == "SUBSCRIPTION_BUY_LIMIT") != null;
 

@@ -32,7 +32,7 @@ namespace SyveTor.Surveys.Model
         bool IsBio();
         bool HasAnswer();
         /// <summary>
-        /// Copies this field's entered answer into another field.
+        /// Takes the entered answer of another field into this one.
         /// </summary>
         void SetEnteredAnswerForOtherField(IField field);
         void ResetAnswerToDefault();

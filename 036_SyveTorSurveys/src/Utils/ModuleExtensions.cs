@@ -17,7 +17,7 @@ namespace SyveTor.Surveys.Utils
         public static bool IsNeedToLeavePhoneFieldEmpty(this IEnumerable<SpecificSetting> specificSettings)
         {
             // The phone field setting is read only on iOS; other platforms always get false.
-            if (Engine.Instance.Platform.PlatformNumber == Core.PlatformType.Ios)
+            if (Engine.Instance.Platform.PlatformNumber == Core.PlatformType.iOS)
             {
                 return specificSettings?.FirstOrDefault(x => x.Name == "LEAVE_PHONE_FIELD_EMPTY") != null;
             }

@@ -1,4 +1,5 @@
 using System.Net;
+using WebResponse = SyveTor.Core.Web.WebResponse;
 using SyveTor.Backend.Extensions;
 using SyveTor.Core;
 using SyveTor.Core.Exceptions;

@@ -7,16 +7,13 @@ using SyveTor.Core.Analytics;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Modules;
 using SyveTor.Core.Utils;
-using SyveTor.Core.View;
 using SyveTor.DigitalOrdering.Model.Menu;
-using SyveTor.DigitalOrdering.Model.Menu.Data.MenuItemData;
+using SyveTor.DigitalOrdering.Model.Menu.Data;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
 using SyveTor.DigitalOrdering.Utils;
-using SyveTor.View.UI.Components;
 using SyveTor.Texts;
 using SyveTor.Loyalty;
 using SyveTor.Loyalty.Model;
-using SyveTor.Core.Utils.Extensions;
 using SyveTor.Partner;
 using ModuleExtensions = SyveTor.Partner.Utils.ModuleExtensions;
 using SyveTor.Partner.Utils;
@@ -388,7 +385,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 							{
 								if (cartgm.CartModifiers.FirstOrDefault(c => c.Id == itemModifier.Uuid) != null)
 								{
-									cartgm.SelectModifier(itemModifier.Uuid, isSelected: true);
+									cartgm.SelectModifier(itemModifier.Uuid, true);
 								}
 							}
 							// A group that no longer meets its required count is only logged here.
@@ -435,7 +432,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 				{
 
 					var menuCategory = targetMenu.GetMenuItem(iter.Id);
-					if (menuCategory != null && menuCategory.Visibility == Visibility.VISIBLE && menuCategory.IsAvailableToOrder())
+					if (menuCategory != null && menuCategory.Visibility == DoVisibility.Active && menuCategory.IsAvailableToOrder())
 					{
 						canAddIter = true;
 						newEntity = new CartMenuItem(menuCategory);
@@ -445,7 +442,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 						foreach (var cartgm in iter.CartGroupModifiers)
 						{
 							var itemGroupModifier = menuCategory.GetGroupModifier(cartgm.Id);
-							if (itemGroupModifier == null || itemGroupModifier.Visibility != Visibility.VISIBLE)
+							if (itemGroupModifier == null || itemGroupModifier.Visibility != DoVisibility.Active)
 							{
 								LpLogger.LOG_I("GroupModifier " + cartgm.Id + " could not find in menu");
 								canAddIter = false;
@@ -463,14 +460,14 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 								if (itemModifier.Selected)
 								{
 									var modifier = targetMenu.GetModifier(itemModifier.Id);
-									if (modifier == null || modifier.Visibility != Visibility.VISIBLE)
+									if (modifier == null || modifier.Visibility != DoVisibility.Active)
 									{
 										LpLogger.LOG_I("Modifier " + itemModifier.Id + " could not find in menu");
 										canAddIter = false;
 										continue;
 									}
 									var mdfGroupModifier = itemGroupModifier.GetModifier(modifier.Id);
-									if (mdfGroupModifier == null || mdfGroupModifier.Visibility != Visibility.VISIBLE)
+									if (mdfGroupModifier == null || mdfGroupModifier.Visibility != DoVisibility.Active)
 									{
 										LpLogger.LOG_I("Modifier " + itemModifier.Id + " is not in groupModifier " + cartgm.Id);
 										canAddIter = false;
@@ -533,7 +530,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 						var present = giftPosition.LinkedPresent;
 						// Gift positions are checked through their linked present. Everything else
 						// is looked up again in the current menu.
-						if (present == null || present.State == Present.States.HIDDEN) {
+						if (present == null || present.State == Present.States.Hidden) {
 							LpLogger.LOG_I("[Cart] remove " + checkItem.Label  + ", id: " + checkItem.Id); 
 							_entities.Remove(checkItem);
 						}
@@ -557,7 +554,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 			// A zone that cannot take orders rejects every add before any item checks run.
 			if (!order.CurrentZone.IsOrderingAvailable())
 			{
-				errorMessage = DigitalOrderingTexts.WeCannotProcessYourOrder(order.CurrentZone);
+				errorMessage = DigitalOrderingTexts.WE_CANNOT_PROCESS_YOUR_ORDER(order.CurrentZone);
 				return new TryAddToCartResult(false, groupModificatorId, errorMessage);
 			}
 			var menuItem = cartMenuItem.MenuItem;
@@ -592,7 +589,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 					else
 					{
 						var completeOrderType = order.CompleteOrderType;
-						order.CompleteOrderType = order.AsapTime.TimeOfDay >= menuItem.AvailabilityIntervalsInfo.From ? DOOrder.CompleteOrderTypes.Asap : DOOrder.CompleteOrderTypes.Preorder;
+						order.CompleteOrderType = order.AsapTime.TimeOfDay >= menuItem.AvailabilityIntervalsInfo.From ? DOOrder.CompleteOrderTypes.Asap : DOOrder.CompleteOrderTypes.Custom;
 						if (order.OrderTimeFrom < menuItem.AvailabilityIntervalsInfo.From)
 						{
 							// The order time is moved to the item's start. Success requires both a
@@ -735,7 +732,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 			if (!cartMenuItem.IsApprovedRequiredByCount(out CartGroupModifier foundCartGroupModifier))
 			{
 				groupModificatorId = foundCartGroupModifier.Id;
-				errorMessage = DigitalOrderingTexts.OrderingMinOptions(foundCartGroupModifier.GroupModifier.Min.Quantity, foundCartGroupModifier.Label);
+				errorMessage = DigitalOrderingTexts.ORDERING_MIN_OPTIONS(foundCartGroupModifier.GroupModifier.Min.Quantity, foundCartGroupModifier.Label);
 				return new TryAddToCartResult(false, groupModificatorId, errorMessage);
 			}
 			
@@ -805,7 +802,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 				// When hidden-category upsells are turned off, both the source categories and the
 				// suggested items must belong to visible categories.
 				bool showOnlyVisibleCategories = !ModuleExtensions.IsUpsellItemsFromHiddenCategoryShowing(PartnerModule.Instance);
-				if (showOnlyVisibleCategories && !category.IsVisible(checkAvailabilityInShop: true))
+				if (showOnlyVisibleCategories && !category.IsVisible())
 				{
 					continue;
 				}
@@ -816,7 +813,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 				{
 					continue;
 				}
-				var targetCategoryItems = category.GetVisibleMenuItems(checkAvailabilityInShop: true);
+				var targetCategoryItems = category.GetVisibleMenuItems();
 				foreach (MenuItem item in targetCategoryItems)
 				{
 					// find first if item from category present in cart

@@ -21,7 +21,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
         private readonly string _label;
         
         public int Count { get; }
-        public string Label => DigitalOrdering.Utils.DigitalOrderingTexts.TryToParseMultiLanguageValue(_label);
+        public string Label => DigitalOrderingTexts.TryToParseMultiLanguageValue(_label);
         public bool IsGift { get; }
         /// <summary>
         /// Gift lines show a points amount when their total is above zero or the partner module

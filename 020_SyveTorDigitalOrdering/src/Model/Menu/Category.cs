@@ -127,7 +127,7 @@ namespace SyveTor.DigitalOrdering.Model.Menu
                 var category = GetMenu().Categories.FirstOrDefault(item => subcategory.CategoryId == item.Id);
                 // Subcategory references that are missing from the menu or not visible are skipped
                 // silently.
-                if (category != null && category.Visibility == Visibilities.Visible)
+                if (category != null && category.Visibility == DoVisibility.Active)
                 {
                     categories.Add(category);
                 }
@@ -140,7 +140,7 @@ namespace SyveTor.DigitalOrdering.Model.Menu
         {
             // Empty categories are hidden: at least one visible item must exist here or in a
             // visible subcategory.
-            return Visibility == Visibilities.Visible && IsVisibleToOrder() && this.GetMenuItemsWithCategories(isNeedToSortItems).Any();
+            return Visibility == DoVisibility.Active && IsVisibleToOrder() && this.GetMenuItemsWithCategories(isNeedToSortItems).Any();
         }
 
         private bool IsVisibleToOrder()

@@ -118,7 +118,7 @@ namespace SyveTor.DigitalOrdering.Model.Menu
                     if (HidePricedModifiers && modifier.Prices.Price > 0) continue;
                     // Anything not always visible is dropped, so it never reaches PosIds or the
                     // minimum price.
-                    if (modifier.Visibility != ObjectVisibility.Always) continue;
+                    if (modifier.Visibility != DoVisibility.Active) continue;
                     modifiers.Add(modifier);
                 }
 
@@ -148,9 +148,9 @@ namespace SyveTor.DigitalOrdering.Model.Menu
             switch (FreeType)
             {
                 case GroupModifierFreeTypes.Price:
-                    return DigitalOrderingTexts.FreeModifiersPriceHeader(Free.CostMoney);
+                    return DigitalOrderingTexts.FREE_MODIFIERS_PRICE_HEADER(Free.CostMoney);
                 case GroupModifierFreeTypes.Quantity:
-                    return DigitalOrderingTexts.FreeModifiersQuantityHeader(Free.Quantity);
+                    return DigitalOrderingTexts.FREE_MODIFIERS_QUANTITY_HEADER(Free.Quantity);
                 default:
                     return "";
             }

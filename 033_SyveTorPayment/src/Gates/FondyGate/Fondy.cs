@@ -273,7 +273,7 @@ namespace SyveTor.Payment.Gates.FondyGate
         private bool HasRequiredUserInfo()
         {
             return UserModule.Instance.GetFields(
-                Meta.BIRTHDAY
+                Meta.Birthday
             ).FirstOrDefault()?.HasAnswer() ?? true;
         }
 

@@ -1,6 +1,5 @@
 using SyveTor.Core.Exceptions;
 using SyveTor.Core.Tasks;
-using SyveTor.Core.Utility;
 using Newtonsoft.Json.Linq;
 
 namespace SyveTor.Payment.Gates.FreedomPayGate

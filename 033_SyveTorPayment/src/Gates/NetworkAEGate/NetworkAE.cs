@@ -6,9 +6,6 @@ using SyveTor.Core.Modules;
 using SyveTor.Core.Tasks;
 using SyveTor.Core.Web;
 using SyveTor.Payment.Model;
-using SyveTor.Payment.Requests;
-using SyveTor.Payment.Responces;
-using SyveTor.Payment.Views;
 using SyveTor.Texts;
 
 namespace SyveTor.Payment.Gates.NetworkAEGate

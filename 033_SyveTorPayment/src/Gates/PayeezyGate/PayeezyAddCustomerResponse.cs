@@ -3,6 +3,7 @@ namespace SyveTor.Payment.Gates.PayeezyGate
     using System.Net;
     using SyveTor.Core.Logger;
     using SyveTor.Core.Web;
+    using WebResponse = SyveTor.Core.Web.WebResponse;
     using Newtonsoft.Json.Linq;
 
     /// <summary>

@@ -202,7 +202,7 @@ namespace SyveTor.Payment.Gates.VivaWalletGate
 
         public static bool HasRequiredUserInfo()
         {
-            return UserModule.Instance.GetFields(Meta.Email, Meta.PhoneNumber).All(field => field.HasAnswer());
+            return UserModule.Instance.GetFields(Meta.Email, Meta.Phone).All(field => field.HasAnswer());
         }
     }
 }

@@ -8,7 +8,7 @@ namespace SyveTor.Shared
 	{
         public static string ApplicationName = "Demo Diner";
 
-		public static BuildMode BuildMode = BuildMode.production;
+		public static BuildMode BuildMode = BuildMode.Release;
 
         //Static partner information
         public static int PartnerId { get { return 1748; } }

@@ -1,0 +1,11 @@
+namespace SyveTor.Payment.Model
+{
+    public enum BankCardType
+    {
+        Other,
+        Visa,
+        MasterCard,
+        Maestro,
+        DiscoverCard
+    }
+}
