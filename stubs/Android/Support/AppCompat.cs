@@ -18,7 +18,9 @@ using Android.Widget;
 namespace AndroidX.AppCompat.App
 {
 	using View = Android.Views.View;
-	public class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
+	/// Derives from the support FragmentActivity (itself an AndroidX FragmentActivity), so that an
+	/// AppCompat activity of either name is a FragmentActivity of both names.
+	public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
 	{
 		ActionBar actionBar;
 		public AppCompatActivity () { }

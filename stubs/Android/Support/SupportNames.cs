@@ -11,12 +11,14 @@ namespace Android.Support.V4.App
 {
 	public class Fragment : AndroidX.Fragment.App.Fragment
 	{
+		public new FragmentActivity Activity => base.Activity as FragmentActivity;
 		public Fragment () { }
 		protected Fragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	public class DialogFragment : AndroidX.Fragment.App.DialogFragment
 	{
+		public new FragmentActivity Activity => base.Activity as FragmentActivity;
 		public DialogFragment () { }
 		protected DialogFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}

@@ -40,6 +40,8 @@ namespace Android.Support.V7.Widget
 		public void SetLayoutManager (LayoutManager layout) { layoutManager = layout; if (layout != null) layout.Recycler = this; }
 		LayoutManager layoutManager;
 		public bool HasFixedSize { get; set; }
+		public RecycledViewPool GetRecycledViewPool () { return pool ?? (pool = new RecycledViewPool ()); }
+		RecycledViewPool pool;
 		public bool NestedScrollingEnabled { get; set; } = true;
 
 		public Adapter GetAdapter () { return adapter; }
