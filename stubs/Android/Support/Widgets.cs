@@ -1,8 +1,8 @@
-// Stands in for Android.Support.V7.Widget (RecyclerView with its adapter, view holders and layout
-// managers; Toolbar; CardView; AppCompat widgets), Android.Support.V4.Widget and
-// Android.Support.Design.Widget (AppBarLayout, CoordinatorLayout, TabLayout, TextInputLayout...).
-// A RecyclerView binds every item of its adapter, each item view a child, so that the screen print
-// shows them all and click works on them.
+// Stands in for Android.Support.V7.Widget (RecyclerView with its adapter, view holders, layout
+// managers and snap helpers; Toolbar; CardView; AppCompat widgets) and AndroidX.Core.Widget
+// (NestedScrollView, TextViewCompat); the AndroidX names of the first group derive from these
+// (Support/SupportNames.cs). A RecyclerView binds every item of its adapter, each item view a
+// child, so that the screen print shows them all and click works on them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
