@@ -1,4 +1,6 @@
 using SyveTor.Backend;
+using SyveTor.Backend.PersistentCache;
+using SyveTor.Content;
 using SyveTor.Core.Auth;
 using SyveTor.Core.Cache;
 using SyveTor.Core.Logger;
@@ -11,7 +13,11 @@ using SyveTor.Core.Utils;
 using SyveTor.Core.Web;
 using SyveTor.CoreImpl.Cache;
 using SyveTor.CoreImpl.Web;
+using SyveTor.Geofencing;
+using SyveTor.Images;
+using SyveTor.Partner;
 using SyveTor.Texts;
+using SyveTor.User;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,6 +72,19 @@ namespace SyveTor.Core
         public TextsModel Texts => TextsModule.Instance?.Model;
 
         public List<string> Features => Model.Features;
+
+        // The modules that hold the data that callers of the engine read.
+        public PartnerModule Partner => PartnerModule.Instance;
+
+        public UserModule User => UserModule.Instance;
+
+        public ContentModule Content => ContentModule.Instance;
+
+        public ImagesModule Images => ImagesModule.Instance;
+
+        public GeofencingModule GeofencingModule => GeofencingModule.Instance;
+
+        public PersistenceFields PersistenceFields => BackendModule.Instance?.PersistenceFields;
 
         public bool IsLoaded { get; private set; }
 

@@ -42,6 +42,36 @@ using SyveTor.Core.Messages;
 
 using SyveTor.Core.UI;
 
+using SyveTor.Backend;
+
+using SyveTor.Cities;
+
+using SyveTor.Cities.Model;
+
+using SyveTor.Content.Actions;
+
+using SyveTor.Content.Model.Customization;
+
+using SyveTor.Feedback;
+
+using SyveTor.Feedback.Model;
+
+using SyveTor.InviteFriend;
+
+using SyveTor.Languages;
+
+using SyveTor.Languages.Model;
+
+using SyveTor.Legal;
+
+using SyveTor.Legal.Model;
+
+using SyveTor.Loyalty;
+
+using SyveTor.PushNotifications;
+
+using SyveTor.Surveys;
+
 namespace SyveTor.Core
 {
 	/// <summary>
@@ -67,7 +97,7 @@ namespace SyveTor.Core
 				// when the steps after it throw.
 				_instance = new LpBackend(frontend);
 				Engine.Initialize(core);
-				IModule[] array = frontend.InitModules();
+				IModule[] array = frontend.InitModules().ToArray();
 				foreach (IModule module in array)
 				{
 					Engine.Instance.AddModule(module);
@@ -119,13 +149,13 @@ namespace SyveTor.Core
 
 		public string ApplicationName => Engine.Instance.Partner.ApplicationName ?? "";
 
-		public int PublicId => Engine.Instance.User.Id;
+		public int PublicId => Engine.Instance.Credentials.PublicId;
 
-		public string DeviceToken => Engine.Instance.User.DeviceToken;
+		public string DeviceToken => PushNotificationsModule.Instance.DeviceToken;
 
-		public int PartnerId => Engine.Instance.PersistenceFields.PartnerId;
+		public int PartnerId => Engine.Instance.Configuration.PartnerId;
 
-		public bool IsSubscribedToPush => Engine.Instance.User.SubscriptionToPush;
+		public bool IsSubscribedToPush => PushNotificationsModule.Instance.Enabled;
 
 		public bool IsSubscribedToGeofencing
 		{
@@ -135,26 +165,26 @@ namespace SyveTor.Core
 			}
 			set
 			{
-				Engine.Instance.GeofencingModule.Enabled = value;
+				Engine.Instance.GeofencingModule.SetEnable(value);
 			}
 		}
 
 		/// <summary>
-		/// Returns 0 instead of throwing when no user is loaded yet.
+		/// Returns 0 instead of throwing when there is no loyalty module.
 		/// </summary>
 		public int Points
 		{
 			get
 			{
-				if (Engine.Instance.User == null)
+				if (LoyaltyModule.Instance == null)
 				{
 					return 0;
 				}
-				return Engine.Instance.User.GetPointsAmount();
+				return LoyaltyModule.Instance.GetPointsAmount();
 			}
 		}
 
-		public List<Account> LinkedAccounts => Engine.Instance.User.LinkedAccounts;
+		public IList<Account> LinkedAccounts => Engine.Instance.User.LinkedAccounts;
 
 		public bool IsAppHidden { get; private set; }
 
@@ -164,7 +194,7 @@ namespace SyveTor.Core
 			{
 				// Partner outlets take priority. The map card's outlets are used only when the
 				// partner has none.
-				List<Outlet> list = Engine.Instance.Partner.Outlets;
+				IList<Outlet> list = Engine.Instance.Partner.Outlets;
 				// Never returns null. It returns an empty list when neither source has outlets,
 				// and outlets flagged hidden on map are always dropped.
 				if (list == null)
@@ -175,7 +205,7 @@ namespace SyveTor.Core
 			}
 		}
 
-		public List<PartnerContact> PartnerContacts => Engine.Instance.Partner.PartnerContacts ?? new List<PartnerContact>();
+		public List<PartnerContact> PartnerContacts => Engine.Instance.Partner.Contacts ?? new List<PartnerContact>();
 
 		public string CurrencyString
 		{
@@ -192,15 +222,15 @@ namespace SyveTor.Core
 			}
 		}
 
-		public Phone PartnerPhone => Engine.Instance.Partner.PartnerPhone;
+		public Phone PartnerPhone => Engine.Instance.Partner.Phone;
 
-		public Site PartnerSite => Engine.Instance.Partner.PartnerSite;
+		public Site PartnerSite => Engine.Instance.Partner.Site;
 
 		public string PhonePrefix => Engine.Instance.Partner.PhonePrefix;
 
 		public string TextAboutPartner => Engine.Instance.Partner.TextAboutPartner;
 
-		public LPImage PartnerImage => Engine.Instance.Partner.InfoScreenImage;
+		public LPImage PartnerImage => Engine.Instance.Partner.Image;
 
 		public string EulaText => I18N.AppEula;
 
@@ -218,18 +248,18 @@ namespace SyveTor.Core
 			}
 		}
 
-		public FeedbackMessage CurrentFeedbackMessage => Engine.Instance.User.CurrentFeedbackMessage;
+		public FeedbackRecord CurrentFeedbackMessage => FeedbackModule.Instance?.FeedbackRemainder;
 
-		public string InviteFriendPromoCode => Engine.Instance.User.PersonalPromocode;
+		public string InviteFriendPromoCode => InviteFriendModule.Instance.InviteFriendPromoCode;
 
-		public string ServerUrl => Engine.Instance.PersistenceFields.ServerUrl;
+		public string ServerUrl => Engine.Instance.Configuration.Server.UrlGet;
 
 		public string VerificationCodePattern => "0000";
 
 		/// <summary>
 		/// Date and time are joined by four spaces, in the form "dd.MM.yyyy    HH:mm:ss".
 		/// </summary>
-		public string LastSyncTimestamp => Engine.Instance.User.LastSyncTimestamp.ToString("dd.MM.yyyy") + "    " + Engine.Instance.User.LastSyncTimestamp.ToString("HH:mm:ss");
+		public string LastSyncTimestamp => Engine.Instance.LastSyncTryDateTime.ToString("dd.MM.yyyy") + "    " + Engine.Instance.LastSyncTryDateTime.ToString("HH:mm:ss");
 
 		public Card GetCard(int id)
 		{
@@ -271,30 +301,31 @@ namespace SyveTor.Core
 
 		public bool IsFeatureActive(string feature)
 		{
-			return Engine.Instance.Partner.IsFeatureActive(feature);
+			return Engine.Instance.IsFeatureActive(feature);
 		}
 
 		public void OnClickedClearCacheOnDebugScreen()
 		{
 			Engine.Instance.Analytics.BUTTON_PRESSED(ApplicationScreenType.DebugScreen, "CLEAR_CACHE");
-			// The last client id is removed before the engine cache is cleared.
-			PersistenceCache.DeleteLastClientId();
-			Engine.Instance.ClearCacheFromDebug();
+			// The last client id is removed before the engine cache is cleared and the app restarts.
+			BackendModule.Instance.DeleteClientIdFromKeychain();
+			Engine.Instance.DeleteAll();
+			BackendModule.Instance.Restart();
 		}
 
 		/// <summary>
 		/// The first outlets card among all cards, or null when there is none.
 		/// </summary>
-		public OutletsCard PosOnMapCard => (OutletsCard)Engine.Instance.Content.AllCards.FirstOrDefault((Card card) => card is OutletsCard);
+		public OutletsCard PosOnMapCard => (OutletsCard)Engine.Instance.Content.GetAllCards().FirstOrDefault((Card card) => card is OutletsCard);
 
-		public IList<ILpSelectableCity> GetCities()
+		public IList<ILpCity> GetCities()
 		{
-			return Engine.Instance.Partner.GetCities();
+			return CitiesModule.Instance.CitiesObjects;
 		}
 
-		public IList<ILpSelectable> GetLanguages()
+		public IList<Language> GetLanguages()
 		{
-			return Engine.Instance.Partner.GetLanguages();
+			return LanguagesModule.Instance.Languages;
 		}
 
 		public string TextAboutApp
@@ -321,13 +352,12 @@ namespace SyveTor.Core
 
 		public bool IsLoggedIn(SocialNetworkType type)
 		{
-			// Any other network type counts as not logged in. A whitespace-only token also counts
-			// as not logged in.
+			// Logged in means the user has a linked account of that network. Any other network type,
+			// Instagram included, counts as not logged in.
 			return type switch
 			{
-				SocialNetworkType.Facebook => !string.IsNullOrWhiteSpace(Engine.Instance.User.FacebookAccessToken), 
-				SocialNetworkType.Vk => !string.IsNullOrWhiteSpace(Engine.Instance.User.BelmemexAccessToken), 
-				SocialNetworkType.Instagram => !string.IsNullOrWhiteSpace(Engine.Instance.User.InstagramAccessToken), 
+				SocialNetworkType.Facebook => Engine.Instance.User.LinkedAccounts.Any((Account a) => a.Type == LpAuthorizationType.Facebook), 
+				SocialNetworkType.Vk => Engine.Instance.User.LinkedAccounts.Any((Account a) => a.Type == LpAuthorizationType.Belmemex), 
 				_ => false, 
 			};
 		}
@@ -340,7 +370,7 @@ namespace SyveTor.Core
 		{
 			Instance.Analytics.BUTTON_PRESSED(ApplicationScreenType.DebugScreen, "SEND_LOGS");
 			Instance.Frontend.ShowLoadingIndicator(I18N.PLEASE_WAIT);
-			await new SendLogsTask(resetLogs: true).Execute();
+			await LpLogger.Instance.SendLogsInPacksUntilDeletedOrFailedAsync(true);
 			Instance.Frontend.HideLoadingIndicator();
 		}
 
@@ -348,20 +378,19 @@ namespace SyveTor.Core
 		{
 			Instance.Analytics.BUTTON_PRESSED(ApplicationScreenType.DebugScreen, "DO_SYNC");
 			Instance.Frontend.ShowLoadingIndicator(I18N.PLEASE_WAIT);
-			await Engine.Instance.ScheduleSyncSynchronous();
+			await Engine.Instance.SyncAsync(SyveTor.Core.Sync.SyncType.Default);
 			Instance.Frontend.HideLoadingIndicator();
 		}
 
 		/// <summary>
-		/// The partner and server are switched first, and then the caches tied to the old values
-		/// are cleared.
+		/// The partner and server are switched first (the platform keeps them and hands them to
+		/// the engine on the next start), and then the caches tied to the old values are cleared.
 		/// </summary>
 		public void OnClickedChangePersistenceFieldsOnDebugScreen(string server, int partnerId)
 		{
 			Instance.Analytics.BUTTON_PRESSED(ApplicationScreenType.DebugScreen, "CHANGE_PERSISTENCE_FIELDS");
-			Engine.Instance.PersistenceFields.PartnerId = partnerId;
-			Engine.Instance.PersistenceFields.ServerUrl = server;
-			PersistenceCache.DeleteLastClientId();
+			Engine.Instance.Core.SaveServerSettings(server, partnerId);
+			BackendModule.Instance.DeleteClientIdFromKeychain();
 			OnClickedClearCacheOnDebugScreen();
 		}
 
@@ -382,7 +411,7 @@ namespace SyveTor.Core
 			}
 			Frontend.ShowSectionScreen(new ShowSectionAction
 			{
-				Section = section
+				Id = section.Id
 			});
 		}
 
@@ -434,18 +463,15 @@ namespace SyveTor.Core
 			{
 				list.Add(new SimpleTextElement(section.Description));
 			}
-			list.AddRange(section.GetCards());
+			list.AddRange(section.GetCards().Select((Card card) => new CardElement(card)));
 			return list;
 		}
 
 		public void OnClickedChangePushSubscriptionStatusButtonOnInfoScreen(bool wantToBeSubscribed)
 		{
-			// The change flag tells the next sync to send the new subscription state. Content is
-			// saved before the sync is scheduled.
-			Engine.Instance.User.SubscriptionToPush = wantToBeSubscribed;
-			Engine.Instance.User.IsSubscriptionToPushChanged = true;
-			Engine.Instance.Content.Save();
-			Engine.Instance.ScheduleSync();
+			// The push module sets the change flag that tells the next sync to send the new
+			// subscription state, saves, and starts the sync.
+			PushNotificationsModule.Instance.SetEnabled(wantToBeSubscribed);
 		}
 
 		/// <summary>
@@ -454,7 +480,7 @@ namespace SyveTor.Core
 		/// </summary>
 		public void PushMessageReceivedWhileAppOpened(string message)
 		{
-			Engine.Instance.ScheduleSync();
+			Engine.Instance.Sync();
 			foreach (IModule allModule in Engine.Instance.GetAllModules())
 			{
 				allModule.ExecuteResumingTasks();
@@ -471,7 +497,7 @@ namespace SyveTor.Core
 				if (Engine.Instance != null)
 				{
 					Engine.Instance.Analytics.APPLICATION_RESUMED();
-					Engine.Instance.Resume();
+					BackendModule.Instance.Controller?.OnApplicationResumed();
 				}
 			}
 			catch (Exception ex)
@@ -497,8 +523,8 @@ namespace SyveTor.Core
 				Engine.Instance.Core.CheckDeviceAutoStartSettings();
 				Engine.Instance.Core.CheckGeofencePermission();
 				Engine.Instance.MessageCenter.ShowNextMessage();
-				Engine.Instance.Images.DownloadMainScreenImages();
-				IModule[] allModules = Engine.Instance.GetAllModules();
+				Engine.Instance.Images.Download(BackendModule.Instance.GetMainScreenImages());
+				IModule[] allModules = Engine.Instance.GetAllModules().ToArray();
 				foreach (IModule module in allModules)
 				{
 					module.OnScreenOpened(ApplicationScreenType.MainScreen);
@@ -506,7 +532,7 @@ namespace SyveTor.Core
 				// Terms of use are checked before the privacy policy, and at most one update
 				// screen is shown per opening. IsMessageShowing is set before the screen appears,
 				// so the message center holds back its own messages.
-				if (Engine.Instance.Partner.Legal.IsShouldShowTermOfUseUpdatedScreen())
+				if (LegalModule.Instance.IsShouldShowTermOfUseUpdatedScreen())
 				{
 					Engine.Instance.MessageCenter.IsMessageShowing = true;
 					EulaWasUpdatedAction parameters = new EulaWasUpdatedAction
@@ -518,7 +544,7 @@ namespace SyveTor.Core
 					};
 					Frontend.ShowEulaWasUpdatedScreen(parameters);
 				}
-				else if (Engine.Instance.Partner.Legal.IsShouldShowPrivacyPolicyUpdateScreen())
+				else if (LegalModule.Instance.IsShouldShowPrivacyPolicyUpdateScreen())
 				{
 					Engine.Instance.MessageCenter.IsMessageShowing = true;
 					EulaWasUpdatedAction parameters2 = new EulaWasUpdatedAction
@@ -540,12 +566,12 @@ namespace SyveTor.Core
 		public void OnClickedToReadEula(EulaType eulaType)
 		{
 			// Offline, the user gets a message and the document screen is not opened.
-			if (!Engine.Instance.IsNetworkReachable())
+			if (!Engine.Instance.ConnectivityService.CanConnect())
 			{
 				MessagesConstructor.CreateOkMessage(I18N.INET_REQUIRED_TO_CONTINUE);
 				return;
 			}
-			Frontend.OpenUpdatedEulaScreen(eulaType, (eulaType == EulaType.PrivacyPolicy) ? Engine.Instance.Partner.Legal.PrivacyPolicyUrl : Engine.Instance.Partner.Legal.TermsOfUseUrl);
+			Frontend.OpenUpdatedEulaScreen(eulaType, (eulaType == EulaType.PrivacyPolicy) ? LegalModule.Instance.PrivacyPolicyUrl : LegalModule.Instance.TermsOfUseUrl);
 		}
 
 		/// <summary>
@@ -557,16 +583,16 @@ namespace SyveTor.Core
 			Frontend.ShowLoadingIndicator(I18N.PLEASE_WAIT);
 			if (type == EulaType.PrivacyPolicy)
 			{
-				Engine.Instance.User.IsPrivacyPolicyWasAccepted = true;
+				LegalModule.Instance.Model.IsPrivacyPolicyWasAccepted = true;
 			}
 			if (type == EulaType.TermsOfUse)
 			{
-				Engine.Instance.User.IsTermsOfUseWasAccepted = true;
+				LegalModule.Instance.Model.IsTermsOfUseWasAccepted = true;
 			}
-			Engine.Instance.User.Save();
-			LpTaskResult result = await new SyveTor.Core.Api.AcceptLegalDocumentTask().Execute();
+			LegalModule.Instance.Save();
+			bool accepted = await LegalModule.Instance.ConfirmLegalDocument(ToDocumentType(type), agree: true);
 			Frontend.HideLoadingIndicator();
-			if (result.Result != 0)
+			if (!accepted)
 			{
 				LpLogger.LOG_W("Can't accept legal document");
 				MessagesConstructor.CreateOneButtonMessage(I18N.INET_REQUIRED_TO_CONTINUE, I18N.TRY_AGAIN, async delegate
@@ -587,7 +613,7 @@ namespace SyveTor.Core
 		public bool OnDisagreeWithEulaChecked(EulaType type)
 		{
 			Engine.Instance.MessageCenter.IsMessageShowing = false;
-			if (!Engine.Instance.IsUserAuthorized())
+			if (!Engine.Instance.PersistenceFields.AuthorizationWasDone)
 			{
 				return true;
 			}
@@ -629,34 +655,31 @@ namespace SyveTor.Core
 		{
 			if (type == EulaType.PrivacyPolicy)
 			{
-				Engine.Instance.User.IsPrivacyPolicyWasAccepted = false;
+				LegalModule.Instance.Model.IsPrivacyPolicyWasAccepted = false;
 			}
 			if (type == EulaType.TermsOfUse)
 			{
-				Engine.Instance.User.IsTermsOfUseWasAccepted = false;
+				LegalModule.Instance.Model.IsTermsOfUseWasAccepted = false;
 			}
-			Engine.Instance.User.Save();
+			LegalModule.Instance.Save();
 			Frontend.ShowLoadingIndicator(I18N.PLEASE_WAIT);
-			await new SyveTor.Core.Api.AcceptLegalDocumentTask().Execute();
-			Engine.Instance.HardClearCache(isCalledFromEula: false);
+			await LegalModule.Instance.ConfirmLegalDocument(ToDocumentType(type), agree: false);
+			Engine.Instance.DeleteAll();
 			Engine.Instance.Core.ExitApplication();
 		}
 
 		/// <summary>
-		/// Each push is cached before its task runs, so it is kept even if the task fails.
+		/// The push module stores each push before reporting it, so it is kept even if the report
+		/// fails.
 		/// </summary>
 		public static async void OnPushMessageArrived(string message)
 		{
-			LpPushMessage push = new LpPushMessage(message);
-			PushCache.Save(push);
-			await new PushMessageArrivedTask(push).Execute();
+			await PushNotificationsModule.Instance.OnPushMessageArrived(message);
 		}
 
 		public static async void OnDetailedPushMessageArrived(string message, string type, long pushId, long ttl, int cardId, string img)
 		{
-			LpPushMessage push = new LpPushMessage(message, type, pushId, ttl, cardId, img);
-			PushCache.Save(push);
-			await new PushMessageArrivedTask(push).Execute();
+			await PushNotificationsModule.Instance.OnDetailedPushMessageArrived(message, type, pushId, ttl, cardId, img);
 		}
 
 		public OpenUrlCard GetSplitOrderCard()
@@ -665,7 +688,7 @@ namespace SyveTor.Core
 			{
 				// Picks the first shown URL card that has a secure token type and a button whose
 				// action text contains "split". Any exception gives null.
-				return Engine.Instance.Content.AllShownCards.Where((Card card) => card is OpenUrlCard && !string.IsNullOrWhiteSpace((card as OpenUrlCard).SecureTokenType)).Where((Card card) => (card as OpenUrlCard).Buttons.Any((ButtonItem item) => item.ActionText.Contains("split"))).Select((Card card) => card as OpenUrlCard)
+				return Engine.Instance.Content.GetAllCards().Where((Card card) => card.State == Card.States.Shown && card is OpenUrlCard && !string.IsNullOrWhiteSpace((card as OpenUrlCard).SecureTokenType)).Where((Card card) => (card as OpenUrlCard).Buttons.Any((OpenUrlCard.Button item) => item.ActionText.Contains("split"))).Select((Card card) => card as OpenUrlCard)
 					.FirstOrDefault();
 			}
 			catch
@@ -701,36 +724,33 @@ namespace SyveTor.Core
 			{
 				Exception exception = new Exception(exceptionObject + "\n" + unhandledExceptionEventArgs);
 				LpLogger.LOG_E("== UNHANDLED EXCEPTION WAS CAUGHT ==", exception);
-				await new SendLogsTask(resetLogs: true).Execute();
+				await LpLogger.Instance.SendLogsInPacksUntilDeletedOrFailedAsync(true);
 			}
 		}
 
-		public ILpSelectableCity GetCityByLocation(double locationLatitude, double locationLongitude)
+		public ILpCity GetCityByLocation(double locationLatitude, double locationLongitude)
 		{
-			return Engine.Instance.Partner.GetDisctrictByLocation(locationLatitude, locationLongitude);
+			return CitiesModule.Instance.GetDistrictByLocation(locationLatitude, locationLongitude);
 		}
 
+		/// <summary>
+		/// Set each time GetCardsForCustomMainScreen builds the main screen.
+		/// </summary>
 		public bool IsTransparentToolbar
 		{
-			get
-			{
-				return Engine.Instance.Content.IsTransparentToolbar;
-			}
-			private set
-			{
-				Engine.Instance.Content.IsTransparentToolbar = value;
-			}
+			get;
+			private set;
 		}
 
 		public ParentSection GetLinkedBottomSection()
 		{
-			if (Engine.Instance.Content.SortedSections == null)
+			if (Engine.Instance.Content?.Sections == null)
 			{
 				return null;
 			}
-			// A copy of the sorted sections is searched, so changes made to them during the search
-			// do not affect it.
-			return new List<Section>(Engine.Instance.Content.SortedSections).FirstOrDefault((Section arg) => arg is ParentSection && ((ParentSection)arg).ParentSectionCustomization.IsLinkedToBottom) as ParentSection;
+			// A copy of the sections is searched, so changes made to them during the search do not
+			// affect it.
+			return new List<Section>(Engine.Instance.Content.Sections).FirstOrDefault((Section arg) => arg is ParentSection && ((ParentSection)arg).ParentSectionCustomization.IsLinkedToBottom) as ParentSection;
 		}
 
 		/// <summary>
@@ -740,13 +760,13 @@ namespace SyveTor.Core
 		public List<IMainScreenElement> GetCardsForCustomMainScreen()
 		{
 			bool flag = false;
-			lock (Engine.Instance.Content.LockObject)
+			lock (Engine.Instance.Content)
 			{
-				if (Engine.Instance.Content == null || Engine.Instance.Content.SortedSections == null)
+				if (Engine.Instance.Content == null || BackendModule.Instance == null)
 				{
 					return new List<IMainScreenElement>();
 				}
-				List<Section> list = new List<Section>(Engine.Instance.Content.SortedSections);
+				List<Section> list = new List<Section>(BackendModule.Instance.GetMainScreenSections());
 				List<IMainScreenElement> list2 = new List<IMainScreenElement>();
 				int num = 0;
 				ParentSection parentSection = GetLinkedBottomSection();
@@ -757,7 +777,7 @@ namespace SyveTor.Core
 				// When the first section is only an image or a big slideshow, it acts as the
 				// header. The toolbar becomes transparent, and the feedback card goes right after
 				// it at index 1 instead of 0.
-				if (list.Count > 0 && list[0] is ParentSection parentSection2 && (parentSection2.IsOnlyImageSection() || parentSection2.IsOnlyBigSlideshowSection()))
+				if (list.Count > 0 && list[0] is ParentSection parentSection2 && (parentSection2.ParentSectionCustomization.IsOnlyImageSection() || parentSection2.ParentSectionCustomization.IsOnlyBigSlideshowSection()))
 				{
 					num = 1;
 					flag = true;
@@ -766,13 +786,13 @@ namespace SyveTor.Core
 				{
 					if (item is ParentSection)
 					{
-						list2.Add(item);
+						list2.Add(new ParentSectionElement((ParentSection)item));
 					}
 				}
-				FeedbackMessage currentFeedbackMessage = Engine.Instance.User.CurrentFeedbackMessage;
-				if (currentFeedbackMessage != null && currentFeedbackMessage.NeedToShow())
+				FeedbackRecord currentFeedbackMessage = CurrentFeedbackMessage;
+				if (currentFeedbackMessage != null && FeedbackModule.Instance.ShouldShowFeedbackReminder)
 				{
-					list2.Insert(num, new FeedbackMessageCard(currentFeedbackMessage.CurrentRating, currentFeedbackMessage.Message));
+					list2.Insert(num, new FeedbackMessageElement(currentFeedbackMessage.Rating, currentFeedbackMessage.Text));
 					num++;
 				}
 				IModule module = Engine.Instance.GetModule(ModuleType.DigitalOrdering);
@@ -793,7 +813,7 @@ namespace SyveTor.Core
 						// that section is at index 3, the cards go at 4. A missing section gives
 						// FindIndex -1 + 1 = 0, which is raised to 1 so the header section stays
 						// first.
-						num2 = list2.FindIndex((IMainScreenElement obj) => obj is ParentSection { Id: var id } && id == doSectionId) + 1;
+						num2 = list2.FindIndex((IMainScreenElement obj) => obj is ParentSectionElement { ParentSection: { Id: var id } } && id == doSectionId) + 1;
 					}
 					num2 = Math.Max(num2, 1);
 				}
@@ -811,14 +831,14 @@ namespace SyveTor.Core
 		{
 			// The privacy policy is checked before the terms of use, and only one screen opens per
 			// call.
-			if (Engine.Instance.Partner.Legal.IsShouldShowPrivacyPolicyScreen())
+			if (LegalModule.Instance.IsShouldShowPrivacyPolicyScreen())
 			{
-				Frontend.OpenEulaScreenForAuth(EulaType.PrivacyPolicy, Engine.Instance.Partner.Legal.PrivacyPolicyUrl, authType);
+				Frontend.OpenEulaScreenForAuth(EulaType.PrivacyPolicy, LegalModule.Instance.PrivacyPolicyUrl, authType);
 				return true;
 			}
-			if (Engine.Instance.Partner.Legal.IsShouldShowTermOfUseScreen())
+			if (LegalModule.Instance.IsShouldShowTermOfUseScreen())
 			{
-				Frontend.OpenEulaScreenForAuth(EulaType.TermsOfUse, Engine.Instance.Partner.Legal.TermsOfUseUrl, authType);
+				Frontend.OpenEulaScreenForAuth(EulaType.TermsOfUse, LegalModule.Instance.TermsOfUseUrl, authType);
 				return true;
 			}
 			return false;
@@ -841,21 +861,21 @@ namespace SyveTor.Core
 
 		public List<IField> GetBioFields()
 		{
-			return Engine.Instance.Partner.GetSortedBioFields();
+			return Engine.Instance.User.GetPersonalBioFields();
 		}
 
 		public List<IField> GetSurveyFields()
 		{
-			return Engine.Instance.Partner.GetSortedSurveyFields();
+			return Engine.Instance.User.GetPersonalSurveyFields();
 		}
 
 		public bool ShowIncorrectAnswers(List<IField> fields)
 		{
 			// When an answer is missing, the view scrolls to the first bad field and true is
 			// returned.
-			if (!LpBackendFieldsExtentions.CheckAllAnswersEntered(this, fields))
+			if (!SurveysModule.Instance.CheckAllAnswersEntered(fields))
 			{
-				LpBackendFieldsExtentions.ScrollToFirstFieldWithIncorrectAnswer(this, fields);
+				SurveysModule.Instance.Controller.ScrollToFirstFieldWithIncorrectAnswer(fields);
 				return true;
 			}
 			return false;
@@ -871,9 +891,9 @@ namespace SyveTor.Core
 			// Personal info is marked for sending and a sync is scheduled before the legal
 			// acceptance is saved and the main screen opens.
 			Engine.Instance.User.SetShouldSendPersonalInfo();
-			Engine.Instance.ScheduleSync();
-			Engine.Instance.Partner.Legal.AcceptLegalDocumentRus();
-			Engine.Instance.Partner.Save();
+			Engine.Instance.Sync();
+			LegalModule.Instance.AcceptLegalDocumentRus();
+			LegalModule.Instance.Save();
 			Frontend.ShowMainScreen();
 		}
 
@@ -885,11 +905,99 @@ namespace SyveTor.Core
 			}
 		}
 
+		public Message GetMessageById(long id)
+		{
+			return Engine.Instance.MessageCenter.GetMessageById(id);
+		}
+
+		/// <summary>
+		/// A module that claims the URL handles it itself; otherwise the frontend opens it. The
+		/// contact's group id is not needed to open its URL.
+		/// </summary>
+		public void OpenUrl(string url, bool openInFullBrowser, int cardId = -1, bool isSecured = false, string groupId = null)
+		{
+			if (Engine.Instance.GetModules<IUrlOpenHandler>().Any((IUrlOpenHandler handler) => handler.OpenUrlHandle(url, openInFullBrowser)))
+			{
+				return;
+			}
+			Frontend.OpenUrl(url, openInFullBrowser, cardId, isSecured);
+		}
+
+		/// <summary>
+		/// The first module that handles the triggered card stops the search.
+		/// </summary>
+		public async void OnOpenUrlCardTriggered(int cardId, string url = null)
+		{
+			foreach (IModule module in Engine.Instance.GetAllModules())
+			{
+				if (await module.HandleOpenUrlCardTriggered(cardId, url))
+				{
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The answer is sent to the server with the next sync. Agreeing also opens the app's page
+		/// in the market.
+		/// </summary>
+		public void OnAskToRateAppOnMarketMessageboxButtonPressed(Model.RateAppOnMarketAnswerType answer)
+		{
+			FeedbackModule.Instance.Model.RateAppOnMarketAnswer = (Feedback.Model.RateAppOnMarketAnswerType)Enum.Parse(typeof(Feedback.Model.RateAppOnMarketAnswerType), answer.ToString());
+			FeedbackModule.Instance.Save();
+			if (answer == Model.RateAppOnMarketAnswerType.Agree)
+			{
+				Frontend.OpenRateAppOnMarket(Engine.Instance.Partner.Model.ApplicationsMarketUrl);
+			}
+		}
+
+		/// <summary>
+		/// The rating is queued as a feedback record, which the next sync sends.
+		/// </summary>
+		public void OnClickedSubmitButtonOnFeedbackMessagebox(string comment, int rating, Model.FeedbackType type, int ccid, int orderId, int outletId)
+		{
+			FeedbackModule.Instance.Model.FeedbackRecords.Add(NewFeedbackRecord(rating, type, ccid, orderId, outletId, comment, null));
+			FeedbackModule.Instance.Save();
+			Engine.Instance.Sync();
+		}
+
+		/// <summary>
+		/// Later keeps the rating as the reminder that the main screen shows.
+		/// </summary>
+		public void OnClickedLateButtonOnFeedbackMessage(int rating, int ccid, Model.FeedbackType type, string text, int orderId, int outletId)
+		{
+			FeedbackModule.Instance.Model.FeedbackRemainder = NewFeedbackRecord(rating, type, ccid, orderId, outletId, null, text);
+			FeedbackModule.Instance.Save();
+		}
+
+		private static FeedbackRecord NewFeedbackRecord(int rating, Model.FeedbackType type, int ccid, int orderId, int outletId, string comment, string text)
+		{
+			return new FeedbackRecord
+			{
+				Rating = rating,
+				// None has no wire value, so it is sent as Default.
+				Type = (type == Model.FeedbackType.Kitchen) ? Feedback.Model.FeedbackType.Kitchen : ((type == Model.FeedbackType.Service) ? Feedback.Model.FeedbackType.Service : Feedback.Model.FeedbackType.Default),
+				ClientCouponId = ccid,
+				OrderId = orderId,
+				SalesOutletId = outletId,
+				Comment = comment,
+				Text = text
+			};
+		}
+
+		private static DocumentType ToDocumentType(EulaType type)
+		{
+			return (type == EulaType.PrivacyPolicy) ? DocumentType.PrivacyPolicy : DocumentType.TermsOfUse;
+		}
+
 		public bool CheckEulaWithAnswers(List<IField> fields, bool confirmed)
 		{
 			// When no privacy checkbox is shown, the policy counts as confirmed.
-			bool confirmed2 = !Engine.Instance.Partner.Legal.IsShouldShowPrivacyPolicyCheckBox() || confirmed;
-			bool flag = !Engine.Instance.Partner.Legal.CheckAcceptPrivacyPolicy(confirmed2);
+			bool confirmed2 = !LegalModule.Instance.IsShouldShowPrivacyPolicyCheckBox() || confirmed;
+			// The legal controller stores and sends the answer and shows the error when it is
+			// refused. Its result is the answer itself, so it is not awaited here.
+			_ = LegalModule.Instance.Controller.CheckAcceptPrivacyPolicy(confirmed2);
+			bool flag = !confirmed2;
 			// The non-short-circuit | always runs ShowIncorrectAnswers, so the fields are checked
 			// and scrolled even when the policy check already failed.
 			if (flag | Instance.ShowIncorrectAnswers(fields))

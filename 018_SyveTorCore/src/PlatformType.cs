@@ -21,6 +21,9 @@ namespace SyveTor.Core
         /// <summary>
         /// Google's Android platform
         /// </summary>
-        Android = 1
+        Android = 1,
+        WindowsPhone = 3,
+        WINDOWS = WindowsPhone,
+        Web = 4
     }
 }

@@ -7,6 +7,7 @@ using SyveTor.Core;
 using SyveTor.DigitalOrdering.Model;
 using SyveTor.DigitalOrdering.Model.Cart;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
+using SyveTor.Loyalty;
 using SyveTor.Messages;
 using SyveTor.Messages.ChooserMessages;
 using SyveTor.Texts;
@@ -479,9 +480,10 @@ namespace SyveTor.DigitalOrdering
         }
 
         /// <summary>
-        /// Asks whether to remove the line; on yes it leaves the cart and onRemoved runs.
+        /// Asks whether to remove the line; on yes it leaves the cart and onRemoved runs, on cancel
+        /// onCanceled.
         /// </summary>
-        public void RemoveCartItem(CartMenuItem item, System.Action onRemoved)
+        public void RemoveCartItem(CartMenuItem item, System.Action onRemoved, System.Action onCanceled = null)
         {
             var items = new List<BaseChooserMessageItem>
             {
@@ -490,9 +492,70 @@ namespace SyveTor.DigitalOrdering
                     CurrentOrder.Cart.RemoveCartEntity(item);
                     onRemoved?.Invoke();
                 }),
-                new BaseChooserMessageItem(I18N.CANCEL, null)
+                new BaseChooserMessageItem(I18N.CANCEL, onCanceled)
             };
             MessagesModule.Instance.CreateActionSheetMessage(DigitalOrderingTexts.DELETE_POSITION_FROM_CART(item), items);
+        }
+
+        /// <summary>
+        /// The cart's plus on a subscription gift: the next present of the same subscription card
+        /// not yet in the cart goes in; with none left the limit message shows.
+        /// </summary>
+        public async void TryAddSubscriptionItemToCart(CartMenuItem item)
+        {
+            var present = (item.MenuItem as GiftPosition)?.LinkedPresent;
+            var card = LoyaltyModule.Instance.SubscriptionCards.FirstOrDefault(subCard => subCard.Uuid == present?.PreviewText);
+            var giftPosition = card == null ? null : Module.GetGiftPositionBySubscriptionCard(card, countAddedToCart: true);
+            if (giftPosition == null)
+            {
+                ShowMaxCountErrorMessage(false);
+                return;
+            }
+
+            var cartItem = new CartMenuItem(giftPosition);
+            var result = await CurrentOrder.Cart.TryAdd(cartItem);
+            if (!result.IsSuccess)
+            {
+                if (!string.IsNullOrEmpty(result.ErrorMessage))
+                {
+                    ShowPopup(result.ErrorMessage);
+                }
+                return;
+            }
+
+            CurrentOrder.Cart.AddCartEntity(cartItem);
+            ShowDoCartScreen();
+        }
+
+        /// <summary>
+        /// A subscription gift's line left the cart: its present goes back to its subscription card.
+        /// </summary>
+        public void RestoreSubscriptionFromCartItem(CartMenuItem item)
+        {
+            if (item != null)
+            {
+                CurrentOrder.Cart.RestoreSubscriptionPresent(item);
+            }
+        }
+
+        /// <summary>
+        /// A subscription gift's merged cart line was deleted: every cart line of that gift leaves
+        /// the cart and gives its present back to the subscription card.
+        /// </summary>
+        public void RestoreAllSubscriptionsFromCartItem(CartMenuItem item)
+        {
+            if (!(item.MenuItem is GiftPosition position) || !position.IsSubscriptionItem)
+            {
+                return;
+            }
+
+            var lines = CurrentOrder.Cart.Entities.Where(entity => entity.MenuItem is GiftPosition gift && gift.IsSubscriptionItem
+                && entity.Label == item.Label && entity.ModifiersText == item.ModifiersText).ToList();
+            foreach (var line in lines)
+            {
+                CurrentOrder.Cart.RemoveCartEntity(line);
+            }
+            RestoreSubscriptionFromCartItem(item);
         }
     }
 }

@@ -88,6 +88,19 @@ namespace SyveTor.DigitalOrdering
         }
 
         /// <summary>
+        /// Asks the server for the current order's delivery fee and checkout window. The flag tells
+        /// whether the earliest time the server gives differs from the order's time. The two
+        /// arguments (a repeated precheck, the Android checkout timer) do not change the request.
+        /// </summary>
+        public async Task<(DeliveryFeeOrderingTimeResponse, bool)> DeliveryFeeOrderingTime(bool isRunAsFirstTime, bool isInitTimerAndroid)
+        {
+            var response = await new LpTask<DeliveryFeeOrderingTimeResponse>().ExecuteAsync(new DeliveryFeeOrderingTimeRequest(CurrentOrder));
+            var isOrderTimeChange = response.Ok && response.IsValidCheckoutPeriod
+                && CurrentOrder.OrderDate.Date + CurrentOrder.OrderTimeFrom != response.MinimalExecutionTime;
+            return (response, isOrderTimeChange);
+        }
+
+        /// <summary>
         /// Whether the device's clock runs in the outlets' time zone; gives the outlets' UTC offset.
         /// </summary>
         public bool IsClientAndOutletInSameTimezone(out TimeSpan outletOffset)

@@ -68,6 +68,11 @@ namespace SyveTor.DigitalOrdering
         
         public List<DODistrict> MultibrandDistricts { get; set; }
 
+        /// <summary>
+        /// Handed to the current order's cart after every load.
+        /// </summary>
+        public bool ArePositiveItemsFiltered { get; set; }
+
         public DigitalOrderingModule(ICacheController ordersCacheController) : this(new OrdersManager(ordersCacheController))
         {
         }

@@ -14,7 +14,7 @@ namespace SyveTor.Partner
     /// change to the stored shape should raise it.
     /// </summary>
     [Serializable]
-	public class PartnerModel : IModuleModel
+	public partial class PartnerModel : IModuleModel
 	{
         private int id;
         private string marketLink;

@@ -244,7 +244,7 @@ namespace SyveTor.PromoCode
 		{
 			// With no IProceedHandler module registered, the received code is silently dropped.
 			Engine.Instance.GetModule<IProceedHandler>()?
-				.ScheduleMainScreenInitialAction(new Core.Model.InitialActionModel(Core.Model.InitialActionType.PromoCodeReceived, 
+				.ScheduleMainScreenInitialAction(new Core.Model.InitialActionModel(Core.Model.InitialActionType.Promocode, 
 				    () => {
 							// The task is neither awaited nor observed, so its result and any
 							// exception from the check are not seen here.

@@ -19,7 +19,7 @@ namespace SyveTor.User
     /// <summary>
     /// Screens and sheets the user module asks the platform layer to show.
     /// </summary>
-    public interface IUserFrontend : IModuleFrontend
+    public partial interface IUserFrontend : IModuleFrontend
     {
         void ShowUserProfileScreen();
         void ShowLinkedAccountsScreen();

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 
 namespace SyveTor.User
 {
-    public class UserController : BaseModuleController<UserModule, UserModel, IUserFrontend>
+    public partial class UserController : BaseModuleController<UserModule, UserModel, IUserFrontend>
     {
         public UserController(IUserFrontend frontend) : base(frontend)
         {

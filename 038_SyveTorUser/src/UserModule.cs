@@ -28,7 +28,7 @@ using SyveTor.Texts;
 
 namespace SyveTor.User
 {
-    public class UserModule : ControllableModule<UserModule, UserModel, UserController, IUserFrontend>, IPartnerInfoHandler, ISyncHandler, ILinkableQuestions, ICardHandler
+    public partial class UserModule : ControllableModule<UserModule, UserModel, UserController, IUserFrontend>, IPartnerInfoHandler, ISyncHandler, ILinkableQuestions, ICardHandler
     {
         internal bool IsEnteredStartSurvey { get; set; }
         public bool IsEnteredStartBio { get; set; }

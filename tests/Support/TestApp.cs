@@ -9,6 +9,7 @@ using SyveTor.Core.Cache;
 using SyveTor.Core.Modules;
 using SyveTor.Core.Utils;
 using SyveTor.CoreImpl.Cache;
+using SyveTor.Images.Model;
 using SyveTor.Stubs.Server;
 
 namespace SyveTor.Tests.Support
@@ -38,6 +39,18 @@ namespace SyveTor.Tests.Support
         public override bool IsCellularDataEnabled => false;
     }
 
+    /// <summary>
+    /// The image sizes a 1080-pixel-wide screen asks for.
+    /// </summary>
+    internal sealed class TestImageSizes : IImageSizes
+    {
+        public ImageSize GetPreviewIconSize() => new ImageSize(180, 180);
+        public ImageSize GetCardImageSize() => new ImageSize(1080, 600);
+        public ImageSize GetDefaultPreviewCardSize() => new ImageSize(540, 300);
+        public ImageSize GetMenuCategoryImageSize() => new ImageSize(540, 300);
+        public ImageSize GetMenuItemPreviewImage() => new ImageSize(360, 360);
+    }
+
     internal sealed class TestCore : ISyveTorCore
     {
         private readonly string _serverUrl;
@@ -58,7 +71,13 @@ namespace SyveTor.Tests.Support
         public BuildMode GetBuildMode() => BuildMode.Debug;
         public void ExitApplication() => Exited = true;
         public bool Exited { get; private set; }
-        public ILpGoogleAnalyticsTracker GetLpGoogleAnalyticsTracker() => new DefaultGoogleAnalyticsTracker();
+        public ILpGoogleAnalyticsTracker GetLpGoogleAnalyticsTracker() => (ILpGoogleAnalyticsTracker)RecordingFrontend.Create(typeof(ILpGoogleAnalyticsTracker));
+        public void CheckGeofencePermission() { }
+        public void CheckDeviceAutoStartSettings() { }
+        public bool IsConnectedViaProxy() => false;
+        public bool IsInstalledOnSdCard() => false;
+        public void CreateAndShowFrontendMessage(SyveTor.Core.Messages.Message message) { }
+        public void SaveServerSettings(string serverUrl, int partnerId) { }
     }
 
     /// <summary>
@@ -118,10 +137,16 @@ namespace SyveTor.Tests.Support
                 .Where(type => typeof(IModule).IsAssignableFrom(type) && !type.IsAbstract && !type.IsGenericTypeDefinition);
             foreach (var type in moduleTypes)
             {
-                var constructor = type.GetConstructor(Type.EmptyTypes);
-                var module = constructor != null
-                    ? (IModule)constructor.Invoke(null)
-                    : (IModule)Activator.CreateInstance(type, (ICacheController)new JsonCacheController(Engine.Instance.CacheController.Directory));
+                // The platform parts a module is made with: a cache, else a recording stand-in.
+                var constructor = type.GetConstructors().OrderBy(c => c.GetParameters().Length).First();
+                var arguments = constructor.GetParameters()
+                    .Select(parameter => parameter.ParameterType == typeof(ICacheController)
+                        ? new JsonCacheController(Engine.Instance.CacheController.Directory)
+                        : parameter.ParameterType == typeof(IImageSizes)
+                            ? new TestImageSizes()
+                            : RecordingFrontend.Create(parameter.ParameterType))
+                    .ToArray();
+                var module = (IModule)constructor.Invoke(arguments);
                 SetController(module);
                 yield return module;
             }

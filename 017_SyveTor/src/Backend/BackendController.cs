@@ -450,7 +450,7 @@ namespace SyveTor.Backend
             }
         }
 
-        private static void SaveClientIdToPersistenceFieldsIfNeeded()
+        private void SaveClientIdToPersistenceFieldsIfNeeded()
         {
             // Whitespace or empty ids never overwrite a stored client id.
             if (!String.IsNullOrWhiteSpace(Engine.Credentials.ClientId))
@@ -633,7 +633,8 @@ namespace SyveTor.Backend
                 var whenShow = GetWhenShowActualState();
 
                 var hasBonusCard = LoyaltyModule.Instance.HasValidatedBonusCard;
-                if (UserModule.Instance.NeedToShowLoginScreen(hasBonusCard) &&
+                var isFirstLaunch = Module.PersistenceFields.LaunchCount <= 1;
+                if (UserModule.Instance.NeedToShowLoginScreen(isFirstLaunch, hasBonusCard) &&
                     PartnerModule.Instance.IsFakeAuthorizationEnabled &&
                     !Module.PersistenceFields.AuthorizationWasDone)
                 {
@@ -646,7 +647,7 @@ namespace SyveTor.Backend
 
                 // Either trigger is enough: the launch-state rule or the bonus-card rule.
                 if (UserModule.Instance.NeedToShowStartBioScreen(whenShow) ||
-                    UserModule.Instance.NeedToShowStartBioScreen(hasBonusCard))
+                    UserModule.Instance.NeedToShowStartBioScreen(isFirstLaunch, hasBonusCard))
                 {
                     // When email is the only required answer, the email screen replaces the bio
                     // survey. If email is already answered, no screen is shown.
@@ -664,7 +665,7 @@ namespace SyveTor.Backend
                     else
                     {
                         LpLogger.LOG_I("StartApp(): NeedToShowStartBioScreen = true... showing it");
-                        UserModule.Instance.Controller.ShowStartBioScreen(isFakeAuthorization: true);
+                        UserModule.Instance.Controller.ShowStartBioScreen(firstStart: true);
                     }
 
                     return true;
@@ -1004,10 +1005,10 @@ namespace SyveTor.Backend
                 return;
             }
 
-            // An OnlyLink section does not open a section screen; it acts as a click on its first
-            // card. With no cards it falls back to the section screen.
+            // A big-slideshow section does not open a section screen; it acts as a click on its
+            // first card. With no cards it falls back to the section screen.
             if (section is ParentSection parentSection && parentSection.ParentSectionCustomization != null &&
-                parentSection.ParentSectionCustomization.SectionStyle == Content.Model.Customization.ParentSectionCustomization.SectionStyles.OnlyLink)
+                parentSection.ParentSectionCustomization.SectionStyle == Content.Model.Customization.ParentSectionCustomization.SectionStyles.BigSlideshow)
             {
                 var firstElement = section.GetCards().FirstOrDefault();
                 if (firstElement != null)
@@ -1050,7 +1051,7 @@ namespace SyveTor.Backend
                 }
                 else
                 {
-                    UserModule.Instance.Controller.ShowStartBioScreen(isFakeAuthorization: true);
+                    UserModule.Instance.Controller.ShowStartBioScreen(firstStart: true);
                 }
             }
         }
@@ -1063,7 +1064,7 @@ namespace SyveTor.Backend
             }
             else
             {
-                UserModule.Instance.Controller.ShowStartBioScreen(isFakeAuthorization: false);
+                UserModule.Instance.Controller.ShowStartBioScreen(firstStart: false);
             }
         }
 
@@ -1147,14 +1148,14 @@ namespace SyveTor.Backend
 
             // VK gives birthdays as d.M.yyyy. They are converted to the server format first, and
             // unparsable values become null.
-            if (type == LpAuthorizationType.Vk)
+            if (type == LpAuthorizationType.Belmemex)
             {
                 birthday = FixBirthDayFormat(birthday);
             }
 
             // Email, VK and Apple sign-in supply profile data directly. Other types fetch it from
             // the network using the token.
-            if (type == LpAuthorizationType.Email || type == LpAuthorizationType.Vk || type == LpAuthorizationType.Apple)
+            if (type == LpAuthorizationType.Email || type == LpAuthorizationType.Belmemex || type == LpAuthorizationType.AppleSignIn)
             {
                 FillSocialInfoToQuestionary(login, name, surName, email, birthday, type);
             }
@@ -1181,7 +1182,7 @@ namespace SyveTor.Backend
             if (!UserModule.Instance.IsAllRequiredQuestionsAnswered())
             {
                 LpLogger.LOG_I("OnSignIn: (SocialNetworks) Not all required questions answered, starting Bio Screen");
-                UserModule.Instance.Controller.ShowStartBioScreen(isFakeAuthorization: false);
+                UserModule.Instance.Controller.ShowStartBioScreen(firstStart: false);
             }
             else
             {
@@ -1225,7 +1226,7 @@ namespace SyveTor.Backend
                         var fb = HttpUtility.UrlEncode("id,first_name,last_name,birthday,email");
                         url = "https://graph.facebook.com/me?fields=" + fb + "&access_token=" + token;
                         break;
-                    case LpAuthorizationType.Vk:
+                    case LpAuthorizationType.Belmemex:
                         url = "https://api.vk.com/method/users.get?fields=bdate&access_token=" + token;
                         break;
                 }
@@ -1267,7 +1268,7 @@ namespace SyveTor.Backend
                         }
 
                         break;
-                    case LpAuthorizationType.Vk:
+                    case LpAuthorizationType.Belmemex:
                         try
                         {
                             // The VK reply holds the user in the first element of the "response"
@@ -1357,15 +1358,15 @@ namespace SyveTor.Backend
             // A first launch takes precedence over a newly validated bonus card.
             if (Module.PersistenceFields.LaunchCount <= 1)
             {
-                return WhenShow.OnFirstLaunch;
+                return WhenShow.FirstLaunch;
             }
 
             if (LoyaltyModule.Instance.HasValidatedBonusCard)
             {
-                return WhenShow.OnNewBonusCardValidation;
+                return WhenShow.AfterValidation;
             }
 
-            return WhenShow.None;
+            return WhenShow.Default;
         }
 
         [MainThread]

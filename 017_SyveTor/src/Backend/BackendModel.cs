@@ -13,9 +13,9 @@ namespace SyveTor.Backend
     public class BackendModel : IModuleModel
     {
         /// <summary>
-        /// Stays null until SetSelectedAuthorizationType is called on the module.
+        /// Stays Nothing until SetSelectedAuthorizationType is called on the module.
         /// </summary>
-        public LpAuthorizationType SelectedAuthorizationType = null;
+        public LpAuthorizationType SelectedAuthorizationType = LpAuthorizationType.Nothing;
 
         /// <summary>
         /// Fixed at 9 for this model shape.

@@ -333,16 +333,16 @@ namespace SyveTor.Backend
                 var cardImages = section.GetCards().Where(c => c.PreviewImage != null).Select(c => c.PreviewImage);
                 switch (section.ParentSectionCustomization.SectionStyle)
                 {
-                    case ParentSectionCustomization.SectionStyles.MainCardsListedBottom:
-                    case ParentSectionCustomization.SectionStyles.MainCardsListedTop:
+                    case ParentSectionCustomization.SectionStyles.ImageOnly:
+                    case ParentSectionCustomization.SectionStyles.BigSlideshow:
                         if (section.ParentSectionCustomization.Images.Count > 0)
                             result.AddRange(section.ParentSectionCustomization.Images.Take(1));
                         break;
-                    case ParentSectionCustomization.SectionStyles.BigCardOnly:
+                    case ParentSectionCustomization.SectionStyles.SmallSlideshow:
                         result.AddRange(cardImages.Take(1));
                         break;
-                    case ParentSectionCustomization.SectionStyles.GenericCardGrid:
-                    case ParentSectionCustomization.SectionStyles.GenericCardList:
+                    case ParentSectionCustomization.SectionStyles.Default:
+                    case ParentSectionCustomization.SectionStyles.Slider:
                         result.AddRange(cardImages.Take(2));
                         break;
                 }
@@ -356,7 +356,7 @@ namespace SyveTor.Backend
             }
             // Failed images are filtered at enumeration time, so the state is read when the caller
             // iterates, not when this method returns.
-            return result.Where(i => i.State != LpImageState.Failed);
+            return result.Where(i => i.State != Images.Model.LpImageState.Error);
         }
 
         public List<IMainScreenElement> GetSectionCards(Section section)
@@ -607,7 +607,7 @@ namespace SyveTor.Backend
                     Controller.CreateOkMessage(I18N.OFFER_IS_UNAVAILABLE, null);
                 }
             };
-            ScheduleMainScreenInitialAction(new InitialActionModel(InitialActionType.OpenCouponInitialAction, action));
+            ScheduleMainScreenInitialAction(new InitialActionModel(InitialActionType.OpenCoupon, action));
         }
     }
 }

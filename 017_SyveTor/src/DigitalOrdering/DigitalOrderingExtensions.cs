@@ -220,7 +220,7 @@ namespace SyveTor.DigitalOrdering
             if (string.IsNullOrWhiteSpace(paidOrder.PosId))
                 return I18N.ORDER_NUMBER_WILL_BE_ADDED_IN_A_MINUTE;
 
-            // Non-approvable orders show a time line chosen by order type; table orders without a
+            // Non-approvable orders show a time line chosen by order type; eat-in orders without a
             // table number fall back to the pickup header.
             if (!paidOrder.IsApprovable())
             {
@@ -230,7 +230,7 @@ namespace SyveTor.DigitalOrdering
                 var formattedTimeValue = paidOrder.GetFormattedTimeValue();
                 switch (paidOrder.Type)
                 {
-                    case DoProcessType.Table:
+                    case DoProcessType.EatIn:
                         if (!paidOrder.TableNumber.IsNullOrEmpty())
                             return DigitalOrderingTexts.TableTimeHeader(paidOrder.TableNumber) + " " + formattedTimeValue;
                         return I18N.PICKUP_TIME_HEADER + " " + formattedTimeValue;

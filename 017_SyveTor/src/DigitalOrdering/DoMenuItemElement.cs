@@ -21,7 +21,7 @@ namespace SyveTor.DigitalOrdering
         {
             get
             {
-                if (Engine.Instance.Platform.PlatformNumber == PlatformType.IOs)
+                if (Engine.Instance.Platform.PlatformNumber == PlatformType.iOS)
                 {
                     return MainScreenElementType.DoMenuPosition;
                 }

@@ -82,11 +82,11 @@ namespace SyveTor.Core.Analytics
 			// half-updated.
 			lock (Locker)
 			{
-				if (Engine.Instance.User != null)
+				if (Engine.Instance.Credentials != null)
 				{
 					// The session takes the user id current at each add, so an id set after
 					// registration is picked up.
-					PublicId = Engine.Instance.User.Id;
+					PublicId = Engine.Instance.Credentials.PublicId;
 				}
 				
 				AnalyticsEntries.Add (entry);

@@ -2,6 +2,8 @@ using SyveTor.Core.Model;
 using SyveTor.Core.Web;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using SyveTor.Core.Logger;
 using System.Net;
 using System.Net.Http;
 using System.Runtime.InteropServices;
@@ -142,12 +144,20 @@ namespace SyveTor.Core.Analytics
             return id;
         }
 
+        /// <summary>
+        /// An event no tracker has a method for goes to the log.
+        /// </summary>
+        public static void TrackEvent(string name, IDictionary<string, string> properties)
+        {
+            LpLogger.LOG_D($"[{name}] " + string.Join(", ", properties.Select(pair => pair.Key + "=" + pair.Value)));
+        }
+
         public static void AppFirstLaunch()
         {
             Instance?.AppFirstLaunch();
         }
 
-        public static void TrackApplyPromocode(string promocode, string orderSource)
+        public static void TrackApplyPromocode(string promocode, string orderSource = null)
         {
             Instance?.TrackApplyPromocode(promocode, orderSource);
         }

@@ -1,5 +1,7 @@
 using SyveTor.Core.Logger;
 using System;
+using System.IO;
+using System.Linq;
 
 namespace SyveTor.Core.Cache
 {
@@ -36,10 +38,11 @@ namespace SyveTor.Core.Cache
             {
                 lock (LockObject)
                 {
-                    // Removes files of other versions of this type; the condition receives full
-                    // paths from the cache controller.
-                    Engine.Instance.CacheController.DeleteWithCondition(s => s.StartsWith(FileName) && !s.Contains(FileName + CacheVersion));
-                    return Engine.Instance.CacheController.Load<T>(FileName + CacheVersion);
+                    // Removes files of other versions of this type; the condition is checked on
+                    // the file names in the cache directory.
+                    foreach (var file in Engine.Instance.CacheController.GetFiles("").Select(Path.GetFileName).Where(s => s.StartsWith(FileName) && !s.Contains(FileName + CacheVersion)))
+                        Engine.Instance.CacheController.Delete(file);
+                    return Engine.Instance.CacheController.LoadAsync<T>(FileName + CacheVersion).GetAwaiter().GetResult();
                 }
             }
             catch (Exception e)
@@ -65,7 +68,7 @@ namespace SyveTor.Core.Cache
                 try
                 {
                     // The cast fails unless T is the runtime type of this object or a base of it.
-                    Engine.Instance.CacheController.Save(FileName + CacheVersion, ConvertEx<T>(this));
+                    Engine.Instance.CacheController.SaveAsync(FileName + CacheVersion, ConvertEx<T>(this)).GetAwaiter().GetResult();
                 }
                 catch (Exception e)
                 {

@@ -2,6 +2,7 @@ using System;
 using SyveTor.Core.Model;
 using SyveTor.Core.Texts;
 using SyveTor.Core.Utils;
+using SyveTor.Hints;
 using SyveTor.Hints.Model;
 
 namespace SyveTor.Core.Messages
@@ -34,8 +35,8 @@ namespace SyveTor.Core.Messages
                 {
                     if (Hint.Type == HintType.MainScreenFirstPresent)
                     {
-                        Engine.Instance.User.HintMainScreenFirstPresentTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
-                        Engine.Instance.User.Save();
+                        HintsModule.Instance.Model.HintMainScreenFirstPresentTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
+                        HintsModule.Instance.Save();
                     }
                 }
             });
@@ -66,7 +67,7 @@ namespace SyveTor.Core.Messages
             switch (type)
             {
                 case HintType.MainScreenBonusCard:
-                    Engine.Instance.User.HintBonusCardOnMainScreenShownTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
+                    HintsModule.Instance.Model.HintBonusCardOnMainScreenShownTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
                     WasBonusCardOnMainScreenShown = true;
                     break;
                 case HintType.MainScreenFirstPresent:
@@ -76,14 +77,14 @@ namespace SyveTor.Core.Messages
                     WasPointsHintOnPresentScreenShown = true;
                     break;
                 case HintType.PresentScreenHowToGetPresent:
-                    Engine.Instance.User.HintGetPresentComixShownTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
+                    HintsModule.Instance.Model.HintGetPresentComixShownTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
                     break;
                 case HintType.SumScreenHowToUseBonusCard:
-                    Engine.Instance.User.HintUseBonusCardComixShownTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
+                    HintsModule.Instance.Model.HintUseBonusCardComixShownTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
                     break;
             }
-            // Both user and content are saved after every hint, even types that changed neither.
-            Engine.Instance.User.Save();
+            // Both hints and content are saved after every hint, even types that changed neither.
+            HintsModule.Instance.Save();
             Engine.Instance.Content.Save();
         }
 

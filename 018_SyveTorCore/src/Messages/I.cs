@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SyveTor.Backend;
+using SyveTor.Core.Utils;
+using SyveTor.Feedback;
 
 namespace SyveTor.Core.Messages
 {
@@ -26,14 +29,14 @@ namespace SyveTor.Core.Messages
 				if (logs == null)
 					needSend = false;
 				else if (Engine.Instance.Core.GetBuildMode() != BuildMode.Debug)
-					needSend = logs.Any(log => log.LogLevel == Logger.LogLevel.Error);
+					needSend = logs.Any(log => log.Level == Logger.LogLevel.Error);
 				else
 					needSend = true;
 
 				var okText = Texts.I18N.TRY_AGAIN;
 				Action okButtonCallback = () =>
 				{
-					Engine.Instance.Restart();
+					BackendModule.Instance.Restart();
 				};
 				if (needSend == false)
 					Add(Message.CreateTwoButtonsMessage(Texts.I18N.FAILED_FIRST_LAUNCH_TRY_AGAIN1, okText, Texts.I18N.EXIT, okButtonCallback, Engine.Instance.Core.ExitApplication));
@@ -47,7 +50,7 @@ namespace SyveTor.Core.Messages
 						if (Engine.Instance.Core.GetBuildMode() == BuildMode.Debug)
 							LpBackend.Instance.Frontend.ShowDebugScreen();
 						else
-							Utils.EmailHelper.SendErrorLogsViaEmail();
+							Logger.LpLogger.Instance.SendErrorLogsViaEmail(Texts.I18N.SEND_ERROR_LOGS_MESSAGE);
 					});
 					Add(message);
 				}
@@ -86,7 +89,7 @@ namespace SyveTor.Core.Messages
 			// card install, otherwise the Wi-Fi hint.
 			if (Engine.Instance.Core.IsConnectedViaProxy())
 				CreateFirstLaunchNoInternetMessage(text + "\n" + Texts.I18N.FIRST_LAUNCH_NO_INTERNET_PROXY);
-			else if (Engine.Instance.Core.IsConnectedViaWiFi())
+			else if (Engine.Instance.Platform.IsWiFiEnabled)
 				CreateFirstLaunchNoInternetMessage(text + "\n" + Texts.I18N.TRY_USE_MOBILE_CONNECTION);
 			else if (Engine.Instance.Core.IsInstalledOnSdCard())
 				CreateFirstLaunchNoInternetMessage(text + "\n" + Texts.I18N.TRY_MOVE_TO_INTERNAL_MEMORY);
@@ -96,7 +99,7 @@ namespace SyveTor.Core.Messages
 
 		public static void CreateFirstLaunchNoInternetMessage(string text)
 		{
-			Add(Message.CreateTwoButtonsMessage(text, Texts.I18N.SETTINGS, Texts.I18N.TRY_AGAIN, () => LpBackend.Instance.Frontend.OpenCheckConnectionSettings(), () => Engine.Instance.Restart()));
+			Add(Message.CreateTwoButtonsMessage(text, Texts.I18N.SETTINGS, Texts.I18N.TRY_AGAIN, () => LpBackend.Instance.Frontend.OpenCheckConnectionSettings(), () => BackendModule.Instance.Restart()));
 		}
 
 		public static void CreateNoInternetMessage()
@@ -114,16 +117,16 @@ namespace SyveTor.Core.Messages
 		public static void CreateServiceUnavailableFirstLaunchMessage()
 		{
 			if (Engine.Instance.Core.GetBuildMode() == BuildMode.Debug)
-				Add(Message.CreateTwoButtonsMessage(Texts.I18N.FAILED_FIRST_LAUNCH_SERVICE_UNVAILABLE, Texts.I18N.TRY_AGAIN, "DEBUG", Engine.Instance.Restart, LpBackend.Instance.Frontend.ShowDebugScreen));
+				Add(Message.CreateTwoButtonsMessage(Texts.I18N.FAILED_FIRST_LAUNCH_SERVICE_UNVAILABLE, Texts.I18N.TRY_AGAIN, "DEBUG", BackendModule.Instance.Restart, LpBackend.Instance.Frontend.ShowDebugScreen));
 			else
-				Add(Message.CreateTwoButtonsMessage(Texts.I18N.FAILED_FIRST_LAUNCH_SERVICE_UNVAILABLE, Texts.I18N.TRY_AGAIN, Texts.I18N.EXIT, Engine.Instance.Restart, Engine.Instance.Core.ExitApplication));
+				Add(Message.CreateTwoButtonsMessage(Texts.I18N.FAILED_FIRST_LAUNCH_SERVICE_UNVAILABLE, Texts.I18N.TRY_AGAIN, Texts.I18N.EXIT, BackendModule.Instance.Restart, Engine.Instance.Core.ExitApplication));
 		}
 
 		public static void CreateServiceUnavaliableNotFirstLaunchMessage()
 		{
 			// With this partner feature active the dialog is never shown, and the shown flag stays
 			// unset.
-			if (Engine.Instance.Partner.IsFeatureActive("hide_points_everywhere"))
+			if (Engine.Instance.IsFeatureActive("hide_points_everywhere"))
 				return;
 
 			if (Engine.Instance.MessageCenter.WasServiceUnavaliableNotFirstLaunchMessageShown)
@@ -134,8 +137,8 @@ namespace SyveTor.Core.Messages
 
 		public static void CreateCafeWiFiInternetAtFirstLaunchMessage()
 		{
-			string networkTestUrl = "http://vendor.example/internetTest?partnerId=" + Engine.Instance.Partner.Id;
-			Add(Message.CreateTwoButtonsMessage(Texts.I18N.CHECK_CAFE_INTERNET_ACCESS, Texts.I18N.CONTINUE, Texts.I18N.TRY_AGAIN, () => LpBackend.Instance.Frontend.OpenUrl(networkTestUrl, true), Engine.Instance.Restart));
+			string networkTestUrl = "http://vendor.example/internetTest?partnerId=" + Engine.Instance.Configuration.PartnerId;
+			Add(Message.CreateTwoButtonsMessage(Texts.I18N.CHECK_CAFE_INTERNET_ACCESS, Texts.I18N.CONTINUE, Texts.I18N.TRY_AGAIN, () => LpBackend.Instance.Frontend.OpenUrl(networkTestUrl, true), BackendModule.Instance.Restart));
 		}
 
 		public static void CreateCafeWiFiInternetNotAtFirstLaunchMessage()
@@ -145,13 +148,13 @@ namespace SyveTor.Core.Messages
 			if (Engine.Instance.MessageCenter.WasBeelineNotFirstLaunchMessageShown)
 				return;
 			Engine.Instance.MessageCenter.WasBeelineNotFirstLaunchMessageShown = true;
-			string networkTestUrl = "http://vendor.example/internetTest?partnerId=" + Engine.Instance.Partner.Id;
+			string networkTestUrl = "http://vendor.example/internetTest?partnerId=" + Engine.Instance.Configuration.PartnerId;
 			Add(Message.CreateTwoButtonsMessage(Texts.I18N.CHECK_CAFE_INTERNET_ACCESS, Texts.I18N.CONTINUE, Texts.I18N.CANCEL, () => LpBackend.Instance.Frontend.OpenUrl(networkTestUrl, true)));
 		}
 
 		public static void CreateCheckConnectionSettingsAtFirstLaunchMessage()
 		{
-			Add(Message.CreateTwoButtonsMessage(Texts.I18N.CHECK_WIFI_CONNECTION, Texts.I18N.SETTINGS, Texts.I18N.TRY_AGAIN, () => LpBackend.Instance.Frontend.OpenCheckConnectionSettings(), () => Engine.Instance.Restart()));
+			Add(Message.CreateTwoButtonsMessage(Texts.I18N.CHECK_WIFI_CONNECTION, Texts.I18N.SETTINGS, Texts.I18N.TRY_AGAIN, () => LpBackend.Instance.Frontend.OpenCheckConnectionSettings(), () => BackendModule.Instance.Restart()));
 		}
 
 		public static void CreateCheckConnectionSettingsNotAtFirstLaunchMessage()
@@ -166,10 +169,9 @@ namespace SyveTor.Core.Messages
 		public static void CreateLeaveFeedbackAfterBonusCardValidationMessage(string text, bool needToShowOutlet, bool fullView = false)
 		{
 			// The coupon and order ids are -1 here, but both buttons report 0 for them.
-			var message = new Messages.LeaveFeedbackMessage(Model.FeedbackType.Default, -1, -1, Engine.Instance.User.LastOutletId, fullView, text, 0, needToShowOutlet);
+			var message = new Messages.LeaveFeedbackMessage(Model.FeedbackType.Default, -1, -1, FeedbackModule.Instance.LastOutletId, fullView, text, 0, needToShowOutlet);
 			message.SetPositiveButton(Texts.I18N.RATE, () =>
 			{
-				Engine.Instance.User.NeedToAskFeedbackAfterBonuscardValidation = false;
 				// Each button reads the answers from the frontend dialog, so these handlers need
 				// the frontend message to exist and implement IMessageWithStarsAndTextField.
 				var messageComment = (message.GetFrontendMessage() as IMessageWithStarsAndTextField).GetTextFieldAnswer();
@@ -180,13 +182,11 @@ namespace SyveTor.Core.Messages
 			});
 			message.SetNegativeButton(Texts.I18N.NOT_NOW, () =>
 			{
-				Engine.Instance.User.NeedToAskFeedbackAfterBonuscardValidation = false;
 				Engine.Instance.Content.Save();
 				var rating = (message.GetFrontendMessage() as IMessageWithStarsAndTextField).GetRatingNumber();
-				// In full view the Not Now tap is not reported to the backend, but the ask-again
-				// flag is still cleared.
+				// In full view the Not Now tap is not reported to the backend.
 				if (fullView == false)
-					LpBackend.Instance.OnClickedLateButtonOnFeedbackMessage(rating, 0, Model.FeedbackType.Default, text, 0, Engine.Instance.User.LastOutletId);
+					LpBackend.Instance.OnClickedLateButtonOnFeedbackMessage(rating, 0, Model.FeedbackType.Default, text, 0, FeedbackModule.Instance.LastOutletId);
 			});
 			Add(message);
 		}
@@ -252,7 +252,7 @@ namespace SyveTor.Core.Messages
 				}
 				// The cache is hard-cleared only for results that reach the switch, after the
 				// dialog is queued.
-				Engine.Instance.HardClearCache(false);
+				Engine.Instance.DeleteAll();
 			}
 		}
 
@@ -260,17 +260,17 @@ namespace SyveTor.Core.Messages
 		{
 			// A null errorMessage falls back to the generic text; an empty string is shown as it
 			// is.
-			Add(Message.CreateTwoButtonsMessage(errorMessage ?? Texts.I18N.INTERNAL_SERVER_ERROR_TEXT, Texts.I18N.TRY_AGAIN, Texts.I18N.EXIT, () => Engine.Instance.Restart(), () => Engine.Instance.Core.ExitApplication()));
+			Add(Message.CreateTwoButtonsMessage(errorMessage ?? Texts.I18N.INTERNAL_SERVER_ERROR_TEXT, Texts.I18N.TRY_AGAIN, Texts.I18N.EXIT, () => BackendModule.Instance.Restart(), () => Engine.Instance.Core.ExitApplication()));
 		}
 
 		public static void CreateBadRequestMessage(string errorMessage = null)
 		{
-			Add(Message.CreateTwoButtonsMessage(errorMessage ?? Texts.I18N.BAD_REQUEST_ERROR_TEXT, Texts.I18N.TRY_AGAIN, Texts.I18N.EXIT, () => Engine.Instance.Restart(), () => Engine.Instance.Core.ExitApplication()));
+			Add(Message.CreateTwoButtonsMessage(errorMessage ?? Texts.I18N.BAD_REQUEST_ERROR_TEXT, Texts.I18N.TRY_AGAIN, Texts.I18N.EXIT, () => BackendModule.Instance.Restart(), () => Engine.Instance.Core.ExitApplication()));
 		}
 
 		public static void CreatePleaseRestartAppMessage()
 		{
-			Add(Message.CreateTwoButtonsMessage(Texts.I18N.PLEASE_RESTART_APP, Texts.I18N.OK, Texts.I18N.EXIT, () => Engine.Instance.Restart(), () => Engine.Instance.Core.ExitApplication()));
+			Add(Message.CreateTwoButtonsMessage(Texts.I18N.PLEASE_RESTART_APP, Texts.I18N.OK, Texts.I18N.EXIT, () => BackendModule.Instance.Restart(), () => Engine.Instance.Core.ExitApplication()));
 		}
 
 		public static void CreateHardClearMessageWithRestart()
@@ -280,12 +280,12 @@ namespace SyveTor.Core.Messages
 				// The engine is stopped before the cache is cleared, and this holds on both
 				// buttons, so clearing never runs while the engine is still active.
 				Engine.Instance.Stop();
-				Engine.Instance.HardClearCache(false);
-				Engine.Instance.Restart();
+				Engine.Instance.DeleteAll();
+				BackendModule.Instance.Restart();
 			}, () =>
 			{
 				Engine.Instance.Stop();
-				Engine.Instance.HardClearCache(false);
+				Engine.Instance.DeleteAll();
 				Engine.Instance.Core.ExitApplication();
 			}));
 		}
@@ -467,7 +467,7 @@ namespace SyveTor.Core.Messages
 				buttonText = Texts.I18N.GO;
 			ButtonText = buttonText;
 			SetPositiveButton(buttonText, () => LpBackend.Instance.OpenUrl(url, true));
-			SetNegativeButton(Texts.I18N.CANCEL);
+			SetNegativeButton(Texts.I18N.CANCEL, null);
 		}
 	}
 
@@ -480,7 +480,7 @@ namespace SyveTor.Core.Messages
 		{
 			Phone = phone;
 			SetPositiveButton(Texts.I18N.CALL, () => LpBackend.Instance.Frontend.MakeCall(phone));
-			SetNegativeButton(Texts.I18N.CANCEL);
+			SetNegativeButton(Texts.I18N.CANCEL, null);
 		}
 	}
 
@@ -503,7 +503,7 @@ namespace SyveTor.Core.Messages
 				else
 					card.OnClicked();
 			});
-			SetNegativeButton(Texts.I18N.CLOSE);
+			SetNegativeButton(Texts.I18N.CLOSE, null);
 		}
 
 		public override IMessage InitFrontendMessage()
@@ -532,9 +532,8 @@ namespace SyveTor.Core.Messages
 			NeedToShowOutletsButtonFeedback = needToShowOutletsButtonFeedback;
 			SetPositiveButton(Texts.I18N.DONE, () =>
 			{
-				// Both buttons clear the ask-after-validation flag and save, so the prompt is not
-				// shown again whichever button is tapped.
-				Engine.Instance.User.NeedToAskFeedbackAfterBonuscardValidation = false;
+				// Both buttons save content, whichever button is tapped; the answer itself goes to
+				// the feedback module.
 				var messageComment = (GetFrontendMessage() as IMessageWithStarsAndTextField).GetTextFieldAnswer();
 				var rating = (GetFrontendMessage() as IMessageWithStarsAndTextField).GetRatingNumber();
 				var outletId = (GetFrontendMessage() as IMessageWithStarsAndTextField).GetSelectedOutletId();
@@ -544,7 +543,6 @@ namespace SyveTor.Core.Messages
 			});
 			SetNegativeButton(Texts.I18N.LATER, () =>
 			{
-				Engine.Instance.User.NeedToAskFeedbackAfterBonuscardValidation = false;
 				Engine.Instance.Content.Save();
 				var rating = (GetFrontendMessage() as IMessageWithStarsAndTextField).GetRatingNumber();
 				// Later reports the outlet passed to the constructor, while Done reports the

@@ -136,25 +136,8 @@ namespace SyveTor.Core.Messages
                 // entries already marked shown.
                 Messages.RemoveAll(obj => (obj.Id == message.Id) || obj.WasShown);
 
-                // Server messages are also removed from saved content once seen, so they are not
-                // shown again on the next launch.
-                if (message is ServerMessage)
-                {
-                    var serverMessage =
-                        Engine.Instance.Content.Messages.FirstOrDefault(
-                            x => x.Id == message.Id);
-                    if (serverMessage == null)
-                    {
-                        // Returning here skips ShowNextMessage, so a server message missing from
-                        // content leaves the rest of the queue unshown until something else
-                        // triggers a pass.
-                        return;
-                    }
-
-                    Engine.Instance.Content.Messages.Remove(serverMessage);
-                    Engine.Instance.Content.Save();
-                }
-
+                // Server messages of this queue are not kept in saved content (the messages
+                // module keeps its own), so a seen one only leaves the queue.
                 ShowNextMessage();
             }
         }

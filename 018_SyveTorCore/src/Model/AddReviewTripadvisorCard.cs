@@ -1,5 +1,6 @@
 using System;
 using SyveTor.Core.Network;
+using SyveTor.Core.Tasks;
 using SyveTor.Core.UI;
 using SyveTor.Core.Utils;
 

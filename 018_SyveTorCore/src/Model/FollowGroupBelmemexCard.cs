@@ -1,6 +1,7 @@
 using System;
 using SyveTor.Core.Messages;
 using SyveTor.Core.Network;
+using SyveTor.Core.Tasks;
 using SyveTor.Core.Texts;
 using SyveTor.Core.UI;
 
@@ -39,7 +40,7 @@ namespace SyveTor.Core.Model
 		public override void OnClicked()
 		{
 			// With no connection, the user gets an OK message and no screen opens.
-			if (Engine.Instance.NetworkState == NetworkState.NoInternetConnection)
+			if (!Engine.Instance.ConnectivityService.CanConnect())
 			{
 				MessagesConstructor.CreateOkMessage(I18N.INET_REQUIRED_TO_CONTINUE, null);
 				return;

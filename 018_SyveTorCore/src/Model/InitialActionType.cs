@@ -7,6 +7,7 @@ namespace SyveTor.Core.Model
     {
         MakeOrder,
         Promocode,
-        OpenCoupon
+        OpenCoupon,
+        OpenEvents
     }
 }

@@ -56,7 +56,18 @@ namespace SyveTor.Core.Sync
         TimeOutOnly = 1L << 35,
         OrdersOnly = 1L << 36,
         Manual = 1L << 37,
-        MandatoryFormManualAndSettings = 1L << 38
+        MandatoryFormManualAndSettings = 1L << 38,
+        CURRENT_ORDER_PROPERTY_UPDATE = 1L << 39,
+        CURRENT_ORDER_PREPARE = 1L << 40,
+        QUICK = 1L << 41,
+        PageFlow = 1L << 42,
+        CookingScheme = 1L << 43,
+        AppModel = 1L << 44,
+        HomeConfig = 1L << 45,
+        Igrotech = 1L << 46,
+        Iiko = 1L << 47,
+        Friends = 1L << 48,
+        FULL = 1L << 49
     }
 
     /// <summary>

@@ -468,7 +468,7 @@ namespace SyveTor.Core.Texts
         {
             if (string.IsNullOrEmpty(amount))
                 return "";
-            return Formatter.FormatAmount(amount);
+            return global::SyveTor.Partner.Utils.Formatter.FormatAmount(amount);
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace SyveTor.Core.Texts
         /// </summary>
         public static string FormattedDistance(double distance)
         {
-            if (Engine.Instance.Core.IsMetric())
+            if (Engine.Instance.Platform.IsMetric)
             {
                 // Two decimal places in the current culture's number format. For example, 3.456
                 // becomes "3.46" followed by the KILOMETERS text.
@@ -570,9 +570,9 @@ namespace SyveTor.Core.Texts
             {
                 // Without partner legal data there is no address to insert, so an empty string is
                 // returned instead of a template with an unfilled placeholder.
-                if (Engine.Instance.Partner.Legal != null)
+                if (global::SyveTor.Legal.LegalModule.Instance != null)
                 {
-                    return String.Format(I18N.APP_EULA_HTML, Engine.Instance.Partner.Legal.TermsOfUseUrl);
+                    return String.Format(I18N.APP_EULA_HTML, global::SyveTor.Legal.LegalModule.Instance.TermsOfUseUrl);
                 }
 
                 return "";

@@ -85,6 +85,9 @@ namespace SyveTor.Core.UI
         Eula,
         Menu,
         MenuCategory,
-        Feedback
+        Feedback,
+        MainAndDetailScreen,
+        MOBILE,
+        NONE
     }
 }

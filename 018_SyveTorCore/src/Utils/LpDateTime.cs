@@ -74,7 +74,7 @@ namespace SyveTor.Core.Utils
         /// </summary>
         public static DayOfWeek ParseServerDay(string day)
         {
-            return Enum.GetValues(typeof(DayOfWeek)).Cast<DayOfWeek>()
+            return Enum.GetValues<DayOfWeek>()
                        .First(value => value.ToString().StartsWith(day.Trim(), StringComparison.OrdinalIgnoreCase));
         }
 

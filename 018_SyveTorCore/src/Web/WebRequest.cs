@@ -24,7 +24,11 @@ namespace SyveTor.Core.Web
         /// </summary>
         public List<WebParameter> Parameters { get; } = new List<WebParameter>();
 
-        public string UserAgent => _userAgent;
+        public string UserAgent
+        {
+            get => _userAgent;
+            set => _userAgent = value;
+        }
 
         protected WebRequest()
         {
@@ -57,6 +61,16 @@ namespace SyveTor.Core.Web
         /// The parameter name carries the content type, for example "application/json", rather than
         /// a field name.
         /// </summary>
+        public void AddParameter(string name, string value)
+        {
+            Parameters.Add(new WebParameter
+            {
+                Name = name,
+                Value = value,
+                Type = WebParameter.WebParameterType.GetOrPost
+            });
+        }
+
         public void AddBody(string parameterName, string body)
         {
             Parameters.Add(new WebParameter

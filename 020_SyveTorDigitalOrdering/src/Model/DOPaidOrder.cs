@@ -115,6 +115,31 @@ namespace SyveTor.DigitalOrdering.Model
             return !string.IsNullOrWhiteSpace(QueueNumber) ? QueueNumber : PosId;
         }
 
+        /// <summary>
+        /// The header of the order's card on the main screen, by the order's type.
+        /// </summary>
+        public string GetOrderCardTitleText()
+        {
+            switch (Type)
+            {
+                case DoProcessType.PickUp: return I18N.ORDER_NUMBER_HEADER_PICK_UP;
+                case DoProcessType.Delivery: return I18N.ORDER_NUMBER_HEADER_DELIVERY;
+                case DoProcessType.Catering: return I18N.ORDER_NUMBER_HEADER_CATERING;
+                case DoProcessType.EatIn: return I18N.ORDER_NUMBER_HEADER_EAT_IN;
+                default: return I18N.ORDER_NUMBER_HEADER;
+            }
+        }
+
+        /// <summary>
+        /// The server asks for the approve button, and the guest has not approved yet.
+        /// </summary>
+        public bool NeedToShowApproveButtonOnOrderCard() => NeedToShowApproveButton && !WasApproved;
+
+        /// <summary>
+        /// Directions lead to the outlet, so only orders collected at one show them.
+        /// </summary>
+        public bool NeedToShowDirectionsButtonOnOrderCard() => !IsDeliveryOrCatering() && Outlet != null;
+
         public string GetFormattedTimeValue()
         {
             var time = LpDateTime.TimeToStringCurrentFormat(TimeFrom);

@@ -13,6 +13,8 @@ namespace SyveTor.Surveys.Model
         Birthday = 3,
         Phone = 4,
         Email = 5,
-        Zip = 6
+        Zip = 6,
+        Sex = 7,
+        Country = 8
     }
 }

@@ -19,12 +19,12 @@ namespace SyveTor.Backend.Extensions
             // The action delegates are bound when the dialog is created, so the backend module
             // instance must already exist.
             module.CreateTwoButtonsMessage(
-                topText: "",
+                header: "",
                 text: I18N.CHECK_WIFI_CONNECTION,
-                firstButtonText: I18N.SETTINGS,
-                firstButtonAction: BaseModule<BackendModule, BackendModel>.Instance.Controller.OpenCheckConnectionSettings,
-                secondButtonText: I18N.TRY_AGAIN,
-                secondButtonAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
+                positiveText: I18N.SETTINGS,
+                positiveAction: BaseModule<BackendModule, BackendModel>.Instance.Controller.OpenCheckConnectionSettings,
+                negativeText: I18N.TRY_AGAIN,
+                negativeAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
             );
         }
 
@@ -32,10 +32,10 @@ namespace SyveTor.Backend.Extensions
         {
             module.CreateTwoButtonsMessage(
                 text: I18N.LP_SERVER_FAILED_FOR_FIRST_LAUNCH_WITH_LOGS_BUTTON,
-                firstButtonText: I18N.OK,
-                firstButtonAction: null,
-                secondButtonText: I18N.SEND_ERROR_LOGS,
-                secondButtonAction: () =>
+                positiveButtonText: I18N.OK,
+                positiveButtonAction: null,
+                negativeButtonText: I18N.SEND_ERROR_LOGS,
+                negativeButtonAction: () =>
                 {
                     BaseModule<LpLogger, LoggerModel>.Instance.SendErrorLogsViaEmail(I18N.SEND_ERROR_LOGS_MESSAGE);
                 }
@@ -47,14 +47,14 @@ namespace SyveTor.Backend.Extensions
             module.CreateOneButtonMessage(
                 text: errorMessage ?? I18N.INTERNAL_SERVER_ERROR_TEXT,
                 buttonText: I18N.TRY_AGAIN,
-                action: BaseModule<BackendModule, BackendModel>.Instance.Restart
+                positiveAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
             );
         }
 
         public static void CreateBadRequestMessage(this MessagesModule module, string errorMessage = null)
         {
             module.CreateOneButtonMessage(
-                topText: "",
+                header: "",
                 text: errorMessage ?? I18N.BAD_REQUEST_ERROR_TEXT,
                 buttonText: I18N.TRY_AGAIN,
                 action: BaseModule<BackendModule, BackendModel>.Instance.Restart
@@ -67,7 +67,7 @@ namespace SyveTor.Backend.Extensions
             // email inserted; OK deletes all data and exits.
             module.CreateOkMessage(
                 text: rejectReason ?? String.Format(I18N.FAILED_FIRST_LAUNCH, I18N.SUPPORT_EMAIL),
-                okAction: BaseModule<BackendModule, BackendModel>.Instance.Controller.DeleteAllAndExitApplication);
+                positiveAction: BaseModule<BackendModule, BackendModel>.Instance.Controller.DeleteAllAndExitApplication);
             }
 
         public static void CreateCafeWiFiInternetAtFirstLaunchMessage(this MessagesModule module)
@@ -76,19 +76,19 @@ namespace SyveTor.Backend.Extensions
             // page.
             var networkTestUrl = "http://network-check.example/internetTest?partnerId=" + Engine.Instance.Configuration.PartnerId;
             module.CreateTwoButtonsMessage(
-                topText: "",
+                header: "",
                 text: I18N.CHECK_CAFE_INTERNET_ACCESS,
-                firstButtonText: I18N.CONTINUE,
-                firstButtonAction: () => { module.Controller.OpenUrl(networkTestUrl, true); },
-                secondButtonText: I18N.TRY_AGAIN,
-                secondButtonAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
+                positiveText: I18N.CONTINUE,
+                positiveAction: () => { module.Controller.OpenUrl(networkTestUrl, true); },
+                negativeText: I18N.TRY_AGAIN,
+                negativeAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
             );
         }
 
         public static void CreateServiceUnavailableFirstLaunchMessage(this MessagesModule module)
         {
             module.CreateOneButtonMessage(
-                topText: "",
+                header: "",
                 buttonText: I18N.TRY_AGAIN,
                 text: I18N.FAILED_FIRST_LAUNCH_SERVICE_UNVAILABLE,
                 action: BaseModule<BackendModule, BackendModel>.Instance.Restart
@@ -98,12 +98,12 @@ namespace SyveTor.Backend.Extensions
         public static void CreateFirstLaunchNoInternetMessage(this MessagesModule module, string text)
         {
             module.CreateTwoButtonsMessage(
-                topText: "",
+                header: "",
                 text: text,
-                firstButtonText: I18N.SETTINGS,
-                firstButtonAction: BaseModule<BackendModule, BackendModel>.Instance.Controller.OpenCheckConnectionSettings,
-                secondButtonText: I18N.TRY_AGAIN,
-                secondButtonAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
+                positiveText: I18N.SETTINGS,
+                positiveAction: BaseModule<BackendModule, BackendModel>.Instance.Controller.OpenCheckConnectionSettings,
+                negativeText: I18N.TRY_AGAIN,
+                negativeAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
             );
         }
 
@@ -113,13 +113,13 @@ namespace SyveTor.Backend.Extensions
             var text = String.Format(I18N.GO_SETTINGS_FOR_LOCATION, appName);
             module.CreateTwoButtonsMessage(
                text: text,
-               firstButtonText: I18N.SETTINGS,
-               firstButtonAction: () =>
+               positiveButtonText: I18N.SETTINGS,
+               positiveButtonAction: () =>
                {
                    module.Controller.OpenPermissionsSettings();
                },
-               secondButtonText: I18N.CANCEL,
-               secondButtonAction: null);
+               negativeButtonText: I18N.CANCEL,
+               negativeButtonAction: null);
         }
 
         public static void CreateFirstLaunchTimeoutMessage(this MessagesModule module)
@@ -181,13 +181,13 @@ namespace SyveTor.Backend.Extensions
         {
             module.CreateTwoButtonsMessage(
                 text: I18N.LAUNCH_ERROR_TEXT,
-                firstButtonText: I18N.SEND_ERROR_LOGS,
-                firstButtonAction: () =>
+                positiveButtonText: I18N.SEND_ERROR_LOGS,
+                positiveButtonAction: () =>
                 {
                     BaseModule<LpLogger, LoggerModel>.Instance.SendErrorLogsViaEmail(I18N.SEND_ERROR_LOGS_MESSAGE);
                 },
-                secondButtonText: I18N.RESTART,
-                secondButtonAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
+                negativeButtonText: I18N.RESTART,
+                negativeButtonAction: BaseModule<BackendModule, BackendModel>.Instance.Restart
             );
         }
     }

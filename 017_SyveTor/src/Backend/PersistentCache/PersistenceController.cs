@@ -184,7 +184,7 @@ namespace SyveTor.Backend.PersistentCache
             // Only the isolated storage path reaches decryption; the cache path returns its
             // content as read.
             if (string.IsNullOrWhiteSpace(content)) return null;
-            return content.DecryptString();
+            return System.Text.Encoding.UTF8.GetString(Crypto.Decrypt(Convert.FromBase64String(content)));
         }
 
         private List<int> GetAllBuilds()

@@ -26,6 +26,7 @@ namespace SyveTor.Backend.UI
         BigHeader,
         SectionElement,
         Feedback,
-        DoSubscriptionElement
+        DoSubscriptionElement,
+        GiftCategory
     }
 }

@@ -16,7 +16,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
     /// A line of the cart: a menu item (or gift position) with its count and its modifier groups.
     /// </summary>
     [Serializable]
-    public class CartMenuItem : CartBaseItem<MenuItemData>, ICartMenuItem
+    public class CartMenuItem : CartBaseItem<MenuItemData>, ICartMenuItem, IComparable<CartMenuItem>
     {
         /// <summary>
         /// Not cached with the cart (BinaryFormatter); built again from the data after a load.
@@ -237,6 +237,17 @@ namespace SyveTor.DigitalOrdering.Model.Cart
             }
 
             return totalPrice > 0 ? Formatter.FormatAmount(totalPrice, false) : I18N.FREE;
+        }
+
+        /// <summary>
+        /// The cart's order (DoCart sorts its lines): menu positions before gifts, then by label and id.
+        /// </summary>
+        public int CompareTo(CartMenuItem other)
+        {
+            if (other == null) return 1;
+            var result = IsGift.CompareTo(other.IsGift);
+            if (result == 0) result = string.Compare(Label, other.Label, StringComparison.CurrentCulture);
+            return result != 0 ? result : string.CompareOrdinal(Id, other.Id);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using SyveTor.Core.Utils;
 using SyveTor.DigitalOrdering.Model.Menu;
 using SyveTor.DigitalOrdering.Model.Menu.Data;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
@@ -44,6 +45,18 @@ namespace SyveTor.DigitalOrdering.Model.Cart
         public CartGroupModifier GetParentGroupModifier(CartMenuItem cartMenuItem)
         {
             return cartMenuItem.CartGroupModifiers.FirstOrDefault(group => group.CartModifiers.Contains(this));
+        }
+
+        /// <summary>
+        /// The menu item this combo modifier picks (its POS id names the product), or null.
+        /// </summary>
+        public MenuItem GetLinkedItem()
+        {
+            if (!RegularExpressions.IsSelectingProductOrPizzaBase(BaseEntity?.PosId, out _, out string productPosId))
+            {
+                return null;
+            }
+            return GetMenu()?.MenuItems.FirstOrDefault(item => item.PosId == productPosId);
         }
 
         public CartModifier Clone()

@@ -31,6 +31,13 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 
 		public string LastCategoryId { get; set; }
 
+		/// <summary>
+		/// Whether items with a positive price are filtered; the module's setting, not stored with
+		/// the cart.
+		/// </summary>
+		[field: NonSerialized]
+		public bool PositivePriceFilter { get; set; }
+
 		public IList<CartMenuItem> Entities
 		{
 			get
@@ -248,6 +255,11 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 			UpdateUpsellItems();
 			_lastChangeTimestamp = LpDateTime.DateTimeTotalMillis(LpDateTime.Now);
 		}
+
+		/// <summary>
+		/// Gives a gift line's present back to its subscription card (if it is not there already).
+		/// </summary>
+		public void RestoreSubscriptionPresent(CartMenuItem item) => UpdateSubCards(item, isAddToCart: false);
 
 		private void UpdateSubCards(CartMenuItem item, bool isAddToCart)
 		{

@@ -292,7 +292,7 @@ namespace SyveTor.Payment.Gates.PayzeGate
         {
             // All requested fields must have answers; All is true when GetFields returns no
             // fields.
-            var result = UserModule.Instance.GetFields(Meta.SEX, Meta.COUNTRY).All(field => field.HasAnswer());
+            var result = UserModule.Instance.GetFields(Meta.Sex, Meta.Country).All(field => field.HasAnswer());
             return result;
         }
 

@@ -83,7 +83,7 @@ namespace SyveTor.Backend.UI.Factories
                     // URL, except for the Russian EULA, which opens the URL.
                     if (LegalModule.Instance.RequiredToAcceptEula && !LegalModule.Instance.IsRusEula())
                     {
-                        LegalModule.Instance.Controller.OnClickedToReadEula(DocumentType.Eula);
+                        LegalModule.Instance.Controller.OnClickedToReadEula(DocumentType.PrivacyPolicy);
                         return;
                     }
 
@@ -100,7 +100,7 @@ namespace SyveTor.Backend.UI.Factories
                     // when acceptance is required.
                     if (LegalModule.Instance.RequiredToAcceptEula)
                     {
-                        LegalModule.Instance.Controller.OnClickedToReadEula(DocumentType.UserAgreement);
+                        LegalModule.Instance.Controller.OnClickedToReadEula(DocumentType.TermsOfUse);
                         return;
                     }
 

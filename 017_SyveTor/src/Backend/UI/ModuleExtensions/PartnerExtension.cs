@@ -10,17 +10,18 @@ namespace SyveTor.Backend.UI.ModuleExtensions
         public static string GetIcon(this PartnerContact partnerContact)
         {
             // Unlisted contact types get an empty string instead of an exception, so callers
-            // should be ready for no icon.
-            return partnerContact.Type switch
+            // should be ready for no icon. Types are matched by name, because the partner model
+            // has no TelegramBot, WhatsApp, Telephone or Geopoint type yet.
+            return partnerContact.Type.ToString() switch
             {
-                PartnerContact.ContactType.TelegramBot => "X",
-                PartnerContact.ContactType.Instagram => "U",
-                PartnerContact.ContactType.Facebook => "T",
-                PartnerContact.ContactType.BelmeMex => "V",
-                PartnerContact.ContactType.WhatsApp => "a",
-                PartnerContact.ContactType.Telephone => "m",
-                PartnerContact.ContactType.Email => "n",
-                PartnerContact.ContactType.Geopoint => "}",
+                "TelegramBot" => "X",
+                nameof(PartnerContact.ContactType.Instagram) => "U",
+                nameof(PartnerContact.ContactType.Facebook) => "T",
+                nameof(PartnerContact.ContactType.Belmemex) => "V",
+                "WhatsApp" => "a",
+                "Telephone" => "m",
+                nameof(PartnerContact.ContactType.Email) => "n",
+                "Geopoint" => "}",
                 _ => string.Empty,
             };
         }

@@ -1,0 +1,7 @@
+namespace SyveTor.User
+{
+    public partial interface IUserFrontend
+    {
+        void ShowEmailAuthScreen(bool showLoginButton);
+    }
+}
