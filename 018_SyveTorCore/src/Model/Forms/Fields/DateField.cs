@@ -1,8 +1,10 @@
 using System;
 using SyveTor.Core.Texts;
+using SyveTor.Legal;
+using SyveTor.Surveys.Model;
 using SyveTor.Core.Utils;
 
-namespace SyveTor.Core.Model.Forms.Fields
+namespace SyveTor.Surveys.Fields
 {
     /// <summary>
     /// Date answer field. EnteredAnswer holds the date in server date format; it is converted to
@@ -76,13 +78,13 @@ namespace SyveTor.Core.Model.Forms.Fields
                     error = I18N.SURVEY_ERROR_INCORRECT_DATE;
                     return false;
                 }
-                if (Engine.Instance.Partner.Legal != null && Engine.Instance.Partner.Legal.AgeRating > 0)
+                if (LegalModule.Instance?.Model.AgeRating > 0)
                 {
                     // Example: AgeRating 18 and birthday 2010-06-01 give 2028-06-01, later than
                     // today, so the answer is refused with the rating in the message.
-                    if (newDate.AddYears(Engine.Instance.Partner.Legal.AgeRating) > LpDateTime.Now.Date)
+                    if (newDate.AddYears(LegalModule.Instance.Model.AgeRating) > LpDateTime.Now.Date)
                     {
-                        error = string.Format(I18N.LEGAL_CANNOT_CHANGE_AGE_RESTRICTIONS, Engine.Instance.Partner.Legal.AgeRating);
+                        error = string.Format(I18N.LEGAL_CANNOT_CHANGE_AGE_RESTRICTIONS, LegalModule.Instance.Model.AgeRating);
                         return false;
                     }
                 }

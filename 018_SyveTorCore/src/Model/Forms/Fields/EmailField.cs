@@ -1,8 +1,9 @@
 using System;
 using SyveTor.Core.Texts;
+using SyveTor.Surveys.Model;
 using SyveTor.Core.Utils;
 
-namespace SyveTor.Core.Model.Forms.Fields
+namespace SyveTor.Surveys.Fields
 {
     /// <summary>
     /// E-mail answer field; the answer is sent as entered after trimming.
