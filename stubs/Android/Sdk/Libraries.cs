@@ -307,3 +307,4 @@ namespace Android.Support.Design.Internal { static class NamespaceHolder { } }
 namespace Android.Support.Design.Behavior { static class NamespaceHolder { } }
 namespace Java.Util.Regex { static class NamespaceHolder { } }
 namespace Android.Gms.Common.Api { static class NamespaceHolder { } }
+namespace Com.Bumptech.Glide.Request.Animation { static class NamespaceHolder { } }
