@@ -67,6 +67,7 @@ namespace SyveTor.Stubs.Server
             app.MapGet("/v1/tiers", (HttpRequest r) => { var (st, reply) = store.Tiers(r.Headers["Client-Login"].ToString()); return reply == null ? Results.StatusCode(st) : Results.Text(reply.ToJsonString(), "application/json"); });
             app.MapGet("/generate_204", () => Results.StatusCode(204));
             app.MapGet("/images/{**path}", () => Results.Bytes(Pixel, "image/png"));
+            Store.MapOrderingAndLogs(app, store);
             app.MapPost("/{type}", async (HttpContext c, string type) =>
             {
                 XElement req;
@@ -108,7 +109,7 @@ namespace SyveTor.Stubs.Server
     }
 
     /// <summary>The in-memory store: the data file plus the clients registered since start.</summary>
-    public sealed class Store
+    public sealed partial class Store
     {
         public readonly JsonNode Data;
         public readonly Dictionary<string, Client> Clients = new Dictionary<string, Client>();
@@ -162,6 +163,8 @@ namespace SyveTor.Stubs.Server
                         client.PersonalInfo = req.Element("user-entered-personal-info");
                         return (200, Reply(type, new XAttribute("accepted", client.PersonalInfo != null ? "true" : "false")));
                     case "push-received": return (200, Reply(type));
+                    case "get-form": return GetForm(req);
+                    case "submit-form": return (200, SubmitForm(client, req));
                     case "generate-invite-friend-promo-code": return (200, Reply(type, InviteCode(client, true)));
                     case "sync-geofences": return (200, Geofences());
                     case "geofence-triggered":

@@ -129,7 +129,9 @@ namespace SyveTor.DigitalOrdering.Model
             "d MM yyyy"
         };
 
+        [NonSerialized]
         CultureInfo arCul;
+        [NonSerialized]
         CultureInfo enCul;
 
         private DOOrder()
