@@ -10,12 +10,12 @@ namespace SyveTor.CoreImpl.Web
 {
     /// <summary>
     /// Sends requests through RestSharp and copies each reply into the caller's WebResponse type.
-    /// The client is rebuilt for every request, so concurrent calls on one instance share the
-    /// _restClient field.
+    /// The client is rebuilt for every request and held per thread, so a concurrent call cannot
+    /// swap it between SetupRequest and the send.
     /// </summary>
     public class LpWebController : IWebController
     {
-        IRestClient _restClient;
+        [ThreadStatic] static IRestClient _restClient;
 
         public LpWebController()
         {
