@@ -164,7 +164,7 @@ namespace TorriDor.Droid
         {
             get
             {
-                return Settings.Secure.GetString(Application.Context.ContentResolver, Settings.Secure.AndroidId);
+                return Android.Provider.Settings.Secure.GetString(Application.Context.ContentResolver, Android.Provider.Settings.Secure.AndroidId);
             }
         }
 

@@ -68,7 +68,7 @@ namespace TorriDor.Droid
 			}
 		}
 		
-		public class Color
+		public partial class Color
 		{
 			
 			// aapt resource value: 0x7f060038

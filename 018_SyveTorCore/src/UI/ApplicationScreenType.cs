@@ -88,6 +88,7 @@ namespace SyveTor.Core.UI
         Feedback,
         MainAndDetailScreen,
         MOBILE,
-        NONE
+        NONE,
+        SplashScreen
     }
 }

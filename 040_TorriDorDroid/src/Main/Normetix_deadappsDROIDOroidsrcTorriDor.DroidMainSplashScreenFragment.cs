@@ -9,7 +9,6 @@ using SyveTor.Core.UI;
 using SyveTor.Backend;
 using Android.Content;
 using SyveTor.Analytics;
-using SyveTor.Backend.Client.Requests.Payloads;
 using SyveTor.Core.Modules;
 using SyveTor.Core.Utils;
 using TorriDor.Droid.Main.MainScreen;

@@ -3,6 +3,7 @@ using Android.OS;
 using Android.Support.V7.App;
 using SyveTor.Core;
 using SyveTor.Core.Logger;
+using TorriDor.Droid.Screens;
 using TorriDor.Droid.Utils.Androidextensions;
 
 namespace TorriDor.Droid.Base.Screens

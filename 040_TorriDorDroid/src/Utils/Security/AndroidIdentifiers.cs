@@ -9,11 +9,8 @@ using Android.OS;
 using Android.Provider;
 using Android.Telephony;
 using Google.Ads.Identifier;
-using SyveTor.Core.Enums.Device;
 using SyveTor.Core.Logger;
-using SyveTor.Core.Models.System.Device;
 using SyveTor.Core.Utils;
-using TorriDor.Droid.Utils.Androidextensions.Java;
 using Java.Security;
 using Java.Util;
 using Java.Net;
@@ -112,7 +109,7 @@ namespace TorriDor.Droid.Utils.Security
 
                 if (signature != null)
                 {
-                    Crypto.Sha1(signature.ToByteArray());
+                    return GetSha1(signature.ToByteArray());
                 }
             }
             catch (System.Exception ex)

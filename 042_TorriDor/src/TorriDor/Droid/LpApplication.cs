@@ -10,6 +10,7 @@ using Android.Support.Multidex;
 using HockeyApp.Android;
 using SyveTor.Core;
 using SyveTor.Core.Logger;
+using TorriDor.Droid.Base.Screencontroller;
 using TorriDor.Droid.Helpers;
 using TorriDor.Droid.Implementations;
 using TorriDor.Droid.Utils.Screencontroller;

@@ -19,6 +19,10 @@ using Java.Lang;
 using SyveTor.Core;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Model;
+using SyveTor.Images;
+using SyveTor.Images.Model;
+using SyveTor.User;
+using TorriDor.Droid.PushNotifications;
 using TorriDor.Droid.Utils.Androidextensions;
 using Exception = System.Exception;
 
@@ -69,7 +73,7 @@ namespace TorriDor.Droid.Helpers
         /// </summary>
         public static bool ShowUserProfileImage(ImageView imageView)
         {
-            var userImage = LpBackend.Instance.GetUserProfileImage();
+            var userImage = UserModule.Instance.UserProfileImage;
 
             if (userImage != null)
             {
@@ -124,7 +128,7 @@ namespace TorriDor.Droid.Helpers
         {
             if (_colorDrawable == null)
             {
-                var color = context.GetColorEx(Resource.Color.background_gray);
+                var color = context.GetColor(Resource.Color.background_gray);
                 // About 30% opacity: 0.3 × 255 = 76.5, cast down to 76.
                 color.A = (byte) (0.3 * 255);
                 _colorDrawable = new ColorDrawable(color);
@@ -164,9 +168,9 @@ namespace TorriDor.Droid.Helpers
             }
 
             if (DownloadFirst)
-                await LpBackend.Instance.GetImageFirstForUi(Image);
+                await ImagesModule.Instance.DownloadAsync(new[] { Image }, 1000);
             else
-                await LpBackend.Instance.GetImageForUi(Image);
+                await ImagesModule.Instance.DownloadAsync(new[] { Image }, 1000);
 
             // A reused view gets a new tag while the download is awaited; if the tag no longer
             // matches, this load is stale and must not overwrite the newer image.

@@ -12,7 +12,7 @@ using Application = Android.App.Application;
 using ConnectionResult = Android.Gms.Common.ConnectionResult;
 using Object = Java.Lang.Object;
 using SyveTor.Core;
-using SyveTor.Core.Geofencing;
+using SyveTor.Geofencing;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Tasks;
 
@@ -39,7 +39,7 @@ namespace TorriDor.Droid.Helpers
                 if(ContextCompat.CheckSelfPermission(Application.Context,Android.Manifest.Permission.AccessFineLocation)!=Permission.Granted)
                     return;
 
-                if (!LpBackend.Instance.IsGeofencingEnabled())
+                if (!GeofencingModule.Instance.Enabled)
                 {
                     // Disabled geofencing counts as checked, so no further attempt is needed.
                     IsChecked = true;
@@ -179,7 +179,7 @@ namespace TorriDor.Droid.Helpers
                 {
                     // The request id is the zone id set at registration, so the server is told
                     // which zone was entered.
-                    new GeofenceTriggeredTask(trigeredGeofence.RequestId).Execute();
+                    GeofencingModule.Instance.GeofenceTriggered(trigeredGeofence.RequestId).ConfigureAwait(false);
                 }
             }
         }

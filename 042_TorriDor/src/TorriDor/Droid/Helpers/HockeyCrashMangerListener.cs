@@ -76,7 +76,7 @@ namespace TorriDor.Droid.Helpers
                 // The contact field carries the partner id, not a contact address.
                 if (Engine.Instance.Partner == null)
                     return ModelNull;
-                return Engine.Instance.Partner.Id.ToString();
+                return Engine.Instance.Configuration.PartnerId.ToString();
             }
 
         }
@@ -99,7 +99,7 @@ namespace TorriDor.Droid.Helpers
                         return ModelNull;
                 }
                 
-                return Engine.Instance.User.Id.ToString();
+                return Engine.Instance.Credentials.PublicId.ToString();
             }
         }
     }

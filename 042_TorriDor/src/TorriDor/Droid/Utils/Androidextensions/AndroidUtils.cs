@@ -12,7 +12,7 @@ using System;
 
 namespace TorriDor.Droid.Utils.Androidextensions
 {
-    public static class AndroidUtils
+    public static partial class AndroidUtils
     {
         /// <summary>
         /// Not synchronized, so this cache expects calls from a single thread such as the UI

@@ -1,0 +1,26 @@
+using Android.OS;
+using Android.Webkit;
+
+namespace TorriDor.Droid.Base.Utils.WebHelpers
+{
+    /// <summary>
+    /// What the app's web views share.
+    /// </summary>
+    public static class LpWebClient
+    {
+        /// <summary>
+        /// Removes every cookie the app's web views hold.
+        /// </summary>
+        public static void ClearWebViewCache()
+        {
+            if ((int) Build.VERSION.SdkInt >= 21)
+            {
+                CookieManager.Instance.RemoveAllCookies(null);
+            }
+            else
+            {
+                CookieManager.Instance.RemoveAllCookie();
+            }
+        }
+    }
+}

@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using SyveTor.Backend;
+using SyveTor.Backend.UI;
+using SyveTor.Content.Actions;
+using SyveTor.Content.Model;
+using SyveTor.Core;
+using SyveTor.Core.Logger;
+using SyveTor.Core.UI;
+using TorriDor.Droid.Base.Screens;
+
+namespace TorriDor.Droid.Main.MainScreen
+{
+    /// <summary>
+    /// The main screen: the content's sections in their order, each with its header, description
+    /// and cards, and its child sections, which open as section screens.
+    /// </summary>
+    public class MainScreenFragment : RootScreenFragment
+    {
+        private ViewGroup _sectionsView;
+
+        protected override int LayoutResource => Resource.Layout.main_screen_fragment;
+
+        public override ApplicationScreenType ScreenType => ApplicationScreenType.HomeScreen;
+
+        public static MainScreenFragment NewInstance()
+        {
+            return new MainScreenFragment();
+        }
+
+        protected override void SetupView(View view)
+        {
+            _sectionsView = view.FindViewById<ViewGroup>(Resource.Id.main_screen_list);
+            UpdateContent();
+        }
+
+        /// <summary>
+        /// Shows the sections as the content module holds them now.
+        /// </summary>
+        public void UpdateContent()
+        {
+            if (_sectionsView == null || BackendModule.Instance == null)
+            {
+                return;
+            }
+
+            _sectionsView.RemoveAllViews();
+            var inflater = LayoutInflater.From(_sectionsView.Context);
+            foreach (var section in BackendModule.Instance.GetMainScreenSections())
+            {
+                var sectionView = inflater.Inflate(Resource.Layout.main_screen_section, _sectionsView, false);
+                var cardsView = sectionView.FindViewById<ViewGroup>(Resource.Id.section_cards);
+                BindElements(inflater, cardsView, BackendModule.Instance.GetSectionCards(section));
+                foreach (var childSection in section.ChildSections)
+                {
+                    var childView = (TextView) inflater.Inflate(Resource.Layout.main_screen_child_section, cardsView, false);
+                    childView.Text = childSection.HeaderText;
+                    var sectionId = childSection.Id;
+                    childView.Click += (sender, args) => LpBackend.Instance.Frontend.ShowSectionScreen(new ShowSectionAction { Id = sectionId });
+                    cardsView.AddView(childView);
+                }
+
+                _sectionsView.AddView(sectionView);
+            }
+        }
+
+        /// <summary>
+        /// Adds a view for each element: headers and texts as text, cards with their text and
+        /// short description; a tap on a card hands it to the core.
+        /// </summary>
+        public static void BindElements(LayoutInflater inflater, ViewGroup parent, IEnumerable<IMainScreenElement> elements)
+        {
+            foreach (var element in elements)
+            {
+                switch (element)
+                {
+                    case BigHeaderElement header:
+                        parent.AddView(TextRow(inflater, parent, Resource.Layout.main_screen_header, header.Text));
+                        break;
+                    case SimpleTextElement text:
+                        parent.AddView(TextRow(inflater, parent, Resource.Layout.main_screen_text, text.Text));
+                        break;
+                    case CardElement cardElement:
+                        parent.AddView(CardView(inflater, parent, cardElement.Card));
+                        break;
+                    default:
+                        LpLogger.LOG_W($"MainScreenFragment: no view for {element.ScreenCardType}");
+                        break;
+                }
+            }
+        }
+
+        private static View TextRow(LayoutInflater inflater, ViewGroup parent, int layout, string text)
+        {
+            var view = (TextView) inflater.Inflate(layout, parent, false);
+            view.Text = text;
+            return view;
+        }
+
+        private static View CardView(LayoutInflater inflater, ViewGroup parent, Card card)
+        {
+            var view = inflater.Inflate(Resource.Layout.main_screen_card, parent, false);
+            view.FindViewById<TextView>(Resource.Id.card_text).Text = card.PreviewText;
+            var shortDescription = view.FindViewById<TextView>(Resource.Id.short_description);
+            shortDescription.Text = card.ShortDescription;
+            shortDescription.Visibility = string.IsNullOrEmpty(card.ShortDescription) ? ViewStates.Gone : ViewStates.Visible;
+            view.Click += (sender, args) => Task.Run(card.OnClicked);
+            return view;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Collections.Concurrent;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.Support.V7.App;
+using SyveTor.Messages;
+using SyveTor.Messages.Model;
+using SyveTor.Texts;
+using TorriDor.Droid.Base;
+
+namespace TorriDor.Droid.Messages
+{
+    public class MessagesFrontend : AppFrontend, IMessagesFrontend
+    {
+        private readonly ConcurrentDictionary<long, Android.App.Dialog> _shownMessages = new ConcurrentDictionary<long, Android.App.Dialog>();
+
+        public void OpenPermissionsSettings()
+        {
+            var intent = new Intent("android.settings.APPLICATION_DETAILS_SETTINGS",
+                Android.Net.Uri.Parse("package:" + Android.App.Application.Context.PackageName));
+            Context.StartActivity(intent);
+        }
+
+        /// <summary>
+        /// Shows the message as a dialog on the activity on the screen; false while there is none.
+        /// </summary>
+        public bool TryShowMessage(Message message)
+        {
+            if (!(Context is Android.App.Activity))
+            {
+                return false;
+            }
+
+            RunOnUiThread(() =>
+            {
+                var builder = new AlertDialog.Builder(Context)
+                    .SetTitle(string.IsNullOrEmpty(message.Header) ? null : message.Header)
+                    .SetMessage(message.Text)
+                    .SetCancelable(false);
+                if (!string.IsNullOrEmpty(message.PositiveButtonText))
+                {
+                    builder.SetPositiveButton(message.PositiveButtonText, (sender, args) => Task.Run(message.OnPositiveAction));
+                }
+
+                if (!string.IsNullOrEmpty(message.NegativeButtonText))
+                {
+                    builder.SetNegativeButton(message.NegativeButtonText, (sender, args) => Task.Run(message.OnNegativeAction));
+                }
+
+                if (!string.IsNullOrEmpty(message.NeutralButtonText))
+                {
+                    builder.SetNeutralButton(message.NeutralButtonText, (sender, args) => Task.Run(message.OnNeutralAction));
+                }
+
+                // A message without buttons is closed with OK.
+                if (string.IsNullOrEmpty(message.PositiveButtonText) && string.IsNullOrEmpty(message.NegativeButtonText) && string.IsNullOrEmpty(message.NeutralButtonText))
+                {
+                    builder.SetPositiveButton(I18N.OK, (sender, args) => Task.Run(message.OnPositiveAction));
+                }
+
+                var dialog = builder.Create();
+                _shownMessages[message.Id] = dialog;
+                dialog.Show();
+            });
+            return true;
+        }
+
+        public void ShowPopup(string message)
+        {
+            ShowToast(message);
+        }
+
+        public void DismissMessage(Message message)
+        {
+            if (_shownMessages.TryRemove(message.Id, out var dialog))
+            {
+                RunOnUiThread(dialog.Dismiss);
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+// The app's own pieces of its Resource class that the other pieces lack: the layouts under
+// TorriDor.Droid/Resources/layout, the drawables and colours the start screens and the image loader
+// use, and the ids of the root activity's loading indicator and of an image view's load tag.
+// Values continue after the last of each kind.
+namespace TorriDor.Droid
+{
+	public partial class Resource
+	{
+		public partial class Color
+		{
+			public const int circuit_primary = 2131099896;
+			public const int background_gray = 2131099897;
+		}
+
+		public partial class Drawable
+		{
+			public const int user_profile_placeholder = 2131230720;
+			public const int product_avatar_image = 2131230721;
+			public const int profile_icon = 2131230722;
+		}
+
+		public partial class Id
+		{
+			public const int loading_indicator = 2131362814;
+			public const int loading_indicator_text = 2131362815;
+			public const int Image = 2131362816;
+		}
+
+		public partial class Layout
+		{
+			public const int root_activity = 2131558400;
+			public const int splash_screen_fragment = 2131558401;
+			public const int main_screen_fragment = 2131558402;
+			public const int main_screen_section = 2131558403;
+			public const int main_screen_header = 2131558404;
+			public const int main_screen_text = 2131558405;
+			public const int main_screen_card = 2131558406;
+			public const int main_screen_child_section = 2131558407;
+			public const int select_city_fragment = 2131558408;
+			public const int city_item = 2131558409;
+			public const int legal_document_fragment = 2131558410;
+			public const int enter_promocode_fragment = 2131558411;
+			public const int settings_fragment = 2131558412;
+			public const int settings_button = 2131558413;
+			public const int settings_switch = 2131558414;
+			public const int slideshow_fragment = 2131558415;
+		}
+	}
+}

@@ -1,0 +1,294 @@
+using System.Collections.Generic;
+using Android.Content;
+using SyveTor.Analytics;
+using SyveTor.Backend;
+using SyveTor.Cities;
+using SyveTor.Cities.Model;
+using SyveTor.Content;
+using SyveTor.Content.Actions;
+using SyveTor.Core;
+using SyveTor.Core.Logger;
+using SyveTor.Core.Messages;
+using SyveTor.Core.Model;
+using SyveTor.Core.Modules;
+using SyveTor.Core.UI;
+using SyveTor.Core.Utils;
+using SyveTor.CoreImpl.Cache;
+using SyveTor.DigitalOrdering;
+using SyveTor.Donation;
+using SyveTor.Feedback;
+using SyveTor.Geofencing;
+using SyveTor.GiftCertificates;
+using SyveTor.Hints;
+using SyveTor.Images;
+using SyveTor.InviteFriend;
+using SyveTor.InviteFriend.Model;
+using SyveTor.Languages;
+using SyveTor.Legal;
+using SyveTor.Likes;
+using SyveTor.Loyalty;
+using SyveTor.Loyalty.Model;
+using SyveTor.MakeCall;
+using SyveTor.MakeCall.Model;
+using SyveTor.Maps;
+using SyveTor.Maps.Model;
+using SyveTor.Messages;
+using SyveTor.Offer;
+using SyveTor.Offer.Model;
+using SyveTor.OpenUrl;
+using SyveTor.OpenUrl.Model;
+using SyveTor.Partner;
+using SyveTor.Partner.Model;
+using SyveTor.Payment;
+using SyveTor.PromoCode;
+using SyveTor.PromoCode.Actions;
+using SyveTor.PushNotifications;
+using SyveTor.Support;
+using SyveTor.Surveys;
+using SyveTor.Surveys.Model;
+using SyveTor.Texts;
+using SyveTor.TieredLoyalty;
+using SyveTor.User;
+using TorriDor.Droid.Base;
+using TorriDor.Droid.Base.Screencontroller;
+using TorriDor.Droid.Base.Screens;
+using TorriDor.Droid.Cities;
+using TorriDor.Droid.Content;
+using TorriDor.Droid.Geofencing;
+using TorriDor.Droid.Images;
+using TorriDor.Droid.Legal;
+using TorriDor.Droid.Main;
+using TorriDor.Droid.Messages;
+using TorriDor.Droid.PromoCode;
+
+namespace TorriDor.Droid.Implementations
+{
+    /// <summary>
+    /// The app's frontend for the core: creates the modules, each controllable one with its
+    /// controller on the app's frontend for it, and answers the core's screen requests by handing
+    /// them on to those frontends.
+    /// </summary>
+    public class LpFrontend : AppFrontend, IFrontend
+    {
+        private readonly BackendFrontend _backendFrontend = new BackendFrontend();
+        private readonly CitiesFrontend _citiesFrontend = new CitiesFrontend();
+        private readonly LegalFrontend _legalFrontend = new LegalFrontend();
+        private readonly PromoCodeFrontend _promoCodeFrontend = new PromoCodeFrontend();
+        private readonly MessagesFrontend _messagesFrontend = new MessagesFrontend();
+        private readonly ContentFrontend _contentFrontend = new ContentFrontend();
+
+        /// <summary>
+        /// Every module of the core. A controllable module gets its controller on the app's
+        /// frontend for it; the modules whose screens the app does not have yet (ordering,
+        /// payment, loyalty, user...) are created without one.
+        /// </summary>
+        public IEnumerable<IModule> InitModules()
+        {
+            var cacheDirectory = Engine.Instance.CacheController.Directory;
+
+            var backend = new BackendModule();
+            backend.SetController(new BackendController(_backendFrontend));
+            var cities = new CitiesModule();
+            cities.SetController(new CitiesController(_citiesFrontend));
+            var legal = new LegalModule();
+            legal.SetController(new LegalController(_legalFrontend));
+            var promoCode = new PromoCodeModule();
+            promoCode.SetController(new PromoCodeController(_promoCodeFrontend));
+            var messages = new MessagesModule();
+            messages.SetController(new MessagesController(_messagesFrontend));
+            var content = new ContentModule();
+            content.SetController(new ContentController(_contentFrontend));
+            var digitalOrdering = new DigitalOrderingModule(new JsonCacheController(cacheDirectory));
+
+            return new IModule[]
+            {
+                new LpLogger(),
+                backend,
+                cities,
+                legal,
+                promoCode,
+                messages,
+                content,
+                new AnalyticsModule(),
+                new PartnerModule(),
+                new UserModule(),
+                new TextsModule(),
+                new LanguagesModule(),
+                new ImagesModule(new AndroidImageSizes()),
+                new GeofencingModule(new GeofenceCallback()),
+                new PushNotificationsModule(),
+                new HintsModule(),
+                new LoyaltyModule(),
+                new TieredLoyaltyModule(),
+                new OfferModule(),
+                new OpenUrlModule(),
+                new MakeCallModule(),
+                new MapsModule(),
+                new InviteFriendModule(),
+                new SurveysModule(),
+                new SupportModule(),
+                new LikesModule(),
+                new DonationModule(),
+                new GiftCertificatesModule(),
+                new PaymentModule(),
+                digitalOrdering,
+                new DoMenuModule(),
+                new FeedbackModule(digitalOrdering)
+            };
+        }
+
+        public ApplicationScreenType GetCurrentScreenType()
+        {
+            return ScreenController.Instance?.CurrentScreenType ?? ApplicationScreenType.Default;
+        }
+
+        public IMessage CreatePlainTextMessage(Message message) => new AlertMessage(Context, message);
+
+        public IMessageSelectAnswer CreateMessageWithSelection(PlainSelectorMessage message)
+        {
+            LpLogger.LOG_W("LpFrontend: the app has no selection message");
+            return null;
+        }
+
+        public IMessageWithStarsAndTextField CreateLeaveFeedbackMessage(LeaveFeedbackMessage message)
+        {
+            LpLogger.LOG_W("LpFrontend: the app has no feedback message");
+            return null;
+        }
+
+        public IMessage CreateTieredLoyaltyMessage(TieredLoyaltyMessage message) => new AlertMessage(Context, message);
+
+        public IMessage CreateTextWithCardMessage(TextWithCardMessage message) => new AlertMessage(Context, message);
+
+        public IMessage CreatePointsWithTextMessage(TextWithPointsMessage message) => new AlertMessage(Context, message);
+
+        public IMessage CreateActionSheetMessage(ActionSheetMessage message) => new AlertMessage(Context, message);
+
+        public IMessage CreateHintMessage(HintMessage message) => new AlertMessage(Context, message);
+
+        public IMessage CreateChooserMessage(ChooserMessage message) => new AlertMessage(Context, message);
+
+        public void ShowInfoScreen() => NotInApp(nameof(ShowInfoScreen));
+
+        public void SetTextFieldError(string error, TextFieldErrorType type)
+        {
+            RunOnUiThread(() => (Context as BaseActivity)?.OnEditTextError(error));
+        }
+
+        public void ShowPopup(string text) => ShowToast(text);
+
+        public void ShowLoadingIndicator(string text) => ShowLoadingIndicator(text, 1f);
+
+        public void ShowPosOnMapCardScreen(OutletsCard posOnMapCard) => NotInApp(nameof(ShowPosOnMapCardScreen));
+
+        /// <summary>
+        /// The splash is the app's loading screen.
+        /// </summary>
+        public void ShowLoadingScreen() => _backendFrontend.ShowSplashScreen();
+
+        public void ShowUserProfileScreen() => NotInApp(nameof(ShowUserProfileScreen));
+
+        public void OpenUrl(string url, bool openInFullBrowser, int cardId = -1, bool isSecured = false)
+        {
+            RunOnUiThread(() => Context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url))));
+        }
+
+        public void OpenCheckConnectionSettings() => _backendFrontend.OpenCheckConnectionSettings();
+
+        public void OpenPermissionsSettings() => _messagesFrontend.OpenPermissionsSettings();
+
+        public void OpenRateAppOnMarket(string urlToMarket) => OpenUrl(urlToMarket, true);
+
+        public void ShowDebugScreen() => _backendFrontend.ShowDebugScreen();
+
+        public void ShowAuthorizationScreen() => _backendFrontend.ShowAuthorizationScreen();
+
+        public void ShowEnterPromocodeScreen() => _promoCodeFrontend.ShowEnterPromocodeScreen(new PromoCodeAction());
+
+        public void ShowLiteralPromoCodeScreen(PromoCodeAction screenAction) => _promoCodeFrontend.ShowEnterPromocodeScreen(screenAction);
+
+        public void ShowSelectCityScreen(bool backNavigationEnabled)
+        {
+            _citiesFrontend.ShowSelectCityScreen(new SelectCityAction { CanGoBack = backNavigationEnabled });
+        }
+
+        public void ShowSelectLanguageScreen(bool backNavigationEnabled) => NotInApp(nameof(ShowSelectLanguageScreen));
+
+        public void ShowLoginWithPhoneScreen() => NotInApp(nameof(ShowLoginWithPhoneScreen));
+
+        public void ShowLinkedAccountsScreen() => NotInApp(nameof(ShowLinkedAccountsScreen));
+
+        public void ShowMainScreen() => _backendFrontend.ShowMainScreen(null);
+
+        public void ShowMainScreenWithReloading() => _backendFrontend.ShowMainScreen(null);
+
+        public void UpdateMainScreen(bool isNecessaryUpdate = false) => _backendFrontend.UpdateMainScreen();
+
+        public void ShowOfferScreen(OfferCard offer) => NotInApp(nameof(ShowOfferScreen));
+
+        public void ShowMapScreen() => NotInApp(nameof(ShowMapScreen));
+
+        public void ShowTriggerOpenUrlCardScreen(OpenUrlCard openUrlCard) => OpenUrl(openUrlCard.Url, false, openUrlCard.Id);
+
+        public void ShowMakeCallCardScreen(MakeCallCard makeCallCard) => NotInApp(nameof(ShowMakeCallCardScreen));
+
+        public void ShowSettingsScreen() => _backendFrontend.ShowSettingsScreen();
+
+        public void ShowOpenUrlCardScreen(OpenUrlCard openUrlCard) => OpenUrl(openUrlCard.Url, false, openUrlCard.Id);
+
+        public void OpenSocialLink(string url, bool openInFullBrowser, string id) => OpenUrl(url, openInFullBrowser);
+
+        public void ShowInviteFriendScreen(InviteFriendCard inviteFriendCard) => NotInApp(nameof(ShowInviteFriendScreen));
+
+        public void ShowSectionScreen(ShowSectionAction section) => _backendFrontend.ShowSectionScreen(section);
+
+        public void ShowTechsupportScreen() => NotInApp(nameof(ShowTechsupportScreen));
+
+        public void ShowFollowGroupBelmemexScreen(FollowGroupBelmemexCard followGroupBelmemexCard) => NotInApp(nameof(ShowFollowGroupBelmemexScreen));
+
+        public void ShowFollowTripadvisorScreen(AddReviewTripadvisorCard addReviewTripadvisorCard) => NotInApp(nameof(ShowFollowTripadvisorScreen));
+
+        public void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, LoyaltyCard showQrCodeCard) => NotInApp(nameof(ShowQrCodeCardValidationScreen));
+
+        public void NavigateBack()
+        {
+            RunOnUiThread(() => (Context as Android.App.Activity)?.OnBackPressed());
+        }
+
+        public void NavigateBackTwoScreens()
+        {
+            RunOnUiThread(() =>
+            {
+                (Context as Android.App.Activity)?.OnBackPressed();
+                (Context as Android.App.Activity)?.OnBackPressed();
+            });
+        }
+
+        public void ClearCache() => _backendFrontend.ClearCache();
+
+        public void UpdateGeofenceZones() => NotInApp(nameof(UpdateGeofenceZones));
+
+        public void ReloadInfoScreen() => NotInApp(nameof(ReloadInfoScreen));
+
+        public void ShowStartBioScreen(CommonAction action) => NotInApp(nameof(ShowStartBioScreen));
+
+        public void ShowSurveyScreen(ShowSurveyScreenAction action) => NotInApp(nameof(ShowSurveyScreen));
+
+        public void ShowNotificationSettings() => _backendFrontend.ShowNotificationsSettingsScreen();
+
+        public void OpenEulaScreenForAuth(EulaType type, string url, LpAuthorizationTypes authType) => OpenUrl(url, false);
+
+        public void OpenUpdatedEulaScreen(EulaType type, string url) => OpenUrl(url, false);
+
+        public void ShowEulaWasUpdatedScreen(EulaWasUpdatedAction openEula) => NotInApp(nameof(ShowEulaWasUpdatedScreen));
+
+        public void ShowEulaError(string errorText) => _legalFrontend.ShowEulaError(errorText);
+
+        public void ShowEnterCouponPromocodeScreen() => _promoCodeFrontend.ShowEnterPromocodeScreen(new PromoCodeAction());
+
+        private static void NotInApp(string request)
+        {
+            LpLogger.LOG_W($"LpFrontend.{request}(): the app has no screen for this yet.");
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Concurrent;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using SyveTor.Core;
+using TorriDor.Droid.Base.Screens;
+
+namespace TorriDor.Droid.Screens
+{
+    /// <summary>
+    /// The launcher: holds the container that the app's screens (fragments) are shown in. Opened
+    /// from the launcher it starts the backend, which shows the splash, registers, syncs and then
+    /// shows the welcome screens and the main screen here.
+    /// </summary>
+    [Activity(MainLauncher = true, Theme = "@style/SyveTorTheme", LaunchMode = LaunchMode.SingleTop, ScreenOrientation = ScreenOrientation.Portrait)]
+    public class RootActivity : BaseActivity
+    {
+        /// <summary>
+        /// What the frontends asked to show here, run in order once the activity is on the screen.
+        /// </summary>
+        public static readonly ConcurrentQueue<Action<BaseActivity>> PendingActions = new ConcurrentQueue<Action<BaseActivity>>();
+
+        public static int ContainerId => Resource.Id.root_screen_fragment_container;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.root_activity);
+
+            // A start from the launcher starts the backend; one that a frontend asked for only
+            // shows its screen.
+            if (savedInstanceState == null && Intent?.Action == Intent.ActionMain)
+            {
+                LpBackend.Instance?.Start();
+            }
+        }
+
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            Intent = intent;
+            RunPendingActions();
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            RunPendingActions();
+        }
+
+        public void RunPendingActions()
+        {
+            while (!IsFinishing && PendingActions.TryDequeue(out var action))
+            {
+                action(this);
+            }
+        }
+    }
+}
