@@ -19,8 +19,10 @@ using SyveTor.Legal.Model;
 using SyveTor.Loyalty;
 using SyveTor.Maps;
 using SyveTor.Messages;
+using SyveTor.Messages.Model;
 using SyveTor.Messages.Model.ServerMessages;
 using SyveTor.Partner;
+using SyveTor.Partner.Utils;
 using SyveTor.PromoCode;
 using SyveTor.PushNotifications;
 using SyveTor.Surveys.Fields;
@@ -345,6 +347,7 @@ namespace SyveTor.Tests
 
                 Assert.Equal(2, PartnerModule.Instance.Outlets.Count);
                 Assert.Equal("Demo Diner", PartnerModule.Instance.ApplicationName);
+                Assert.Equal("1,234.50\u00A0EUR", Formatter.FormatAmount(1234.5m)); // the partner's currency format
             }
         }
 
@@ -377,6 +380,41 @@ namespace SyveTor.Tests
                 }).ToArray();
 
                 Assert.All(Task.WhenAll(results).GetAwaiter().GetResult(), Assert.True);
+            }
+        }
+
+        /// <summary>A messages frontend that shows every message it is given, in order.</summary>
+        private sealed class ShowingMessagesFrontend : IMessagesFrontend
+        {
+            public readonly List<string> Shown = new List<string>();
+            public bool TryShowMessage(Message message) { Shown.Add(message.Text); return true; }
+            public void DismissMessage(Message message) { }
+            public void OpenPermissionsSettings() { }
+            public void ShowPopup(string message) { }
+            public void ShowLoadingIndicator(string text, float backgroundAlpha = 1f) { }
+            public void HideLoadingIndicator() { }
+            public void MakeCall(string phone) { }
+            public void ExitApplication() { }
+        }
+
+        [Fact]
+        public void AServerMessageIsShownOnceAndNotAgainAfterARestart()
+        {
+            using (new TestApp())
+            {
+                var frontend = new ShowingMessagesFrontend();
+                MessagesModule.Instance.SetController(new MessagesController(frontend));
+                Assert.True(Engine.Instance.RegisterAsync(null).GetAwaiter().GetResult().Accepted);
+                Assert.True(Engine.Instance.SyncAsync(SyncType.Initial).GetAwaiter().GetResult().Ok);
+
+                var welcome = Assert.Single(MessagesModule.Instance.Messages);
+                Assert.Equal(new[] { welcome.Text }, frontend.Shown);
+                welcome.OnPositiveAction(); // the guest taps OK
+
+                MessagesModule.Instance.Load();
+                Assert.True(Engine.Instance.SyncAsync(SyncType.Full).GetAwaiter().GetResult().Ok);
+                Assert.Empty(MessagesModule.Instance.Messages);
+                Assert.Single(frontend.Shown);
             }
         }
 
