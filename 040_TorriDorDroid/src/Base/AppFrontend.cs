@@ -51,6 +51,14 @@ namespace TorriDor.Droid.Base
             RunOnUiThread(() => (Context as Activity)?.FinishAffinity());
         }
 
+        /// <summary>
+        /// For a request whose screen the app does not have yet.
+        /// </summary>
+        protected void NotInApp(string request)
+        {
+            SyveTor.Core.Logger.LpLogger.LOG_W($"{GetType().Name}.{request}(): the app has no screen for this yet.");
+        }
+
         protected void ShowToast(string text)
         {
             RunOnUiThread(() => Toast.MakeText(Context, text, ToastLength.Long).Show());

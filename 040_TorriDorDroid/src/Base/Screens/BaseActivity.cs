@@ -99,16 +99,19 @@ namespace TorriDor.Droid.Base.Screens
         /// </summary>
         public void OnEditTextError(string errorText)
         {
-            var shown = false;
-            foreach (var screen in this.VisibleFragments<RootScreenFragment>())
+            RunOnUiThread(() =>
             {
-                shown |= screen.ShowTextFieldError(errorText);
-            }
+                var shown = false;
+                foreach (var screen in this.VisibleFragments<RootScreenFragment>())
+                {
+                    shown |= screen.ShowTextFieldError(errorText);
+                }
 
-            if (!shown)
-            {
-                Toast.MakeText(this, errorText, ToastLength.Long).Show();
-            }
+                if (!shown)
+                {
+                    Toast.MakeText(this, errorText, ToastLength.Long).Show();
+                }
+            });
         }
 
         private void OnHandlerMessage(Message message)

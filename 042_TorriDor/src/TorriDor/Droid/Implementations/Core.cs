@@ -3,7 +3,6 @@ using SyveTor.Core;
 using SyveTor.Core.Analytics;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Messages;
-using SyveTor.Core.Network;
 using SyveTor.Core.Utils;
 using TorriDor.Droid.Base.Screencontroller;
 
@@ -51,7 +50,8 @@ namespace TorriDor.Droid.Implementations
 
         public void ExitApplication()
         {
-            (ScreenController.Instance?.CurrentActivity)?.FinishAffinity();
+            var activity = ScreenController.Instance?.CurrentActivity;
+            activity?.RunOnUiThread(activity.FinishAffinity);
         }
 
         public ILpGoogleAnalyticsTracker GetLpGoogleAnalyticsTracker()

@@ -49,17 +49,28 @@ using SyveTor.Surveys.Model;
 using SyveTor.Texts;
 using SyveTor.TieredLoyalty;
 using SyveTor.User;
+using SyveTor.User.Model;
 using TorriDor.Droid.Base;
 using TorriDor.Droid.Base.Screencontroller;
 using TorriDor.Droid.Base.Screens;
 using TorriDor.Droid.Cities;
 using TorriDor.Droid.Content;
+using TorriDor.Droid.Feedback;
 using TorriDor.Droid.Geofencing;
 using TorriDor.Droid.Images;
 using TorriDor.Droid.Legal;
+using TorriDor.Droid.Loyalty;
+using TorriDor.Droid.Maps;
 using TorriDor.Droid.Main;
 using TorriDor.Droid.Messages;
+using TorriDor.Droid.OpenUrl;
+using TorriDor.Droid.Partner;
 using TorriDor.Droid.PromoCode;
+using TorriDor.Droid.Support;
+using TorriDor.Droid.User;
+using TorriDor.Droid.Likes;
+using TorriDor.Droid.Donation;
+using TorriDor.Droid.GiftCertificates;
 
 namespace TorriDor.Droid.Implementations
 {
@@ -76,11 +87,17 @@ namespace TorriDor.Droid.Implementations
         private readonly PromoCodeFrontend _promoCodeFrontend = new PromoCodeFrontend();
         private readonly MessagesFrontend _messagesFrontend = new MessagesFrontend();
         private readonly ContentFrontend _contentFrontend = new ContentFrontend();
+        private readonly UserFrontend _userFrontend = new UserFrontend();
+        private readonly PartnerFrontend _partnerFrontend = new PartnerFrontend();
+        private readonly SupportFrontend _supportFrontend = new SupportFrontend();
+        private readonly FeedbackFrontend _feedbackFrontend = new FeedbackFrontend();
+        private readonly MapsFrontend _mapsFrontend = new MapsFrontend();
 
         /// <summary>
         /// Every module of the core. A controllable module gets its controller on the app's
-        /// frontend for it; the modules whose screens the app does not have yet (ordering,
-        /// payment, loyalty, user...) are created without one.
+        /// frontend for it; the modules whose frontends the app does not have yet (offers, make a
+        /// call, invite a friend, surveys, languages, digital ordering, payment) are created
+        /// without one.
         /// </summary>
         public IEnumerable<IModule> InitModules()
         {
@@ -98,7 +115,27 @@ namespace TorriDor.Droid.Implementations
             messages.SetController(new MessagesController(_messagesFrontend));
             var content = new ContentModule();
             content.SetController(new ContentController(_contentFrontend));
+            var partner = new PartnerModule();
+            partner.SetController(new PartnerController(_partnerFrontend));
+            var user = new UserModule();
+            user.SetController(new UserController(_userFrontend));
+            var loyalty = new LoyaltyModule();
+            loyalty.SetController(new LoyaltyController(new LoyaltyFrontend()));
+            var openUrl = new OpenUrlModule();
+            openUrl.SetController(new OpenUrlController(new OpenUrlFrontend()));
+            var maps = new MapsModule();
+            maps.SetController(new MapsController(_mapsFrontend));
+            var support = new SupportModule();
+            support.SetController(new SupportController(_supportFrontend));
+            var likes = new LikesModule();
+            likes.SetController(new LikesController(new LikesFrontend()));
+            var donation = new DonationModule();
+            donation.SetController(new DonationController(new DonationFrontend()));
+            var giftCertificates = new GiftCertificatesModule();
+            giftCertificates.SetController(new GiftCertificatesController(new GiftCertificatesFrontend()));
             var digitalOrdering = new DigitalOrderingModule(new JsonCacheController(cacheDirectory));
+            var feedback = new FeedbackModule(digitalOrdering);
+            feedback.SetController(new FeedbackController(_feedbackFrontend));
 
             return new IModule[]
             {
@@ -110,30 +147,30 @@ namespace TorriDor.Droid.Implementations
                 messages,
                 content,
                 new AnalyticsModule(),
-                new PartnerModule(),
-                new UserModule(),
+                partner,
+                user,
                 new TextsModule(),
                 new LanguagesModule(),
                 new ImagesModule(new AndroidImageSizes()),
                 new GeofencingModule(new GeofenceCallback()),
                 new PushNotificationsModule(),
                 new HintsModule(),
-                new LoyaltyModule(),
+                loyalty,
                 new TieredLoyaltyModule(),
                 new OfferModule(),
-                new OpenUrlModule(),
+                openUrl,
                 new MakeCallModule(),
-                new MapsModule(),
+                maps,
                 new InviteFriendModule(),
                 new SurveysModule(),
-                new SupportModule(),
-                new LikesModule(),
-                new DonationModule(),
-                new GiftCertificatesModule(),
+                support,
+                likes,
+                donation,
+                giftCertificates,
                 new PaymentModule(),
                 digitalOrdering,
                 new DoMenuModule(),
-                new FeedbackModule(digitalOrdering)
+                feedback
             };
         }
 
@@ -168,7 +205,7 @@ namespace TorriDor.Droid.Implementations
 
         public IMessage CreateChooserMessage(ChooserMessage message) => new AlertMessage(Context, message);
 
-        public void ShowInfoScreen() => NotInApp(nameof(ShowInfoScreen));
+        public void ShowInfoScreen() => _partnerFrontend.ShowInfoScreen();
 
         public void SetTextFieldError(string error, TextFieldErrorType type)
         {
@@ -186,7 +223,7 @@ namespace TorriDor.Droid.Implementations
         /// </summary>
         public void ShowLoadingScreen() => _backendFrontend.ShowSplashScreen();
 
-        public void ShowUserProfileScreen() => NotInApp(nameof(ShowUserProfileScreen));
+        public void ShowUserProfileScreen() => _userFrontend.ShowUserProfileScreen();
 
         public void OpenUrl(string url, bool openInFullBrowser, int cardId = -1, bool isSecured = false)
         {
@@ -197,7 +234,7 @@ namespace TorriDor.Droid.Implementations
 
         public void OpenPermissionsSettings() => _messagesFrontend.OpenPermissionsSettings();
 
-        public void OpenRateAppOnMarket(string urlToMarket) => OpenUrl(urlToMarket, true);
+        public void OpenRateAppOnMarket(string urlToMarket) => _feedbackFrontend.OpenRateAppOnMarket(urlToMarket);
 
         public void ShowDebugScreen() => _backendFrontend.ShowDebugScreen();
 
@@ -216,7 +253,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowLoginWithPhoneScreen() => NotInApp(nameof(ShowLoginWithPhoneScreen));
 
-        public void ShowLinkedAccountsScreen() => NotInApp(nameof(ShowLinkedAccountsScreen));
+        public void ShowLinkedAccountsScreen() => _userFrontend.ShowLinkedAccountsScreen();
 
         public void ShowMainScreen() => _backendFrontend.ShowMainScreen(null);
 
@@ -226,7 +263,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowOfferScreen(OfferCard offer) => NotInApp(nameof(ShowOfferScreen));
 
-        public void ShowMapScreen() => NotInApp(nameof(ShowMapScreen));
+        public void ShowMapScreen() => _partnerFrontend.ShowPartnerLocationsScreen();
 
         public void ShowTriggerOpenUrlCardScreen(OpenUrlCard openUrlCard) => OpenUrl(openUrlCard.Url, false, openUrlCard.Id);
 
@@ -242,7 +279,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowSectionScreen(ShowSectionAction section) => _backendFrontend.ShowSectionScreen(section);
 
-        public void ShowTechsupportScreen() => NotInApp(nameof(ShowTechsupportScreen));
+        public void ShowTechsupportScreen() => _supportFrontend.ShowTechsupportScreen();
 
         public void ShowFollowGroupBelmemexScreen(FollowGroupBelmemexCard followGroupBelmemexCard) => NotInApp(nameof(ShowFollowGroupBelmemexScreen));
 
@@ -270,7 +307,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ReloadInfoScreen() => NotInApp(nameof(ReloadInfoScreen));
 
-        public void ShowStartBioScreen(CommonAction action) => NotInApp(nameof(ShowStartBioScreen));
+        public void ShowStartBioScreen(CommonAction action) => _userFrontend.ShowStartBioScreen(new BioAction(!action.CanGoBack));
 
         public void ShowSurveyScreen(ShowSurveyScreenAction action) => NotInApp(nameof(ShowSurveyScreen));
 
@@ -286,9 +323,5 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowEnterCouponPromocodeScreen() => _promoCodeFrontend.ShowEnterPromocodeScreen(new PromoCodeAction());
 
-        private static void NotInApp(string request)
-        {
-            LpLogger.LOG_W($"LpFrontend.{request}(): the app has no screen for this yet.");
-        }
     }
 }

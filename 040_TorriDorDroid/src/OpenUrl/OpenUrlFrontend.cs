@@ -1,0 +1,9 @@
+using SyveTor.OpenUrl;
+using TorriDor.Droid.Base;
+
+namespace TorriDor.Droid.OpenUrl
+{
+    public class OpenUrlFrontend : AppFrontend, IOpenUrlFrontend
+    {
+    }
+}
