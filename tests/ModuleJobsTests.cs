@@ -64,6 +64,25 @@ namespace SyveTor.Tests
             return condition();
         }
 
+        /// <summary>
+        /// Runs a step that restarts the app flow (Engine.ProceedApp, in the background) and waits
+        /// until that flow has come to rest at the city question (this guest has chosen none).
+        /// </summary>
+        private static void WithTheRestartedFlow(Action step)
+        {
+            int Asked()
+            {
+                lock (RecordingFrontend.Calls)
+                {
+                    return RecordingFrontend.Calls.Count(c => c == nameof(ICitiesFrontend.ShowSelectCityScreen));
+                }
+            }
+
+            var before = Asked();
+            step();
+            Assert.True(WaitFor(() => Asked() > before));
+        }
+
         [Fact]
         public void LanguagesAreListedAndAChangeBringsTheTextsOfThatLanguage()
         {
@@ -76,7 +95,7 @@ namespace SyveTor.Tests
                 Assert.Equal(new[] { "English", "Deutsch" }, LanguagesModule.Instance.Languages.Select(l => l.Name));
                 Assert.Contains(nameof(ILanguagesFrontend.ShowSelectLanguageScreen), RecordingFrontend.Calls);
 
-                controller.OnSelectLanguage(2).GetAwaiter().GetResult();
+                WithTheRestartedFlow(() => controller.OnSelectLanguage(2).GetAwaiter().GetResult());
 
                 Assert.Equal(2, LanguagesModule.Instance.LastSelectedLanguageId);
                 Assert.True(WaitFor(() => I18N.CONTINUE == "Weiter"), I18N.CONTINUE + " v=" + TextsModule.Instance.Model.Version + " n=" + TextsModule.Instance.Model.TextsDictionary.Count + " " + string.Join(",", RecordingFrontend.Calls));
@@ -117,7 +136,7 @@ namespace SyveTor.Tests
                 // A second guest on a new device.
                 Engine.Instance.DeleteAll();
                 Assert.True(Engine.Instance.RegisterAsync(null).GetAwaiter().GetResult().Accepted);
-                Assert.True(PromoCodeModule.Instance.Controller.OnEnterReferralPromocode(code).GetAwaiter().GetResult());
+                WithTheRestartedFlow(() => Assert.True(PromoCodeModule.Instance.Controller.OnEnterReferralPromocode(code).GetAwaiter().GetResult()));
 
                 Thread.Sleep(1600);
                 Assert.True(Engine.Instance.SyncAsync(SyncType.Full).GetAwaiter().GetResult().Ok);
@@ -215,6 +234,8 @@ namespace SyveTor.Tests
                 var sections = BackendModule.Instance.GetMainScreenSections();
                 Assert.Equal(new[] { 102, 101, 100 }, sections.Select(s => s.Id)); // higher priority first
 
+                Assert.True(sections[1].NeedToShowAllButton()); // a slider of three presents
+                Assert.False(sections[2].NeedToShowAllButton()); // three offers fit the four shown
                 var elements = BackendModule.Instance.Controller.GetMainScreenElements();
                 Assert.Equal(3, elements.OfType<ParentSectionElement>().Count());
                 Assert.Equal(new[] { 1002, 1001, 1000 }, sections[2].GetCards().Select(c => c.Id));
@@ -260,7 +281,7 @@ namespace SyveTor.Tests
 
                 Engine.Instance.DeleteAll();
                 Assert.True(Engine.Instance.RegisterAsync(null).GetAwaiter().GetResult().Accepted);
-                Assert.True(PromoCodeModule.Instance.Controller.OnEnterReferralPromocode(code).GetAwaiter().GetResult());
+                WithTheRestartedFlow(() => Assert.True(PromoCodeModule.Instance.Controller.OnEnterReferralPromocode(code).GetAwaiter().GetResult()));
                 Assert.False(PromoCodeModule.Instance.Controller.OnEnterReferralPromocode(code).GetAwaiter().GetResult());
 
                 // The inviter's next sync brings the bonus and a message about it.
