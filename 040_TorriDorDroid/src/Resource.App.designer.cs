@@ -1,7 +1,7 @@
 // The app's own pieces of its Resource class that the other pieces lack: the layouts under
-// TorriDor.Droid/Resources/layout, the drawables and colours the start screens and the image loader
-// use, and the ids of the root activity's loading indicator and of an image view's load tag.
-// Values continue after the last of each kind.
+// TorriDor.Droid/Resources/layout, the strings, drawables and colours the start screens and the
+// image loader use, and the ids of the root activity's loading indicator and of an image view's
+// load tag. Values continue after the last of each kind.
 namespace TorriDor.Droid
 {
 	public partial class Resource
@@ -24,6 +24,13 @@ namespace TorriDor.Droid
 			public const int loading_indicator = 2131362814;
 			public const int loading_indicator_text = 2131362815;
 			public const int Image = 2131362816;
+		}
+
+		public partial class String
+		{
+			public const int legal_document_accept = 2131886080;
+			public const int legal_document_decline = 2131886081;
+			public const int promocode_hint = 2131886082;
 		}
 
 		public partial class Layout
