@@ -1,9 +1,11 @@
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using SyveTor.Core.UI;
 using TorriDor.Droid.Base.Screencontroller;
 using TorriDor.Droid.Main.MainScreen;
 using TorriDor.Droid.Utils.Androidextensions;
+using TorriDor.Droid.Utils.Screencontroller;
 
 namespace TorriDor.Droid.Base.Screens
 {
@@ -11,7 +13,7 @@ namespace TorriDor.Droid.Base.Screens
     /// Base of the app's activities: tells the screen controller where the app is, shows the
     /// loading indicator of its layout and hands messages from the frontends to its screens.
     /// </summary>
-    public abstract class BaseActivity : BootableActivity
+    public abstract class BaseActivity : BootableActivity, IScreenType
     {
         /// <summary>
         /// Message code (Arg1) asking the main screen to show the content again.
@@ -19,6 +21,11 @@ namespace TorriDor.Droid.Base.Screens
         public const int UpdateMainScreenMessage = 102;
 
         private Handler _handler;
+
+        /// <summary>
+        /// The screen the activity is; the root activity's screens (fragments) report their own.
+        /// </summary>
+        public virtual ApplicationScreenType ScreenType => ApplicationScreenType.Default;
 
         /// <summary>
         /// Runs the frontends' messages on the UI thread.
