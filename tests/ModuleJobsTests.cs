@@ -269,6 +269,43 @@ namespace SyveTor.Tests
             }
         }
 
+        /// <summary>A legal frontend that keeps the confirmation it is asked to show.</summary>
+        private sealed class ConfirmingLegalFrontend : ILegalFrontend
+        {
+            public EulaConfirmationMessage Confirmation;
+            public bool Exited;
+            public void CreateConfirmationMessage(EulaConfirmationMessage message) => Confirmation = message;
+            public void ExitApplication() => Exited = true;
+            public void ShowLegalDocumentScreen(EulaScreenAction action) { }
+            public void ShowLegalDocumentWasUpdatedScreen(UpdateDocumentAction action) { }
+            public void ShowEulaError(string errorText) { }
+            public void ShowLoadingIndicator(string text, float backgroundAlpha = 1f) { }
+            public void HideLoadingIndicator() { }
+            public void MakeCall(string phone) { }
+        }
+
+        [Fact]
+        public void DecliningAcceptedTermsIsToldToTheServerThenTheAppIsWipedAndExits()
+        {
+            using (StartRegistered())
+            {
+                var frontend = new ConfirmingLegalFrontend();
+                LegalModule.Instance.SetController(new LegalController(frontend));
+                LegalModule.Instance.UpdateLegalInfo().GetAwaiter().GetResult();
+                LegalModule.Instance.Controller.OnAgreeWithEulaChecked(DocumentType.TermsOfUse).GetAwaiter().GetResult();
+                var guest = Engine.Instance.Credentials;
+
+                LegalModule.Instance.Controller.DisagreeWithDocument(DocumentType.TermsOfUse);
+                frontend.Confirmation.Actions.Last().Item2(); // "yes, delete my account"
+
+                Assert.True(WaitFor(() => frontend.Exited));
+                Assert.False(Engine.Instance.IsRegistered());
+                Engine.Instance.Credentials = guest;
+                LegalModule.Instance.UpdateLegalInfo().GetAwaiter().GetResult();
+                Assert.False(LegalModule.Instance.Model.IsTermsOfUseWasAccepted);
+            }
+        }
+
         [Fact]
         public void AnInviteCodeWorksOnceForAnotherGuestOnlyAndBothGetTheBonus()
         {
