@@ -47,9 +47,9 @@ namespace TorriDor.Droid
 			public const int city_item = 2131558409;
 			public const int legal_document_fragment = 2131558410;
 			public const int enter_promocode_fragment = 2131558411;
-			public const int settings_fragment = 2131558412;
-			public const int settings_button = 2131558413;
-			public const int settings_switch = 2131558414;
+			public const int list_fragment = 2131558412;
+			public const int list_item = 2131558413;
+			public const int list_switch = 2131558414;
 			public const int slideshow_fragment = 2131558415;
 		}
 	}

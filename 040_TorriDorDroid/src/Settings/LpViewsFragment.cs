@@ -16,7 +16,7 @@ namespace TorriDor.Droid.Settings
     /// </summary>
     public abstract class LpViewsFragment : RootScreenFragment
     {
-        protected override int LayoutResource => Resource.Layout.settings_fragment;
+        protected override int LayoutResource => Resource.Layout.list_fragment;
 
         protected abstract string Title { get; }
 
@@ -31,13 +31,13 @@ namespace TorriDor.Droid.Settings
                 switch (lpView)
                 {
                     case LpButton button:
-                        var buttonView = (TextView) LayoutInflater.Inflate(Resource.Layout.settings_button, list, false);
+                        var buttonView = (TextView) LayoutInflater.Inflate(Resource.Layout.list_item, list, false);
                         buttonView.Text = string.IsNullOrEmpty(button.SubTitle) ? button.Title : button.Title + " (" + button.SubTitle + ")";
                         buttonView.Click += (sender, args) => Task.Run(button.ClickAction);
                         list.AddView(buttonView);
                         break;
                     case LpSwitcher switcher:
-                        var switchView = (CompoundButton) LayoutInflater.Inflate(Resource.Layout.settings_switch, list, false);
+                        var switchView = (CompoundButton) LayoutInflater.Inflate(Resource.Layout.list_switch, list, false);
                         switchView.Text = switcher.Label;
                         switchView.Checked = switcher.DefaultValue;
                         switchView.CheckedChange += (sender, args) => switcher.CheckedChange?.Invoke(args.IsChecked);

@@ -12,7 +12,7 @@ namespace TorriDor.Droid.Main.Authorization
     /// </summary>
     public class AuthorizationFragment : RootScreenFragment
     {
-        protected override int LayoutResource => Resource.Layout.settings_fragment;
+        protected override int LayoutResource => Resource.Layout.list_fragment;
 
         public override ApplicationScreenType ScreenType => ApplicationScreenType.AuthorizationScreen;
 
@@ -27,7 +27,7 @@ namespace TorriDor.Droid.Main.Authorization
             var list = view.FindViewById<ViewGroup>(Resource.Id.list_container);
             foreach (var authType in BackendModule.Instance.GetAuthTypes())
             {
-                var item = (TextView) LayoutInflater.Inflate(Resource.Layout.settings_button, list, false);
+                var item = (TextView) LayoutInflater.Inflate(Resource.Layout.list_item, list, false);
                 item.Text = authType.Title;
                 var action = authType.Action;
                 item.Enabled = action != null;

@@ -24,6 +24,7 @@ using SyveTor.Images;
 using SyveTor.InviteFriend;
 using SyveTor.InviteFriend.Model;
 using SyveTor.Languages;
+using SyveTor.Languages.Model;
 using SyveTor.Legal;
 using SyveTor.Likes;
 using SyveTor.Loyalty;
@@ -58,6 +59,7 @@ using TorriDor.Droid.Content;
 using TorriDor.Droid.Feedback;
 using TorriDor.Droid.Geofencing;
 using TorriDor.Droid.Images;
+using TorriDor.Droid.Languages;
 using TorriDor.Droid.Legal;
 using TorriDor.Droid.Loyalty;
 using TorriDor.Droid.Maps;
@@ -92,11 +94,12 @@ namespace TorriDor.Droid.Implementations
         private readonly SupportFrontend _supportFrontend = new SupportFrontend();
         private readonly FeedbackFrontend _feedbackFrontend = new FeedbackFrontend();
         private readonly MapsFrontend _mapsFrontend = new MapsFrontend();
+        private readonly LanguagesFrontend _languagesFrontend = new LanguagesFrontend();
 
         /// <summary>
         /// Every module of the core. A controllable module gets its controller on the app's
         /// frontend for it; the modules whose frontends the app does not have yet (offers, make a
-        /// call, invite a friend, surveys, languages, digital ordering, payment) are created
+        /// call, invite a friend, surveys, digital ordering, payment) are created
         /// without one.
         /// </summary>
         public IEnumerable<IModule> InitModules()
@@ -115,6 +118,8 @@ namespace TorriDor.Droid.Implementations
             messages.SetController(new MessagesController(_messagesFrontend));
             var content = new ContentModule();
             content.SetController(new ContentController(_contentFrontend));
+            var languages = new LanguagesModule();
+            languages.SetController(new LanguagesController(_languagesFrontend));
             var partner = new PartnerModule();
             partner.SetController(new PartnerController(_partnerFrontend));
             var user = new UserModule();
@@ -150,7 +155,7 @@ namespace TorriDor.Droid.Implementations
                 partner,
                 user,
                 new TextsModule(),
-                new LanguagesModule(),
+                languages,
                 new ImagesModule(new AndroidImageSizes()),
                 new GeofencingModule(new GeofenceCallback()),
                 new PushNotificationsModule(),
@@ -249,7 +254,10 @@ namespace TorriDor.Droid.Implementations
             _citiesFrontend.ShowSelectCityScreen(new SelectCityAction { CanGoBack = backNavigationEnabled });
         }
 
-        public void ShowSelectLanguageScreen(bool backNavigationEnabled) => NotInApp(nameof(ShowSelectLanguageScreen));
+        public void ShowSelectLanguageScreen(bool backNavigationEnabled)
+        {
+            _languagesFrontend.ShowSelectLanguageScreen(new SelectLanguageAction { CanGoBack = backNavigationEnabled });
+        }
 
         public void ShowLoginWithPhoneScreen() => NotInApp(nameof(ShowLoginWithPhoneScreen));
 
