@@ -98,7 +98,7 @@ namespace SyveTor.Tests
                 WithTheRestartedFlow(() => controller.OnSelectLanguage(2).GetAwaiter().GetResult());
 
                 Assert.Equal(2, LanguagesModule.Instance.LastSelectedLanguageId);
-                Assert.True(WaitFor(() => I18N.CONTINUE == "Weiter"), I18N.CONTINUE + " v=" + TextsModule.Instance.Model.Version + " n=" + TextsModule.Instance.Model.TextsDictionary.Count + " " + string.Join(",", RecordingFrontend.Calls));
+                Assert.True(WaitFor(() => I18N.CONTINUE == "Weiter"), I18N.CONTINUE);
             }
         }
 
@@ -185,6 +185,7 @@ namespace SyveTor.Tests
                 Assert.True(WaitFor(() => TieredLoyaltyModule.Instance.GetCurrentTier() != null));
                 Assert.Equal("Regular", TieredLoyaltyModule.Instance.GetCurrentTier().Title);
                 Assert.Equal(3, TieredLoyaltyModule.Instance.Model.TierV2Data.Tiers.Count);
+                Assert.Equal(1, ContentModule.Instance.Model.CurrentTieredLoyaltyGrade); // the grade cards are unlocked for
             }
         }
 
@@ -241,7 +242,7 @@ namespace SyveTor.Tests
                 Assert.Equal(new[] { 1002, 1001, 1000 }, sections[2].GetCards().Select(c => c.Id));
             }
         }
-    
+
         // Rules and error paths the jobs above rest on.
 
         [Fact]
