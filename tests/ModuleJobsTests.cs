@@ -258,6 +258,19 @@ namespace SyveTor.Tests
         }
 
         [Fact]
+        public void AfterALanguageChangeTheWholeContentComesAgainOnce()
+        {
+            using (StartRegistered())
+            {
+                Assert.True(LanguagesModule.Instance.ChangeLanguage(2).GetAwaiter().GetResult());
+                Assert.True(Engine.Instance.SyncAsync(SyncType.Full).GetAwaiter().GetResult().Ok);
+
+                Assert.Equal(new[] { 102, 101, 100 }, BackendModule.Instance.GetMainScreenSections().Select(s => s.Id));
+                Assert.Equal(new[] { 1002, 1001, 1000 }, OffersOnTheMainScreen());
+            }
+        }
+
+        [Fact]
         public void AConfirmationTheServerRefusesIsNotTakenAndIsOfferedAgain()
         {
             using (new TestApp()) // not registered: the server knows no such guest
