@@ -227,7 +227,7 @@ namespace SyveTor.Core
 
         public void Save()
         {
-            CacheController.SaveAsync(EngineFileName, Model).GetAwaiter().GetResult();
+            Task.Run(() => CacheController.SaveAsync(EngineFileName, Model)).GetAwaiter().GetResult();
         }
 
         public async Task DeleteAllAsync()

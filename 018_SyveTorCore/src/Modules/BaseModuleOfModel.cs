@@ -33,9 +33,13 @@ namespace SyveTor.Core.Modules
 
         protected string CacheFileName => $"{typeof(TModule).Name}_{Model.CacheVersion}";
 
+        /// <summary>
+        /// Runs the load off the caller's thread, so a caller on the UI loop does not wait on a
+        /// continuation that needs that loop.
+        /// </summary>
         public void Load()
         {
-            LoadAsync().GetAwaiter().GetResult();
+            Task.Run(LoadAsync).GetAwaiter().GetResult();
         }
 
         public virtual async Task<bool> LoadAsync()
@@ -58,7 +62,7 @@ namespace SyveTor.Core.Modules
 
         public void Save()
         {
-            SaveAsync().GetAwaiter().GetResult();
+            Task.Run(SaveAsync).GetAwaiter().GetResult();
         }
 
         public virtual async Task<bool> SaveAsync()
