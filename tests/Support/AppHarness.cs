@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Android.Content;
+using Android.Host;
+using Android.Views;
+using Android.Widget;
+using SyveTor.Stubs.Server;
+using TorriDor.Droid;
+using TorriDor.Droid.Screens;
+
+namespace SyveTor.Tests.Support
+{
+    using View = Android.Views.View;
+
+    /// <summary>
+    /// The app started as the Android host starts it (the real LpApplication, the launcher
+    /// RootActivity and LpFrontend) against the server stand-in, with the screen read and tapped
+    /// as stubs/Device does. Tests that use it belong to the "Engine" collection.
+    /// </summary>
+    internal sealed class AppHarness : IDisposable
+    {
+        private static BackendServer _server;
+        private readonly SynchronizationContext _previousContext = SynchronizationContext.Current;
+        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "torridor-app-tests-" + Guid.NewGuid().ToString("N"));
+
+        public static BackendServer Server => _server;
+
+        /// <summary>
+        /// The app reads its server from SYVETOR_SERVER_URL the first time the core's Server class
+        /// is used, so the server starts and the setting is made before any test runs.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void StartServer()
+        {
+            _server = BackendServer.Start("http://127.0.0.1:0");
+            Environment.SetEnvironmentVariable("SYVETOR_SERVER_URL", _server.Url);
+        }
+
+        /// <summary>
+        /// Creates the application and starts the launcher activity on a new data folder.
+        /// </summary>
+        public AppHarness()
+        {
+            Device.BindUiThread();
+            SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
+            Device.AppAssembly = typeof(LpApplication).Assembly;
+            Device.ResourceClass = typeof(Resource);
+            Device.ResourceFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
+            Device.DataFolder = _dataFolder;
+            Directory.CreateDirectory(_dataFolder);
+
+            var application = (LpApplication) Device.Create(typeof(LpApplication));
+            Device.Application = application;
+            application.OnCreate();
+            var intent = new Intent(application, typeof(RootActivity)).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher);
+            Activities.Start(application, intent, -1, null);
+        }
+
+        /// <summary>
+        /// Starts the app and answers the welcome screens (the server's message, the city, both
+        /// legal documents, the promo code) as a new guest does, up to the main screen.
+        /// </summary>
+        public static AppHarness StartToMainScreen()
+        {
+            var app = new AppHarness();
+            app.Click(v => v is Button b && b.Text == "OK");
+            app.Click(v => IdName(v) == "city_button" && ((TextView) v).Text == "Northtown");
+            app.Click(v => IdName(v) == "agree" && Title() == "Terms of use");
+            app.Click(v => IdName(v) == "agree" && Title() == "Privacy policy");
+            app.Click(v => IdName(v) == "skip_button");
+            app.WaitForView(v => IdName(v) == "main_screen_list");
+            return app;
+        }
+
+        private static string Title() => (Visible(Screen()).FirstOrDefault(v => IdName(v) == "title_text") as TextView)?.Text;
+
+        /// <summary>
+        /// The top dialog if one shows, else the top activity's content.
+        /// </summary>
+        public static View Screen()
+        {
+            var dialog = Device.Dialogs.LastOrDefault();
+            return dialog != null ? Device.ContentOf(dialog) : Device.ContentOf(Device.TopActivity);
+        }
+
+        public static string IdName(View view) => view.Id <= 0 ? null : Device.ResourceName("Id", view.Id);
+
+        public static IEnumerable<View> Visible(View view)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+            {
+                yield break;
+            }
+
+            yield return view;
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    foreach (var child in Visible(group.GetChildAt(i)))
+                    {
+                        yield return child;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The texts of the visible text views.
+        /// </summary>
+        public List<string> Texts() => Visible(Screen()).OfType<TextView>().Select(t => t.Text).ToList();
+
+        /// <summary>
+        /// Runs the UI loop until the screen shows a view that matches.
+        /// </summary>
+        public View WaitForView(Func<View, bool> match)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            while (stopwatch.Elapsed.TotalSeconds < 30)
+            {
+                Device.RunPending();
+                var view = Visible(Screen()).FirstOrDefault(match);
+                if (view != null)
+                {
+                    return view;
+                }
+
+                Thread.Sleep(20);
+            }
+
+            var shown = string.Join(", ", Visible(Screen()).Select(v => IdName(v) + " " + (v as TextView)?.Text));
+            throw new Xunit.Sdk.XunitException("The screen never showed the view looked for; it shows: " + shown);
+        }
+
+        /// <summary>
+        /// Waits for a text view with this text (or id name) and taps it, or the nearest view
+        /// around it that handles taps, as stubs/Device's click does.
+        /// </summary>
+        public void Click(string textOrId) => Click(v => v is TextView t && t.Text == textOrId || IdName(v) == textOrId);
+
+        public void Click(Func<View, bool> match)
+        {
+            var view = WaitForView(match);
+            while (!view.HasOnClickListeners && !(view is CompoundButton) && view.Parent is View parent)
+            {
+                view = parent;
+            }
+
+            view.PerformClick();
+            Device.RunPending();
+        }
+
+        /// <summary>
+        /// Types a text into the field with this id name.
+        /// </summary>
+        public void Type(string idName, string text)
+        {
+            var field = (TextView) WaitForView(v => IdName(v) == idName);
+            field.RequestFocus();
+            field.Text = text;
+            Device.RunPending();
+        }
+
+        public void Back()
+        {
+            Activities.Back();
+            Device.RunUntilIdle(200, 5000);
+        }
+
+        public void Dispose()
+        {
+            Activities.FinishAll();
+            SynchronizationContext.SetSynchronizationContext(_previousContext);
+            try
+            {
+                Directory.Delete(_dataFolder, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+    }
+}
