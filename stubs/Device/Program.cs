@@ -175,6 +175,9 @@ namespace Device
 			foreach (var toast in Android.Host.Device.Toasts)
 				sb.AppendLine ("toast: " + toast);
 			Android.Host.Device.Toasts.Clear ();
+			foreach (var started in Android.Host.Device.StartedIntents)
+				sb.AppendLine ("started: " + started.Action + (started.Data != null ? " " + started.Data : "") + (started.GetStringExtra (Intent.ExtraText) is string text ? " \"" + text + "\"" : ""));
+			Android.Host.Device.StartedIntents.Clear ();
 			Console.Write (sb.ToString ());
 			Console.Out.Flush ();
 		}

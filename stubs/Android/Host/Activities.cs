@@ -14,7 +14,9 @@ namespace Android.Host
 		{
 			var type = intent?.Component?.Type;
 			if (type == null) {
-				Console.WriteLine ("[device] no activity handles " + intent);
+				// An implicit intent (dial, view, share...) goes to another app: the host records it.
+				if (intent != null)
+					Device.StartedIntents.Add (intent);
 				return null;
 			}
 			var stack = Device.Activities;

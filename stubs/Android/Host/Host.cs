@@ -20,6 +20,8 @@ namespace Android.Host
 		public static readonly List<Activity> Activities = new List<Activity> ();
 		public static readonly List<Dialog> Dialogs = new List<Dialog> ();
 		public static readonly List<string> Toasts = new List<string> ();
+		/// Intents started for other apps (no activity of this app handles them), in order.
+		public static readonly List<Android.Content.Intent> StartedIntents = new List<Android.Content.Intent> ();
 
 		public static Application Application { get; set; }
 		/// Folder with the app's layout/ and values/ (TorriDor.Droid/Resources).
