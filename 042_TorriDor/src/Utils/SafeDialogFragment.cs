@@ -5,31 +5,18 @@ using Android.Support.V4.App;
 using SyveTor.Core;
 using SyveTor.Core.Logger;
 using SyveTor.Core.UI;
-using TorriDor.Droid.Screens;
+using TorriDor.Droid.Base.Screens;
 using static TorriDor.Droid.LpApplication;
 using TorriDor.Droid.Utils.Screencontroller;
 
-namespace Utils
+namespace TorriDor.Droid.Base.Utils
 {
 	/// <summary>
 	/// Base for dialogs shown over ScreenController.Context. The class simple name serves as the
 	/// fragment tag, so all instances of one dialog class share a tag.
 	/// </summary>
-	public abstract class SafeDialogFragment : FragmentLifeCycleListener
+	public abstract partial class SafeDialogFragment
 	{
-		public override ApplicationScreenType ScreenType { get { return ApplicationScreenType.Unknown; } }
-
-		public SafeDialogFragment() : base()
-		{
-			LpLogger.LOG_D($"Init dialog: {Class.SimpleName}");
-		}
-
-		public override void OnCreate(Bundle savedInstanceState)
-		{
-			base.OnCreate(savedInstanceState);
-			LpLogger.LOG_I($"OnCreate dialog: {Class.SimpleName}");
-		}
-
 		/// <summary>
 		/// Returns false when there is no current BaseActivity, or it is finishing, or it disallows
 		/// dialogs. It also returns false, and clears the message center's showing flag, when this
@@ -92,12 +79,6 @@ namespace Utils
 				return;
 			}
 			LpLogger.LOG_E($"Cant show {Class.SimpleName} LpFrontend.Context == null");
-		}
-
-		public override void Dismiss()
-		{
-			base.Dismiss();
-			LpLogger.LOG_I($"Dismiss dialog: {Class.SimpleName}");
 		}
 
 		public override void OnCancel(IDialogInterface dialog)

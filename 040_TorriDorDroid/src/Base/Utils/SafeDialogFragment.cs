@@ -13,9 +13,9 @@ namespace TorriDor.Droid.Base.Utils
     /// <summary>
     /// Dialog base that logs its lifecycle and never lets Dismiss throw.
     /// </summary>
-    public abstract class SafeDialogFragment : FragmentLifeCycleListener
+    public abstract partial class SafeDialogFragment : FragmentLifeCycleListener
     {
-        public override ApplicationScreenType ScreenType => ApplicationScreenType.None;
+        public override ApplicationScreenType ScreenType => ApplicationScreenType.Default;
 
         public SafeDialogFragment()
         {
@@ -71,12 +71,6 @@ namespace TorriDor.Droid.Base.Utils
             {
                 LpLogger.LOG_W("Dismiss dialog: " + this.Class.SimpleName, ex);
             }
-        }
-
-        public override void OnCancel(IDialogInterface dialog)
-        {
-            base.OnCancel(dialog);
-            LpLogger.LOG_I("OnCancel dialog: " + this.Class.SimpleName);
         }
     }
 }

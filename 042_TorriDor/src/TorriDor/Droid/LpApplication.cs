@@ -16,7 +16,7 @@ using TorriDor.Droid.Implementations;
 using TorriDor.Droid.Utils.Screencontroller;
 using Plugin.Messaging;
 using Stripe;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 using Xamarin.Facebook;
 
 namespace TorriDor.Droid

@@ -11,7 +11,7 @@ using TorriDor.Droid.Screens;
 using TorriDor.Droid;
 using SyveTor.Core;
 using SyveTor.Core.Texts;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 
 
 namespace TorriDor.Droid.Fragments

@@ -14,7 +14,7 @@ using Android.Content;
 using Android.Support.V4.Content;
 using Android.Views.Animations;
 using SyveTor.Core.Logger;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 
 namespace TorriDor.Droid.Fragments
 {

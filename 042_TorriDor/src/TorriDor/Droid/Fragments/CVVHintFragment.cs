@@ -11,7 +11,7 @@ using TorriDor.Droid;
 using SyveTor.Payment.Utils;
 using SyveTor.Core.Messages;
 using SyveTor.Core;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 
 namespace TorriDor.Droid.Fragments
 {

@@ -3,7 +3,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Support.V7.App;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 using SyveTor.Core;
 using SyveTor.Core.Model;
 using SyveTor.Core.Texts;

@@ -14,7 +14,7 @@ using Android.Graphics.Drawables;
 using TorriDor.Droid.Adapters;
 using TorriDor.Droid.Helpers;
 using TorriDor.Droid.Views;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 using Exception = Java.Lang.Exception;
 using Object = Java.Lang.Object;
 using Uri = Android.Net.Uri;

@@ -13,7 +13,7 @@ using SyveTor.Core.Logger;
 using SyveTor.Core.Messages;
 using SyveTor.Core.Utils;
 using TorriDor.Droid.Screens;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 
 namespace TorriDor.Droid.Fragments
 {

@@ -18,7 +18,7 @@ using Android.Support.V7.Widget;
 using Xamarin.Facebook.Share.Model;
 using Xamarin.Facebook.Share.Widget;
 using Android.Net;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 
 namespace TorriDor.Droid.Fragments
 {

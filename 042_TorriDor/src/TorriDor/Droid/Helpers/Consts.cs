@@ -1,5 +1,5 @@
 using Android.App;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 
 namespace TorriDor.Droid.Helpers
 {

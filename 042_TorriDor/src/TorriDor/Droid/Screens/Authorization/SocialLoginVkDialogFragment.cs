@@ -10,7 +10,7 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 using SyveTor.Core;
 using SyveTor.Core.Model;
 using SyveTor.Core.Social;

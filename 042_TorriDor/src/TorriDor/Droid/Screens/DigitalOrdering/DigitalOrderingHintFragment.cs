@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Widget;
 using SyveTor.DigitalOrdering;
 using Plugin.Messaging;
-using Utils;
+using TorriDor.Droid.Base.Utils;
 using TorriDor.Droid.Utils.Androidextensions;
 using Color = Android.Graphics.Color;
 using Fragment = Android.Support.V4.App.Fragment;
