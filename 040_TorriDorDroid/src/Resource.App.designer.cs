@@ -52,6 +52,7 @@ namespace TorriDor.Droid
 			public const int list_switch = 2131558414;
 			public const int slideshow_fragment = 2131558415;
 			public const int fragment_chooser = 2131559100;
+			public const int sidebar_item = 2131558600;
 		}
 	}
 }

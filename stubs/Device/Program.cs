@@ -169,8 +169,9 @@ namespace Device
 			var activity = Android.Host.Device.TopActivity;
 			var menu = Android.Host.Device.OptionsMenuOf (activity);
 			if (menu != null && menu.Size () > 0) {
-				var items = Enumerable.Range (0, menu.Size ()).Select (menu.GetItem).Where (i => i.IsVisible).Select (i => i.TitleFormatted?.ToString ());
-				sb.AppendLine ("menu: " + string.Join (" | ", items));
+				// One row an item, each reachable with click <title>.
+				foreach (var item in Enumerable.Range (0, menu.Size ()).Select (menu.GetItem).Where (i => i.IsVisible))
+					sb.AppendLine ("menu: " + item.TitleFormatted?.ToString ());
 			}
 			foreach (var toast in Android.Host.Device.Toasts)
 				sb.AppendLine ("toast: " + toast);

@@ -5,6 +5,7 @@ using Android.Views;
 using Android.Widget;
 using SyveTor.Backend;
 using SyveTor.Backend.UI;
+using SyveTor.Backend.UI.Factories;
 using SyveTor.Content.Actions;
 using SyveTor.Content.Model;
 using SyveTor.Core;
@@ -21,6 +22,8 @@ namespace TorriDor.Droid.Main.MainScreen
     public class MainScreenFragment : RootScreenFragment
     {
         private ViewGroup _sectionsView;
+        private View _sidebar;
+        private ViewGroup _sidebarItems;
 
         protected override int LayoutResource => Resource.Layout.main_screen_fragment;
 
@@ -34,7 +37,38 @@ namespace TorriDor.Droid.Main.MainScreen
         protected override void SetupView(View view)
         {
             _sectionsView = view.FindViewById<ViewGroup>(Resource.Id.main_screen_list);
+            _sidebar = view.FindViewById(Resource.Id.drawer_container);
+            _sidebarItems = view.FindViewById<ViewGroup>(Resource.Id.sidebar_top_items_container);
+            view.FindViewById(Resource.Id.view_menu_button).Click += (sender, args) => ToggleSidebar();
             UpdateContent();
+        }
+
+        /// <summary>
+        /// Opens the side menu with the items the core gives now, in their order, or closes it; a
+        /// tap on an item closes the menu and runs the item's action.
+        /// </summary>
+        private void ToggleSidebar()
+        {
+            if (_sidebar.Visibility == ViewStates.Visible)
+            {
+                _sidebar.Visibility = ViewStates.Gone;
+                return;
+            }
+
+            _sidebarItems.RemoveAllViews();
+            var inflater = LayoutInflater.From(_sidebarItems.Context);
+            foreach (var item in SidebarViewFactory.GenerateSidebarOptions())
+            {
+                var row = TextRow(inflater, _sidebarItems, Resource.Layout.sidebar_item, item.Title);
+                row.Click += (sender, args) =>
+                {
+                    _sidebar.Visibility = ViewStates.Gone;
+                    Task.Run(item.ClickAction);
+                };
+                _sidebarItems.AddView(row);
+            }
+
+            _sidebar.Visibility = ViewStates.Visible;
         }
 
         /// <summary>
