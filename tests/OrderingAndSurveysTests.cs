@@ -25,7 +25,7 @@ namespace SyveTor.Tests
     [Collection("Engine")]
     public class OrderingAndSurveysTests
     {
-        private static TestApp StartRegistered()
+        internal static TestApp StartRegistered()
         {
             var app = new TestApp();
             Assert.True(Engine.Instance.RegisterAsync(null).GetAwaiter().GetResult().Accepted);
@@ -36,7 +36,7 @@ namespace SyveTor.Tests
         /// <summary>
         /// The store of the app's server, to see what it kept.
         /// </summary>
-        private static Store ServerStore(TestApp app) =>
+        internal static Store ServerStore(TestApp app) =>
             ((BackendServer)typeof(TestApp).GetField("_server", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app)).Store;
 
         private static bool WaitForCall(string name)
@@ -78,39 +78,50 @@ namespace SyveTor.Tests
             }
         }
 
+        /// <summary>
+        /// The guest picks the pick-up process and an outlet, puts two pancakes and a coffee in
+        /// the cart and checks out: the checkout shows 15.50 with 10% tax on top.
+        /// </summary>
+        internal static DigitalOrderingModule FillCartAndCheckOut()
+        {
+            var module = DigitalOrderingModule.Instance;
+            var controller = module.Controller;
+
+            // One pick-up process: the core loads it (and its form) and asks for the outlets map.
+            Assert.True(controller.TryToShowSelectProcessScreen().GetAwaiter().GetResult());
+            Assert.Contains(nameof(IDigitalOrderingFrontend.ShowDoPickupMapScreen), RecordingFrontend.Calls);
+            var process = module.GetAvailableProcesses().Single();
+
+            // The guest picks an outlet on the map: the order is made and its menu shown.
+            Assert.True(module.CreateOrder(process, 10, out _));
+            controller.UpdateAndShowMenu().GetAwaiter().GetResult();
+            Assert.Contains(nameof(IDigitalOrderingFrontend.ShowDigitalOrderingMenuScreen), RecordingFrontend.Calls);
+            var menu = module.CurrentOrder.GetMenu();
+            Assert.Equal(new[] { "Breakfast", "Drinks" }, menu.GetRootCategories().Select(category => category.Label));
+
+            // Two pancakes and a coffee: 15.50, tax 10% on top.
+            foreach (var (id, count) in new[] { ("i-pancakes", 2), ("i-coffee", 1) })
+            {
+                var item = new CartMenuItem(menu.GetMenuItem(id)) { Count = count };
+                Assert.True(module.CurrentOrder.Cart.TryAdd(item).GetAwaiter().GetResult().IsSuccess);
+                module.CurrentOrder.Cart.AddCartEntity(item);
+            }
+            Assert.Equal(15.5m, module.CurrentOrder.GetSubtotal());
+
+            controller.PerformCheckout();
+            Assert.True(WaitForCall(nameof(IDigitalOrderingFrontend.ShowCheckoutScreen)), string.Join(", ", RecordingFrontend.Calls));
+            Assert.Equal(1.55m, module.CurrentOrder.Tax);
+
+            return module;
+        }
+
         [Fact]
         public void AnOrderIsPlacedPaidAndApproved()
         {
             using (var app = StartRegistered())
             {
-                var module = DigitalOrderingModule.Instance;
+                var module = FillCartAndCheckOut();
                 var controller = module.Controller;
-
-                // One pick-up process: the core loads it (and its form) and asks for the outlets map.
-                Assert.True(controller.TryToShowSelectProcessScreen().GetAwaiter().GetResult());
-                Assert.Contains(nameof(IDigitalOrderingFrontend.ShowDoPickupMapScreen), RecordingFrontend.Calls);
-                var process = module.GetAvailableProcesses().Single();
-
-                // The guest picks an outlet on the map: the order is made and its menu shown.
-                Assert.True(module.CreateOrder(process, 10, out _));
-                controller.UpdateAndShowMenu().GetAwaiter().GetResult();
-                Assert.Contains(nameof(IDigitalOrderingFrontend.ShowDigitalOrderingMenuScreen), RecordingFrontend.Calls);
-                var menu = module.CurrentOrder.GetMenu();
-                Assert.Equal(new[] { "Breakfast", "Drinks" }, menu.GetRootCategories().Select(category => category.Label));
-
-                // Two pancakes and a coffee: 15.50, tax 10% on top.
-                foreach (var (id, count) in new[] { ("i-pancakes", 2), ("i-coffee", 1) })
-                {
-                    var item = new CartMenuItem(menu.GetMenuItem(id)) { Count = count };
-                    Assert.True(module.CurrentOrder.Cart.TryAdd(item).GetAwaiter().GetResult().IsSuccess);
-                    module.CurrentOrder.Cart.AddCartEntity(item);
-                }
-                Assert.Equal(15.5m, module.CurrentOrder.GetSubtotal());
-
-                controller.PerformCheckout();
-                Assert.True(WaitForCall(nameof(IDigitalOrderingFrontend.ShowCheckoutScreen)), string.Join(", ", RecordingFrontend.Calls));
-                Assert.Equal(1.55m, module.CurrentOrder.Tax);
-
                 // The guest pays cash at the counter.
                 PaymentModule.Instance.SetPaymentMethod(new PaymentMethod(PaymentMethodType.CASH_OFFLINE));
                 Assert.True(controller.HandlePaymentRequestForMakeOrder(false, null).GetAwaiter().GetResult());

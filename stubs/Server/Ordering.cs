@@ -48,11 +48,11 @@ namespace SyveTor.Stubs.Server
             app.MapPost("/do-menu/api/v1/order/precheck", (HttpRequest r) => Sealed(r, store.Precheck));
             app.MapPost("/do-menu/api/v1/order/delivery-fee-ordering-time", (HttpRequest r) => Sealed(r, store.OrderingTime));
             app.MapPost("/API/2.0/gate-settings", (HttpRequest r) => Sealed(r, store.GateSettings));
-            app.MapPost("/API/2.0/get-bank-cards", (HttpRequest r) => Sealed(r, b => store.ByLogin(b["clientLogin"]) == null ? (403, null) : (200, new JsonObject { ["bankCards"] = new JsonArray() })));
             app.MapPost("/API/2.0/make-payment", (HttpRequest r) => Sealed(r, store.MakePayment));
             app.MapGet("/do-menu/api/v1/menu", (HttpRequest r) => store.Menu(r.Query, false));
             app.MapGet("/do-menu/api/v1/menu/changes", (HttpRequest r) => store.Menu(r.Query, true));
             app.MapPost("/logwriter/logs/clients", (HttpRequest r) => Sealed(r, store.ClientLogs));
+            MapPayment(app, store);
         }
 
         /// <summary>A JSON body, plain or (for requests sent encrypted) gzip as Base64 text; an encrypted request gets a gzip reply.</summary>
@@ -224,6 +224,7 @@ namespace SyveTor.Stubs.Server
                 var process = Process(I(h?["processId"]));
                 if (process == null || !A(process["outlets"]).Any(o => I(o) == I(h["outletId"]))) return (200, Fail("Ordering is not available here."));
                 if (!A(process["paymentTypes"]).Any(t => S(t) == S(body["paymentType"]))) return (200, Fail("This payment method is not accepted here."));
+                if (S(body["paymentType"]) == "BANK_CARD" && body["gatePassed"] == null && !TakeGatePass(c.PublicId)) return (200, Fail("The card was not accepted at the gate."));
                 var (subtotal, messages, items) = Price(h["items"]);
                 if (messages.Count > 0 || items.Count == 0) return (200, Fail("Some items of the order are not available."));
                 var tax = Tax(process, subtotal);
