@@ -53,6 +53,8 @@ namespace TorriDor.Droid
 			public const int slideshow_fragment = 2131558415;
 			public const int fragment_chooser = 2131559100;
 			public const int sidebar_item = 2131558600;
+			public const int make_call_activity = 2131558800;
+			public const int invite_friend_fragment = 2131558801;
 		}
 	}
 }

@@ -469,7 +469,11 @@ namespace SyveTor.Stubs.Server
                     new XAttribute("server-id", 1), new XElement("coupon-price", new XAttribute("value", I(k["price"]))));
                 Tag(e, "move-to-hidden-after-use", "true");
             }
-            e.Add(A(k["buttons"]).Select((b, i) => new XElement("call-button", new XAttribute("priority", i), CData("text", S(b["text"])), CData("phone", S(b["phone"])))));
+            if (S(k["type"]) == "invite-friend")
+                e.Add(CData("header", S(k["header"])), CData("lplink", S(k["link"])),
+                    new XElement("bonuses", A(k["bonuses"]).Select((b, i) => new XElement("bonus", new XAttribute("priority", -i), new XAttribute("you-will-get-points", I(P["inviteFriend"]?["points"])), S(b)))),
+                    new XElement("walltexts", A(k["walltexts"]).Select(w => new XElement("walltext", new XAttribute("link-tail", S(w["tail"]) ?? ""), new XAttribute("long-text", "true"), S(w["text"])))));
+            e.Add(A(k["buttons"]).Select((b, i) => new XElement("call-button", new XAttribute("priority", -i), CData("text", S(b["text"])), CData("phone", S(b["phone"])))));
             return e;
         }
 

@@ -59,11 +59,13 @@ using TorriDor.Droid.Content;
 using TorriDor.Droid.Feedback;
 using TorriDor.Droid.Geofencing;
 using TorriDor.Droid.Images;
+using TorriDor.Droid.InviteFriend;
 using TorriDor.Droid.Languages;
 using TorriDor.Droid.Legal;
 using TorriDor.Droid.Loyalty;
 using TorriDor.Droid.Maps;
 using TorriDor.Droid.Main;
+using TorriDor.Droid.MakeCall;
 using TorriDor.Droid.Messages;
 using TorriDor.Droid.OpenUrl;
 using TorriDor.Droid.Partner;
@@ -95,11 +97,13 @@ namespace TorriDor.Droid.Implementations
         private readonly FeedbackFrontend _feedbackFrontend = new FeedbackFrontend();
         private readonly MapsFrontend _mapsFrontend = new MapsFrontend();
         private readonly LanguagesFrontend _languagesFrontend = new LanguagesFrontend();
+        private readonly MakeCallFrontend _makeCallFrontend = new MakeCallFrontend();
+        private readonly InviteFriendFrontend _inviteFriendFrontend = new InviteFriendFrontend();
 
         /// <summary>
         /// Every module of the core. A controllable module gets its controller on the app's
-        /// frontend for it; the modules whose frontends the app does not have yet (offers, make a
-        /// call, invite a friend, surveys, digital ordering, payment) are created
+        /// frontend for it; the modules whose frontends the app does not have yet (offers, surveys,
+        /// digital ordering, payment) are created
         /// without one.
         /// </summary>
         public IEnumerable<IModule> InitModules()
@@ -130,6 +134,10 @@ namespace TorriDor.Droid.Implementations
             openUrl.SetController(new OpenUrlController(new OpenUrlFrontend()));
             var maps = new MapsModule();
             maps.SetController(new MapsController(_mapsFrontend));
+            var makeCall = new MakeCallModule();
+            makeCall.SetController(new MakeCallController(_makeCallFrontend));
+            var inviteFriend = new InviteFriendModule();
+            inviteFriend.SetController(new InviteFriendController(_inviteFriendFrontend));
             var support = new SupportModule();
             support.SetController(new SupportController(_supportFrontend));
             var likes = new LikesModule();
@@ -164,9 +172,9 @@ namespace TorriDor.Droid.Implementations
                 new TieredLoyaltyModule(),
                 new OfferModule(),
                 openUrl,
-                new MakeCallModule(),
+                makeCall,
                 maps,
-                new InviteFriendModule(),
+                inviteFriend,
                 new SurveysModule(),
                 support,
                 likes,
@@ -275,7 +283,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowTriggerOpenUrlCardScreen(OpenUrlCard openUrlCard) => OpenUrl(openUrlCard.Url, false, openUrlCard.Id);
 
-        public void ShowMakeCallCardScreen(MakeCallCard makeCallCard) => NotInApp(nameof(ShowMakeCallCardScreen));
+        public void ShowMakeCallCardScreen(MakeCallCard makeCallCard) => _makeCallFrontend.ShowMakeCallCardScreen(makeCallCard);
 
         public void ShowSettingsScreen() => _backendFrontend.ShowSettingsScreen();
 
@@ -283,7 +291,7 @@ namespace TorriDor.Droid.Implementations
 
         public void OpenSocialLink(string url, bool openInFullBrowser, string id) => OpenUrl(url, openInFullBrowser);
 
-        public void ShowInviteFriendScreen(InviteFriendCard inviteFriendCard) => NotInApp(nameof(ShowInviteFriendScreen));
+        public void ShowInviteFriendScreen(InviteFriendCard inviteFriendCard) => _inviteFriendFrontend.ShowInviteFriendScreen(inviteFriendCard);
 
         public void ShowSectionScreen(ShowSectionAction section) => _backendFrontend.ShowSectionScreen(section);
 
