@@ -10,6 +10,8 @@ namespace TorriDor.Droid
 		{
 			public const int circuit_primary = 2131099896;
 			public const int background_gray = 2131099897;
+			public const int orange = 2131100100;
+			public const int default_text_color = 2131100101;
 		}
 
 		public partial class Drawable
@@ -17,6 +19,7 @@ namespace TorriDor.Droid
 			public const int user_profile_placeholder = 2131230720;
 			public const int product_avatar_image = 2131230721;
 			public const int profile_icon = 2131230722;
+			public const int form_field_filled = 2131231000;
 		}
 
 		public partial class Id
@@ -24,6 +27,22 @@ namespace TorriDor.Droid
 			public const int loading_indicator = 2131362814;
 			public const int loading_indicator_text = 2131362815;
 			public const int Image = 2131362816;
+			public const int survey_header = 2131363800;
+			public const int survey_fields = 2131363801;
+			public const int survey_submit = 2131363802;
+			public const int field_title = 2131363803;
+			public const int field_input = 2131363804;
+			public const int form_fields = 2131363805;
+			public const int RadioGroup = 2131363806;
+			public const int RadioButton = 2131363807;
+			public const int answerid = 2131363808;
+			public const int Title = 2131363809;
+			public const int TextViewForLabel = 2131363810;
+			public const int Spinner = 2131363811;
+			public const int ValueViewTextView = 2131363812;
+			public const int DescriptionTextView = 2131363813;
+			public const int increaseValueView = 2131363814;
+			public const int decreaseValueView = 2131363815;
 		}
 
 		public partial class String
@@ -55,6 +74,25 @@ namespace TorriDor.Droid
 			public const int sidebar_item = 2131558600;
 			public const int make_call_activity = 2131558800;
 			public const int invite_friend_fragment = 2131558801;
+			public const int survey_fragment = 2131558900;
+			public const int native_form_fragment = 2131558901;
+			public const int form_string_field = 2131558902;
+			public const int FormSelectRadio = 2131558903;
+			public const int FormSelectRadioItem = 2131558904;
+			public const int FormTextLabel = 2131558905;
+			public const int FormSelectSpinner = 2131558906;
+			public const int FormNumberPicker = 2131558907;
+			public const int advanced_timepicker = 2131558908;
+		}
+
+		public partial class Integer
+		{
+			public const int FLASH_VIEW__ALPHA = 2132004000;
+		}
+
+		public partial class Style
+		{
+			public const int OrangeThemeActionBarTheme = 2132004001;
 		}
 	}
 }

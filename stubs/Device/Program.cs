@@ -197,6 +197,8 @@ namespace Device
 					line.Append (" \"").Append (text.Text.Replace ("\n", "\\n")).Append ('"');
 				else if (!string.IsNullOrEmpty (text.Hint))
 					line.Append (" (hint \"").Append (text.Hint).Append ("\")");
+				if (!string.IsNullOrEmpty (text.Error))
+					line.Append (" (error \"").Append (text.Error).Append ("\")");
 			}
 			if (view is CompoundButton check)
 				line.Append (check.Checked ? " [x]" : " [ ]");

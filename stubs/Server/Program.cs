@@ -461,7 +461,8 @@ namespace SyveTor.Stubs.Server
         {
             var e = new XElement("coupon", new XAttribute("type", S(k["type"])), new XAttribute("card-id", I(k["id"])), new XAttribute("version", I(k["version"])),
                 new XAttribute("section-id", I(k["section"])), new XAttribute("image-url-part", S(k["image"]) ?? ""), CData("previewtext", S(k["text"])),
-                k["short"] == null ? null : CData("short-description", S(k["short"])), k["details"] == null ? null : CData("offer-details", S(k["details"])));
+                k["short"] == null ? null : CData("short-description", S(k["short"])), k["details"] == null ? null : CData("offer-details", S(k["details"])),
+                k["url"] == null ? null : CData("url", S(k["url"])));
             Tag(e, "priority", I(k["priority"]));
             if (S(k["type"]) == "present")
             {

@@ -41,7 +41,9 @@ namespace SyveTor.OpenUrl
 
         public Card UpdateCard(XElement element, string type)
         {
-            if (type != "open-url")
+            // An open-url card whose link is "lpform://..." is a survey card: the surveys module
+            // keeps it, whichever module is asked first.
+            if (type != "open-url" || element.ToString().Contains("lpform://"))
             {
                 return null;
             }

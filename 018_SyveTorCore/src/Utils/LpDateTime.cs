@@ -90,6 +90,9 @@ namespace SyveTor.Core.Utils
 
         public static string DateToStringCurrentFormat(DateTime date) => date.ToString("d", CultureInfo.CurrentCulture);
 
+        public static bool ParseFromCurrentDateFormat(string value, out DateTime date) =>
+            DateTime.TryParseExact(value, "d", CultureInfo.CurrentCulture, DateTimeStyles.None, out date);
+
         public static DateTime TimeFromStringCurrentFormat(string value)
         {
             return DateTime.ParseExact(value, CurrentTimeFormat, CultureInfo.CurrentCulture);

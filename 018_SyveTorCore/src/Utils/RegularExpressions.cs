@@ -32,7 +32,7 @@ namespace SyveTor.Core.Utils
         /// Whether text typed so far can still become a phone number: an optional leading "+"
         /// and digits.
         /// </summary>
-        public static bool InputPhoneNumber(string text) => text != null && PhoneInput.IsMatch(text);
+        public static bool InputPhoneNumber(this string text) => text != null && PhoneInput.IsMatch(text);
 
         public static bool IsNumberCorrect(string text) => text != null && Number.IsMatch(text.Trim());
 

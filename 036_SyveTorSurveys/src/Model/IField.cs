@@ -14,6 +14,8 @@ namespace SyveTor.Surveys.Model
         int Id { get; }
         int Priority { get; }
 
+        string Title { get; }
+
         string Ident { get; set; }
         
         Meta Meta { get; }

@@ -440,6 +440,19 @@ namespace Android.Widget
 		public void SetIs24HourView (Java.Lang.Boolean is24HourView) { Is24HourView = is24HourView.BooleanValue (); }
 	}
 
+	/// A date picker keeps its date (month 0-based, as Android's) within MinDate..MaxDate (ms since 1970).
+	public class DatePicker : FrameLayout
+	{
+		public DatePicker (Context context) : base (context) { }
+		public DatePicker (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public int Year { get; private set; }
+		public int Month { get; private set; }
+		public int DayOfMonth { get; private set; }
+		public long MinDate { get; set; }
+		public long MaxDate { get; set; } = long.MaxValue;
+		public void UpdateDate (int year, int month, int dayOfMonth) { Year = year; Month = month; DayOfMonth = dayOfMonth; }
+	}
+
 	/// A spinner shows its selected item's view; the device selects items by SetSelection.
 	public class Spinner : FrameLayout
 	{

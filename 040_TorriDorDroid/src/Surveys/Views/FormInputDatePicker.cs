@@ -31,7 +31,7 @@ namespace TorriDor.Droid.Surveys.Views
 
         private bool IsBirthdate()
         {
-            return Field.Meta == Meta.Birthdate;
+            return Field.Meta == Meta.Birthday;
         }
 
         protected override void Init(Context context)

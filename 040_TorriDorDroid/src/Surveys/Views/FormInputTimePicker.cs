@@ -4,6 +4,7 @@ using Android.Util;
 using SyveTor.Core.Utils;
 using SyveTor.Surveys.Fields;
 using TorriDor.Droid.Base.Utils;
+using TorriDor.Droid.Fragments;
 using TorriDor.Droid.Utils.Androidextensions;
 using System;
 using AndroidX.AppCompat.App;

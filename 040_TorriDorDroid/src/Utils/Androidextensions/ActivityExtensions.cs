@@ -128,6 +128,23 @@ namespace TorriDor.Droid.Utils.Androidextensions
             }
         }
 
+        /// <summary>
+        /// Hides the keyboard of the activity the view is shown in.
+        /// </summary>
+        public static void HideSoftKeyboard(this View view)
+        {
+            (view.Context as Activity)?.HideSoftKeyboard();
+        }
+
+        /// <summary>
+        /// Points the view out: its background takes the colour for a moment.
+        /// </summary>
+        public static void Flash(this View view, Color color)
+        {
+            view.SetBackgroundColor(color);
+            view.PostDelayed(() => view.SetBackgroundColor(Color.Transparent), 500);
+        }
+
         public static void HideSoftKeyboard(this Activity activity)
         {
             try

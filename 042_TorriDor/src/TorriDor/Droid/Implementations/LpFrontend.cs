@@ -75,6 +75,7 @@ using TorriDor.Droid.User;
 using TorriDor.Droid.Likes;
 using TorriDor.Droid.Donation;
 using TorriDor.Droid.GiftCertificates;
+using TorriDor.Droid.Surveys;
 
 namespace TorriDor.Droid.Implementations
 {
@@ -99,11 +100,12 @@ namespace TorriDor.Droid.Implementations
         private readonly LanguagesFrontend _languagesFrontend = new LanguagesFrontend();
         private readonly MakeCallFrontend _makeCallFrontend = new MakeCallFrontend();
         private readonly InviteFriendFrontend _inviteFriendFrontend = new InviteFriendFrontend();
+        private readonly SurveysFrontend _surveysFrontend = new SurveysFrontend();
 
         /// <summary>
         /// Every module of the core. A controllable module gets its controller on the app's
-        /// frontend for it; the modules whose frontends the app does not have yet (offers, surveys,
-        /// digital ordering, payment) are created
+        /// frontend for it; the modules whose frontends the app does not have yet (offers, digital
+        /// ordering, payment) are created
         /// without one.
         /// </summary>
         public IEnumerable<IModule> InitModules()
@@ -132,6 +134,8 @@ namespace TorriDor.Droid.Implementations
             loyalty.SetController(new LoyaltyController(new LoyaltyFrontend()));
             var openUrl = new OpenUrlModule();
             openUrl.SetController(new OpenUrlController(new OpenUrlFrontend()));
+            var surveys = new SurveysModule();
+            surveys.SetController(new SurveysController(_surveysFrontend));
             var maps = new MapsModule();
             maps.SetController(new MapsController(_mapsFrontend));
             var makeCall = new MakeCallModule();
@@ -175,7 +179,7 @@ namespace TorriDor.Droid.Implementations
                 makeCall,
                 maps,
                 inviteFriend,
-                new SurveysModule(),
+                surveys,
                 support,
                 likes,
                 donation,
@@ -325,7 +329,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowStartBioScreen(CommonAction action) => _userFrontend.ShowStartBioScreen(new BioAction(!action.CanGoBack));
 
-        public void ShowSurveyScreen(ShowSurveyScreenAction action) => NotInApp(nameof(ShowSurveyScreen));
+        public void ShowSurveyScreen(ShowSurveyScreenAction action) => _surveysFrontend.ShowSurveyScreen(action);
 
         public void ShowNotificationSettings() => _backendFrontend.ShowNotificationsSettingsScreen();
 

@@ -5,9 +5,9 @@ using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Surveys.Model;
 using TorriDor.Droid.Utils.Androidextensions;
-using Answer = SyveTor.Core.Model.Answer;
+using Answer = SyveTor.Surveys.Fields.Answer;
 
 namespace TorriDor.Droid.Modules.NativeForms
 {
@@ -18,7 +18,7 @@ namespace TorriDor.Droid.Modules.NativeForms
         : NativeFormView, IFormProxy
     {
         protected TextView Title;
-        public abstract EnteredAnswer GetAnswer();
+        public abstract IField GetAnswer();
 
         protected FormMultiSelect(Context context) : base(context)
         {

@@ -3,7 +3,8 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Surveys.Fields;
+using SyveTor.Surveys.Model;
 using TorriDor.Droid.Helpers;
 
 namespace TorriDor.Droid.Modules.NativeForms
@@ -13,13 +14,13 @@ namespace TorriDor.Droid.Modules.NativeForms
     /// </summary>
     public class FormNumberPicker : LinearLayout, IFormProxy
     {
-        private Field _field;
+        private PlusMinusField _field;
 
         private TextView _valueView;
 
         private TextView _descriptionView;
 
-        public FormNumberPicker(Context context, Field field) : base(context)
+        public FormNumberPicker(Context context, PlusMinusField field) : base(context)
         {
             _field = field;
             Init(context);
@@ -62,13 +63,14 @@ namespace TorriDor.Droid.Modules.NativeForms
             };
         }
 
-        public EnteredAnswer GetAnswer()
+        public IField GetAnswer()
         {
-            // The answer is the counter's text, for example "3", not a number.
-            return new EnteredAnswer(_field.Id, _valueView.Text);
+            // The answer is read back from the counter's text, for example "3".
+            _field.SetAnswer(Convert.ToInt32(_valueView.Text));
+            return _field;
         }
 
-        public Field GetField()
+        public IField GetField()
         {
             return _field;
         }

@@ -2,11 +2,12 @@ using System;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Surveys.Fields;
+using SyveTor.Surveys.Model;
 using TorriDor.Droid.Customviews;
 using System.Collections.Generic;
 using System.Linq;
-using Answer = SyveTor.Core.Model.Answer;
+using Answer = SyveTor.Surveys.Fields.Answer;
 
 namespace TorriDor.Droid.Modules.NativeForms
 {
@@ -19,7 +20,7 @@ namespace TorriDor.Droid.Modules.NativeForms
         private CustomRadioGroup _radioGroup;
         public Action<RadioButton, bool> OnCheckedChange;
 
-        public FormSelectRadio(Context context, Field field) : base(context)
+        public FormSelectRadio(Context context, Field<Answer> field) : base(context)
         {
             Field = field;
 
@@ -28,9 +29,8 @@ namespace TorriDor.Droid.Modules.NativeForms
             SetTitle(view);
 
             _radioGroup = view.FindViewById<CustomRadioGroup>(Resource.Id.RadioGroup);
-            // A previous answer is taken only when it is a List<int>. Any other type restores no
-            // selection.
-            var selectedAnswerIds = field.EnteredAnswer?.Value as List<int>;
+            // A previous answer restores its choice.
+            var selectedAnswerId = field.EnteredAnswer?.Id;
             foreach (var answer in field.Answers)
             {
                 var radioButtonView = LayoutInflater.From(context).Inflate(Resource.Layout.FormSelectRadioItem, _radioGroup, false);
@@ -45,7 +45,7 @@ namespace TorriDor.Droid.Modules.NativeForms
                 radioButtonView.SetTag(Resource.Id.answerid, answer.Id);
                 _radioGroup.AddView(radioButtonView);
 
-                if (selectedAnswerIds != null && selectedAnswerIds.Contains(answer.Id))
+                if (selectedAnswerId == answer.Id)
                 {
                     radioButton.Checked = true;
                 }
@@ -57,7 +57,7 @@ namespace TorriDor.Droid.Modules.NativeForms
             OnCheckedChange?.Invoke(sender as RadioButton, checkedChangeEventArgs.IsChecked);
         }
 
-        public override EnteredAnswer GetAnswer()
+        public override IField GetAnswer()
         {
             var selectedAnswerId = _radioGroup.GetCheckedViewContainer()?.GetTag(Resource.Id.answerid);
             // With nothing checked the answer is null, not an empty answer.
@@ -68,7 +68,9 @@ namespace TorriDor.Droid.Modules.NativeForms
 
             int answerId = Convert.ToInt32(selectedAnswerId.ToString());
 
-            return EnteredAnswer.CreateSelector(Field.Id, answerId);
+            var field = (Field<Answer>) Field;
+            field.SetAnswer(field.Answers.First(answer => answer.Id == answerId));
+            return field;
         }
     }
 }

@@ -3,7 +3,8 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Surveys.Fields;
+using SyveTor.Surveys.Model;
 using TorriDor.Droid.Helpers;
 
 namespace TorriDor.Droid.Modules.NativeForms
@@ -16,7 +17,7 @@ namespace TorriDor.Droid.Modules.NativeForms
     {
         private Spinner _spinner;
 
-        public FormSelectSpinner(Context context, Field field) : base(context)
+        public FormSelectSpinner(Context context, Field<Answer> field) : base(context)
         {
             Field = field;
             var view = LayoutInflater.From(context).Inflate(Resource.Layout.FormSelectSpinner, this, true);
@@ -37,19 +38,8 @@ namespace TorriDor.Droid.Modules.NativeForms
             _spinner.Adapter = adapter;
             if (field.EnteredAnswer != null && answers.Any())
             { 
-                // A saved value can be a List<int>, where only the first id is used, or a single
-                // int.
-                int answerId = -1;
-                if (field.EnteredAnswer?.Value is System.Collections.Generic.List<int>)
-                {
-                    answerId = (field.EnteredAnswer.Value as System.Collections.Generic.List<int>)[0];
-                }
-                else if (field.EnteredAnswer?.Value is int)
-                {
-                    answerId = (int)field.EnteredAnswer.Value;
-                }
-                // An id that is not found gives index -1 for SetSelection.
-                var index = field.Answers.Select(item => item.Id).ToList().IndexOf(answerId);
+                // An answer that is not found gives index -1 for SetSelection.
+                var index = field.Answers.IndexOf(field.EnteredAnswer);
                 _spinner.SetSelection(index);
             }
         }
@@ -68,12 +58,14 @@ namespace TorriDor.Droid.Modules.NativeForms
             }
         }
 
-        public EnteredAnswer GetAnswer()
+        public IField GetAnswer()
         {
             int selectedPosition = _spinner.SelectedItemPosition;
             // Whatever position is selected is returned, so the first answer is sent if the
             // customer never changes it.
-            return EnteredAnswer.CreateSelector(Field.Id, Field.Answers[selectedPosition].Id);
+            var field = (Field<Answer>) Field;
+            field.SetAnswer(field.Answers[selectedPosition]);
+            return field;
         }
 
         public void HightlightWrongAnswer()

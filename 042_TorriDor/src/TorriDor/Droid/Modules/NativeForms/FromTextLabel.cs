@@ -1,7 +1,7 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Surveys.Model;
 
 namespace TorriDor.Droid.Modules.NativeForms
 {
@@ -12,7 +12,7 @@ namespace TorriDor.Droid.Modules.NativeForms
     {
         private readonly TextView _text;
 
-        public FromTextLabel(Context context, Field field) : base(context)
+        public FromTextLabel(Context context, IField field) : base(context)
         {
             Field = field;
             var view = LayoutInflater.From(context).Inflate(Resource.Layout.FormTextLabel, this, true);
@@ -21,10 +21,10 @@ namespace TorriDor.Droid.Modules.NativeForms
             _text.Text = field.Title;
         }
 
-        public EnteredAnswer GetAnswer()
+        public IField GetAnswer()
         {
-            // Still returns an answer object for the field id so that every field gives one.
-            return new EnteredAnswer(Field.Id, null);
+            // A label takes no answer; its field is still given, so that every field gives one.
+            return Field;
         }
 
         public void HightlightWrongAnswer()

@@ -4,7 +4,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Surveys.Model;
 
 namespace TorriDor.Droid.Modules.NativeForms
 {
@@ -14,7 +14,7 @@ namespace TorriDor.Droid.Modules.NativeForms
     /// </summary>
     public abstract class NativeFormView : FrameLayout
     {
-        protected Field Field;
+        protected IField Field;
 
         /// <summary>
         /// The JNI handle constructor lets the runtime rebuild the managed wrapper for an existing
@@ -36,7 +36,7 @@ namespace TorriDor.Droid.Modules.NativeForms
         public NativeFormView(Context context) : base(context)
         { }
 
-        public Field GetField()
+        public IField GetField()
         {
             return Field;
         }
