@@ -1,13 +1,17 @@
 // Stands in for the Android host at start: loads the app assembly, creates its [Application] class
 // and calls OnCreate, starts the activity marked [Activity(MainLauncher = true)], prints the screen
 // (the visible views with their id names and texts) and reads commands from standard input:
-//   click <id-name or text>, type <id-name> <text>, back, screen, quit.
+//   click <id-name or text>, type <id-name> <text>, back, screen, quit;
+//   location <lat> <lon>, push <json>, network off|on (the device's surroundings, see Surroundings).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.Json;
+using System.Text.Json.Nodes;
 using Android.App;
 using Android.Content;
 using Android.Host;
@@ -88,8 +92,14 @@ namespace Device
 					if (!Type (rest))
 						continue;
 					break;
+				case "location":
+				case "push":
+				case "network":
+					if (!Surroundings (command, rest))
+						continue;
+					break;
 				default:
-					Console.WriteLine ("? commands: click <id-name or text>, type <id-name> <text>, back, screen, quit");
+					Console.WriteLine ("? commands: click <id-name or text>, type <id-name> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on");
 					continue;
 				}
 				Settle ();
@@ -179,6 +189,9 @@ namespace Device
 			foreach (var started in Android.Host.Device.StartedIntents)
 				sb.AppendLine ("started: " + started.Action + (started.Data != null ? " " + started.Data : "") + (started.GetStringExtra (Intent.ExtraText) is string text ? " \"" + text + "\"" : ""));
 			Android.Host.Device.StartedIntents.Clear ();
+			foreach (var permission in Android.Host.Device.AskedPermissions)
+				sb.AppendLine ("permission asked: " + permission + " (granted)");
+			Android.Host.Device.AskedPermissions.Clear ();
 			Console.Write (sb.ToString ());
 			Console.Out.Flush ();
 		}
@@ -262,6 +275,39 @@ namespace Device
 				return true;
 			}
 			Console.WriteLine ("? nothing on the screen is called \"" + what + "\"");
+			return false;
+		}
+
+		/// What happens around the device: it moves (its geofences fire), a push message arrives
+		/// (delivered as the platform does, the message's fields as string extras of a RECEIVE
+		/// broadcast), its network goes off or on.
+		static bool Surroundings (string command, string rest)
+		{
+			var args = rest.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+			switch (command) {
+			case "location" when args.Length == 2 && double.TryParse (args [0], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat) && double.TryParse (args [1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lon):
+				Console.WriteLine ("location " + args [0] + " " + args [1] + " (" + Android.Host.Device.GeofenceCount + " geofences registered)");
+				Run (() => Android.Host.Device.SetLocation (lat, lon), "location");
+				return true;
+			case "push":
+				JsonObject data;
+				try {
+					data = JsonNode.Parse (rest) as JsonObject;
+				} catch (JsonException) {
+					data = null;
+				}
+				if (data == null)
+					break;
+				var intent = new Intent ("com.google.android.c2dm.intent.RECEIVE");
+				foreach (var field in data)
+					intent.PutExtra (field.Key, field.Value is JsonValue v && v.TryGetValue (out string text) ? text : field.Value?.ToJsonString ());
+				Run (() => Android.Host.Device.Application.SendBroadcast (intent), "push");
+				return true;
+			case "network" when rest == "off" || rest == "on":
+				Run (() => Android.Host.Device.SetNetwork (rest == "on"), "network " + rest);
+				return true;
+			}
+			Console.WriteLine ("? location <lat> <lon>, push <json object>, network off|on");
 			return false;
 		}
 

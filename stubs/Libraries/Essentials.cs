@@ -18,9 +18,10 @@ namespace Xamarin.Essentials
     {
         /// <summary>
         /// The app reaches its server through the network stack of this machine, so access is
-        /// always there; a request that fails still fails on its own.
+        /// there unless the Android stand-in's device has its network turned off; a request that
+        /// fails still fails on its own.
         /// </summary>
-        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+        public static NetworkAccess NetworkAccess => AppContext.GetData("Android.Host.NetworkOff") is true ? NetworkAccess.None : NetworkAccess.Internet;
     }
 
     public struct DevicePlatform : IEquatable<DevicePlatform>

@@ -99,10 +99,11 @@ namespace SyveTor.Stubs.Server
     {
         public int PublicId, CityId, LanguageId, Points, Earned;
         public string ClientId, InviteCode, ReferredBy;
-        public long FirstInstall, InviteExpires;
+        public long FirstInstall, InviteExpires, GeofencesVersion;
         public readonly HashSet<int> Hidden = new HashSet<int>();
         public readonly List<(long Id, long Ts)> Codes = new List<(long, long)>();
         public readonly List<XElement> Messages = new List<XElement>();
+        public readonly List<string> PushReports = new List<string>();
         public readonly HashSet<string> UsedPromoCodes = new HashSet<string>();
         public readonly Dictionary<string, long> Accepted = new Dictionary<string, long>();
         public XElement PersonalInfo;
@@ -162,13 +163,17 @@ namespace SyveTor.Stubs.Server
                     case "send-user-data":
                         client.PersonalInfo = req.Element("user-entered-personal-info");
                         return (200, Reply(type, new XAttribute("accepted", client.PersonalInfo != null ? "true" : "false")));
-                    case "push-received": return (200, Reply(type));
+                    case "push-received":
+                        client.PushReports.Add((string)req.Attribute("push-id") ?? (string)req.Element("message"));
+                        Console.WriteLine($"push-received: client {client.PublicId}: {client.PushReports.Last()}");
+                        return (200, Reply(type));
                     case "get-form": return GetForm(req);
                     case "submit-form": return (200, SubmitForm(client, req));
                     case "generate-invite-friend-promo-code": return (200, Reply(type, InviteCode(client, true)));
-                    case "sync-geofences": return (200, Geofences());
+                    case "sync-geofences": client.GeofencesVersion = I(Data["geofencesVersion"]); return (200, Geofences());
                     case "geofence-triggered":
                         if (!A(Data["geofences"]).Any(g => I(g["id"]).ToString() == (string)req.Attribute("geofence-id"))) return (400, null);
+                        Console.WriteLine($"geofence-triggered: client {client.PublicId}: zone {(string)req.Attribute("geofence-id")}");
                         return (200, Reply(type, new XElement("disable-geofencing", new XAttribute("until-timestamp", Now + I(Data["geofenceCooldownMinutes"], 60) * 60000L))));
                     case "get-digital-code-for-qrcode":
                         var qr = (string)req.Attribute("qrcode") ?? "";
@@ -344,7 +349,9 @@ namespace SyveTor.Stubs.Server
                 new XElement("image-servers", new XElement("image-server", new XAttribute("url", baseUrl + "/images/"), new XAttribute("priority", 1))));
             if (req.Element("partner-info") != null && Long(req.Element("partner-info"), "version") != I(P["version"])) reply.Add(new XElement("update-partner-info"));
             if (req.Element("texts") != null && Long(req.Element("texts"), "version") != TextsVersion(c)) reply.Add(new XElement("update-texts-i18n"));
-            if (req.Element("geofences") != null && Long(req.Element("geofences"), "version") != I(Data["geofencesVersion"])) reply.Add(new XElement("update-geofences"));
+            // A request without a version asks for the zones when this client has not had them yet.
+            var geofencesVersion = req.Element("geofences") != null ? Long(req.Element("geofences"), "version") : c.GeofencesVersion;
+            if (geofencesVersion != I(Data["geofencesVersion"])) reply.Add(new XElement("update-geofences"));
 
             if (req.Element("user-entered-personal-info") != null) c.PersonalInfo = req.Element("user-entered-personal-info");
             // Loyalty: answer each use the client reports, then send the resulting state.

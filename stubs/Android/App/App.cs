@@ -203,7 +203,7 @@ namespace Android.App
 		public virtual void InvalidateOptionsMenu () { OptionsMenu = new Menu (this); OnCreateOptionsMenu (OptionsMenu); }
 		public void RequestPermissions (string [] permissions, int requestCode)
 		{
-			var granted = new Permission [permissions.Length];
+			var granted = Host.Device.Grant (permissions);
 			Host.Device.Post (() => OnRequestPermissionsResult (requestCode, permissions, granted));
 		}
 		public bool ShouldShowRequestPermissionRationale (string permission) { return false; }

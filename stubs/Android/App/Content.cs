@@ -55,9 +55,11 @@ namespace Android.Content
 		public virtual void StartActivity (Type type) { StartActivity (new Intent (this, type)); }
 		public virtual ComponentName StartService (Intent service) { Host.Activities.StartService (this, service); return service.Component; }
 		public virtual void SendBroadcast (Intent intent) { Receivers.Send (this, intent); }
+		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) { Receivers.Register (receiver, filter); return null; }
+		public virtual void UnregisterReceiver (BroadcastReceiver receiver) { Receivers.Unregister (receiver); }
 		public virtual void GrantUriPermission (string toPackage, Android.Net.Uri uri, ActivityFlags modeFlags) { }
 		public virtual void RevokeUriPermission (Android.Net.Uri uri, ActivityFlags modeFlags) { }
-		public virtual Android.Content.PM.Permission CheckSelfPermission (string permission) { return Android.Content.PM.Permission.Granted; }
+		public virtual Android.Content.PM.Permission CheckSelfPermission (string permission) { return Host.Device.IsGranted (permission) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied; }
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs) { return new Android.Content.Res.TypedArray (); }
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs, int defStyleAttr, int defStyleRes) { return new Android.Content.Res.TypedArray (); }
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (int [] attrs) { return new Android.Content.Res.TypedArray (); }
@@ -191,10 +193,26 @@ namespace Android.Content
 			foreach (var (r, f) in registered.ToArray ())
 				if (intent.Action != null && f.HasAction (intent.Action))
 					Host.Device.Post (() => r.OnReceive (context, intent));
-			if (intent.Component?.Type != null && typeof (BroadcastReceiver).IsAssignableFrom (intent.Component.Type)) {
-				var receiver = (BroadcastReceiver) Android.Host.Device.Create (intent.Component.Type);
+			var types = intent.Component?.Type != null ? new [] { intent.Component.Type } : Manifest (intent.Action);
+			foreach (var type in types.Where (t => typeof (BroadcastReceiver).IsAssignableFrom (t))) {
+				var receiver = (BroadcastReceiver) Android.Host.Device.Create (type);
 				Host.Device.Post (() => receiver.OnReceive (context, intent));
 			}
+		}
+
+		/// The receivers the app's manifest declares for the action ([BroadcastReceiver] with an [IntentFilter]).
+		static IEnumerable<Type> Manifest (string action)
+		{
+			if (action == null || Host.Device.AppAssembly == null)
+				return Enumerable.Empty<Type> ();
+			Type [] types;
+			try {
+				types = Host.Device.AppAssembly.GetTypes ();
+			} catch (System.Reflection.ReflectionTypeLoadException e) {
+				types = e.Types.Where (t => t != null).ToArray ();
+			}
+			return types.Where (t => !t.IsAbstract && t.IsDefined (typeof (BroadcastReceiverAttribute), false)
+				&& t.GetCustomAttributes (typeof (IntentFilterAttribute), false).Cast<IntentFilterAttribute> ().Any (f => f.Actions.Contains (action)));
 		}
 	}
 

@@ -69,7 +69,8 @@ namespace Android.Net
 	public class ConnectivityManager : Java.Lang.Object
 	{
 		internal static readonly ConnectivityManager Instance = new ConnectivityManager ();
-		public NetworkInfo ActiveNetworkInfo => new NetworkInfo ();
+		public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
+		public NetworkInfo ActiveNetworkInfo => Android.Host.Device.NetworkOn ? new NetworkInfo () : null;
 	}
 
 	public class Network : Java.Lang.Object { }
@@ -134,13 +135,14 @@ namespace Android.Locations
 
 	public enum Availability { OutOfService = 0, TemporarilyUnavailable = 1, Available = 2 }
 
-	/// No location provider is enabled on the headless device.
+	/// Only the network provider is enabled on the headless device (its position is the one
+	/// stubs/Device sets).
 	public class LocationManager : Java.Lang.Object
 	{
 		internal static readonly LocationManager Instance = new LocationManager ();
 		public const string GpsProvider = "gps";
 		public const string NetworkProvider = "network";
-		public bool IsProviderEnabled (string provider) { return false; }
+		public bool IsProviderEnabled (string provider) { return provider == NetworkProvider; }
 		public void RequestLocationUpdates (string provider, long minTime, float minDistance, ILocationListener listener) { }
 		public bool IsLocationEnabled => false;
 	}

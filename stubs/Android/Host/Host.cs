@@ -22,6 +22,59 @@ namespace Android.Host
 		public static readonly List<string> Toasts = new List<string> ();
 		/// Intents started for other apps (no activity of this app handles them), in order.
 		public static readonly List<Android.Content.Intent> StartedIntents = new List<Android.Content.Intent> ();
+		/// Runtime permissions the app asked for, in order; the stand-in grants each one asked.
+		public static readonly List<string> AskedPermissions = new List<string> ();
+		/// The permissions granted to the install in each data folder.
+		static readonly Dictionary<string, HashSet<string>> granted = new Dictionary<string, HashSet<string>> ();
+		static HashSet<string> Granted => granted.TryGetValue (DataFolder, out var set) ? set : granted [DataFolder] = new HashSet<string> ();
+
+		/// Moves the device: the fused location gives this position and the geofences it enters fire.
+		public static void SetLocation (double latitude, double longitude) { Android.Gms.Location.GeofencingApi.MoveTo (latitude, longitude); }
+
+		public static bool NetworkOn { get; private set; } = true;
+		static System.Net.IWebProxy webProxy, httpProxy;
+
+		/// Turns the device's network off or on: while off, every connection the app opens is
+		/// refused (its HTTP goes to a closed port) and the connectivity service reports no network;
+		/// each change is broadcast as CONNECTIVITY_CHANGE.
+		public static void SetNetwork (bool on)
+		{
+			if (on == NetworkOn)
+				return;
+			NetworkOn = on;
+			AppContext.SetData ("Android.Host.NetworkOff", !on);
+			if (!on) {
+				webProxy = System.Net.WebRequest.DefaultWebProxy;
+				httpProxy = System.Net.Http.HttpClient.DefaultProxy;
+				System.Net.WebRequest.DefaultWebProxy = System.Net.Http.HttpClient.DefaultProxy = new NoNetwork ();
+			} else {
+				System.Net.WebRequest.DefaultWebProxy = webProxy;
+				System.Net.Http.HttpClient.DefaultProxy = httpProxy;
+			}
+			Application?.SendBroadcast (new Intent (Android.Net.ConnectivityManager.ConnectivityAction));
+		}
+
+		sealed class NoNetwork : System.Net.IWebProxy
+		{
+			public System.Net.ICredentials Credentials { get; set; }
+			public Uri GetProxy (Uri destination) { return new Uri ("http://127.0.0.1:9"); }
+			public bool IsBypassed (Uri host) { return false; }
+		}
+
+		/// How many geofences the app has registered.
+		public static int GeofenceCount => Android.Gms.Location.GeofencingApi.Count;
+
+		public static bool IsGranted (string permission) { lock (granted) return Granted.Contains (permission); }
+
+		/// The system's permission dialog, answered "allow".
+		public static Android.Content.PM.Permission [] Grant (string [] permissions)
+		{
+			lock (granted) {
+				AskedPermissions.AddRange (permissions);
+				Granted.UnionWith (permissions);
+			}
+			return permissions.Select (p => Android.Content.PM.Permission.Granted).ToArray ();
+		}
 
 		public static Application Application { get; set; }
 		/// Folder with the app's layout/ and values/ (TorriDor.Droid/Resources).

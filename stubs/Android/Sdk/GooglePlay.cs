@@ -1,9 +1,11 @@
 // Stands in for Google Play Services (Android.Gms.*): the API client connects at once; location
-// answers "no fix" (no last location, no updates); geofences are accepted; sign-in answers "not
+// answers "no fix" (no updates; the last location is the one stubs/Device sets); geofences are
+// kept, and a position set inside one sends its pending intent an enter event; sign-in answers "not
 // signed in"; maps keep their camera and markers; the advertising id is empty with tracking
 // limited; tasks complete on the UI loop.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -179,23 +181,29 @@ namespace Android.Gms.Location
 	{
 		public const int InitialTriggerEnter = 1;
 		public IList<IGeofence> Geofences { get; private set; } = new List<IGeofence> ();
+		internal int InitialTrigger;
 
 		public sealed class Builder : Java.Lang.Object
 		{
 			readonly GeofencingRequest request = new GeofencingRequest ();
 			public Builder AddGeofences (IList<IGeofence> geofences) { foreach (var g in geofences) request.Geofences.Add (g); return this; }
-			public Builder SetInitialTrigger (int initialTrigger) { return this; }
+			public Builder SetInitialTrigger (int initialTrigger) { request.InitialTrigger = initialTrigger; return this; }
 			public GeofencingRequest Build () { return request; }
 		}
 	}
 
 	public class GeofencingEvent : Java.Lang.Object
 	{
-		public static GeofencingEvent FromIntent (Intent intent) { return new GeofencingEvent (); }
+		internal const string TransitionExtra = "gms.geofence.transition", IdsExtra = "gms.geofence.ids";
+		public static GeofencingEvent FromIntent (Intent intent)
+		{
+			var ids = intent?.GetStringExtra (IdsExtra)?.Split (',') ?? new string [0];
+			return new GeofencingEvent { GeofenceTransition = intent?.GetIntExtra (TransitionExtra, -1) ?? -1, TriggeringGeofences = ids.Select (id => (IGeofence) new GeofenceItem { RequestId = id }).ToList () };
+		}
 		public bool HasError => false;
 		public int ErrorCode => 0;
-		public int GeofenceTransition => -1;
-		public IList<IGeofence> TriggeringGeofences => new List<IGeofence> ();
+		public int GeofenceTransition { get; private set; } = -1;
+		public IList<IGeofence> TriggeringGeofences { get; private set; } = new List<IGeofence> ();
 	}
 
 	public static class GeofenceStatusCodes
@@ -214,15 +222,73 @@ namespace Android.Gms.Location
 		Android.Locations.Location GetLastLocation (GoogleApiClient client);
 	}
 
+	/// The registered geofences; each position stubs/Device sets is checked against them.
 	class GeofencingApi : Java.Lang.Object, IGeofencingApi
 	{
-		public PendingResult AddGeofences (GoogleApiClient client, GeofencingRequest geofencingRequest, PendingIntent pendingIntent) { return new DonePendingResult (new Statuses (0)); }
-		public PendingResult RemoveGeofences (GoogleApiClient client, PendingIntent pendingIntent) { return new DonePendingResult (new Statuses (0)); }
+		static readonly List<(GeofenceItem fence, PendingIntent intent)> fences = new List<(GeofenceItem, PendingIntent)> ();
+		static readonly HashSet<GeofenceItem> inside = new HashSet<GeofenceItem> ();
+		internal static Android.Locations.Location Position;
+
+		public PendingResult AddGeofences (GoogleApiClient client, GeofencingRequest geofencingRequest, PendingIntent pendingIntent)
+		{
+			lock (fences) {
+				foreach (GeofenceItem fence in geofencingRequest.Geofences) {
+					fences.Add ((fence, pendingIntent));
+					if (geofencingRequest.InitialTrigger != GeofencingRequest.InitialTriggerEnter && Position != null && Contains (fence, Position))
+						inside.Add (fence);
+				}
+			}
+			Check ();
+			return new DonePendingResult (new Statuses (0));
+		}
+
+		public PendingResult RemoveGeofences (GoogleApiClient client, PendingIntent pendingIntent)
+		{
+			lock (fences) {
+				inside.RemoveWhere (f => fences.Any (x => x.fence == f && x.intent == pendingIntent));
+				fences.RemoveAll (x => x.intent == pendingIntent);
+			}
+			return new DonePendingResult (new Statuses (0));
+		}
+
+		internal static int Count { get { lock (fences) return fences.Count; } }
+
+		internal static void MoveTo (double latitude, double longitude)
+		{
+			Position = new Android.Locations.Location ("network") { Latitude = latitude, Longitude = longitude, Time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds () };
+			Check ();
+		}
+
+		static bool Contains (GeofenceItem fence, Android.Locations.Location position)
+		{
+			return position.DistanceTo (new Android.Locations.Location ("") { Latitude = fence.Latitude, Longitude = fence.Longitude }) <= fence.Radius;
+		}
+
+		/// Sends each pending intent the zones just entered (transition 1, enter).
+		static void Check ()
+		{
+			var entered = new List<(GeofenceItem fence, PendingIntent intent)> ();
+			lock (fences) {
+				if (Position == null)
+					return;
+				foreach (var x in fences) {
+					if (!Contains (x.fence, Position))
+						inside.Remove (x.fence);
+					else if (inside.Add (x.fence))
+						entered.Add (x);
+				}
+			}
+			foreach (var group in entered.GroupBy (x => x.intent)) {
+				group.Key.Intent.PutExtra (GeofencingEvent.TransitionExtra, Geofence.GeofenceTransitionEnter);
+				group.Key.Intent.PutExtra (GeofencingEvent.IdsExtra, string.Join (",", group.Select (x => x.fence.RequestId)));
+				group.Key.Send ();
+			}
+		}
 	}
 
 	class FusedLocationApi : Java.Lang.Object, IFusedLocationProviderApi
 	{
-		public Android.Locations.Location GetLastLocation (GoogleApiClient client) { return null; }
+		public Android.Locations.Location GetLastLocation (GoogleApiClient client) { return GeofencingApi.Position; }
 	}
 
 	public static class LocationServices

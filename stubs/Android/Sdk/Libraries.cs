@@ -18,6 +18,8 @@ namespace Android
 		{
 			public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
 			public const string Camera = "android.permission.CAMERA";
+			public const string ReadPhoneState = "android.permission.READ_PHONE_STATE";
+			public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
 		}
 	}
 }

@@ -76,7 +76,7 @@ namespace AndroidX.Fragment.App
 		public void StartActivityForResult (Intent intent, int requestCode) { Host_?.StartActivityForResult (intent, requestCode); }
 		public void RequestPermissions (string [] permissions, int requestCode)
 		{
-			var granted = new Android.Content.PM.Permission [permissions.Length];
+			var granted = Android.Host.Device.Grant (permissions);
 			Android.Host.Device.Post (() => OnRequestPermissionsResult (requestCode, permissions, granted));
 		}
 		public bool ShouldShowRequestPermissionRationale (string permission) { return false; }

@@ -1,8 +1,12 @@
+using System;
+using System.Collections.Generic;
+using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
 using SyveTor.Core.UI;
 using TorriDor.Droid.Base.Screencontroller;
+using TorriDor.Droid.Base.Utils;
 using TorriDor.Droid.Main.MainScreen;
 using TorriDor.Droid.Utils.Androidextensions;
 using TorriDor.Droid.Utils.Screencontroller;
@@ -13,7 +17,7 @@ namespace TorriDor.Droid.Base.Screens
     /// Base of the app's activities: tells the screen controller where the app is, shows the
     /// loading indicator of its layout and hands messages from the frontends to its screens.
     /// </summary>
-    public abstract class BaseActivity : BootableActivity, IScreenType
+    public abstract class BaseActivity : BootableActivity, IScreenType, IOnDoSensitiveActionResult
     {
         /// <summary>
         /// Message code (Arg1) asking the main screen to show the content again.
@@ -21,6 +25,11 @@ namespace TorriDor.Droid.Base.Screens
         public const int UpdateMainScreenMessage = 102;
 
         private Handler _handler;
+
+        /// <summary>
+        /// The permission checks waiting for the user's answer.
+        /// </summary>
+        private readonly List<PermissionChecker> _permissionCheckers = new List<PermissionChecker>();
 
         /// <summary>
         /// The screen the activity is; the root activity's screens (fragments) report their own.
@@ -119,6 +128,46 @@ namespace TorriDor.Droid.Base.Screens
                     Toast.MakeText(this, errorText, ToastLength.Long).Show();
                 }
             });
+        }
+
+        /// <summary>
+        /// Runs the action once the permission is granted, asking the user when it is missing.
+        /// </summary>
+        public void DoSensitiveAction(string permission, Action action, Action failAction, Action alwaysDenied)
+        {
+            var checker = new PermissionChecker(this, permission, action, failAction, alwaysDenied);
+            lock (_permissionCheckers)
+            {
+                _permissionCheckers.Add(checker);
+            }
+
+            checker.DoTheSensetiveAction();
+        }
+
+        public void OnSensitiveActionCompleted(PermissionChecker checker)
+        {
+            lock (_permissionCheckers)
+            {
+                _permissionCheckers.Remove(checker);
+            }
+        }
+
+        public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+            base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+            PermissionChecker[] checkers;
+            lock (_permissionCheckers)
+            {
+                checkers = _permissionCheckers.ToArray();
+            }
+
+            foreach (var checker in checkers)
+            {
+                if (Array.IndexOf(permissions, checker.PermissionString) >= 0)
+                {
+                    checker.OnRequestPermissionsResult(this, requestCode, permissions, grantResults);
+                }
+            }
         }
 
         private void OnHandlerMessage(Message message)

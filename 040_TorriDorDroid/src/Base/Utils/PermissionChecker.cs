@@ -7,6 +7,7 @@ using System.Threading;
 using Android.OS;
 using System.Linq;
 using SyveTor.Core.Logger;
+using SyveTor.Core.Utils;
 using TorriDor.Droid.Base.Screencontroller;
 
 namespace TorriDor.Droid.Base.Utils

@@ -44,6 +44,16 @@ namespace TorriDor.Droid.Main.MainScreen
         }
 
         /// <summary>
+        /// Tells the core the main screen shows (it asks for the geofences' permission, shows the
+        /// next message, loads the images).
+        /// </summary>
+        public override void OnResume()
+        {
+            base.OnResume();
+            LpBackend.Instance.OnMainScreenOpened();
+        }
+
+        /// <summary>
         /// Opens the side menu with the items the core gives now, in their order, or closes it; a
         /// tap on an item closes the menu and runs the item's action.
         /// </summary>

@@ -13,6 +13,7 @@ using SyveTor.Core.Logger;
 using TorriDor.Droid.Base.Screencontroller;
 using TorriDor.Droid.Helpers;
 using TorriDor.Droid.Implementations;
+using TorriDor.Droid.Utils.Receivers;
 using TorriDor.Droid.Utils.Screencontroller;
 using Plugin.Messaging;
 using Stripe;
@@ -52,6 +53,9 @@ namespace TorriDor.Droid
 
 			//Init HockeyApp crash analytics
             InitCrashAnalytics();
+
+			// Logs each change of the device's connection.
+			RegisterReceiver(new InternetConnectionReceiver(), new IntentFilter(Android.Net.ConnectivityManager.ConnectivityAction));
 
 			//Инициализация ФБ для запуска БЕЗ mainActivity (для пушей и т.п.)
 			try

@@ -3,11 +3,11 @@ using Android.Content;
 using Android.Gms.Common;
 using Android.Gms.Common.Apis;
 using Android.OS;
-using Android.Support.V4.App;
+using AndroidX.Fragment.App;
 using Java.Lang;
 using Object = Java.Lang.Object;
 
-namespace TorriDor.Droid.Helpers
+namespace TorriDor.Droid.Base.Utils.GoogleApi
 {
     /// <summary>
     /// Handles Google Play services connection failures for an activity by starting the resolution

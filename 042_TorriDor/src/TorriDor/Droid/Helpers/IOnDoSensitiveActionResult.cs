@@ -1,7 +1,7 @@
 using Android.Support.V4.App;
 using Android.Support.V4.Content;
 
-namespace TorriDor.Droid.Helpers
+namespace TorriDor.Droid.Base.Utils
 {
     /// <summary>
     /// Called with the checker once a permission-guarded action has finished.
@@ -9,5 +9,7 @@ namespace TorriDor.Droid.Helpers
     public interface IOnDoSensitiveActionResult
     {
         void OnSensitiveActionCompleted(PermissionChecker checker);
+
+        void DoSensitiveAction(string permission, System.Action action, System.Action failAction, System.Action alwaysDenied);
     }
 }

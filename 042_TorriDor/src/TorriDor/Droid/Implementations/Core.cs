@@ -4,6 +4,8 @@ using SyveTor.Core.Analytics;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Messages;
 using SyveTor.Core.Utils;
+using SyveTor.Geofencing;
+using TorriDor.Droid.Base.Utils;
 using TorriDor.Droid.Base.Screencontroller;
 
 namespace TorriDor.Droid.Implementations
@@ -59,8 +61,20 @@ namespace TorriDor.Droid.Implementations
             return LogAnalyticsTracker.Instance;
         }
 
+        /// <summary>
+        /// With geofencing on and zones to watch, asks for the location permission and then
+        /// registers the zones.
+        /// </summary>
         public void CheckGeofencePermission()
         {
+            var geofencing = GeofencingModule.Instance;
+            if (geofencing == null || !geofencing.Enabled || !geofencing.AreGeofencesEnabled())
+            {
+                return;
+            }
+
+            PermissionChecker.DoWithPermissionCheck(geofencing.UpdateGeofenceZones,
+                () => LpLogger.LOG_W("Core.CheckGeofencePermission(): location permission refused"), LpPermission.Location);
         }
 
         public void CheckDeviceAutoStartSettings()

@@ -323,7 +323,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ClearCache() => _backendFrontend.ClearCache();
 
-        public void UpdateGeofenceZones() => NotInApp(nameof(UpdateGeofenceZones));
+        public void UpdateGeofenceZones() => GeofencingModule.Instance.UpdateGeofenceZones();
 
         public void ReloadInfoScreen() => NotInApp(nameof(ReloadInfoScreen));
 
