@@ -924,6 +924,34 @@ namespace SyveTor.Core
 		}
 
 		/// <summary>
+		/// The in-app web view was left. After a group's page was opened to follow it, the likes
+		/// module checks the follow.
+		/// </summary>
+		public void OnExitFromInternalWebView(InternalWebViewType type, bool isSecured, int cardId)
+		{
+			if (type == InternalWebViewType.FollowGroupBelmemex && Likes.LikesModule.Instance?.GetCard(cardId) is Likes.Model.FollowVkCard card)
+			{
+				System.Threading.Tasks.Task.Run(() => Likes.LikesModule.Instance.Controller.CheckFollowing(card));
+			}
+		}
+
+		/// <summary>
+		/// The review page of a TripAdvisor card was loaded; only the analytics hear of it.
+		/// </summary>
+		public void OnHtmlLoadedOnAddReviewTripadvisorScreen(string html, int cardId)
+		{
+			Engine.Instance.Analytics.BUTTON_PRESSED(ApplicationScreenType.FollowTripadvisorScreen, "REVIEW_PAGE_LOADED " + cardId);
+		}
+
+		/// <summary>
+		/// The guest signed in to a network to post an invite; only the analytics hear of it.
+		/// </summary>
+		public void OnClickedSocialNetworkButtonOnInviteFriendScreen(SocialNetworkType type, int cardId)
+		{
+			Engine.Instance.Analytics.BUTTON_PRESSED(ApplicationScreenType.InviteFriendScreen, type + " " + cardId);
+		}
+
+		/// <summary>
 		/// The first module that handles the triggered card stops the search.
 		/// </summary>
 		public async void OnOpenUrlCardTriggered(int cardId, string url = null)

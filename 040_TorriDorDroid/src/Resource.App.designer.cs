@@ -12,6 +12,7 @@ namespace TorriDor.Droid
 			public const int background_gray = 2131099897;
 			public const int orange = 2131100100;
 			public const int default_text_color = 2131100101;
+			public const int white_background = 2131100250;
 		}
 
 		public partial class Drawable
@@ -20,6 +21,7 @@ namespace TorriDor.Droid
 			public const int product_avatar_image = 2131230721;
 			public const int profile_icon = 2131230722;
 			public const int form_field_filled = 2131231000;
+			public const int ic_arrow_back_white_24dp = 2131231150;
 		}
 
 		public partial class Id
@@ -43,6 +45,18 @@ namespace TorriDor.Droid
 			public const int DescriptionTextView = 2131363813;
 			public const int increaseValueView = 2131363814;
 			public const int decreaseValueView = 2131363815;
+			public const int pbWebView = 2131364400;
+			public const int tv_header_about = 2131364401;
+			public const int ll_contacts_container = 2131364402;
+			public const int ll_contacts = 2131364403;
+			public const int icon_contact = 2131364404;
+			public const int icon_contacts_title = 2131364405;
+			public const int tv_description_top = 2131364406;
+			public const int tv_description_bottom = 2131364407;
+			public const int ll_outlets = 2131364408;
+			public const int support_user_id = 2131364410;
+			public const int support_version = 2131364411;
+			public const int support_last_sync = 2131364412;
 		}
 
 		public partial class String
@@ -50,6 +64,8 @@ namespace TorriDor.Droid
 			public const int legal_document_accept = 2131886080;
 			public const int legal_document_decline = 2131886081;
 			public const int promocode_hint = 2131886082;
+			public const int info_outlets_on_map = 2131886800;
+			public const int info_about_app = 2131886801;
 		}
 
 		public partial class Layout
@@ -83,6 +99,13 @@ namespace TorriDor.Droid
 			public const int FormSelectSpinner = 2131558906;
 			public const int FormNumberPicker = 2131558907;
 			public const int advanced_timepicker = 2131558908;
+			public const int act_empty_frame = 2131559200;
+			public const int FragmentWebView = 2131559201;
+			public const int info_activity = 2131559202;
+			public const int info_screen_contact_item = 2131559203;
+			public const int partner_locations_activity = 2131559204;
+			public const int techsupport_activity = 2131559205;
+			public const int chooser_item = 2131559206;
 		}
 
 		public partial class Integer
@@ -93,6 +116,7 @@ namespace TorriDor.Droid
 		public partial class Style
 		{
 			public const int OrangeThemeActionBarTheme = 2132004001;
+			public const int BlueTheme = 2132007000;
 		}
 	}
 }

@@ -218,7 +218,7 @@ namespace Device
 			if (view is ImageView image && image.Source != null)
 				line.Append (" <").Append (image.Source).Append ('>');
 			if (view is Android.Webkit.WebView web && web.Url != null)
-				line.Append (" <").Append (web.Url).Append ('>');
+				line.Append (" <").Append (web.Url).Append ('>').Append (web.Title != null ? " \"" + web.Title + "\"" : "");
 			if (!view.Enabled)
 				line.Append (" (disabled)");
 			sb.AppendLine (line.ToString ());
@@ -245,7 +245,8 @@ namespace Device
 			var views = Visible (Window (out _)).ToList ();
 			return views.FirstOrDefault (v => IdName (v) == what)
 				?? views.FirstOrDefault (v => v is TextView t && string.Equals (t.Text, what, StringComparison.OrdinalIgnoreCase))
-				?? views.FirstOrDefault (v => v is TextView t && t.Text.IndexOf (what, StringComparison.OrdinalIgnoreCase) >= 0);
+				?? views.FirstOrDefault (v => v is TextView t && t.Text.IndexOf (what, StringComparison.OrdinalIgnoreCase) >= 0)
+				?? views.FirstOrDefault (v => v is EditText t && string.Equals (t.Hint, what, StringComparison.OrdinalIgnoreCase));
 		}
 
 		static bool Click (string what)

@@ -68,6 +68,13 @@ namespace SyveTor.Stubs.Server
             app.MapGet("/generate_204", () => Results.StatusCode(204));
             app.MapGet("/images/{**path}", () => Results.Bytes(Pixel, "image/png"));
             Store.MapOrderingAndLogs(app, store);
+            app.MapMethods("/pages/{name}", new[] { "GET", "POST" }, async (HttpRequest r, string name) =>
+            {
+                var values = r.Query.Select(q => (q.Key, q.Value.ToString())).ToList();
+                if (r.HasFormContentType) values.AddRange((await r.ReadFormAsync()).Select(f => (f.Key, f.Value.ToString())));
+                var page = store.Page(name, values);
+                return page == null ? Results.NotFound() : Results.Content(page, "text/html");
+            });
             app.MapPost("/{type}", async (HttpContext c, string type) =>
             {
                 XElement req;
@@ -107,6 +114,7 @@ namespace SyveTor.Stubs.Server
         public readonly HashSet<string> UsedPromoCodes = new HashSet<string>();
         public readonly Dictionary<string, long> Accepted = new Dictionary<string, long>();
         public XElement PersonalInfo;
+        public readonly Dictionary<string, string> Tokens = new Dictionary<string, string>();
     }
 
     /// <summary>The in-memory store: the data file plus the clients registered since start.</summary>
@@ -167,6 +175,7 @@ namespace SyveTor.Stubs.Server
                         client.PushReports.Add((string)req.Attribute("push-id") ?? (string)req.Element("message"));
                         Console.WriteLine($"push-received: client {client.PublicId}: {client.PushReports.Last()}");
                         return (200, Reply(type));
+                    case "get-personal-url-token": return (200, PersonalUrlToken(client, req, baseUrl));
                     case "get-form": return GetForm(req);
                     case "submit-form": return (200, SubmitForm(client, req));
                     case "generate-invite-friend-promo-code": return (200, Reply(type, InviteCode(client, true)));
@@ -449,7 +458,7 @@ namespace SyveTor.Stubs.Server
                     if (h.List != want) coupons.Element(h.List).Elements().Last().Add(new XElement("coupon", new XAttribute("card-id", id)));
                     continue;
                 }
-                coupons.Element(want).Element(has ? "update" : "add").Add(Coupon(c, k));
+                coupons.Element(want).Element(has ? "update" : "add").Add(Coupon(c, k, baseUrl));
             }
             foreach (var kv in heldCards)
                 coupons.Element(kv.Value.List).Element("remove").Add(new XElement("coupon", new XAttribute("card-id", kv.Key)));
@@ -464,12 +473,37 @@ namespace SyveTor.Stubs.Server
             return reply;
         }
 
-        XElement Coupon(Client c, JsonNode k)
+        /// <summary>A web page of data.json's "pages": its title and text, the values it was sent, its links and its form.</summary>
+        public string Page(string name, List<(string Key, string Value)> values)
         {
+            var page = Data["pages"]?[name];
+            if (page == null) return null;
+            string E(string t) => System.Net.WebUtility.HtmlEncode(t ?? "");
+            var body = new System.Text.StringBuilder($"<h1>{E(S(page["title"]))}</h1><p>{E(S(page["text"]))}</p>");
+            foreach (var (key, value) in values) body.Append($"<p>{E(key)}: {E(value)}</p>");
+            foreach (var link in A(page["links"])) body.Append($"<a href=\"/pages/{E(S(link))}\">{E(S(Data["pages"][S(link)]?["title"]))}</a>");
+            if (page["form"] != null)
+                body.Append($"<form method=\"post\" action=\"/pages/{E(name)}\">")
+                    .Append(string.Concat(A(page["form"]).Select(f => $"<input type=\"text\" name=\"{E(S(f))}\">")))
+                    .Append($"<input type=\"submit\" value=\"{E(S(page["submit"]) ?? "Send")}\"></form>");
+            return $"<html><head><title>{E(S(page["title"]))}</title></head><body>{body}</body></html>";
+        }
+
+        /// <summary>A token per client and type; the client's account page has an address with it.</summary>
+        XElement PersonalUrlToken(Client c, XElement req, string baseUrl)
+        {
+            var tokenType = (string)req.Attribute("token-type") ?? "";
+            if (!c.Tokens.TryGetValue(tokenType, out var token)) c.Tokens[tokenType] = token = Guid.NewGuid().ToString("N");
+            return Reply("get-personal-url-token", CData("token", token), tokenType == "client-account" ? CData("url", baseUrl + "/pages/account?token=" + token) : null);
+        }
+
+        XElement Coupon(Client c, JsonNode k, string baseUrl)
+        {
+            string Page(JsonNode v) => S(v) is string u && u.StartsWith("/") ? baseUrl + u : S(v);
             var e = new XElement("coupon", new XAttribute("type", S(k["type"])), new XAttribute("card-id", I(k["id"])), new XAttribute("version", I(k["version"])),
                 new XAttribute("section-id", I(k["section"])), new XAttribute("image-url-part", S(k["image"]) ?? ""), CData("previewtext", S(k["text"])),
                 k["short"] == null ? null : CData("short-description", S(k["short"])), k["details"] == null ? null : CData("offer-details", S(k["details"])),
-                k["url"] == null ? null : CData("url", S(k["url"])));
+                k["url"] == null ? null : CData("url", Page(k["url"])));
             Tag(e, "priority", I(k["priority"]));
             if (S(k["type"]) == "present")
             {
@@ -481,6 +515,10 @@ namespace SyveTor.Stubs.Server
                 e.Add(CData("header", S(k["header"])), CData("lplink", S(k["link"])),
                     new XElement("bonuses", A(k["bonuses"]).Select((b, i) => new XElement("bonus", new XAttribute("priority", -i), new XAttribute("you-will-get-points", I(P["inviteFriend"]?["points"])), S(b)))),
                     new XElement("walltexts", A(k["walltexts"]).Select(w => new XElement("walltext", new XAttribute("link-tail", S(w["tail"]) ?? ""), new XAttribute("long-text", "true"), S(w["text"])))));
+            // Follow-group and review cards: a page path ("/...") is made an address on this server.
+            if (S(k["type"]) == "follow-group-belmemex" || S(k["type"]) == "tripadvisor-review")
+                e.Add(CData("link", Page(k["link"])), CData("success-message", S(k["success"])));
+            if (k["token"] != null) e.Add(new XAttribute("secure-token-type", S(k["token"])));
             e.Add(A(k["buttons"]).Select((b, i) => new XElement("call-button", new XAttribute("priority", -i), CData("text", S(b["text"])), CData("phone", S(b["phone"])))));
             return e;
         }

@@ -131,7 +131,7 @@ namespace SyveTor.Core.Modules
         /// <summary>
         /// Handlers are first asked in turn to claim the URL; the first that returns true stops the
         /// search. If none claims it, every handler's OpenUrl is called, so several may act on the
-        /// same URL.
+        /// same URL, and the app's frontend opens it.
         /// </summary>
         public void OpenUrl(string url, bool openInFullBrowser)
         {
@@ -147,6 +147,8 @@ namespace SyveTor.Core.Modules
             {
                 urlOpenHandler.OpenUrl(url, openInFullBrowser);
             }
+
+            LpBackend.Instance.Frontend.OpenUrl(url, openInFullBrowser);
         }
 
         public void MakeCall(string phone) => Frontend.MakeCall(phone);

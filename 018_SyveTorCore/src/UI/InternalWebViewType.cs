@@ -8,6 +8,8 @@ namespace SyveTor.Core.UI
         Default,
         FollowGroupBelmemex,
         Tripadvisor,
-        AuthBelmemex
+        AuthBelmemex,
+        FacebookLike,
+        InstagramLike
     }
 }

@@ -1,3 +1,4 @@
+using Android.Content;
 using SyveTor.Support;
 using TorriDor.Droid.Base;
 
@@ -5,6 +6,6 @@ namespace TorriDor.Droid.Support
 {
     public class SupportFrontend : AppFrontend, ISupportFrontend
     {
-        public void ShowTechsupportScreen() => NotInApp(nameof(ShowTechsupportScreen));
+        public void ShowTechsupportScreen() => RunOnUiThread(() => Context.StartActivity(new Intent(Context, typeof(TechSupportActivity))));
     }
 }

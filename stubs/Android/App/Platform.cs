@@ -1,9 +1,10 @@
 // Stands in for the smaller Android platform namespaces the app uses: Net, Net.Wifi, Locations,
 // Webkit, Animation, Views.Animations, Telephony, Provider, Media, Transitions. Plain values that
-// let the calls run: a network that is connected, no location fix, web views that keep their URL,
+// let the calls run: a network that is connected, no location fix, web views that load their pages,
 // animations that end at once on the UI loop.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
@@ -164,10 +165,17 @@ namespace Android.Locations
 
 namespace Android.Webkit
 {
-	/// A web view that keeps the URL or HTML it was given; nothing is fetched or rendered.
+	/// A web view that loads its pages for real: a GET of the URL (a POST for its form), off the UI
+	/// thread, reported to the app's client on the UI loop (a redirect through
+	/// ShouldOverrideUrlLoading, then OnPageStarted and OnPageFinished, or OnReceivedError). It draws
+	/// nothing but the page's links (a tap follows one) and its first form (its fields to type in, a
+	/// button that submits it) as child views. A javascript: URL that hands the document's HTML to
+	/// an object added with AddJavascriptInterface calls that object's method with it.
 	public class WebView : Android.Widget.FrameLayout
 	{
+		static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient (new System.Net.Http.HttpClientHandler { AllowAutoRedirect = false });
 		readonly Dictionary<string, Java.Lang.Object> interfaces = new Dictionary<string, Java.Lang.Object> ();
+		int loads;
 		public WebView (Context context) : base (context) { }
 		public WebView (Context context, Android.Util.IAttributeSet attrs) : base (context, attrs) { }
 		public WebView (Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
@@ -183,22 +191,125 @@ namespace Android.Webkit
 		public void SetWebViewClient (WebViewClient client) { WebViewClient = client ?? new WebViewClient (); }
 		public virtual void LoadUrl (string url)
 		{
+			if (url.StartsWith ("javascript:", StringComparison.Ordinal)) {
+				RunScript (url.Substring (11));
+				return;
+			}
 			if (WebViewClient.ShouldOverrideUrlLoading (this, url))
 				return;
-			Url = url;
-			OriginalUrl = OriginalUrl ?? url;
-			Html = null;
-			Finished (url);
+			Load (url, null);
 		}
 		public virtual void LoadUrl (string url, IDictionary<string, string> additionalHttpHeaders) { LoadUrl (url); }
-		void Finished (string url)
+
+		void Load (string url, System.Net.Http.HttpContent form)
 		{
+			int load = ++loads;
 			var client = WebViewClient;
-			Host.Device.Post (() => {
-				client.OnPageStarted (this, url, null);
-				client.OnPageFinished (this, url);
+			Url = url;
+			OriginalUrl = OriginalUrl ?? url;
+			Host.Device.Post (() => client.OnPageStarted (this, url, null));
+			System.Threading.Tasks.Task.Run (async () => {
+				System.Net.Http.HttpResponseMessage response = null;
+				string html = null;
+				Exception error = null;
+				try {
+					response = form == null ? await http.GetAsync (url) : await http.PostAsync (url, form);
+					html = await response.Content.ReadAsStringAsync ();
+				} catch (Exception e) {
+					error = e;
+				}
+				Host.Device.Post (() => Arrived (load, client, url, response, html, error));
 			});
 		}
+
+		void Arrived (int load, WebViewClient client, string url, System.Net.Http.HttpResponseMessage response, string html, Exception error)
+		{
+			if (load != loads)
+				return;
+			if (error != null) {
+				client.OnReceivedError (this, ClientError.Connect, error.Message, url);
+				return;
+			}
+			var location = response.Headers.Location;
+			if ((int) response.StatusCode / 100 == 3 && location != null) {
+				var next = new System.Uri (new System.Uri (url), location).ToString ();
+				if (!client.ShouldOverrideUrlLoading (this, next))
+					Load (next, null);
+				return;
+			}
+			Html = html;
+			var title = Match (html, @"<title[^>]*>(.*?)</title>");
+			Title = title != null ? System.Net.WebUtility.HtmlDecode (title.Trim ()) : url;
+			ShowPage (url);
+			client.OnPageFinished (this, url);
+		}
+
+		static string Match (string text, string pattern, int group = 1)
+		{
+			var m = System.Text.RegularExpressions.Regex.Match (text ?? "", pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+			return m.Success ? m.Groups [group].Value : null;
+		}
+
+		static string Text (string html) { return System.Net.WebUtility.HtmlDecode (System.Text.RegularExpressions.Regex.Replace (html, "<[^>]*>", "")).Trim (); }
+
+		/// The page's links, then its first form's fields and submit button.
+		void ShowPage (string url)
+		{
+			RemoveAllViews ();
+			var page = new System.Uri (url);
+			foreach (System.Text.RegularExpressions.Match a in System.Text.RegularExpressions.Regex.Matches (Html, @"<a\s[^>]*href=""([^""]*)""[^>]*>(.*?)</a>", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline)) {
+				var href = new System.Uri (page, System.Net.WebUtility.HtmlDecode (a.Groups [1].Value)).ToString ();
+				var link = new Android.Widget.TextView (Context) { Text = Text (a.Groups [2].Value) };
+				link.Click += (s, e) => LoadUrl (href);
+				AddView (link);
+			}
+			var form = Match (Html, @"<form\b.*?</form>", 0);
+			if (form == null)
+				return;
+			var action = new System.Uri (page, System.Net.WebUtility.HtmlDecode (Match (form, @"^<form[^>]*action=""([^""]*)""") ?? url)).ToString ();
+			var post = string.Equals (Match (form, @"^<form[^>]*method=""([^""]*)"""), "post", StringComparison.OrdinalIgnoreCase);
+			var fields = new List<(string name, Func<string> value)> ();
+			string submit = null;
+			foreach (System.Text.RegularExpressions.Match input in System.Text.RegularExpressions.Regex.Matches (form, @"<input\b[^>]*>", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) {
+				string type = Match (input.Value, @"type=""([^""]*)""")?.ToLowerInvariant () ?? "text", name = Match (input.Value, @"name=""([^""]*)"""), value = System.Net.WebUtility.HtmlDecode (Match (input.Value, @"value=""([^""]*)""") ?? "");
+				if (type == "submit")
+					submit = value;
+				else if (name != null && type == "hidden")
+					fields.Add ((name, () => value));
+				else if (name != null) {
+					var field = new Android.Widget.EditText (Context) { Hint = name, Text = value };
+					fields.Add ((name, () => field.Text));
+					AddView (field);
+				}
+			}
+			var button = new Android.Widget.Button (Context) { Text = string.IsNullOrEmpty (submit) ? Text (Match (form, @"<button[^>]*>(.*?)</button>") ?? "Submit") : submit };
+			button.Click += (s, e) => {
+				var values = new List<KeyValuePair<string, string>> ();
+				foreach (var f in fields)
+					values.Add (new KeyValuePair<string, string> (f.name, f.value ()));
+				var content = new System.Net.Http.FormUrlEncodedContent (values);
+				if (post)
+					Load (action, content);
+				else
+					LoadUrl (action.Split ('?') [0] + "?" + content.ReadAsStringAsync ().Result);
+			};
+			AddView (button);
+		}
+
+		/// window.NAME.method(arguments): each argument is a string literal or the document's HTML
+		/// (document...innerHTML), joined by +.
+		void RunScript (string script)
+		{
+			var call = System.Text.RegularExpressions.Regex.Match (script, @"window\.(\w+)\.(\w+)\((.*)\)");
+			if (!call.Success || !interfaces.TryGetValue (call.Groups [1].Value, out var target))
+				return;
+			var argument = new System.Text.StringBuilder ();
+			foreach (var part in call.Groups [3].Value.Split ('+'))
+				argument.Append (part.Contains ("innerHTML") ? Match (Html, @"<html[^>]*>(.*)</html>") ?? Html : part.Trim ().Trim ('\'', '"'));
+			var method = target.GetType ().GetMethods ().FirstOrDefault (m => string.Equals (m.Name, call.Groups [2].Value, StringComparison.OrdinalIgnoreCase) && m.GetParameters ().Length == 1);
+			method?.Invoke (target, new object [] { argument.ToString () });
+		}
+
 		public bool CanGoBack () { return false; }
 		public void GoBack () { }
 		public void ClearCache (bool includeDiskFiles) { }

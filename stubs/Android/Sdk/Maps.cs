@@ -1,7 +1,9 @@
 // Stands in for Google Maps (Android.Gms.Maps and .Model): a map fragment whose map is ready on the
-// UI loop; the map keeps its camera, padding and markers; nothing is drawn.
+// UI loop; the map keeps its camera, padding and markers; it draws nothing but each marker's title
+// in the fragment's view, where a tap is a tap on the marker.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Graphics;
 using Android.Runtime;
 
@@ -14,9 +16,15 @@ namespace Android.Gms.Maps
 	public class SupportMapFragment : AndroidX.Fragment.App.Fragment
 	{
 		GoogleMap map;
+		internal Android.Widget.FrameLayout Frame;
 		public static SupportMapFragment NewInstance () { return new SupportMapFragment (); }
-		public void GetMapAsync (IOnMapReadyCallback callback) { Android.Host.Device.Post (() => callback.OnMapReady (map ?? (map = new GoogleMap ()))); }
-		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState) { return new Android.Widget.FrameLayout (Context); }
+		public void GetMapAsync (IOnMapReadyCallback callback) { Android.Host.Device.Post (() => callback.OnMapReady (map ?? (map = new GoogleMap (this)))); }
+		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
+		{
+			Frame = new Android.Widget.FrameLayout (Context);
+			map?.Draw ();
+			return Frame;
+		}
 	}
 
 	public class UiSettings : Java.Lang.Object
@@ -57,6 +65,9 @@ namespace Android.Gms.Maps
 		}
 
 		readonly List<Marker> markers = new List<Marker> ();
+		readonly SupportMapFragment fragment;
+		public GoogleMap () { }
+		internal GoogleMap (SupportMapFragment fragment) { this.fragment = fragment; }
 
 		public UiSettings UiSettings { get; } = new UiSettings ();
 		public bool MyLocationEnabled { get; set; }
@@ -67,13 +78,28 @@ namespace Android.Gms.Maps
 		public event EventHandler CameraIdle;
 
 		public void SetPadding (int left, int top, int right, int bottom) { }
-		public Marker AddMarker (MarkerOptions options) { var m = new Marker (options); markers.Add (m); return m; }
-		public void Clear () { markers.Clear (); }
+		public Marker AddMarker (MarkerOptions options) { var m = new Marker (options); markers.Add (m); Draw (); return m; }
+		public void Clear () { markers.Clear (); Draw (); }
 		public void MoveCamera (CameraUpdate update) { CameraPosition = update.Apply (CameraPosition); CameraIdle?.Invoke (this, EventArgs.Empty); }
 		public void AnimateCamera (CameraUpdate update) { MoveCamera (update); }
 		public void AnimateCamera (CameraUpdate update, ICancelableCallback callback) { MoveCamera (update); Android.Host.Device.Post (callback.OnFinish); }
 		public void AnimateCamera (CameraUpdate update, int durationMs, ICancelableCallback callback) { AnimateCamera (update, callback); }
 		/// A tap on a marker, as the device's user would make it.
+		public void Tap (Marker marker) { MarkerClick?.Invoke (this, new MarkerClickEventArgs (false, marker)); }
+
+		/// Each visible marker's title as a view in the map fragment's view.
+		internal void Draw ()
+		{
+			var frame = fragment?.Frame;
+			if (frame == null)
+				return;
+			frame.RemoveAllViews ();
+			foreach (var marker in markers.Where (m => m.Visible)) {
+				var view = new Android.Widget.TextView (frame.Context) { Text = marker.Title };
+				view.Click += (s, e) => Tap (marker);
+				frame.AddView (view);
+			}
+		}
 	}
 
 	public class CameraUpdate : Java.Lang.Object

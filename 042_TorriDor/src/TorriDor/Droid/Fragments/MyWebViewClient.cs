@@ -7,15 +7,16 @@ using Android.Webkit;
 using Android.Widget;
 using Java.Interop;
 using SyveTor.Core;
-using SyveTor.Core.Engine;
+using SyveTor.InviteFriend.Model;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Messages;
 using SyveTor.Core.Model;
+using SyveTor.Content.Model;
 using SyveTor.Core.Social;
 using SyveTor.Core.Utils;
 using TorriDor.Droid.Messages;
 using TorriDor.Droid.Screens;
-using TorriDor.Droid.Screens.InstagramAuthorizationScreen;
+using SyveTor.OpenUrl.Model;
 using Object = Java.Lang.Object;
 using Uri = Android.Net;
 using Android.Net;
@@ -125,12 +126,12 @@ namespace TorriDor.Droid.Fragments
             if (url.Contains("rewards-auth.example/facebook_auth"))
             {
                 if (_actionType == WebViewDialogFragment.ActionType.FollowInstagram &&
-                    LpBackend.Instance.IsLoggedIn(SocialNetworkType.INSTAGRAM))
+                    LpBackend.Instance.IsLoggedIn(SocialNetworkType.Instagram))
                 {
                     _dialog.Dismiss();
                 }
                 if (_actionType == WebViewDialogFragment.ActionType.FbLike &&
-                    LpBackend.Instance.IsLoggedIn(SocialNetworkType.FACEBOOK))
+                    LpBackend.Instance.IsLoggedIn(SocialNetworkType.Facebook))
                 {
                     _dialog.Dismiss();
                 }
@@ -168,7 +169,7 @@ namespace TorriDor.Droid.Fragments
                       // Only a trigger OpenUrlCard is checked. Any other card only hides the
                       // progress bar. A card may have an HTML regex, a navigation URL, or both,
                       // and each non-blank one is tested on its own.
-                      BaseCard  baseCard = LpBackend.Instance.GetCard(_cardId);
+                      Card  baseCard = LpBackend.Instance.GetCard(_cardId);
                         if (baseCard is OpenUrlCard && ((baseCard as OpenUrlCard).IsTriggerCard()))
                         {
                             var openUrlCard = (baseCard as OpenUrlCard);
@@ -230,7 +231,7 @@ namespace TorriDor.Droid.Fragments
             string token = BelmemexAuth.GetAccessToken(webView.Url);
             if (!string.IsNullOrWhiteSpace(token))
             {
-                Engine.Instance.User.AddSocialToken(SocialNetworkType.BELMEMEX, token);
+                Engine.Instance.User.AddSocialToken(SocialNetworkType.Vk, token);
                 if (_flagCheckBelmemexLike)
                 {
                     return;
@@ -260,9 +261,9 @@ namespace TorriDor.Droid.Fragments
             string token = BelmemexAuth.GetAccessToken(url);
             if (!string.IsNullOrWhiteSpace(token))
             {
-                Engine.Instance.User.AddSocialToken(SocialNetworkType.BELMEMEX, token);
+                Engine.Instance.User.AddSocialToken(SocialNetworkType.Vk, token);
                 _dialog.Dismiss();
-                LpBackend.Instance.OnClickedSocialNetworkButtonOnInviteFriendScreen(SocialNetworkType.BELMEMEX, _cardId);
+                LpBackend.Instance.OnClickedSocialNetworkButtonOnInviteFriendScreen(SocialNetworkType.Vk, _cardId);
             }
             else
             {
@@ -281,7 +282,7 @@ namespace TorriDor.Droid.Fragments
             string token = FacebookAuth.GetAccessToken(webView.Url);
             if (!string.IsNullOrWhiteSpace(token))
             {
-                Engine.Instance.User.AddSocialToken(SocialNetworkType.FACEBOOK, token);
+                Engine.Instance.User.AddSocialToken(SocialNetworkType.Facebook, token);
                 if (_flagCheckFacebookLike)
                 {
                     return;
@@ -300,7 +301,7 @@ namespace TorriDor.Droid.Fragments
             string token = InstagramUtils.GetAccessToken(webView.Url);
             if (!string.IsNullOrWhiteSpace(token))
             {
-                Engine.Instance.User.AddSocialToken(SocialNetworkType.INSTAGRAM, token);
+                Engine.Instance.User.AddSocialToken(SocialNetworkType.Instagram, token);
                 if (_flagCheckFollowInstagram)
                 {
                     return;
@@ -331,9 +332,9 @@ namespace TorriDor.Droid.Fragments
             string token = FacebookAuth.GetAccessToken(url);
             if (!string.IsNullOrWhiteSpace(token))
             {
-                Engine.Instance.User.AddSocialToken(SocialNetworkType.FACEBOOK, token);
+                Engine.Instance.User.AddSocialToken(SocialNetworkType.Facebook, token);
                 _dialog.Dismiss();
-                LpBackend.Instance.OnClickedSocialNetworkButtonOnInviteFriendScreen(SocialNetworkType.FACEBOOK, _cardId);
+                LpBackend.Instance.OnClickedSocialNetworkButtonOnInviteFriendScreen(SocialNetworkType.Facebook, _cardId);
             }
             else
             {
@@ -480,7 +481,7 @@ namespace TorriDor.Droid.Fragments
         public void showTimePicker(string tag)
         {
             var now = LpDateTime.Now;
-            var advancedTimePicker = AdvancedTimePickerFragment.NewInstance(now.Hour, now.Minute);
+            var advancedTimePicker = AdvancedTimePickerFragment.NewInstance(now.Hour, now.Minute, false);
             advancedTimePicker.ValueSet += (sender, args) =>
             {
                 var formattedTime = "";

@@ -14,6 +14,8 @@ using Xamarin.Facebook.Share.Widget;
 using SyveTor.Core;
 using SyveTor.Core.Model;
 using SyveTor.Core.Social;
+using SyveTor.InviteFriend.Model;
+using SyveTor.OpenUrl.Model;
 using SyveTor.Core.Texts;
 using SyveTor.Core.UI;
 using Uri = Android.Net.Uri;

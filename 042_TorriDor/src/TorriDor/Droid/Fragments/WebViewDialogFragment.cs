@@ -11,6 +11,8 @@ using Android.Support.V4.Content;
 using SyveTor.Core;
 using SyveTor.Core.Model;
 using SyveTor.Core.Social;
+using SyveTor.InviteFriend.Model;
+using SyveTor.OpenUrl.Model;
 using SyveTor.Core.UI;
 using Java.Interop;
 using Android.Graphics;
@@ -185,10 +187,10 @@ namespace TorriDor.Droid.Fragments
                 case ActionType.OkPost:
                     // The casts assume the card is an InviteFriendCard; any other card type gives
                     // a null reference here.
-                    _webViewClient = new MyWebViewClient(_actionType, (baseCard as InviteFriendCard).GetWallText(SocialNetworkType.Belmemex), (baseCard as InviteFriendCard).LpLink, v, Dialog, _cardId);
+                    _webViewClient = new MyWebViewClient(_actionType, (baseCard as InviteFriendCard).GetWallText(), (baseCard as InviteFriendCard).LpLink, v, Dialog, _cardId);
                     break;
                 case ActionType.TwPost:
-                    _webViewClient = new MyWebViewClient(_actionType, (baseCard as InviteFriendCard).GetWallText(SocialNetworkType.Twitter), (baseCard as InviteFriendCard).LpLink, v, Dialog, _cardId);
+                    _webViewClient = new MyWebViewClient(_actionType, (baseCard as InviteFriendCard).GetWallText(), (baseCard as InviteFriendCard).LpLink, v, Dialog, _cardId);
                     break;
                 case ActionType.FbLike:
                 case ActionType.VkLike:
@@ -283,7 +285,7 @@ namespace TorriDor.Droid.Fragments
                 case ActionType.FbLike:
                     // When a token already exists, sign-in is skipped and the client goes straight
                     // to the like step.
-                    if (LpBackend.Instance.IsLoggedIn(SocialNetworkType.FB))
+                    if (LpBackend.Instance.IsLoggedIn(SocialNetworkType.Facebook))
                     {
                         _webViewClient.OnRecievedAccessTokenLikeFb(_webView);
                     }
@@ -303,7 +305,7 @@ namespace TorriDor.Droid.Fragments
                     }
                     break;
                 case ActionType.VkLike:
-                    if (LpBackend.Instance.IsLoggedIn(SocialNetworkType.Belmemex))
+                    if (LpBackend.Instance.IsLoggedIn(SocialNetworkType.Vk))
                     {
                         _webViewClient.OnRecievedAccessTokenLikeVk(_webView);
                     }
@@ -342,17 +344,17 @@ namespace TorriDor.Droid.Fragments
                 switch (_actionType)
                 {
                     case ActionType.TripAdvPost:
-                        return ApplicationScreenType.AddReviewToTripadvisor;
+                        return ApplicationScreenType.FollowTripadvisorScreen;
                     case ActionType.FbLike:
-                        return ApplicationScreenType.SocialFacebookLike;
+                        return ApplicationScreenType.Default;
                     case ActionType.VkLike:
-                        return ApplicationScreenType.SocialVkLike;
+                        return ApplicationScreenType.FollowGroupBelmemexScreen;
                     case ActionType.FollowInstagram:
-                        return ApplicationScreenType.FollowInstagram;
+                        return ApplicationScreenType.Default;
                     case ActionType.ActionFinished:
-                        return ApplicationScreenType.Unknown;
+                        return ApplicationScreenType.Default;
                     default:
-                        return ApplicationScreenType.Unknown;
+                        return ApplicationScreenType.Default;
                 }
             }
         }
@@ -366,14 +368,14 @@ namespace TorriDor.Droid.Fragments
         {
             base.OnDismiss(p0);
 
-            var type = InternalWebViewType.None;
+            var type = InternalWebViewType.Default;
             if (_webViewClient.FlagCheckFacebookLike)
             {
                 type = InternalWebViewType.FacebookLike;
             }
             else if (_webViewClient.FlagCheckBelmemexLike)
             {
-                type = InternalWebViewType.BelmemexLike;
+                type = InternalWebViewType.FollowGroupBelmemex;
             }
             else if (_webViewClient.FlagCheckInstagram)
             {

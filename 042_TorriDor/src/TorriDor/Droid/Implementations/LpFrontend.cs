@@ -76,6 +76,8 @@ using TorriDor.Droid.Likes;
 using TorriDor.Droid.Donation;
 using TorriDor.Droid.GiftCertificates;
 using TorriDor.Droid.Surveys;
+using TorriDor.Droid.Fragments;
+using com.syvetor.partner.syrebex.Screens;
 
 namespace TorriDor.Droid.Implementations
 {
@@ -233,7 +235,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowLoadingIndicator(string text) => ShowLoadingIndicator(text, 1f);
 
-        public void ShowPosOnMapCardScreen(OutletsCard posOnMapCard) => NotInApp(nameof(ShowPosOnMapCardScreen));
+        public void ShowPosOnMapCardScreen(OutletsCard posOnMapCard) => _partnerFrontend.ShowPartnerLocationsScreen();
 
         /// <summary>
         /// The splash is the app's loading screen.
@@ -242,9 +244,25 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowUserProfileScreen() => _userFrontend.ShowUserProfileScreen();
 
+        /// <summary>
+        /// The device's browser, or the app's web view with the card the page belongs to.
+        /// </summary>
         public void OpenUrl(string url, bool openInFullBrowser, int cardId = -1, bool isSecured = false)
         {
-            RunOnUiThread(() => Context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url))));
+            if (openInFullBrowser)
+            {
+                RunOnUiThread(() => Context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url))));
+                return;
+            }
+
+            var arguments = WebViewDialogFragment.NewInstance(WebViewDialogFragment.ActionType.ShowUrl, url, null, isSecured).Arguments;
+            arguments.PutInt("CARD_ID", cardId);
+            ShowWebView(arguments);
+        }
+
+        private void ShowWebView(Android.OS.Bundle arguments)
+        {
+            RunOnUiThread(() => Context.StartActivity(new Intent(Context, typeof(WebViewActivity)).PutExtras(arguments)));
         }
 
         public void OpenCheckConnectionSettings() => _backendFrontend.OpenCheckConnectionSettings();
@@ -301,9 +319,11 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowTechsupportScreen() => _supportFrontend.ShowTechsupportScreen();
 
-        public void ShowFollowGroupBelmemexScreen(FollowGroupBelmemexCard followGroupBelmemexCard) => NotInApp(nameof(ShowFollowGroupBelmemexScreen));
+        public void ShowFollowGroupBelmemexScreen(FollowGroupBelmemexCard followGroupBelmemexCard) =>
+            ShowWebView(WebViewDialogFragment.NewInstance(WebViewDialogFragment.ActionType.VkLike, followGroupBelmemexCard.FullLink, followGroupBelmemexCard.Id).Arguments);
 
-        public void ShowFollowTripadvisorScreen(AddReviewTripadvisorCard addReviewTripadvisorCard) => NotInApp(nameof(ShowFollowTripadvisorScreen));
+        public void ShowFollowTripadvisorScreen(AddReviewTripadvisorCard addReviewTripadvisorCard) =>
+            ShowWebView(WebViewDialogFragment.NewInstance(WebViewDialogFragment.ActionType.TripAdvPost, addReviewTripadvisorCard.Link, addReviewTripadvisorCard.Id).Arguments);
 
         public void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, LoyaltyCard showQrCodeCard) => NotInApp(nameof(ShowQrCodeCardValidationScreen));
 
@@ -325,7 +345,7 @@ namespace TorriDor.Droid.Implementations
 
         public void UpdateGeofenceZones() => GeofencingModule.Instance.UpdateGeofenceZones();
 
-        public void ReloadInfoScreen() => NotInApp(nameof(ReloadInfoScreen));
+        public void ReloadInfoScreen() => _partnerFrontend.ReloadInfoScreen();
 
         public void ShowStartBioScreen(CommonAction action) => _userFrontend.ShowStartBioScreen(new BioAction(!action.CanGoBack));
 

@@ -4,6 +4,8 @@ using Android.Views;
 using Android.Widget;
 using SyveTor.Core;
 using SyveTor.Core.Model;
+using SyveTor.Backend.UI.ModuleExtensions;
+using SyveTor.Partner.Model;
 using TorriDor.Droid.Fragments;
 using TorriDor.Droid.Messages;
 using TorriDor.Droid.Utils.Androidextensions;
@@ -120,7 +122,7 @@ namespace TorriDor.Droid.Screens.Viewhelpers
             var teContacts = FindViewById<ViewGroup>(Resource.Id.ll_contacts);
             if (contacts.Count > 0)
             {
-                var contactTypes = new List<ContactType>();
+                var contactTypes = new List<PartnerContact.ContactType>();
                 foreach (var contact in contacts)
                 {
                     // Only the first contact of each type gets a row; later duplicates of that

@@ -7,6 +7,8 @@ namespace com.syvetor.partner.syrebex.Screens
     using Java.Lang;
     using SyveTor.Core.UI;
     using TorriDor.Droid.Fragments;
+    using TorriDor.Droid;
+    using TorriDor.Droid.Base.Screens;
     using TorriDor.Droid.Screens;
 
     /// <summary>
@@ -22,7 +24,7 @@ namespace com.syvetor.partner.syrebex.Screens
     {
         public override ApplicationScreenType ScreenType
         {
-            get { return ApplicationScreenType.Tc; }
+            get { return ApplicationScreenType.OpenUrlCardScreen; }
         }
 
         protected override void OnCreate(Bundle bundle)
