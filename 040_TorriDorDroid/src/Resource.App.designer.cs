@@ -57,6 +57,10 @@ namespace TorriDor.Droid
 			public const int support_user_id = 2131364410;
 			public const int support_version = 2131364411;
 			public const int support_last_sync = 2131364412;
+			public const int card_date = 2131364800;
+			public const int card_cvv = 2131364801;
+			public const int card_save_button = 2131364802;
+			public const int multicard_text = 2131364803;
 		}
 
 		public partial class String
@@ -66,6 +70,11 @@ namespace TorriDor.Droid
 			public const int promocode_hint = 2131886082;
 			public const int info_outlets_on_map = 2131886800;
 			public const int info_about_app = 2131886801;
+		}
+
+		public partial class Style
+		{
+			public const int RedThemeActionBar = 2132009000;
 		}
 
 		public partial class Layout
@@ -86,6 +95,9 @@ namespace TorriDor.Droid
 			public const int list_item = 2131558413;
 			public const int list_switch = 2131558414;
 			public const int slideshow_fragment = 2131558415;
+			public const int payment_web_fragment = 2131559400;
+			public const int bank_card_input_fragment = 2131559401;
+			public const int view_multicard_text = 2131559402;
 			public const int fragment_chooser = 2131559100;
 			public const int sidebar_item = 2131558600;
 			public const int make_call_activity = 2131558800;
@@ -117,49 +129,6 @@ namespace TorriDor.Droid
 		{
 			public const int OrangeThemeActionBarTheme = 2132004001;
 			public const int BlueTheme = 2132007000;
-		}
-	}
-
-	// The loyalty screens' pieces (card screen, its toolbar, the sum input screen, the QR code).
-	public partial class Resource
-	{
-		public partial class Color
-		{
-			public const int n3Grey = 2131099950;
-		}
-
-		public partial class Drawable
-		{
-			public const int receipt_border = 2131230900;
-		}
-
-		public partial class Id
-		{
-			public const int card_image = 2131363400;
-			public const int card_title = 2131363401;
-			public const int card_description = 2131363402;
-			public const int card_details = 2131363403;
-			public const int unable_to_use = 2131363404;
-			public const int navigation_button = 2131363405;
-			public const int qr_code_container = 2131363406;
-			public const int code_digital_text = 2131363407;
-			public const int code_digital_hint_text = 2131363408;
-			public const int points_count = 2131363409;
-			public const int points_icon = 2131363410;
-			public const int action_points = 2131363411;
-			public const int code_input = 2131363412;
-		}
-
-		public partial class Layout
-		{
-			public const int activity_card = 2131558700;
-			public const int toolbar_points = 2131558701;
-			public const int input_code_fragment = 2131558702;
-		}
-
-		public partial class Menu
-		{
-			public const int app_toolbar_menu = 2131689572;
 		}
 	}
 }

@@ -19,7 +19,6 @@ using SyveTor.Offer.Model;
 using SyveTor.Partner;
 using SyveTor.Texts;
 using TorriDor.Droid.Base.Screens;
-using TorriDor.Droid.Helpers;
 using TorriDor.Droid.Images;
 using TorriDor.Droid.Loyalty.Viewhelpers;
 using TorriDor.Droid.Utils.Androidextensions;
@@ -103,19 +102,19 @@ namespace TorriDor.Droid.Loyalty
 			{
 				if (_card is Present)
 				{
-					return ApplicationScreenType.PresentScreen;
+					return ApplicationScreenType.PRESENT;
 				}
 
 				if (_card is OfferCard)
 				{
-					return ApplicationScreenType.OfferScreen;
+					return ApplicationScreenType.SPECIAL_OFFER;
 				}
 
 				if (_card is PayWithPointsCard)
 				{
-					return ApplicationScreenType.PayWithPointsCardScreen;
+					return ApplicationScreenType.LOYALTY;
 				}
-				return ApplicationScreenType.Default;
+				return ApplicationScreenType.UNKNOWN;
 			}
 		}
 
@@ -273,7 +272,7 @@ namespace TorriDor.Droid.Loyalty
 			{
 				if (presentCard.IsCardForPoints())
 				{
-					BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedDoneButtonOnPresentValidationScreen();
+					BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedDoneButtonOnPresentValidationScreen(presentCard.Id);
 				}
 				else
 				{
@@ -335,12 +334,12 @@ namespace TorriDor.Droid.Loyalty
 						case OfferCard offerCard:
 							if (offerCard.CallButtonOffer != null)
 							{
-								_views.SetUpNavigationButton(offerCard.CallButtonOffer.Text, (sender, args) => BaseModule<OfferModule, OfferModel>.Instance.Controller.MakeCall(offerCard.CallButtonOffer), rightAlignedButton: false, showSwipeHint: true);
+								_views.SetUpNavigationButton(offerCard.CallButtonOffer.Text, (sender, args) => BaseModule<OfferModule, OfferModel>.Instance.Controller.MakeCall(offerCard), rightAlignedButton: false, showSwipeHint: true);
 								_views.SetDescription(_card.ShortDescription, offerCard.OfferDetails);
 							}
 							else if (offerCard.OpenUrlButtonOffer != null)
 							{
-								_views.SetUpNavigationButton(offerCard.OpenUrlButtonOffer.Text, async (sender, args) => await BaseModule<OfferModule, OfferModel>.Instance.Controller.OpenUrlFromOffer(offerCard.OpenUrlButtonOffer), rightAlignedButton: false, showSwipeHint: true);
+								_views.SetUpNavigationButton(offerCard.OpenUrlButtonOffer.Text, async (sender, args) => await BaseModule<OfferModule, OfferModel>.Instance.Controller.OpenUrlFromOffer(offerCard), rightAlignedButton: false, showSwipeHint: true);
 								_views.SetDescription(_card.ShortDescription, offerCard.OfferDetails);
 							}
 							else if (offerCard.DoItemButtonLink != null)
@@ -355,7 +354,7 @@ namespace TorriDor.Droid.Loyalty
 							}
 							break;
 						case Present presentCard:
-							var priceText = presentCard.GetPriceInPointsTextToShow(out var old);
+							var priceText = presentCard.GetPriceTextToShow(out var old);
 
 							var needToShowButton = false;
 
@@ -391,7 +390,7 @@ namespace TorriDor.Droid.Loyalty
 			// Guards against double taps so a gift is not redeemed twice.
 			if (ClickPreventer.CanUse())
 			{
-				var redeemed = BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedGetPresentOnPresentScreen((Present) _card);
+				var redeemed = BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedGetPresentOnPresentScreen(_card.Id);
 				if (redeemed)
 				{
 					// The screen closes only once the controller reports the redeem went through.

@@ -12,12 +12,9 @@ namespace TorriDor.Droid.Loyalty
     {
         public void ShowOfferScreen(OfferCard offer)
         {
-            RunOnUiThread(() =>
-            {
-                var intent = new Intent(Context, typeof(CardActivity));
-                intent.PutExtra(CardActivity.CardId, offer.Id);
-                Context.StartActivity(intent);
-            });
+            var intent = new Intent(Context, typeof(CardActivity));
+            intent.PutExtra(CardActivity.CardId, offer.Id);
+            Context.StartActivity(intent);
         }
     }
 }

@@ -200,6 +200,25 @@ namespace Android.Webkit
 			Load (url, null);
 		}
 		public virtual void LoadUrl (string url, IDictionary<string, string> additionalHttpHeaders) { LoadUrl (url); }
+		/// A POST of the form data to the URL (a 3-D Secure page is opened this way).
+		public void PostUrl (string url, byte[] postData)
+		{
+			var form = new System.Net.Http.ByteArrayContent (postData);
+			form.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue ("application/x-www-form-urlencoded");
+			Load (url, form);
+		}
+		/// The HTML given shown as the page at baseUrl.
+		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl)
+		{
+			int load = ++loads;
+			var client = WebViewClient;
+			Url = baseUrl;
+			OriginalUrl = OriginalUrl ?? baseUrl;
+			Host.Device.Post (() => {
+				client.OnPageStarted (this, baseUrl, null);
+				Arrived (load, client, baseUrl, new System.Net.Http.HttpResponseMessage (System.Net.HttpStatusCode.OK), data, null);
+			});
+		}
 
 		void Load (string url, System.Net.Http.HttpContent form)
 		{

@@ -8,7 +8,7 @@ using Android.Support.V7.App;
 using Android.Support.V4.App;
 using TorriDor.Droid.Screens;
 using TorriDor.Droid;
-using SyveTor.Payment.Utils;
+using SyveTor.Texts;
 using SyveTor.Core.Messages;
 using SyveTor.Core;
 using TorriDor.Droid.Base.Utils;
@@ -52,7 +52,7 @@ namespace TorriDor.Droid.Fragments
             var builder = new Android.Support.V7.App.AlertDialog.Builder(Context, Resource.Style.RedThemeActionBar);
             builder.SetView(InflateBaseContent(inflater));
 
-            builder.SetPositiveButton(PaymentTexts.GOT_IT_THANKS, OnOkClick);
+            builder.SetPositiveButton(I18N.GOT_IT_THANKS, OnOkClick);
 
 
             return builder.Create();

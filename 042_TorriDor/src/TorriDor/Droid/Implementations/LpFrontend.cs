@@ -69,6 +69,7 @@ using TorriDor.Droid.MakeCall;
 using TorriDor.Droid.Messages;
 using TorriDor.Droid.OpenUrl;
 using TorriDor.Droid.Partner;
+using TorriDor.Droid.Payment;
 using TorriDor.Droid.PromoCode;
 using TorriDor.Droid.Support;
 using TorriDor.Droid.User;
@@ -103,13 +104,11 @@ namespace TorriDor.Droid.Implementations
         private readonly MakeCallFrontend _makeCallFrontend = new MakeCallFrontend();
         private readonly InviteFriendFrontend _inviteFriendFrontend = new InviteFriendFrontend();
         private readonly SurveysFrontend _surveysFrontend = new SurveysFrontend();
-        private readonly LoyaltyFrontend _loyaltyFrontend = new LoyaltyFrontend();
-        private readonly OfferFrontend _offerFrontend = new OfferFrontend();
 
         /// <summary>
         /// Every module of the core. A controllable module gets its controller on the app's
-        /// frontend for it; the modules whose frontends the app does not have yet (digital
-        /// ordering, payment) are created
+        /// frontend for it; the modules whose frontends the app does not have yet (offers, digital
+        /// ordering) are created
         /// without one.
         /// </summary>
         public IEnumerable<IModule> InitModules()
@@ -135,9 +134,7 @@ namespace TorriDor.Droid.Implementations
             var user = new UserModule();
             user.SetController(new UserController(_userFrontend));
             var loyalty = new LoyaltyModule();
-            loyalty.SetController(new LoyaltyController(_loyaltyFrontend));
-            var offer = new OfferModule();
-            offer.SetController(new OfferController(_offerFrontend));
+            loyalty.SetController(new LoyaltyController(new LoyaltyFrontend()));
             var openUrl = new OpenUrlModule();
             openUrl.SetController(new OpenUrlController(new OpenUrlFrontend()));
             var surveys = new SurveysModule();
@@ -156,6 +153,8 @@ namespace TorriDor.Droid.Implementations
             donation.SetController(new DonationController(new DonationFrontend()));
             var giftCertificates = new GiftCertificatesModule();
             giftCertificates.SetController(new GiftCertificatesController(new GiftCertificatesFrontend()));
+            var payment = new PaymentModule();
+            payment.SetController(new PaymentController(new PaymentFrontend()));
             var digitalOrdering = new DigitalOrderingModule(new JsonCacheController(cacheDirectory));
             var feedback = new FeedbackModule(digitalOrdering);
             feedback.SetController(new FeedbackController(_feedbackFrontend));
@@ -180,7 +179,7 @@ namespace TorriDor.Droid.Implementations
                 new HintsModule(),
                 loyalty,
                 new TieredLoyaltyModule(),
-                offer,
+                new OfferModule(),
                 openUrl,
                 makeCall,
                 maps,
@@ -190,7 +189,7 @@ namespace TorriDor.Droid.Implementations
                 likes,
                 donation,
                 giftCertificates,
-                new PaymentModule(),
+                payment,
                 digitalOrdering,
                 new DoMenuModule(),
                 feedback
@@ -303,7 +302,7 @@ namespace TorriDor.Droid.Implementations
 
         public void UpdateMainScreen(bool isNecessaryUpdate = false) => _backendFrontend.UpdateMainScreen();
 
-        public void ShowOfferScreen(OfferCard offer) => _offerFrontend.ShowOfferScreen(offer);
+        public void ShowOfferScreen(OfferCard offer) => NotInApp(nameof(ShowOfferScreen));
 
         public void ShowMapScreen() => _partnerFrontend.ShowPartnerLocationsScreen();
 
@@ -329,10 +328,7 @@ namespace TorriDor.Droid.Implementations
         public void ShowFollowTripadvisorScreen(AddReviewTripadvisorCard addReviewTripadvisorCard) =>
             ShowWebView(WebViewDialogFragment.NewInstance(WebViewDialogFragment.ActionType.TripAdvPost, addReviewTripadvisorCard.Link, addReviewTripadvisorCard.Id).Arguments);
 
-        public void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, LoyaltyCard showQrCodeCard)
-        {
-            _loyaltyFrontend.ShowQrCodeCardValidationScreen(showQrCodeCard, qrString, textToShowOnValidationScreen, QrCodeType.QrCode, null);
-        }
+        public void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, LoyaltyCard showQrCodeCard) => NotInApp(nameof(ShowQrCodeCardValidationScreen));
 
         public void NavigateBack()
         {
