@@ -61,6 +61,7 @@ namespace TorriDor.Droid
 			public const int card_cvv = 2131364801;
 			public const int card_save_button = 2131364802;
 			public const int multicard_text = 2131364803;
+			public const int CheckBox = 2131363816;
 		}
 
 		public partial class String
@@ -118,6 +119,7 @@ namespace TorriDor.Droid
 			public const int partner_locations_activity = 2131559204;
 			public const int techsupport_activity = 2131559205;
 			public const int chooser_item = 2131559206;
+			public const int FormCheckbox = 2131558909;
 		}
 
 		public partial class Integer

@@ -210,8 +210,6 @@ namespace Device
 					line.Append (" \"").Append (text.Text.Replace ("\n", "\\n")).Append ('"');
 				else if (!string.IsNullOrEmpty (text.Hint))
 					line.Append (" (hint \"").Append (text.Hint).Append ("\")");
-				if (!string.IsNullOrEmpty (text.Error))
-					line.Append (" (error \"").Append (text.Error).Append ("\")");
 			}
 			if (view is TextView field && !string.IsNullOrEmpty (field.Error))
 				line.Append (" (error \"").Append (field.Error).Append ("\")");

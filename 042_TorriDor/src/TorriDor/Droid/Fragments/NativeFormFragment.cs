@@ -89,6 +89,8 @@ namespace TorriDor.Droid.Fragments
                     return new FromTextLabel(context, textOnlyField);
                 case RadioField radioField:
                     return new FormSelectRadio(context, radioField);
+                case SpinnerTrueFalseField trueFalseField:
+                    return new FormCheckbox(context, trueFalseField);
                 case SpinnerField spinnerField:
                     return new FormSelectSpinner(context, spinnerField);
                 case PlusMinusField plusMinusField:

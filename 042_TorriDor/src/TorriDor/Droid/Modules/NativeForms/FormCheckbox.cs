@@ -1,18 +1,20 @@
 using Android.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
-using SyveTor.Core.Model;
+using System.Linq;
+using SyveTor.Surveys.Fields;
+using SyveTor.Surveys.Model;
 
 namespace TorriDor.Droid.Modules.NativeForms
 {
     /// <summary>
-    /// Yes/no field whose answer is the checked state as a bool.
+    /// Yes/no field whose answer is the checked state: Yes when checked, else No.
     /// </summary>
     public class FormCheckbox : NativeFormView, IFormProxy
     {
         protected AppCompatCheckBox  CheckBox;
 
-        public FormCheckbox(Context context, Field field) : base(context)
+        public FormCheckbox(Context context, SpinnerTrueFalseField field) : base(context)
         {
             Field = field;
             BaseInit(context);
@@ -25,16 +27,18 @@ namespace TorriDor.Droid.Modules.NativeForms
 
             CheckBox = root.FindViewById<AppCompatCheckBox>(Resource.Id.CheckBox);
             CheckBox.Text = Field.Title;
-            // A saved value counts only if it is a bool set to true. Anything else leaves the box
-            // unchecked.
-            CheckBox.Checked = Field.EnteredAnswer != null && Field.EnteredAnswer.Value is bool && (bool) Field.EnteredAnswer.Value;
+            // A saved value counts only if it is Yes. Anything else leaves the box unchecked.
+            CheckBox.Checked = ((SpinnerTrueFalseField) Field).EnteredAnswer?.YesNoValue == Answer.TrueFalse.Yes;
 
             AddView(root);
         }
 
-        public EnteredAnswer GetAnswer()
+        public IField GetAnswer()
         {
-            return new EnteredAnswer(Field.Id, CheckBox.Checked);
+            var field = (SpinnerTrueFalseField) Field;
+            var yesNo = CheckBox.Checked ? Answer.TrueFalse.Yes : Answer.TrueFalse.No;
+            field.SetAnswer(field.Answers.First(answer => answer.YesNoValue == yesNo));
+            return field;
         }
 
         public void HightlightWrongAnswer()
