@@ -133,4 +133,47 @@ namespace TorriDor.Droid
 			public const int BlueTheme = 2132007000;
 		}
 	}
+
+	// The loyalty screens' pieces (card screen, its toolbar, the sum input screen, the QR code).
+	public partial class Resource
+	{
+		public partial class Color
+		{
+			public const int n3Grey = 2131099950;
+		}
+
+		public partial class Drawable
+		{
+			public const int receipt_border = 2131230900;
+		}
+
+		public partial class Id
+		{
+			public const int card_image = 2131363400;
+			public const int card_title = 2131363401;
+			public const int card_description = 2131363402;
+			public const int card_details = 2131363403;
+			public const int unable_to_use = 2131363404;
+			public const int navigation_button = 2131363405;
+			public const int qr_code_container = 2131363406;
+			public const int code_digital_text = 2131363407;
+			public const int code_digital_hint_text = 2131363408;
+			public const int points_count = 2131363409;
+			public const int points_icon = 2131363410;
+			public const int action_points = 2131363411;
+			public const int code_input = 2131363412;
+		}
+
+		public partial class Layout
+		{
+			public const int activity_card = 2131558700;
+			public const int toolbar_points = 2131558701;
+			public const int input_code_fragment = 2131558702;
+		}
+
+		public partial class Menu
+		{
+			public const int app_toolbar_menu = 2131689572;
+		}
+	}
 }

@@ -179,9 +179,9 @@ namespace Device
 			var activity = Android.Host.Device.TopActivity;
 			var menu = Android.Host.Device.OptionsMenuOf (activity);
 			if (menu != null && menu.Size () > 0) {
-				// One row an item, each reachable with click <title>.
+				// One row an item, each reachable with click <title>; an item with an action view shows its texts.
 				foreach (var item in Enumerable.Range (0, menu.Size ()).Select (menu.GetItem).Where (i => i.IsVisible))
-					sb.AppendLine ("menu: " + item.TitleFormatted?.ToString ());
+					sb.AppendLine ("menu: " + (item.ActionView == null ? item.TitleFormatted?.ToString () : string.Join (" ", Visible (item.ActionView).OfType<TextView> ().Select (t => t.Text))));
 			}
 			foreach (var toast in Android.Host.Device.Toasts)
 				sb.AppendLine ("toast: " + toast);

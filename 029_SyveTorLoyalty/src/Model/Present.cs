@@ -104,6 +104,14 @@ namespace SyveTor.Loyalty.Model
 			return Utils.Crypto.LpDecryptInt(SecurePriceInPoints);
 		}
 
+		/// <summary>
+		/// A present bought with points (its price is above zero).
+		/// </summary>
+		public bool IsCardForPoints()
+		{
+			return GetPriceInPoints() > 0;
+		}
+
 		public string GetPriceInPointsString()
 		{
 			return Formatter.FormatAmountPoints(GetPriceInPoints());

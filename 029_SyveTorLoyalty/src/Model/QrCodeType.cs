@@ -5,6 +5,6 @@ namespace SyveTor.Loyalty.Model
         /// <summary>
         /// Kinds of QR code a card can show.
         /// </summary>
-        QrCode, QrCodeWithDigits, QrCodeWithDigitsOnline
+        QrCode, QrCodeWithDigits, QrCodeWithDigitsOnline, Placeholder, Digital
     }
 }

@@ -1,6 +1,7 @@
 using System.IO;
 using Android.Content;
 using Android.Graphics;
+using Android.Widget;
 using SyveTor.Images;
 
 namespace TorriDor.Droid.Images
@@ -24,6 +25,14 @@ namespace TorriDor.Droid.Images
                 bitmap.Compress(Bitmap.CompressFormat.Jpeg, 90, stream);
                 ImagesModule.Instance.DiskCache.SaveImage(UserProfileImageFileName, stream.ToArray());
             }
+        }
+
+        /// <summary>
+        /// Shows an encoded image (a drawn QR code) in the view.
+        /// </summary>
+        public static void ShowInto(Context context, byte[] image, ImageView imageView)
+        {
+            imageView.SetImageBitmap(BitmapFactory.DecodeByteArray(image, 0, image.Length));
         }
     }
 }

@@ -19,6 +19,7 @@ using SyveTor.Offer.Model;
 using SyveTor.Partner;
 using SyveTor.Texts;
 using TorriDor.Droid.Base.Screens;
+using TorriDor.Droid.Helpers;
 using TorriDor.Droid.Images;
 using TorriDor.Droid.Loyalty.Viewhelpers;
 using TorriDor.Droid.Utils.Androidextensions;
@@ -102,19 +103,19 @@ namespace TorriDor.Droid.Loyalty
 			{
 				if (_card is Present)
 				{
-					return ApplicationScreenType.PRESENT;
+					return ApplicationScreenType.PresentScreen;
 				}
 
 				if (_card is OfferCard)
 				{
-					return ApplicationScreenType.SPECIAL_OFFER;
+					return ApplicationScreenType.OfferScreen;
 				}
 
 				if (_card is PayWithPointsCard)
 				{
-					return ApplicationScreenType.LOYALTY;
+					return ApplicationScreenType.PayWithPointsCardScreen;
 				}
-				return ApplicationScreenType.UNKNOWN;
+				return ApplicationScreenType.Default;
 			}
 		}
 
@@ -272,7 +273,7 @@ namespace TorriDor.Droid.Loyalty
 			{
 				if (presentCard.IsCardForPoints())
 				{
-					BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedDoneButtonOnPresentValidationScreen(presentCard.Id);
+					BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedDoneButtonOnPresentValidationScreen();
 				}
 				else
 				{
@@ -334,12 +335,12 @@ namespace TorriDor.Droid.Loyalty
 						case OfferCard offerCard:
 							if (offerCard.CallButtonOffer != null)
 							{
-								_views.SetUpNavigationButton(offerCard.CallButtonOffer.Text, (sender, args) => BaseModule<OfferModule, OfferModel>.Instance.Controller.MakeCall(offerCard), rightAlignedButton: false, showSwipeHint: true);
+								_views.SetUpNavigationButton(offerCard.CallButtonOffer.Text, (sender, args) => BaseModule<OfferModule, OfferModel>.Instance.Controller.MakeCall(offerCard.CallButtonOffer), rightAlignedButton: false, showSwipeHint: true);
 								_views.SetDescription(_card.ShortDescription, offerCard.OfferDetails);
 							}
 							else if (offerCard.OpenUrlButtonOffer != null)
 							{
-								_views.SetUpNavigationButton(offerCard.OpenUrlButtonOffer.Text, async (sender, args) => await BaseModule<OfferModule, OfferModel>.Instance.Controller.OpenUrlFromOffer(offerCard), rightAlignedButton: false, showSwipeHint: true);
+								_views.SetUpNavigationButton(offerCard.OpenUrlButtonOffer.Text, async (sender, args) => await BaseModule<OfferModule, OfferModel>.Instance.Controller.OpenUrlFromOffer(offerCard.OpenUrlButtonOffer), rightAlignedButton: false, showSwipeHint: true);
 								_views.SetDescription(_card.ShortDescription, offerCard.OfferDetails);
 							}
 							else if (offerCard.DoItemButtonLink != null)
@@ -354,7 +355,7 @@ namespace TorriDor.Droid.Loyalty
 							}
 							break;
 						case Present presentCard:
-							var priceText = presentCard.GetPriceTextToShow(out var old);
+							var priceText = presentCard.GetPriceInPointsTextToShow(out var old);
 
 							var needToShowButton = false;
 
@@ -390,7 +391,7 @@ namespace TorriDor.Droid.Loyalty
 			// Guards against double taps so a gift is not redeemed twice.
 			if (ClickPreventer.CanUse())
 			{
-				var redeemed = BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedGetPresentOnPresentScreen(_card.Id);
+				var redeemed = BaseModule<LoyaltyModule, LoyaltyModel>.Instance.Controller.OnClickedGetPresentOnPresentScreen((Present) _card);
 				if (redeemed)
 				{
 					// The screen closes only once the controller reports the redeem went through.

@@ -12,9 +12,12 @@ namespace TorriDor.Droid.Loyalty
     {
         public void ShowOfferScreen(OfferCard offer)
         {
-            var intent = new Intent(Context, typeof(CardActivity));
-            intent.PutExtra(CardActivity.CardId, offer.Id);
-            Context.StartActivity(intent);
+            RunOnUiThread(() =>
+            {
+                var intent = new Intent(Context, typeof(CardActivity));
+                intent.PutExtra(CardActivity.CardId, offer.Id);
+                Context.StartActivity(intent);
+            });
         }
     }
 }

@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Support.V7.App;
 using SyveTor.Messages;
+using SyveTor.Messages.ChooserMessages;
 using SyveTor.Messages.Model;
 using SyveTor.Texts;
 using TorriDor.Droid.Base;
@@ -51,8 +54,28 @@ namespace TorriDor.Droid.Messages
                     builder.SetNeutralButton(message.NeutralButtonText, (sender, args) => Task.Run(message.OnNeutralAction));
                 }
 
+                // A message of accent, cancel and hint buttons shows them as the dialog's three buttons.
+                var buttons = (message as AccentButtonMessage)?.Buttons ?? new List<ButtonMessageItem>();
+                foreach (var button in buttons)
+                {
+                    var action = button.Action;
+                    EventHandler<DialogClickEventArgs> click = (sender, args) => Task.Run(action);
+                    switch (button.Type)
+                    {
+                        case ButtonMessageItem.ButtonType.Accent:
+                            builder.SetPositiveButton(button.Text, click);
+                            break;
+                        case ButtonMessageItem.ButtonType.Cancel:
+                            builder.SetNegativeButton(button.Text, click);
+                            break;
+                        default:
+                            builder.SetNeutralButton(button.Text, click);
+                            break;
+                    }
+                }
+
                 // A message without buttons is closed with OK.
-                if (string.IsNullOrEmpty(message.PositiveButtonText) && string.IsNullOrEmpty(message.NegativeButtonText) && string.IsNullOrEmpty(message.NeutralButtonText))
+                if (buttons.Count == 0 && string.IsNullOrEmpty(message.PositiveButtonText) && string.IsNullOrEmpty(message.NegativeButtonText) && string.IsNullOrEmpty(message.NeutralButtonText))
                 {
                     builder.SetPositiveButton(I18N.OK, (sender, args) => Task.Run(message.OnPositiveAction));
                 }

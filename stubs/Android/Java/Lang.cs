@@ -52,6 +52,7 @@ namespace Java.Lang
 		public static explicit operator string (Object value) { return value?.ToString (); }
 		public static explicit operator Object (Throwable value) { return value == null ? null : new Object (value.Handle, JniHandleOwnership.DoNotTransfer); }
 		public static explicit operator int (Object value) { return ((Integer) value).IntValue (); }
+		public static explicit operator long (Object value) { return ((Number) value).LongValue (); }
 		public static explicit operator bool (Object value) { return ((Boolean) value).BooleanValue (); }
 	}
 

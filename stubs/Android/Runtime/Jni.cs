@@ -77,7 +77,7 @@ namespace Android.Runtime
 			var handler = UnhandledExceptionRaiser;
 			if (handler == null)
 				return false;
-			var args = new RaiseThrowableEventArgs (e as Java.Lang.Throwable ?? new Java.Lang.Throwable (e.Message, e));
+			var args = new RaiseThrowableEventArgs (e as Java.Lang.Throwable ?? new Java.Lang.Throwable (e.Message, e) { Source = e.Source });
 			handler (null, args);
 			return args.Handled;
 		}

@@ -291,8 +291,8 @@ namespace Android.Views
 		{
 			if (child.Parent is ViewGroup old)
 				old.RemoveView (child);
-			if (@params != null)
-				child.LayoutParameters = @params;
+			// As Android does, a child added without layout params gets the group's default ones.
+			child.LayoutParameters = @params ?? child.LayoutParameters ?? new LayoutParams (LayoutParams.WrapContent, LayoutParams.WrapContent);
 			if (index < 0 || index > children.Count)
 				children.Add (child);
 			else

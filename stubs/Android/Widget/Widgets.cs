@@ -44,7 +44,8 @@ namespace Android.Widget
 		public string Hint { get => HintFormatted?.ToString (); set => HintFormatted = value == null ? null : new Java.Lang.String (value); }
 		public ICharSequence HintFormatted { get; set; }
 		public string Error { get; set; }
-		public IEditable EditableText => text as IEditable;
+		// An EditText always holds an editable text, empty at first.
+		public IEditable EditableText => text as IEditable ?? (this is EditText ? (IEditable) (text = new SpannableStringBuilder (text?.ToString () ?? "")) : null);
 		public int CurrentTextColor { get; private set; } = Color.Black;
 		public Android.Content.Res.ColorStateList TextColors { get; private set; }
 		public float TextSize { get; set; } = 14;
@@ -354,6 +355,7 @@ namespace Android.Widget
 		public string Source { get; set; }
 
 		public virtual void SetImageDrawable (Drawable drawable) { Drawable = drawable; }
+		public virtual void SetImageBitmap (Bitmap bm) { Drawable = new BitmapDrawable (bm); }
 		public virtual void SetImageResource (int resId) { Drawable = new ColorDrawable (Color.Transparent); }
 		public virtual void SetColorFilter (Color color) { ColorFilter = new PorterDuffColorFilter (color, PorterDuff.Mode.SrcAtop); }
 		public virtual void SetColorFilter (Color color, PorterDuff.Mode mode) { ColorFilter = new PorterDuffColorFilter (color, mode); }

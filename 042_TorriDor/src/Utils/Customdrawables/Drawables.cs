@@ -20,9 +20,18 @@ namespace Utils.Customdrawables
         }
 		
 		/// <summary>
+		/// The text as a QR code, its modules drawn scale pixels wide.
+		/// </summary>
+		public static BitMatrix GenerateBitMatrix(this string text, int scale)
+		{
+			var matrix = new ZXing.QrCode.QRCodeWriter().encode(text, ZXing.BarcodeFormat.QR_CODE, 0, 0);
+			return new ZXing.QrCode.QRCodeWriter().encode(text, ZXing.BarcodeFormat.QR_CODE, matrix.Width * scale, matrix.Height * scale);
+		}
+
+		/// <summary>
 		/// Set bits become black pixels and clear bits white; the result is encoded as PNG bytes.
 		/// </summary>
-		public static byte[] ConvertBitMatrixToByteArray(BitMatrix bitMatrix)
+		public static byte[] ConvertBitMatrixToByteArray(this BitMatrix bitMatrix)
         {
             Bitmap bitmap = Bitmap.CreateBitmap(bitMatrix.Width, bitMatrix.Height, Bitmap.Config.Rgb565);
 

@@ -93,6 +93,27 @@ namespace TorriDor.Droid.Helpers
             return false;
         }
 
+        /// <summary>
+        /// A loader of the image alone, to save it as a file.
+        /// </summary>
+        public static AndroidImageLoader Get(LPImage image)
+        {
+            return new AndroidImageLoader(Application.Context) { Image = image };
+        }
+
+        /// <summary>
+        /// Copies the downloaded image to the app's cache folder under the name and gives its path.
+        /// </summary>
+        public System.Threading.Tasks.Task<string> SaveAsFileAsync(string fileName)
+        {
+            return System.Threading.Tasks.Task.Run(() =>
+            {
+                var path = System.IO.Path.Combine(_context.CacheDir.AbsolutePath, fileName);
+                System.IO.File.Copy(Image.ImagePath, path, true);
+                return path;
+            });
+        }
+
         public static AndroidImageLoader Get(LPImage image, ImageView view)
         {
             return Get(image, view.Context, view);

@@ -104,10 +104,12 @@ namespace TorriDor.Droid.Implementations
         private readonly MakeCallFrontend _makeCallFrontend = new MakeCallFrontend();
         private readonly InviteFriendFrontend _inviteFriendFrontend = new InviteFriendFrontend();
         private readonly SurveysFrontend _surveysFrontend = new SurveysFrontend();
+        private readonly LoyaltyFrontend _loyaltyFrontend = new LoyaltyFrontend();
+        private readonly OfferFrontend _offerFrontend = new OfferFrontend();
 
         /// <summary>
         /// Every module of the core. A controllable module gets its controller on the app's
-        /// frontend for it; the modules whose frontends the app does not have yet (offers, digital
+        /// frontend for it; the modules whose frontends the app does not have yet (digital
         /// ordering) are created
         /// without one.
         /// </summary>
@@ -134,7 +136,9 @@ namespace TorriDor.Droid.Implementations
             var user = new UserModule();
             user.SetController(new UserController(_userFrontend));
             var loyalty = new LoyaltyModule();
-            loyalty.SetController(new LoyaltyController(new LoyaltyFrontend()));
+            loyalty.SetController(new LoyaltyController(_loyaltyFrontend));
+            var offer = new OfferModule();
+            offer.SetController(new OfferController(_offerFrontend));
             var openUrl = new OpenUrlModule();
             openUrl.SetController(new OpenUrlController(new OpenUrlFrontend()));
             var surveys = new SurveysModule();
@@ -179,7 +183,7 @@ namespace TorriDor.Droid.Implementations
                 new HintsModule(),
                 loyalty,
                 new TieredLoyaltyModule(),
-                new OfferModule(),
+                offer,
                 openUrl,
                 makeCall,
                 maps,
@@ -302,7 +306,7 @@ namespace TorriDor.Droid.Implementations
 
         public void UpdateMainScreen(bool isNecessaryUpdate = false) => _backendFrontend.UpdateMainScreen();
 
-        public void ShowOfferScreen(OfferCard offer) => NotInApp(nameof(ShowOfferScreen));
+        public void ShowOfferScreen(OfferCard offer) => _offerFrontend.ShowOfferScreen(offer);
 
         public void ShowMapScreen() => _partnerFrontend.ShowPartnerLocationsScreen();
 
@@ -328,7 +332,10 @@ namespace TorriDor.Droid.Implementations
         public void ShowFollowTripadvisorScreen(AddReviewTripadvisorCard addReviewTripadvisorCard) =>
             ShowWebView(WebViewDialogFragment.NewInstance(WebViewDialogFragment.ActionType.TripAdvPost, addReviewTripadvisorCard.Link, addReviewTripadvisorCard.Id).Arguments);
 
-        public void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, LoyaltyCard showQrCodeCard) => NotInApp(nameof(ShowQrCodeCardValidationScreen));
+        public void ShowQrCodeCardValidationScreen(string textToShowOnValidationScreen, string qrString, LoyaltyCard showQrCodeCard)
+        {
+            _loyaltyFrontend.ShowQrCodeCardValidationScreen(showQrCodeCard, qrString, textToShowOnValidationScreen, QrCodeType.QrCode, null);
+        }
 
         public void NavigateBack()
         {

@@ -1,0 +1,89 @@
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Android.Host;
+using Android.Widget;
+using SyveTor.Core;
+using SyveTor.Loyalty;
+using SyveTor.Tests.Support;
+using TorriDor.Droid;
+using TorriDor.Droid.Loyalty;
+using Xunit;
+
+namespace SyveTor.Tests
+{
+    /// <summary>
+    /// The loyalty card screen as a guest uses it, through the app's views against the server
+    /// stand-in.
+    /// </summary>
+    [Collection("Engine")]
+    public class LoyaltyAppTests
+    {
+        [Fact]
+        public void APresentGotForPointsShowsItsCodeAndTheBalanceTheServerKeeps()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                // Too few points (120 of 50): the present screen says so and nothing is taken.
+                app.Click("Slice of cake");
+                app.Click("navigation_button");
+                app.WaitForView(v => v is TextView t && t.Text == "You need 120 points to get this present.");
+                app.Click(v => v is Button b && b.Text == "OK");
+                var client = AppHarness.Server.Store.Clients[Engine.Instance.Credentials.ClientId];
+                Assert.Equal(50, client.Points);
+                Assert.Empty(LoyaltyModule.Instance.Model.Pendings);
+                app.Back();
+
+                // LoyaltyModule.SetPointsAmount is [MultiClickProtect]: a points change within 1.5 s of
+                // the start's sync would be dropped, and so would a second redeem tap within a
+                // second: the guest taps after that.
+                Thread.Sleep(1600);
+                app.Click("Free coffee");
+                app.Click("navigation_button");
+                app.WaitForView(v => AppHarness.IdName(v) == "qr_code_container");
+                Assert.Contains("Show this code at the till", app.Texts());
+                Assert.Equal("20", PointsShown());
+
+                // The redeem request's sync: the server took the price from the guest's balance.
+                var stopwatch = Stopwatch.StartNew();
+                while (client.Points != 20 && stopwatch.Elapsed.TotalSeconds < 30)
+                {
+                    Device.RunPending();
+                    Thread.Sleep(20);
+                }
+                Assert.Equal(20, client.Points);
+                Assert.Equal(20, LoyaltyModule.Instance.GetPointsAmount());
+
+                // Done, and the guest confirms the code was scanned: back to the main screen.
+                app.Click("navigation_button");
+                app.Click(v => v is Button b && b.Text == "Yes, close it");
+                app.WaitForView(v => AppHarness.IdName(v) == "main_screen_list");
+            }
+        }
+
+        [Fact]
+        public void AnOfferOpensItsScreenAndBackReturns()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                app.Click("Soup of the day");
+                app.WaitForView(v => AppHarness.IdName(v) == "card_details");
+                Assert.IsType<CardActivity>(Device.TopActivity);
+                Assert.Contains("Soup of the day", app.Texts());
+                Assert.Contains("Ask the staff for today's soup.", app.Texts());
+
+                app.Back();
+                app.WaitForView(v => AppHarness.IdName(v) == "main_screen_list");
+            }
+        }
+
+        /// <summary>
+        /// The points the card screen's toolbar shows.
+        /// </summary>
+        private static string PointsShown()
+        {
+            var item = Device.OptionsMenuOf(Device.TopActivity).FindItem(Resource.Id.action_points);
+            return item.ActionView.FindViewById<TextView>(Resource.Id.points_count).Text;
+        }
+    }
+}
