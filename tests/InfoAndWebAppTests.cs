@@ -9,7 +9,7 @@ namespace SyveTor.Tests
 {
     /// <summary>
     /// About us, the outlets on the map, the open-url cards' web view and tech support, from the
-    /// main screen against the server stand-in.
+    /// main screen and its side menu against the server stand-in.
     /// </summary>
     [Collection("Engine")]
     public class InfoAndWebAppTests
@@ -19,7 +19,8 @@ namespace SyveTor.Tests
         {
             using (var app = AppHarness.StartToMainScreen())
             {
-                System.Threading.Tasks.Task.Run(() => SyveTor.Partner.PartnerModule.Instance.Controller.OnShowAboutScreen());
+                app.Click("view_menu_button");
+                app.Click("About us");
                 app.WaitForView(v => AppHarness.IdName(v) == "title_text" && ((TextView) v).Text == "Demo Diner");
                 var texts = app.Texts();
                 Assert.Contains("Demo Diner is a small neighbourhood restaurant.", texts);
@@ -75,7 +76,8 @@ namespace SyveTor.Tests
         {
             using (var app = AppHarness.StartToMainScreen())
             {
-                System.Threading.Tasks.Task.Run(() => SyveTor.Support.SupportModule.Instance.Controller.OnOpenSupport());
+                app.Click("view_menu_button");
+                app.Click("Tech support");
                 var id = (TextView) app.WaitForView(v => AppHarness.IdName(v) == "support_user_id");
                 Assert.EndsWith(" " + SyveTor.Core.LpBackend.Instance.PublicId, id.Text);
             }

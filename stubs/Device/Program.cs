@@ -245,8 +245,8 @@ namespace Device
 			var views = Visible (Window (out _)).ToList ();
 			return views.FirstOrDefault (v => IdName (v) == what)
 				?? views.FirstOrDefault (v => v is TextView t && string.Equals (t.Text, what, StringComparison.OrdinalIgnoreCase))
-				?? views.FirstOrDefault (v => v is TextView t && t.Text.IndexOf (what, StringComparison.OrdinalIgnoreCase) >= 0)
-				?? views.FirstOrDefault (v => v is EditText t && string.Equals (t.Hint, what, StringComparison.OrdinalIgnoreCase));
+				?? views.FirstOrDefault (v => v is EditText t && string.Equals (t.Hint, what, StringComparison.OrdinalIgnoreCase))
+				?? views.FirstOrDefault (v => v is TextView t && t.Text.IndexOf (what, StringComparison.OrdinalIgnoreCase) >= 0);
 		}
 
 		static bool Click (string what)
