@@ -519,7 +519,10 @@ namespace SyveTor.Stubs.Server
             if (S(k["type"]) == "follow-group-belmemex" || S(k["type"]) == "tripadvisor-review")
                 e.Add(CData("link", Page(k["link"])), CData("success-message", S(k["success"])));
             if (k["token"] != null) e.Add(new XAttribute("secure-token-type", S(k["token"])));
-            e.Add(A(k["buttons"]).Select((b, i) => new XElement("call-button", new XAttribute("priority", -i), CData("text", S(b["text"])), CData("phone", S(b["phone"])))));
+            if (S(k["type"]) == "open-url")
+                e.Add(new XElement("buttons", A(k["buttons"]).Select((b, i) => new XElement("button", new XAttribute("priority", i), CData("previewtext", S(b["text"])), CData("action-text", S(b["action"]))))));
+            else
+                e.Add(A(k["buttons"]).Select((b, i) => new XElement("call-button", new XAttribute("priority", -i), CData("text", S(b["text"])), CData("phone", S(b["phone"])))));
             return e;
         }
 

@@ -316,7 +316,7 @@ namespace TorriDor.Droid.Implementations
 
         public void ShowSettingsScreen() => _backendFrontend.ShowSettingsScreen();
 
-        public void ShowOpenUrlCardScreen(OpenUrlCard openUrlCard) => OpenUrl(openUrlCard.Url, false, openUrlCard.Id);
+        public void ShowOpenUrlCardScreen(OpenUrlCard openUrlCard) => OpenUrl(openUrlCard.Url, openUrlCard.OpenInFullBrowser, openUrlCard.Id);
 
         public void OpenSocialLink(string url, bool openInFullBrowser, string id) => OpenUrl(url, openInFullBrowser);
 
