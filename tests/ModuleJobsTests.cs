@@ -151,6 +151,7 @@ namespace SyveTor.Tests
             {
                 var user = UserModule.Instance;
                 user.Model.UserDataServerAddress = app.ServerUrl;
+                user.Model.Fields.Clear(); // in place of the seed's personal questions
                 user.Model.Fields.Add(new TextBoxField(TextBoxType.OneLine, 1, 1, true, "Your name", Meta.Name));
                 var entered = new TextBoxField(TextBoxType.OneLine, 1, 1, true, "Your name", Meta.Name);
                 entered.SetAnswer("Anna");
@@ -365,6 +366,7 @@ namespace SyveTor.Tests
             using (StartRegistered())
             {
                 var user = UserModule.Instance;
+                user.Model.Fields.Clear(); // in place of the seed's personal questions
                 user.Model.Fields.Add(new TextBoxField(TextBoxType.OneLine, 1, 1, true, "Your name", Meta.Name));
                 var entered = new TextBoxField(TextBoxType.OneLine, 1, 1, true, "Your name", Meta.Name);
 

@@ -68,6 +68,9 @@ namespace SyveTor.Tests
             {
                 var store = OrderingAndSurveysTests.ServerStore(app);
                 store.Data["ordering"]["gate"] = gate;
+                // Some gates first ask for personal questions (birthday, e-mail, phone) left
+                // unanswered: this guest is asked none.
+                SyveTor.User.UserModule.Instance.Model.Fields.Clear();
                 var frontend = (IPaymentFrontend) typeof(DispatchProxy).GetMethod(nameof(DispatchProxy.Create), 2, System.Type.EmptyTypes)
                     .MakeGenericMethod(typeof(IPaymentFrontend), typeof(PaymentWebView)).Invoke(null, null);
                 PaymentModule.Instance.SetController(new PaymentController(frontend));

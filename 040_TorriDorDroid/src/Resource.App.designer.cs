@@ -62,6 +62,10 @@ namespace TorriDor.Droid
 			public const int card_save_button = 2131364802;
 			public const int multicard_text = 2131364803;
 			public const int CheckBox = 2131363816;
+			public const int profile_fields = 2131365000;
+			public const int profile_save_button = 2131365001;
+			public const int request_code_again = 2131365002;
+			public const int email_login_button = 2131365003;
 		}
 
 		public partial class String
@@ -120,6 +124,9 @@ namespace TorriDor.Droid
 			public const int techsupport_activity = 2131559205;
 			public const int chooser_item = 2131559206;
 			public const int FormCheckbox = 2131558909;
+			public const int user_profile_fragment = 2131559500;
+			public const int login_with_phone_fragment = 2131559501;
+			public const int email_auth_fragment = 2131559502;
 		}
 
 		public partial class Integer

@@ -99,7 +99,7 @@ namespace Device
 						continue;
 					break;
 				default:
-					Console.WriteLine ("? commands: click <id-name or text>, type <id-name> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on");
+					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on");
 					continue;
 				}
 				Settle ();
@@ -319,7 +319,11 @@ namespace Device
 				Console.WriteLine ("? type <id-name> <text>");
 				return false;
 			}
-			if (!(Find (parts [0]) is TextView field)) {
+			var found = Find (parts [0]);
+			// A field's title names the text field beside it.
+			if (!(found is EditText) && found?.Parent is ViewGroup group)
+				found = Enumerable.Range (0, group.ChildCount).Select (group.GetChildAt).OfType<EditText> ().FirstOrDefault () ?? found;
+			if (!(found is TextView field)) {
 				Console.WriteLine ("? no text field is called \"" + parts [0] + "\"");
 				return false;
 			}

@@ -240,7 +240,11 @@ namespace SyveTor.Stubs.Server
                         CData("text-to-show", S(c["text"])), CData("url", S(c["url"]))))),
                     Phone("partner-phone", P["phone"]), Features,
                     new XElement("partner-site", CData("text-to-show", S(P["site"]?["text"])), CData("url", S(P["site"]?["url"]))),
-                    new XElement("qr", new XAttribute("prefix", S(P["qrPrefix"]) ?? "")));
+                    new XElement("qr", new XAttribute("prefix", S(P["qrPrefix"]) ?? "")),
+                    new XElement("personal-info", A(P["personalInfo"]).Select(f => new XElement("field", new XAttribute("id", I(f["id"])), new XAttribute("priority", I(f["priority"])),
+                        new XAttribute("required", f["required"] != null && (bool)f["required"] ? "true" : "false"), new XAttribute("type", S(f["type"])), new XAttribute("subtype", S(f["subtype"]) ?? ""),
+                        new XAttribute("meta", S(f["meta"]) ?? ""), CData("title", S(f["title"])),
+                        new XElement("answers", A(f["answers"]).Select((a, i) => new XElement("answer", new XAttribute("id", i + 1), new XAttribute("priority", i + 1), S(a))))))));
                 if (S(P["imageUrl"]) != null) Tag(reply, "partner-image-url", S(P["imageUrl"]));
                 if (A(Data["cities"]).Count() > 1 || A(Data["districts"]).Count() > 1) reply.Add(new XElement("multi-city"));
                 if (A(Data["languages"]).Count() > 1) reply.Add(new XElement("multi-language"));

@@ -1345,6 +1345,7 @@ namespace SyveTor.Backend
 
         public void OnClickedToLoginWithPhone()
         {
+            LpBackend.Instance.Frontend.ShowLoginWithPhoneScreen();
         }
 
         [SkipAnalytics(ArgumentNamesOnly = true)]

@@ -1,7 +1,7 @@
 // Stands in for the Facebook SDK classes that take the binding's ICallbackManager (declared in
 // 005_Facebook): the callback manager factory, LoginManager and ShareDialog. Compiled into the app
 // assembly (TorriDor.Droid) beside 005. Nobody is logged in to Facebook and there is no Facebook
-// app: a share is cancelled.
+// app: a login or a share is cancelled.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -26,8 +26,11 @@ namespace Xamarin.Facebook.Login
 	public class LoginManager : Java.Lang.Object
 	{
 		public static LoginManager Instance { get; } = new LoginManager ();
+		Xamarin.Facebook.IFacebookCallback callback;
 		public void LogOut () { }
-		public void RegisterCallback (Xamarin.Facebook.ICallbackManager callbackManager, Xamarin.Facebook.IFacebookCallback callback) { }
+		public void RegisterCallback (Xamarin.Facebook.ICallbackManager callbackManager, Xamarin.Facebook.IFacebookCallback callback) { this.callback = callback; }
+		/// The login screen cannot show: the login ends at once, cancelled.
+		public void LogInWithReadPermissions (Android.App.Activity activity, System.Collections.Generic.ICollection<string> permissions) { callback?.OnCancel (); }
 	}
 }
 

@@ -38,7 +38,7 @@ namespace TorriDor.Droid.Main.Authorization
                 case LoginResult result_object:
                     {
                         var token = result_object.AccessToken;
-                        BackendModule.Instance.Controller.OnSignIn(LpAuthorizationType.FaceBook, token.UserId, token.Token);
+                        BackendModule.Instance.Controller.OnSignIn(LpAuthorizationType.Facebook, token.UserId, token.Token);
                         break;
                     }
             }

@@ -40,6 +40,11 @@ namespace TorriDor.Droid.Main.MainScreen
             _sidebar = view.FindViewById(Resource.Id.drawer_container);
             _sidebarItems = view.FindViewById<ViewGroup>(Resource.Id.sidebar_top_items_container);
             view.FindViewById(Resource.Id.view_menu_button).Click += (sender, args) => ToggleSidebar();
+            view.FindViewById(Resource.Id.view_profile_text).Click += (sender, args) =>
+            {
+                _sidebar.Visibility = ViewStates.Gone;
+                Task.Run(BackendModule.Instance.Controller.OnClickedToViewProfile);
+            };
             UpdateContent();
         }
 
@@ -65,6 +70,7 @@ namespace TorriDor.Droid.Main.MainScreen
                 return;
             }
 
+            _sidebar.FindViewById<TextView>(Resource.Id.view_profile_text).Text = SyveTor.Texts.I18N.VIEW_PROFILE;
             _sidebarItems.RemoveAllViews();
             var inflater = LayoutInflater.From(_sidebarItems.Context);
             foreach (var item in SidebarViewFactory.GenerateSidebarOptions())

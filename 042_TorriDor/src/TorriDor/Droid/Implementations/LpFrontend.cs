@@ -296,7 +296,7 @@ namespace TorriDor.Droid.Implementations
             _languagesFrontend.ShowSelectLanguageScreen(new SelectLanguageAction { CanGoBack = backNavigationEnabled });
         }
 
-        public void ShowLoginWithPhoneScreen() => NotInApp(nameof(ShowLoginWithPhoneScreen));
+        public void ShowLoginWithPhoneScreen() => _userFrontend.ShowLoginWithPhoneScreen();
 
         public void ShowLinkedAccountsScreen() => _userFrontend.ShowLinkedAccountsScreen();
 
