@@ -5,7 +5,7 @@ namespace TorriDor.Droid {
 	
 	public partial class Resource {
 		
-		public class Dimension {
+		public partial class Dimension {
 			
 			// aapt resource value: 0x7f050000
 			public const int abc_action_bar_content_inset_material = 2131165184;

@@ -87,11 +87,8 @@ namespace TorriDor.Droid
 			public const int root_activity = 2131558400;
 			public const int splash_screen_fragment = 2131558401;
 			public const int main_screen_fragment = 2131558402;
-			public const int main_screen_section = 2131558403;
 			public const int main_screen_header = 2131558404;
 			public const int main_screen_text = 2131558405;
-			public const int main_screen_card = 2131558406;
-			public const int main_screen_child_section = 2131558407;
 			public const int select_city_fragment = 2131558408;
 			public const int city_item = 2131558409;
 			public const int legal_document_fragment = 2131558410;
@@ -104,7 +101,6 @@ namespace TorriDor.Droid
 			public const int bank_card_input_fragment = 2131559401;
 			public const int view_multicard_text = 2131559402;
 			public const int fragment_chooser = 2131559100;
-			public const int sidebar_item = 2131558600;
 			public const int make_call_activity = 2131558800;
 			public const int invite_friend_fragment = 2131558801;
 			public const int survey_fragment = 2131558900;
@@ -181,6 +177,67 @@ namespace TorriDor.Droid
 		public partial class Menu
 		{
 			public const int app_toolbar_menu = 2131689572;
+		}
+	}
+
+	// The main screen's pieces: its side menu, section rows, card and child-section containers.
+	public partial class Resource
+	{
+		public partial class Layout
+		{
+			public const int sidebar_item = 2131558600;
+			public const int section_default = 2131558601;
+			public const int section_big_slideshow = 2131558602;
+			public const int section_child_sections_slideshow = 2131558603;
+			public const int section_fragment = 2131558604;
+			public const int container_card_default = 2131558605;
+			public const int customized_card_full_image = 2131558606;
+			public const int customized_card_full_image_description = 2131558607;
+			public const int customized_card_image_information = 2131558608;
+			public const int special_card = 2131558609;
+			public const int customized_card_child_section = 2131558610;
+			public const int page_child_subsection = 2131558611;
+			public const int container_card_full_image = 2131558612;
+		}
+
+		public partial class Id
+		{
+			public const int list = 2131363200;
+			public const int headerImage = 2131363201;
+			public const int child_section_circle_indicator = 2131363202;
+			public const int child_sections_gradient_overlay = 2131363203;
+			public const int dynamicBottomButton = 2131363204;
+			public const int img_default = 2131363205;
+			public const int lbl_default = 2131363206;
+			public const int lbl_bottom = 2131363207;
+			public const int periodBage = 2131363208;
+			public const int offerPeriod = 2131363209;
+			public const int image_cell = 2131363210;
+			public const int priceText = 2131363211;
+			public const int menu_item_tv = 2131363212;
+			public const int labelImageInformationCardView = 2131363213;
+			public const int frame = 2131363214;
+			public const int contentText = 2131363215;
+			public const int all_button = 2131363216;
+		}
+
+		public partial class Dimension
+		{
+			public const int elevation_small = 2132001000;
+			public const int elevation_medium = 2132001001;
+			public const int card_price_label_radius = 2132001002;
+			public const int border_width = 2132001003;
+		}
+
+		public partial class Color
+		{
+			public const int cardChildSectionBackgroundColor = 2131099960;
+			public const int childSectionHeaderColor = 2131099961;
+		}
+
+		public partial class String
+		{
+			public const int main_screen_all = 2131886200;
 		}
 	}
 }

@@ -215,8 +215,9 @@ namespace Device
 				line.Append (" (error \"").Append (field.Error).Append ("\")");
 			if (view is CompoundButton check)
 				line.Append (check.Checked ? " [x]" : " [ ]");
+			// The picture's name; an image server's address names it first in its query.
 			if (view is ImageView image && image.Source != null)
-				line.Append (" <").Append (image.Source).Append ('>');
+				line.Append (" <").Append (image.Source.Contains ('?') ? image.Source.Split ('?', '&') [1] : image.Source).Append ('>');
 			if (view is Android.Webkit.WebView web && web.Url != null)
 				line.Append (" <").Append (web.Url).Append ('>').Append (web.Title != null ? " \"" + web.Title + "\"" : "");
 			if (!view.Enabled)

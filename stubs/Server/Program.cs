@@ -438,6 +438,7 @@ namespace SyveTor.Stubs.Server
                     s["maxCards"] == null ? null : new XAttribute("main-screen-cards-max-count", I(s["maxCards"])), new XCData(S(s["name"]) ?? "")));
                 customizations.Add(new XElement(s["parent"] == null ? "customization" : "child-customization", new XAttribute("section-ref", id),
                     new XAttribute("need-to-show-header", "true"), s["parent"] == null ? new XAttribute("section-style", S(s["style"]) ?? "default") : null,
+                    s["bottom"] == null ? null : new XAttribute("is-linked-to-bottom", "true"),
                     s["parent"] == null ? new XElement("cards-customization", new XAttribute("style", S(s["cardsStyle"]) ?? "default")) : null));
             }
             sections.Element("remove").Add(held.Keys.Select(id => new XElement("section", new XAttribute("id", id))));

@@ -149,10 +149,18 @@ namespace AndroidX.RecyclerView.Widget
 
 		public class DiffResult : Java.Lang.Object
 		{
+			public void DispatchUpdatesTo (RecyclerView.Adapter adapter) { adapter.NotifyDataSetChanged (); }
 		}
 
-		public static DiffResult CalculateDiff (Callback cb) { return new DiffResult (); }
-		public static DiffResult CalculateDiff (Callback cb, bool detectMoves) { return new DiffResult (); }
+		/// Compares the rows position by position (no moves): contents only where the items match.
+		public static DiffResult CalculateDiff (Callback cb) { return CalculateDiff (cb, true); }
+		public static DiffResult CalculateDiff (Callback cb, bool detectMoves)
+		{
+			for (int i = 0; i < System.Math.Min (cb.OldListSize, cb.NewListSize); i++)
+				if (cb.AreItemsTheSame (i, i))
+					cb.AreContentsTheSame (i, i);
+			return new DiffResult ();
+		}
 	}
 }
 

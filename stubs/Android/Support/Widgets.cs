@@ -55,8 +55,21 @@ namespace Android.Support.V7.Widget
 			Rebind ();
 		}
 
-		/// Creates and binds a holder for every item of the adapter.
+		bool layoutPending;
+
+		/// As a layout pass on the UI loop: creates and binds a holder for every item of the adapter.
 		void Rebind ()
+		{
+			if (layoutPending)
+				return;
+			layoutPending = true;
+			Host.Device.Post (() => {
+				layoutPending = false;
+				Layout ();
+			});
+		}
+
+		void Layout ()
 		{
 			foreach (var h in holders)
 				adapter?.OnViewDetachedFromWindow (h);
@@ -308,6 +321,7 @@ namespace Android.Support.V7.Widget
 		public bool UseCompatPadding { get; set; }
 		public Android.Content.Res.ColorStateList CardBackgroundColor { get; private set; }
 		public void SetCardBackgroundColor (Color color) { CardBackgroundColor = Android.Content.Res.ColorStateList.ValueOf (color); }
+		public void SetCardBackgroundColor (int color) { SetCardBackgroundColor (new Color (color)); }
 		public void SetCardBackgroundColor (Android.Content.Res.ColorStateList color) { CardBackgroundColor = color; }
 	}
 

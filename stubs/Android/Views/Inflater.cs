@@ -83,10 +83,26 @@ namespace Android.Views
 			else
 				view = Instantiate (tag, attrs) ?? new FrameLayout (context);
 			Apply (view, element);
+			// As the parent's generateLayoutParams: the parent's kind of params, from layout_width/height.
+			if (view.LayoutParameters == null && parent != null) {
+				int width = Size ((string) element.Attribute (AndroidNs + "layout_width")), height = Size ((string) element.Attribute (AndroidNs + "layout_height"));
+				view.LayoutParameters = parent is FrameLayout ? new FrameLayout.LayoutParams (width, height)
+					: parent is LinearLayout ? new LinearLayout.LayoutParams (width, height) : new ViewGroup.MarginLayoutParams (width, height);
+			}
 			if (view is ViewGroup group)
 				AddChildren (element, group);
 			view.FinishInflate ();
 			return view;
+		}
+
+		/// match_parent, wrap_content, or the number of a dimension (dp taken as pixels).
+		static int Size (string value)
+		{
+			if (value == null || value == "wrap_content")
+				return ViewGroup.LayoutParams.WrapContent;
+			if (value == "match_parent" || value == "fill_parent")
+				return ViewGroup.LayoutParams.MatchParent;
+			return int.TryParse (new string (value.TakeWhile (char.IsDigit).ToArray ()), out var size) ? size : ViewGroup.LayoutParams.WrapContent;
 		}
 
 		void AddChildren (XElement element, ViewGroup group)

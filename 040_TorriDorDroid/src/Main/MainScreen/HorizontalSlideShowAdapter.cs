@@ -41,9 +41,9 @@ namespace TorriDor.Droid.Main.MainScreen
         ClipToPadding = false
       };
       
-      // Width -1 (match parent) makes each slide span the list for the full style; -2 (wrap
+      // Width -1 (match parent) makes each slide span the list for the slideshow; -2 (wrap
       // content) lets other styles show neighbouring cards. Height always matches the parent.
-      frameLayout.LayoutParameters = new global::Android.Views.ViewGroup.LayoutParams(_customization.SectionStyle == ParentSectionCustomization.SectionStyles.Full ? -1 : -2, -1);
+      frameLayout.LayoutParameters = new global::Android.Views.ViewGroup.LayoutParams(_customization.SectionStyle == ParentSectionCustomization.SectionStyles.SmallSlideshow ? -1 : -2, -1);
 
       // Rect is read when each holder is created, so changing it only affects holders created
       // afterwards.

@@ -202,7 +202,9 @@ namespace TorriDor.Droid.Helpers
             // is used.
             if (IsFinishing())
                 return;
-            var data = _requestManager.Load(Image.ImagePath);
+            // An image the core keeps in its image cache has no file of its own; Glide loads it by
+            // its address.
+            var data = _requestManager.Load(string.IsNullOrEmpty(Image.FileName) ? Image.GetFullUrl() : Image.ImagePath);
 
             if (CenterCrop)
                 data.CenterCrop();

@@ -4,17 +4,20 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 
-using SyveTor.Core.Model;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
+using SyveTor.Images.Model;
 using SyveTor.Core.Texts;
 using SyveTor.Core.UI;
 using SyveTor.Loyalty.Model;
+using SyveTor.Offer.Model;
 
 using TorriDor.Droid.Customviews;
 using TorriDor.Droid.Helpers;
 using TorriDor.Droid.Utils;
 using TorriDor.Droid.Utils.Androidextensions;
 
-namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
+namespace TorriDor.Droid.Main.MainScreen.CardContainers {
 	/// <summary>
 	/// Base for home-screen card tiles. Call Inflate before Setup or Bind, since both read View and
 	/// the rect saved by Inflate.
@@ -47,17 +50,17 @@ namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
 			card.UseCompatPadding = false;
 
 			switch (border) {
-				case ParentSectionCustomization.CardsBorders.Off:
+				case ParentSectionCustomization.CardsBorders.None:
 					elevation = card.Context.Resources.GetDimensionPixelSize(Resource.Dimension.elevation_small);
 					break;
-				case ParentSectionCustomization.CardsBorders.On:
+				case ParentSectionCustomization.CardsBorders.Borders:
 					elevation = card.Context.Resources.GetDimensionPixelSize(Resource.Dimension.elevation_small);
 					SetCardBorder();
 					break;
-				case ParentSectionCustomization.CardsBorders.Shadow:
+				case ParentSectionCustomization.CardsBorders.Shadows:
 					elevation = card.Context.Resources.GetDimensionPixelSize(Resource.Dimension.elevation_medium);
 					break;
-				case ParentSectionCustomization.CardsBorders.ShadowAndBorder:
+				case ParentSectionCustomization.CardsBorders.BordersWithShadows:
 					elevation = card.Context.Resources.GetDimensionPixelSize(Resource.Dimension.elevation_medium);
 					SetCardBorder();
 					break;
@@ -139,17 +142,17 @@ namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
 		/// Style names and container types don't match one to one, so ImageAndDescription builds
 		/// SpecialCardContainer. Unknown styles return null, and callers must handle that.
 		/// </summary>
-		public static CardViewContainer CreateContainer(ParentSectionCustomization customizationInfo) {
-			switch (customizationInfo.CardsStyle) {
+		public static CardViewContainer CreateContainerByCardStyle(ParentSectionCustomization.CardsStyles cardsStyle) {
+			switch (cardsStyle) {
 				case ParentSectionCustomization.CardsStyles.Default:
 					return new DefaultCardContainer();
-				case ParentSectionCustomization.CardsStyles.ImageAndDescription:
+				case ParentSectionCustomization.CardsStyles.Special:
 					return new SpecialCardContainer();
-				case ParentSectionCustomization.CardsStyles.SmallCompact:
+				case ParentSectionCustomization.CardsStyles.WithImageAndLeftDescription:
 					return new ImageAndDescriptionCardContainer();
-				case ParentSectionCustomization.CardsStyles.FullImageWithDescription:
+				case ParentSectionCustomization.CardsStyles.FullWithDescription:
 					return new FullImageAndDescriptionCardContainer();
-				case ParentSectionCustomization.CardsStyles.FullImageWithoutDescription:
+				case ParentSectionCustomization.CardsStyles.FullWithoutDescription:
 					return new FullImageCardContainer(Resource.Layout.container_card_full_image);
 				default:
 					return null;
@@ -181,13 +184,13 @@ namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
 			return View;
 		}
 
-		public virtual void Bind(BaseCard card) {
+		public virtual void Bind(Card card) {
 			ImageLoad(card.PreviewImage, card);
 
 			// Non-present cards hide the price label.
 			if (card is Present) {
 				string text = (card as Present)
-					.GetPriceTextToShow(out
+					.GetPriceInPointsTextToShow(out
 						bool showPrice);
 
 				SetPrice(text, showPrice);
@@ -198,15 +201,13 @@ namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
 
 			SetLabel(card.PreviewText);
 
-			if (card is Coupon) {
-				SetDescription((card as Coupon).ShortDescription);
-			}
+			SetDescription(card.ShortDescription);
 
 			// Layouts without an offer-period view skip this. Invisible keeps the label's space,
 			// so the tile layout doesn't shift.
 			if (PeriodBageOffer != null) {
 
-				if (card is Offer offer && offer.NeedToShowActualPeriodLabel(out string periodLabel))
+				if (card is OfferCard offer && offer.NeedToShowActualPeriodLabel(out string periodLabel))
 				{
 					PeriodBageOffer.Text = periodLabel;
 					PeriodBageOffer.Visibility = ViewStates.Visible;
@@ -228,7 +229,7 @@ namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
 				Description.Text = description;
 		}
 
-		protected void ImageLoad(LPImage image, BaseCard card = null) {
+		protected void ImageLoad(LPImage image, Card card = null) {
 			if (Image == null)
 				return;
 
@@ -310,8 +311,8 @@ namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
 					if (customization.CardsStyle == ParentSectionCustomization.CardsStyles.Default) {
 						roundedImageView.PreventRoundCornersSide = PreventRoundCornersSide.Bottom;
 					}
-					else if (customization.CardsStyle == ParentSectionCustomization.CardsStyles.ImageAndDescription ||
-						customization.CardsStyle == ParentSectionCustomization.CardsStyles.SmallCompact) {
+					else if (customization.CardsStyle == ParentSectionCustomization.CardsStyles.Special ||
+						customization.CardsStyle == ParentSectionCustomization.CardsStyles.WithImageAndLeftDescription) {
 						roundedImageView.PreventRoundCornersSide = PreventRoundCornersSide.Right;
 					}
 				}

@@ -1,14 +1,16 @@
 using Android.Widget;
 
-using SyveTor.Core.Model;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
 using SyveTor.Core.Texts;
 using SyveTor.Loyalty.Model;
 
 using TorriDor.Droid;
 using TorriDor.Droid.Utils;
 using TorriDor.Droid.Utils.Androidextensions;
+using TorriDor.Droid.Screens;
 
-namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
+namespace TorriDor.Droid.Main.MainScreen.CardContainers {
 	public class DefaultCardContainer : CardViewContainer {
 		/// <summary>
 		/// The "soon" badge is separate from the offer-period badge set up in the base class.
@@ -42,7 +44,7 @@ namespace TorriDor.Droid.Screens.MainScreen.CardContainers {
 			}
 		}
 
-		public override void Bind(BaseCard card) {
+		public override void Bind(Card card) {
 			base.Bind(card);
 			// The "soon" note takes priority over the debug id display. Because Setup fills
 			// _periodBage, Setup must run before Bind.

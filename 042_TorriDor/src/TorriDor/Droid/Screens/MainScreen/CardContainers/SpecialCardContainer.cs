@@ -1,9 +1,10 @@
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
 using TorriDor.Droid.Utils.Androidextensions;
 using static Android.Widget.FrameLayout;
 
-namespace TorriDor.Droid.Screens.MainScreen.CardContainers
+namespace TorriDor.Droid.Main.MainScreen.CardContainers
 {
     /// <summary>
     /// Card layout with text content, image and price label but no period badge.

@@ -1,16 +1,18 @@
 using Android.Support.V4.Content;
 using Android.Views;
 using Android.Widget;
+using TorriDor.Droid.Base.Utils;
 using SyveTor.Core;
 using SyveTor.Core.Logger;
-using SyveTor.Core.Model;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
 using SyveTor.Core.UI;
 using TorriDor.Droid.Helpers;
-using TorriDor.Droid.Screens.MainScreen.CardContainers;
+using TorriDor.Droid.Main.MainScreen.CardContainers;
 using TorriDor.Droid.Utils.Androidextensions;
 using Newtonsoft.Json;
 
-namespace TorriDor.Droid.Screens.MainScreen.ChildSectionContainers
+namespace TorriDor.Droid.Main.MainScreen.ChildSectionContainers
 {
     /// <summary>
     /// Plain view for one sub-section page inside the child-section carousel; unlike the card

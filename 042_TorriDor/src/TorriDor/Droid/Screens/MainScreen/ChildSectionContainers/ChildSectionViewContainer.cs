@@ -1,11 +1,13 @@
-using SyveTor.Core.Model;
-using TorriDor.Droid.Screens.MainScreen.CardContainers;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
+using TorriDor.Droid.Main.MainScreen.CardContainers;
 using SyveTor.Core;
 using Android.Widget;
+using TorriDor.Droid.Base.Utils;
 using Android.Views;
 using Android.Support.V4.Content;
 
-namespace TorriDor.Droid.Screens.MainScreen.ChildSectionContainers
+namespace TorriDor.Droid.Main.MainScreen.ChildSectionContainers
 {
     /// <summary>
     /// CardView-based variant of a sub-section, styled from the parent section's customization.

@@ -1,11 +1,13 @@
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using SyveTor.Core.Model;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
+using SyveTor.Images.Model;
 using TorriDor.Droid.Helpers;
 using System.Collections.Generic;
 
-namespace TorriDor.Droid.Screens.MainScreen.ViewHolders
+namespace TorriDor.Droid.Main.MainScreen.ViewHolders
 {
     /// <summary>
     /// Adapter for the full-width image carousel; UpdateImages must be called before the list is

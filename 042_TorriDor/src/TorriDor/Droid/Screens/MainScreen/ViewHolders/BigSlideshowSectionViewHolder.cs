@@ -3,13 +3,14 @@ using Android.Support.V4.View;
 using Android.Support.V7.Widget;
 using Android.Views;
 using SyveTor.Core;
-using SyveTor.Core.Model;
-using SyveTor.Core.UI;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
+using SyveTor.Backend.UI;
 using TorriDor.Droid.Customviews;
 using TorriDor.Droid.Helpers;
 using LoyaTorriDor.Droid.Helpers;
 
-namespace TorriDor.Droid.Screens.MainScreen.ViewHolders
+namespace TorriDor.Droid.Main.MainScreen.ViewHolders
 {
     /// <summary>
     /// Row showing a full-width image carousel with a bottom button that opens the section; it

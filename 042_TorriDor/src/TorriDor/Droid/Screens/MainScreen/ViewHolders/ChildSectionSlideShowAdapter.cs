@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 using Android.Support.V7.Widget;
 using Android.Views;
-using SyveTor.Core.Model;
-using SyveTor.Core.UI;
-using TorriDor.Droid.Screens.MainScreen.ChildSectionContainers;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
+using SyveTor.Backend.UI;
+using TorriDor.Droid.Main.MainScreen.ChildSectionContainers;
 
-namespace TorriDor.Droid.Screens.MainScreen.ViewHolders
+namespace TorriDor.Droid.Main.MainScreen.ViewHolders
 {
     /// <summary>
     /// Adapter for the sub-section carousel; Rect must be set before views are created because

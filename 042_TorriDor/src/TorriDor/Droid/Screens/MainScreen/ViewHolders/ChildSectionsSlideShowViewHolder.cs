@@ -4,14 +4,16 @@ using Android.Support.V4.View;
 using Android.Support.V7.Widget;
 using Android.Views;
 using SyveTor.Core;
+using SyveTor.Content;
 using SyveTor.Core.Logger;
-using SyveTor.Core.Model;
-using SyveTor.Core.UI;
+using SyveTor.Content.Model;
+using SyveTor.Content.Model.Customization;
+using SyveTor.Backend.UI;
 using TorriDor.Droid.Customviews;
 using TorriDor.Droid.Helpers;
 using LoyaTorriDor.Droid.Helpers;
 
-namespace TorriDor.Droid.Screens.MainScreen.ViewHolders
+namespace TorriDor.Droid.Main.MainScreen.ViewHolders
 {
     /// <summary>
     /// Row showing sub-sections as a swipeable carousel that advances every 5000 ms through the
@@ -36,7 +38,7 @@ namespace TorriDor.Droid.Screens.MainScreen.ViewHolders
             var recyclerView = view.FindViewById<RecyclerView>(Resource.Id.list);
             // Turning nested scrolling off keeps horizontal swipes from scrolling the outer list.
             ViewCompat.SetNestedScrollingEnabled(recyclerView, false);
-            _adapter = new ChildSectionSlideShowAdapter { Rect = Section.GetSectionRect(), HasStableIds = true };
+            _adapter = new ChildSectionSlideShowAdapter { Rect = ContentModule.Instance.Controller.GetSectionRect(Section), HasStableIds = true };
             recyclerView.SetAdapter(_adapter);
             recyclerView.SetLayoutManager(new LinearLayoutManager(recyclerView.Context, LinearLayoutManager.Horizontal, false));
             var lpPagerSnapHelper = new LpPagerSnapHelper();
