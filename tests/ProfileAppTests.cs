@@ -121,7 +121,7 @@ namespace SyveTor.Tests
         }
 
         [Fact]
-        public void TheProfileOpensTheQuestionnaireWhoseAnswerIsSaved()
+        public void TheProfileOpensTheQuestionnaireWhoseAnswerIsSavedAndTakesAPhoto()
         {
             using (var app = AppHarness.StartToMainScreen())
             {
@@ -133,6 +133,20 @@ namespace SyveTor.Tests
                 app.WaitForView(v => v is TextView t && t.Text == "A few questions 1/1");
                 WaitForSavedAnswer(5, "2");
                 Assert.Equal("2", SavedAnswer(5));
+
+                // The photo comes from the gallery stand-in's picture file.
+                app.Click("Upload photo");
+                var picked = System.IO.Path.Combine(Device.DataFolder, "gallery.png");
+                var stopwatch = Stopwatch.StartNew();
+                string image = null;
+                while (stopwatch.Elapsed.TotalSeconds < 20 && (image == null || !System.IO.File.Exists(picked) || new System.IO.FileInfo(image).Length != new System.IO.FileInfo(picked).Length))
+                {
+                    Device.RunPending();
+                    Thread.Sleep(50);
+                    image = System.IO.Directory.GetFiles(Device.DataFolder, "*UserImage.jpeg", System.IO.SearchOption.AllDirectories).FirstOrDefault();
+                }
+
+                Assert.Equal(System.IO.File.ReadAllBytes(picked), System.IO.File.ReadAllBytes(image));
             }
         }
     }

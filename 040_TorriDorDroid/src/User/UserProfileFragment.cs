@@ -1,5 +1,8 @@
 using System;
+using System.IO;
 using System.Threading.Tasks;
+using Android.Content;
+using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using SyveTor.Backend;
@@ -9,16 +12,20 @@ using SyveTor.Texts;
 using SyveTor.User;
 using TorriDor.Droid.Base.Screens;
 using TorriDor.Droid.Surveys.Views;
+using TorriDor.Droid.User.Utils;
 
 namespace TorriDor.Droid.User
 {
     /// <summary>
     /// The guest's profile: the name, the personal (bio) questions to see and edit, saved through
     /// the user controller, and the entries the profile hands on: the personal survey with its
-    /// count of answers, linked accounts, payment methods and logging out.
+    /// count of answers, linked accounts, payment methods and logging out; the photo is taken from
+    /// the gallery or deleted.
     /// </summary>
-    public class UserProfileFragment : RootScreenFragment
+    public class UserProfileFragment : RootScreenFragment, IUserProfilePhoto
     {
+        private UserProfilePhotoHelper _photoHelper;
+
         protected override int LayoutResource => Resource.Layout.user_profile_fragment;
 
         public override ApplicationScreenType ScreenType => ApplicationScreenType.PersonalInfoScreen;
@@ -44,9 +51,36 @@ namespace TorriDor.Droid.User
                 AddItem(list, I18N.APP_SURVEY_PROFILE_HEADER + " " + user.GetFormattedSurveyCounterForUserProfileScreen(), user.Controller.OnClickedToShowSurveyOnPersonalInfoScreen);
             }
 
+            AddItem(list, I18N.UPLOAD_PHOTO, () => Activity.RunOnUiThread(TakePhoto));
+            AddItem(list, I18N.DELETE_PHOTO_ACTION, DeletePhoto);
             AddItem(list, I18N.LINKED_ACCOUNTS, user.Controller.OnShowLinkedAccounts);
             AddItem(list, I18N.CARDS_AND_PAYMENT_METHODS, () => PaymentModule.Instance.Controller.OnClickedShowPaymentMethodsOnProfileScreen());
             AddItem(list, I18N.LOG_OUT, BackendModule.Instance.Controller.OnClickedToLogout);
+        }
+
+        public void TakePhoto()
+        {
+            _photoHelper = new UserProfilePhotoHelper(this);
+            _photoHelper.SetCallBacks(bitmap =>
+            {
+                using (var stream = new MemoryStream())
+                {
+                    bitmap.Compress(Bitmap.CompressFormat.Jpeg, 90, stream);
+                    UserModule.Instance.SetProfileImageAsync(stream.ToArray());
+                }
+            });
+            _photoHelper.TakePhoto();
+        }
+
+        public void DeletePhoto()
+        {
+            UserModule.Instance.DeleteUserProfileImage();
+        }
+
+        public override void OnActivityResult(int requestCode, int resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            _photoHelper?.ResultFromActivity(requestCode, (Android.App.Result) resultCode, data);
         }
 
         private void AddItem(ViewGroup list, string text, Action action)

@@ -205,7 +205,10 @@ namespace Android.Graphics
 			for (int row = 0; row < height; row++)
 				Array.Copy (pixels, (y + row) * Width + x, dst, offset + row * stride, width);
 		}
-		public bool Compress (CompressFormat format, int quality, System.IO.Stream stream) { return true; }
+		/// The bytes of the file a bitmap was decoded from: the stand-in draws no pixels, so a
+		/// decoded picture is compressed back to the bytes it came from.
+		internal byte [] Encoded;
+		public bool Compress (CompressFormat format, int quality, System.IO.Stream stream) { if (Encoded != null) stream.Write (Encoded, 0, Encoded.Length); return true; }
 		public Bitmap Copy (Config config, bool isMutable) { var b = new Bitmap (Width, Height); Array.Copy (pixels, b.pixels, pixels.Length); return b; }
 		public void Recycle () { IsRecycled = true; }
 	}
@@ -224,7 +227,15 @@ namespace Android.Graphics
 		public static Bitmap DecodeResource (Android.Content.Res.Resources res, int id, Options opts) { return Bitmap.CreateBitmap (1, 1, Bitmap.Config.Argb8888); }
 		public static Bitmap DecodeByteArray (byte [] data, int offset, int length) { return Bitmap.CreateBitmap (1, 1, Bitmap.Config.Argb8888); }
 		public static Bitmap DecodeByteArray (byte [] data, int offset, int length, Options opts) { return Bitmap.CreateBitmap (1, 1, Bitmap.Config.Argb8888); }
-		public static Bitmap DecodeStream (System.IO.Stream stream) { return Bitmap.CreateBitmap (1, 1, Bitmap.Config.Argb8888); }
+		public static Bitmap DecodeStream (System.IO.Stream stream)
+		{
+			var bitmap = Bitmap.CreateBitmap (1, 1, Bitmap.Config.Argb8888);
+			using (var bytes = new System.IO.MemoryStream ()) {
+				stream.CopyTo (bytes);
+				bitmap.Encoded = bytes.ToArray ();
+			}
+			return bitmap;
+		}
 		public static Bitmap DecodeStream (System.IO.Stream stream, Rect outPadding, Options opts) { if (opts != null) { opts.OutWidth = 1; opts.OutHeight = 1; } return opts != null && opts.InJustDecodeBounds ? null : DecodeStream (stream); }
 		public static System.Threading.Tasks.Task<Bitmap> DecodeStreamAsync (System.IO.Stream stream, Rect outPadding, Options opts) { return System.Threading.Tasks.Task.FromResult (DecodeStream (stream, outPadding, opts)); }
 		public static Bitmap DecodeFile (string pathName) { return System.IO.File.Exists (pathName) ? Bitmap.CreateBitmap (1, 1, Bitmap.Config.Argb8888) : null; }

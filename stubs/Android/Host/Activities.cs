@@ -17,6 +17,8 @@ namespace Android.Host
 				// An implicit intent (dial, view, share...) goes to another app: the host records it.
 				if (intent != null)
 					Device.StartedIntents.Add (intent);
+				if (requestCode >= 0 && from is Activity caller && IsPictureRequest (intent))
+					Device.Post (() => caller.PerformActivityResult (requestCode, Result.Ok, new Intent { Data = Android.Net.Uri.Parse ("file://" + GalleryPicture ()) }));
 				return null;
 			}
 			var stack = Device.Activities;
@@ -118,6 +120,22 @@ namespace Android.Host
 				return;
 			}
 			Device.TopActivity?.OnBackPressed ();
+		}
+
+		/// A request for a picture (the gallery, or a chooser of it, or the camera): the gallery
+		/// stand-in answers it with a small picture file.
+		static bool IsPictureRequest (Intent intent)
+		{
+			var target = intent.Action == Intent.ActionChooser ? intent.Extras?.GetParcelable (Intent.ExtraIntent) as Intent : intent;
+			return target != null && (target.Action == Intent.ActionGetContent && (target.Type ?? "").StartsWith ("image/") || target.Action == "android.media.action.IMAGE_CAPTURE");
+		}
+
+		/// A blank 1x1 PNG in the data folder.
+		static string GalleryPicture ()
+		{
+			var path = System.IO.Path.Combine (Device.DataFolder, "gallery.png");
+			System.IO.File.WriteAllBytes (path, Convert.FromBase64String ("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+			return path;
 		}
 
 		public static void StartService (Context from, Intent intent)

@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.Net;
 using Java.IO;
 using SyveTor.Core.Logger;
-using SyveTor.Core.Logger.Analytics;
 using SyveTor.Core.Texts;
 
 namespace TorriDor.Droid.Helpers.TakePhoto
