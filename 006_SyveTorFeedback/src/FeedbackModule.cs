@@ -235,6 +235,9 @@ namespace SyveTor.Feedback
             {
                 Model.AskToLeaveMarketFeedback = Convert.ToBoolean(rootElement.GetAttributeValueTag("show-leave-comment-in-app-store-messagebox"));
                 someDataChanged = true;
+                // Asked until the guest agrees or says not to ask again.
+                if (Model.AskToLeaveMarketFeedback && Model.RateAppOnMarketAnswer == RateAppOnMarketAnswerType.Later)
+                    Core.Messages.MessagesConstructor.CreateAskToRateAppOnMarketMessage();
             }
 
             // Set here rather than at request time, so a failed sync leaves the answer to be sent

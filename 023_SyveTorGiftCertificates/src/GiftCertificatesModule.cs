@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using SyveTor.Core.Modules;
+using SyveTor.Core.Tasks;
 using SyveTor.GiftCertificates.Model;
+using SyveTor.GiftCertificates.Tasks;
 using static SyveTor.GiftCertificates.Utils.GiftCertificatesTexts;
 
 namespace SyveTor.GiftCertificates
@@ -41,8 +44,9 @@ namespace SyveTor.GiftCertificates
         }
 
         /// <summary>
-        /// Adds and selects the certificate; false (after telling why) when the number is empty,
-        /// incomplete or already added.
+        /// Adds and selects the certificate once the server accepts its number; false (after
+        /// telling why) when the number is empty, incomplete, already added or refused. The
+        /// caller waits for the answer, so the check runs off its thread.
         /// </summary>
         public bool AddNewGiftCertificate(string text)
         {
@@ -63,6 +67,13 @@ namespace SyveTor.GiftCertificates
             if (Model.GiftCertificates.Any(certificate => certificate.Number == number))
             {
                 Controller.ShowPopup(ERROR_GIFT_CERTIFICATE_ALREADY_EXISTS);
+                return false;
+            }
+
+            var response = Task.Run(() => new LpTask<CheckGiftCertificateResponse>().ExecuteAsync(new CheckGiftCertificateRequest(number))).GetAwaiter().GetResult();
+            if (!response.Ok || !response.Accepted)
+            {
+                Controller.ShowPopup(string.IsNullOrEmpty(response.ResultText) ? ERROR_GIFT_CERTIFICATE_INCORRECT_NUMBER : response.ResultText);
                 return false;
             }
 

@@ -22,6 +22,7 @@ namespace TorriDor.Droid
 			public const int profile_icon = 2131230722;
 			public const int form_field_filled = 2131231000;
 			public const int ic_arrow_back_white_24dp = 2131231150;
+			public const int img_empty_gift_certificates = 2131231100;
 		}
 
 		public partial class Id
@@ -66,6 +67,7 @@ namespace TorriDor.Droid
 			public const int profile_save_button = 2131365001;
 			public const int request_code_again = 2131365002;
 			public const int email_login_button = 2131365003;
+			public const int message_text_view = 2131364201;
 		}
 
 		public partial class String
@@ -75,11 +77,13 @@ namespace TorriDor.Droid
 			public const int promocode_hint = 2131886082;
 			public const int info_outlets_on_map = 2131886800;
 			public const int info_about_app = 2131886801;
+			public const int add_new_method = 2131886700;
 		}
 
 		public partial class Style
 		{
 			public const int RedThemeActionBar = 2132009000;
+			public const int AppTheme_Dialog = 2132006000;
 		}
 
 		public partial class Layout
@@ -101,6 +105,14 @@ namespace TorriDor.Droid
 			public const int bank_card_input_fragment = 2131559401;
 			public const int view_multicard_text = 2131559402;
 			public const int fragment_chooser = 2131559100;
+			public const int dialog_leave_feedback = 2131559101;
+			public const int activity_methods = 2131559102;
+			public const int item_method_chooser = 2131559103;
+			public const int item_add_new_method = 2131559104;
+			public const int dialog_methods_chooser = 2131559105;
+			public const int ActivityAddGiftCertificate = 2131559106;
+			public const int view_card = 2131559107;
+			public const int view_message_text = 2131559108;
 			public const int make_call_activity = 2131558800;
 			public const int invite_friend_fragment = 2131558801;
 			public const int survey_fragment = 2131558900;

@@ -168,6 +168,7 @@ namespace SyveTor.Stubs.Server
                     case "get-cities": return (200, Cities());
                     case "change-city": return ChangeCity(client, req);
                     case "check-promo-code": return (200, CheckPromoCode(client, req));
+                    case "check-gift-certificate": return (200, CheckGiftCertificate(client, req));
                     case "send-user-data":
                         client.PersonalInfo = req.Element("user-entered-personal-info");
                         return (200, Reply(type, new XAttribute("accepted", client.PersonalInfo != null ? "true" : "false")));
@@ -475,6 +476,7 @@ namespace SyveTor.Stubs.Server
                 reply.Add(new XElement("enter-promo-code", new XAttribute("enabled", (bool)P["promoCode"]["enabled"] ? "true" : "false"),
                     CData("text-to-ask-promo-code", S(P["promoCode"]["ask"])), CData("text-do-you-have-promo-code", S(P["promoCode"]["doYouHave"]))));
             reply.Add(InviteCode(c, false));
+            ProceedWithFeedback(c, req, reply);
             return reply;
         }
 
@@ -528,6 +530,7 @@ namespace SyveTor.Stubs.Server
                 e.Add(new XElement("buttons", A(k["buttons"]).Select((b, i) => new XElement("button", new XAttribute("priority", i), CData("previewtext", S(b["text"])), CData("action-text", S(b["action"]))))));
             else
                 e.Add(A(k["buttons"]).Select((b, i) => new XElement("call-button", new XAttribute("priority", -i), CData("text", S(b["text"])), CData("phone", S(b["phone"])))));
+            CardExtras(e, k);
             return e;
         }
 

@@ -14,6 +14,7 @@ namespace SyveTor.Donation.Model
         /*  - Свойства  --------------------------------------------------------------------------*/
         public decimal PaymentPriceSuggest
         {
+            get => paymentPriceSuggest;
             set => paymentPriceSuggest = value;
         }
 
@@ -24,6 +25,7 @@ namespace SyveTor.Donation.Model
 
         public string PaymentPurposeText
         {
+            get => paymentPurposeText;
             set => paymentPurposeText = value;
         }
 

@@ -16,6 +16,12 @@ namespace SyveTor.Donation.Model
         public int PaymentPurposeId { get; }
         public int CardId { get; }
 
+        public DonationPaymentObject(int cardId, int paymentPurposeId)
+        {
+            CardId = cardId;
+            PaymentPurposeId = paymentPurposeId;
+        }
+
         /*  - Свойства  --------------------------------------------------------------------------*/
         public decimal Total    { get; set; }
 

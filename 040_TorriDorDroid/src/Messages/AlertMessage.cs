@@ -24,33 +24,41 @@ namespace TorriDor.Droid.Messages
 
         public void Show()
         {
-            var builder = new AlertDialog.Builder(_context)
-                .SetTitle(string.IsNullOrEmpty(_message.Header) ? null : _message.Header)
+            var builder = new AlertDialog.Builder(_context);
+            builder.SetTitle(string.IsNullOrEmpty(_message.Header) ? null : _message.Header)
                 .SetMessage(_message.Text)
                 .SetCancelable(false);
-            if (!string.IsNullOrEmpty(_message.PositiveButtonText))
+            SetButtons(builder, _message);
+            _dialog = builder.Create();
+            _dialog.Show();
+        }
+
+        /// <summary>
+        /// The message's buttons, each handing its click back to the message off the UI thread; a
+        /// message without buttons is closed with OK.
+        /// </summary>
+        public static void SetButtons(AlertDialog.Builder builder, Message message)
+        {
+            if (!string.IsNullOrEmpty(message.PositiveButtonText))
             {
-                builder.SetPositiveButton(_message.PositiveButtonText, (sender, args) => Task.Run(() => _message.PositiveButtonClicked()));
+                builder.SetPositiveButton(message.PositiveButtonText, (sender, args) => Task.Run(() => message.PositiveButtonClicked()));
             }
 
-            if (!string.IsNullOrEmpty(_message.NegativeButtonText))
+            if (!string.IsNullOrEmpty(message.NegativeButtonText))
             {
-                builder.SetNegativeButton(_message.NegativeButtonText, (sender, args) => Task.Run(() => _message.NegativeButtonClicked()));
+                builder.SetNegativeButton(message.NegativeButtonText, (sender, args) => Task.Run(() => message.NegativeButtonClicked()));
             }
 
-            if (!string.IsNullOrEmpty(_message.NeutralButtonText))
+            if (!string.IsNullOrEmpty(message.NeutralButtonText))
             {
-                builder.SetNeutralButton(_message.NeutralButtonText, (sender, args) => Task.Run(() => _message.NeutralButtonClicked()));
+                builder.SetNeutralButton(message.NeutralButtonText, (sender, args) => Task.Run(() => message.NeutralButtonClicked()));
             }
 
             // A message without buttons is closed with OK.
-            if (string.IsNullOrEmpty(_message.PositiveButtonText) && string.IsNullOrEmpty(_message.NegativeButtonText) && string.IsNullOrEmpty(_message.NeutralButtonText))
+            if (string.IsNullOrEmpty(message.PositiveButtonText) && string.IsNullOrEmpty(message.NegativeButtonText) && string.IsNullOrEmpty(message.NeutralButtonText))
             {
-                builder.SetPositiveButton(I18N.OK, (sender, args) => Task.Run(() => _message.PositiveButtonClicked()));
+                builder.SetPositiveButton(I18N.OK, (sender, args) => Task.Run(() => message.PositiveButtonClicked()));
             }
-
-            _dialog = builder.Create();
-            _dialog.Show();
         }
 
         public void Dismiss()

@@ -200,28 +200,25 @@ namespace TorriDor.Droid.Implementations
             };
         }
 
+        /// <summary>
+        /// The app's main screen reports itself as the home screen, which the core's messages know
+        /// as the main screen.
+        /// </summary>
         public ApplicationScreenType GetCurrentScreenType()
         {
-            return ScreenController.Instance?.CurrentScreenType ?? ApplicationScreenType.Default;
+            var screenType = ScreenController.Instance?.CurrentScreenType ?? ApplicationScreenType.Default;
+            return screenType == ApplicationScreenType.HomeScreen ? ApplicationScreenType.MainScreen : screenType;
         }
 
         public IMessage CreatePlainTextMessage(Message message) => new AlertMessage(Context, message);
 
-        public IMessageSelectAnswer CreateMessageWithSelection(PlainSelectorMessage message)
-        {
-            LpLogger.LOG_W("LpFrontend: the app has no selection message");
-            return null;
-        }
+        public IMessageSelectAnswer CreateMessageWithSelection(PlainSelectorMessage message) => SelectorMessageDialogFragment.NewInstance(message.Id);
 
-        public IMessageWithStarsAndTextField CreateLeaveFeedbackMessage(LeaveFeedbackMessage message)
-        {
-            LpLogger.LOG_W("LpFrontend: the app has no feedback message");
-            return null;
-        }
+        public IMessageWithStarsAndTextField CreateLeaveFeedbackMessage(LeaveFeedbackMessage message) => LeaveFeedbackMessageDialogFragment.NewInstance(message.Id);
 
         public IMessage CreateTieredLoyaltyMessage(TieredLoyaltyMessage message) => new AlertMessage(Context, message);
 
-        public IMessage CreateTextWithCardMessage(TextWithCardMessage message) => new AlertMessage(Context, message);
+        public IMessage CreateTextWithCardMessage(TextWithCardMessage message) => TextWithCardMessageDialogFragment.NewInstance(message.Id);
 
         public IMessage CreatePointsWithTextMessage(TextWithPointsMessage message) => new AlertMessage(Context, message);
 

@@ -8,6 +8,7 @@ using Android.Widget;
 using SyveTor.Core;
 using SyveTor.Core.Messages;
 using TorriDor.Droid.Helpers;
+using Message = SyveTor.Core.Messages.Message;
 
 namespace TorriDor.Droid.Messages
 {

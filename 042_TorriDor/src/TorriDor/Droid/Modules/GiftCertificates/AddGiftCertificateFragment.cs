@@ -1,7 +1,7 @@
 using System;
 using Android.App;
 using SyveTor.GiftCertificates;
-using TorriDor.Droid.Screens.Viewhelpers;
+using TorriDor.Droid.Base.ViewHelpers;
 
 namespace TorriDor.Droid.Modules.GiftCertificates
 {

@@ -48,5 +48,10 @@ namespace TorriDor.Droid.Modules.GiftCertificates
 		protected override string EmptyTitleText => SyveTor.GiftCertificates.Utils.GiftCertificatesTexts.NO_GIFT_CARDS_HEADER;
 
 		protected override string EmptyDescriptionText => SyveTor.GiftCertificates.Utils.GiftCertificatesTexts.NO_GIFT_CARDS_HINT;
+
+		protected override void OnClickAddNewMethod()
+		{
+			GiftCertificatesModule.Instance.OnClickedAddNewGiftCertificate();
+		}
 	}
 }

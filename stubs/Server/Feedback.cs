@@ -1,0 +1,63 @@
+// Stand-in for the backend's feedback, donation and gift certificate parts: the feedback records
+// and the rate-the-app answer a sync carries (kept per client; a high rating asks the client to
+// rate the app on the market until it answers), the donation card's parts, and the
+// "check-gift-certificate" request (a certificate of the data file is accepted for the first
+// client that adds it and kept for that client).
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Xml.Linq;
+
+namespace SyveTor.Stubs.Server
+{
+    public sealed partial class Store
+    {
+        /// <summary>Feedback by public id: type, grade, comment, order and outlet.</summary>
+        public readonly Dictionary<int, List<(string Type, int Grade, string Comment, int OrderId, int OutletId)>> Feedback = new();
+        /// <summary>The client's answer to rating the app on the market, by public id.</summary>
+        public readonly Dictionary<int, string> MarketAnswers = new();
+        /// <summary>Gift certificate numbers by the public id of the client that added them.</summary>
+        public readonly Dictionary<int, HashSet<string>> GiftCertificates = new();
+
+        /// <summary>A grade from this one up is a high rating.</summary>
+        const int HighGrade = 4;
+
+        /// <summary>Keeps the sync's feedback and market answer; the reply asks for a market rating after a new high one.</summary>
+        void ProceedWithFeedback(Client c, XElement req, XElement reply)
+        {
+            var records = req.Element("feedback-records")?.Elements("feedback-record").ToList() ?? new List<XElement>();
+            if (!Feedback.TryGetValue(c.PublicId, out var kept)) Feedback[c.PublicId] = kept = new();
+            kept.AddRange(records.Select(r => ((string)r.Attribute("type") ?? "default", Int(r, "grade"), r.Value, Int(r, "order-id"), Int(r, "sales-outlet-id"))));
+            var answer = (string)req.Element("user-changed-feedback-to-market-about-app-status")?.Attribute("value");
+            if (answer != null) MarketAnswers[c.PublicId] = answer;
+            if (records.Any(r => Int(r, "grade") >= HighGrade) && !MarketAnswers.ContainsKey(c.PublicId))
+                Tag(reply, "show-leave-comment-in-app-store-messagebox", "true");
+        }
+
+        /// <summary>The parts a donation card adds to a coupon.</summary>
+        static void CardExtras(XElement e, JsonNode k)
+        {
+            if (S(k["type"]) != "make-payment") return;
+            Tag(e, "payment-price-suggest", k["priceSuggest"]?.ToJsonString() ?? "0");
+            e.Add(CData("payment-purpose-text", S(k["purposeText"])),
+                new XElement("payment-purposes", A(k["purposes"]).Select(p => new XElement("payment-purpose", new XAttribute("id", I(p["id"])), S(p["text"])))));
+        }
+
+        XElement CheckGiftCertificate(Client c, XElement req)
+        {
+            var number = (string)req.Attribute("number") ?? "";
+            string error = null;
+            if (!A(Data["giftCertificates"]).Any(g => S(g["number"]) == number)) error = "This gift certificate is not valid.";
+            else if (GiftCertificates.Any(kv => kv.Key != c.PublicId && kv.Value.Contains(number))) error = "This gift certificate belongs to another guest.";
+            else
+            {
+                if (!GiftCertificates.TryGetValue(c.PublicId, out var mine)) GiftCertificates[c.PublicId] = mine = new();
+                mine.Add(number);
+            }
+            var reply = Reply("check-gift-certificate");
+            Tag(reply, "result", error == null ? "accepted" : "rejected");
+            if (error != null) reply.Add(CData("result-text", error));
+            return reply;
+        }
+    }
+}
