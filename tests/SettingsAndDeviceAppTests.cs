@@ -94,6 +94,19 @@ namespace SyveTor.Tests
             }
         }
 
+        [Fact]
+        public void TheAppsAnalyticsTrackersReceiveTheCoresEvents()
+        {
+            Com.Adjust.Sdk.Adjust.Events.Clear();
+            Microsoft.AppCenter.Analytics.Analytics.Events.Clear();
+            using (AppHarness.StartToMainScreen())
+            {
+                // The app's open through Adjust's tokens, the registered guest through App Center.
+                WaitUntil(() => Com.Adjust.Sdk.Adjust.Events.Contains("app_open"));
+                WaitUntil(() => Microsoft.AppCenter.Analytics.Analytics.Events.Contains("custom properties PartnerId=1748"));
+            }
+        }
+
         private static void OpenSettings(AppHarness app)
         {
             app.Click("view_menu_button");

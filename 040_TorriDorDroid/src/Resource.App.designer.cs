@@ -147,6 +147,24 @@ namespace TorriDor.Droid
 			public const int OrangeThemeActionBarTheme = 2132004001;
 			public const int BlueTheme = 2132007000;
 		}
+
+		public partial class String
+		{
+			public const int AdjustAppFirstLaunchToken = 2131886900;
+			public const int AdjustAppOpenToken = 2131886901;
+			public const int AdjustOpenItemCategoryToken = 2131886902;
+			public const int AdjustPurchaseOnlinePaymentToken = 2131886903;
+			public const int AdjustPurchaseOfflinePaymentToken = 2131886904;
+			public const int AdjustPurchaseActionToken = 2131886905;
+			public const int AddToCartToken = 2131886906;
+			public const int AddToFavoritesToken = 2131886907;
+			public const int AdjustApplyPromocodeToken = 2131886908;
+			public const int AdjustFirstSaleToken = 2131886909;
+			public const int AdjustSearchItemToken = 2131886910;
+			public const int AdjustSignUpToken = 2131886911;
+			public const int AdjustUpsellAddToCartToken = 2131886912;
+			public const int AdjustViewCartToken = 2131886913;
+		}
 	}
 
 	// The loyalty screens' pieces (card screen, its toolbar, the sum input screen, the QR code).

@@ -2,7 +2,8 @@
 // and calls OnCreate, starts the activity marked [Activity(MainLauncher = true)], prints the screen
 // (the visible views with their id names and texts) and reads commands from standard input:
 //   click <id-name or text>, type <id-name> <text>, back, screen, quit;
-//   location <lat> <lon>, push <json>, network off|on (the device's surroundings, see Surroundings).
+//   location <lat> <lon>, push <json>, network off|on (the device's surroundings, see Surroundings),
+//   events (the analytics services' events since the last events).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -92,6 +93,9 @@ namespace Device
 					if (!Type (rest))
 						continue;
 					break;
+				case "events":
+					PrintEvents ();
+					continue;
 				case "location":
 				case "push":
 				case "network":
@@ -99,7 +103,7 @@ namespace Device
 						continue;
 					break;
 				default:
-					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on");
+					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on, events");
 					continue;
 				}
 				Settle ();
@@ -278,6 +282,22 @@ namespace Device
 			}
 			Console.WriteLine ("? nothing on the screen is called \"" + what + "\"");
 			return false;
+		}
+
+		/// The events the analytics services' stand-ins recorded since the last call, then forgets them.
+		static void PrintEvents ()
+		{
+			Settle ();
+			var services = new (string name, List<string> events) [] {
+				("adjust", Com.Adjust.Sdk.Adjust.Events), ("appcenter", Microsoft.AppCenter.Analytics.Analytics.Events),
+				("facebook", Xamarin.Facebook.AppEvents.AppEventsLogger.Events), ("firebase", Firebase.Analytics.FirebaseAnalytics.Events) };
+			foreach (var (name, events) in services)
+				lock (events) {
+					foreach (var e in events)
+						Console.WriteLine (name + ": " + e);
+					events.Clear ();
+				}
+			Console.Out.Flush ();
 		}
 
 		/// What happens around the device: it moves (its geofences fire), a push message arrives

@@ -75,6 +75,7 @@ namespace Android.OS
 		public void PutParcelable (string key, IParcelable value) { values [key] = value; }
 		public void PutSerializable (string key, Java.IO.ISerializable value) { values [key] = value; }
 
+		public ICollection<string> KeySet () { return values.Keys; }
 		public string GetString (string key) { return Get<string> (key, null); }
 		public string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
 		public int GetInt (string key) { return Get (key, 0); }

@@ -5,6 +5,7 @@
 // calling into them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
@@ -159,11 +160,19 @@ namespace Com.Airbnb.Lottie.Value
 
 namespace Com.Adjust.Sdk
 {
-	/// Events are written to the log; no attribution is known.
+	/// Events are written to the log and recorded in Events (stubs/Device's events command); no
+	/// attribution is known.
 	public static class Adjust
 	{
+		public static readonly List<string> Events = new List<string> ();
 		public static AdjustAttribution Attribution => null;
-		public static void TrackEvent (AdjustEvent e) { Log.Info ("Adjust", "event " + e.Token); }
+		public static void TrackEvent (AdjustEvent e)
+		{
+			var text = e.Token + (e.Revenue != 0 ? " revenue " + e.Revenue + " " + e.Currency : "") + string.Concat (e.PartnerParameters.Select (p => " " + p.Key + "=" + p.Value));
+			Log.Info ("Adjust", "event " + text);
+			lock (Events)
+				Events.Add (text);
+		}
 		public static void OnCreate (AdjustConfig config) { }
 		public static void OnResume () { }
 		public static void OnPause () { }
@@ -191,6 +200,7 @@ namespace Com.Adjust.Sdk
 		public string Currency { get; private set; }
 		public void SetRevenue (double revenue, string currency) { Revenue = revenue; Currency = currency; }
 		public void AddPartnerParameter (string key, string value) { partnerParameters [key] = value; }
+		internal IEnumerable<KeyValuePair<string, string>> PartnerParameters => partnerParameters;
 	}
 }
 
@@ -259,6 +269,43 @@ namespace Xamarin.Facebook
 		public string Token { get; }
 		public string UserId { get; }
 		public string ApplicationId { get; }
+	}
+}
+
+namespace Xamarin.Facebook.AppEvents
+{
+	/// The app events are recorded in Events (stubs/Device's events command), not sent.
+	public class AppEventsLogger : Java.Lang.Object
+	{
+		public static readonly List<string> Events = new List<string> ();
+		public static AppEventsLogger NewLogger (Context context) { return new AppEventsLogger (); }
+		public void LogEvent (string eventName) { Record (eventName, null, null); }
+		public void LogEvent (string eventName, Android.OS.Bundle parameters) { Record (eventName, null, parameters); }
+		public void LogEvent (string eventName, double valueToSum) { Record (eventName, valueToSum, null); }
+		static void Record (string eventName, double? valueToSum, Android.OS.Bundle parameters)
+		{
+			lock (Events)
+				Events.Add (eventName + (valueToSum != null ? " " + valueToSum : "") + Firebase.Analytics.FirebaseAnalytics.Describe (parameters));
+		}
+	}
+}
+
+namespace Firebase.Analytics
+{
+	/// The analytics events are recorded in Events (stubs/Device's events command), not sent.
+	public sealed class FirebaseAnalytics : Java.Lang.Object
+	{
+		public static readonly List<string> Events = new List<string> ();
+		public static FirebaseAnalytics GetInstance (Context context) { return new FirebaseAnalytics (); }
+		public void LogEvent (string name, Android.OS.Bundle parameters)
+		{
+			lock (Events)
+				Events.Add (name + Describe (parameters));
+		}
+		internal static string Describe (Android.OS.Bundle parameters)
+		{
+			return parameters == null ? "" : string.Concat (parameters.KeySet ().Select (k => " " + k + "=" + parameters.GetString (k)));
+		}
 	}
 }
 

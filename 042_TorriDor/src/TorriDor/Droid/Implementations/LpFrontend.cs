@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Android.Content;
 using SyveTor.Analytics;
+using SyveTor.AppCenterHelper;
 using SyveTor.Backend;
 using SyveTor.Cities;
 using SyveTor.Cities.Model;
@@ -51,6 +52,7 @@ using SyveTor.Texts;
 using SyveTor.TieredLoyalty;
 using SyveTor.User;
 using SyveTor.User.Model;
+using TorriDor.Droid.Analytics;
 using TorriDor.Droid.Base;
 using TorriDor.Droid.Base.Screencontroller;
 using TorriDor.Droid.Base.Screens;
@@ -160,6 +162,13 @@ namespace TorriDor.Droid.Implementations
             var payment = new PaymentModule();
             payment.SetController(new PaymentController(new PaymentFrontend()));
             var digitalOrdering = new DigitalOrderingModule(new JsonCacheController(cacheDirectory));
+            var analytics = new AnalyticsModule();
+            // The logging tracker first, then the outside services' trackers.
+            analytics.Trackers.Add(new LpLoggerTracker());
+            analytics.Trackers.Add(new AppCenterTracker());
+            analytics.Trackers.Add(new AdjustTracker());
+            analytics.Trackers.Add(new FacebookTracker());
+            analytics.Trackers.Add(new FirebaseTracker());
             var feedback = new FeedbackModule(digitalOrdering);
             feedback.SetController(new FeedbackController(_feedbackFrontend));
 
@@ -172,7 +181,7 @@ namespace TorriDor.Droid.Implementations
                 promoCode,
                 messages,
                 content,
-                new AnalyticsModule(),
+                analytics,
                 partner,
                 user,
                 new TextsModule(),
