@@ -275,10 +275,9 @@ namespace SyveTor.DigitalOrdering
 
 
             var loopDate = now;
-            // Loops until MaximumDaysForOrder dates are collected; a zero value returns an empty
-            // map and ElementAt(0) below throws, and WorkingDays with no matching weekday loops
-            // forever.
-            while (days.Count < MaximumDaysForOrder)
+            // Collects the working days up to the last day the zone takes orders for (the
+            // checkout period, as IsDateAvailable counts it); with none the map is empty.
+            while (loopDate.Date <= OutletDateTimeNow.Date.AddDays(Math.Max(MaxCheckoutPeriod, 0)))
             {
                 foreach (var day in WorkingDays)
                 {
@@ -327,7 +326,7 @@ namespace SyveTor.DigitalOrdering
                
             }
 
-            defaultDate = values.Keys.ElementAt(0);
+            defaultDate = values.Keys.FirstOrDefault();
 
             return values;
         }

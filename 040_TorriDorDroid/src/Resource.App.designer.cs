@@ -68,6 +68,30 @@ namespace TorriDor.Droid
 			public const int request_code_again = 2131365002;
 			public const int email_login_button = 2131365003;
 			public const int message_text_view = 2131364201;
+			// Digital ordering
+			public const int noItemsContainer = 2131364000;
+			public const int noItemIcon = 2131364001;
+			public const int noCartItemsText = 2131364002;
+			public const int noCartItemsDetailsText = 2131364003;
+			public const int cartListView = 2131364004;
+			public const int upSellHeader = 2131364005;
+			public const int upSellText = 2131364006;
+			public const int upSellCartListView = 2131364007;
+			public const int bottomControlPanel = 2131364008;
+			public const int iconItem = 2131364009;
+			public const int titleName = 2131364010;
+			public const int additionalInfoName = 2131364011;
+			public const int priceTextView = 2131364012;
+			public const int pointsText = 2131364013;
+			public const int numberTextView = 2131364014;
+			public const int minusIcon = 2131364015;
+			public const int addItems = 2131364016;
+			public const int deleteIconImage = 2131364017;
+			public const int buttonMoreItems = 2131364018;
+			public const int bt_approve = 2131364019;
+			public const int bt_reject = 2131364020;
+			public const int order_status = 2131364021;
+			public const int order_card_hint = 2131364022;
 		}
 
 		public partial class String
@@ -146,6 +170,12 @@ namespace TorriDor.Droid
 		{
 			public const int OrangeThemeActionBarTheme = 2132004001;
 			public const int BlueTheme = 2132007000;
+			// Digital ordering
+			public const int ordering2_cart_activity = 2131559000;
+			public const int ordering_cart_menu_list_item = 2131559001;
+			public const int ordering_cart_menu_add_items_item = 2131559002;
+			public const int ordering_upsell_item = 2131559003;
+			public const int ApprovableOrderStatus = 2131559004;
 		}
 
 		public partial class String

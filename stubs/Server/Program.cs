@@ -518,6 +518,8 @@ namespace SyveTor.Stubs.Server
                     new XAttribute("server-id", 1), new XElement("coupon-price", new XAttribute("value", I(k["price"]))));
                 Tag(e, "move-to-hidden-after-use", "true");
             }
+            // An ordering card names the ordering module that opens it.
+            if (S(k["type"]) == "menu") e.Add(new XElement("digital-ordering-module"));
             if (S(k["type"]) == "invite-friend")
                 e.Add(CData("header", S(k["header"])), CData("lplink", S(k["link"])),
                     new XElement("bonuses", A(k["bonuses"]).Select((b, i) => new XElement("bonus", new XAttribute("priority", -i), new XAttribute("you-will-get-points", I(P["inviteFriend"]?["points"])), S(b)))),

@@ -15,7 +15,7 @@ using SyveTor.DigitalOrdering.Model.Cart;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
 using SyveTor.Partner;
 using SyveTor.Partner.Utils;
-using TorriDor.Droid.Base.Adapters;
+using TorriDor.Droid.Helpers;
 using TorriDor.Droid.Images;
 using TorriDor.Droid.Utils.Androidextensions;
 

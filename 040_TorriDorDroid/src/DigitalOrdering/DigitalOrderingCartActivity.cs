@@ -11,7 +11,6 @@ using TorriDor.Droid.Customviews;
 using TorriDor.Droid.Utils.Androidextensions;
 using SyveTor.Core.UI;
 using SyveTor.DigitalOrdering.Model.Menu.Items;
-using TorriDor.Droid.Base.Animations;
 
 namespace TorriDor.Droid.DigitalOrdering
 {
@@ -26,7 +25,7 @@ namespace TorriDor.Droid.DigitalOrdering
 		private CartMenuAdapter _cartListAdapter;
 		private BottomButton _bottomControlPanel;
 
-		public override ApplicationScreenType ScreenType => ApplicationScreenType.DEOMenuCart;
+		public override ApplicationScreenType ScreenType => ApplicationScreenType.DOCartScreen;
 
 		private UpsellCartMenuAdapter _upSellListAdapter;
 		private LinearLayout _upsellContainer;
@@ -98,6 +97,17 @@ namespace TorriDor.Droid.DigitalOrdering
 			UpdateBottomBar();
 		}
 
+		/// <summary>
+		/// Shown again on top (an upsell item was added): the cart is listed anew.
+		/// </summary>
+		protected override void OnNewIntent(Android.Content.Intent intent)
+		{
+			base.OnNewIntent(intent);
+			_cartListAdapter.Update(-1);
+			UpdateUpSell();
+			UpdateBottomBar();
+		}
+
 		private void OnItemClick(object sender, int e)
 		{
 			UpdateBottomBar();
@@ -129,7 +139,7 @@ namespace TorriDor.Droid.DigitalOrdering
 
 			// The button is disabled while the cart reports that an item can be added with a
 			// discount.
-			_bottomControlPanel.EnableButton = !order.Cart.CanAddWithDiscount();
+			_bottomControlPanel.EnableButton = !order.Cart.IsOnlyDiscountInCart();
 
 			_bottomControlPanel.ActionButtonInvalidate();
 		}

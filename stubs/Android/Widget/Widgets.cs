@@ -117,6 +117,7 @@ namespace Android.Widget
 		public void SetTextColor (Color color) { CurrentTextColor = color; }
 		public void SetTextColor (Android.Content.Res.ColorStateList colors) { TextColors = colors; }
 		public void SetTextSize (ComplexUnitType unit, float size) { TextSize = size; }
+		public void SetAutoSizeTextTypeUniformWithConfiguration (int autoSizeMinTextSize, int autoSizeMaxTextSize, int autoSizeStepGranularity, int unit) { }
 		public void SetTextAppearance (int resid) { }
 		public void SetTextAppearance (Context context, int resid) { }
 		public void SetTypeface (Typeface tf, TypefaceStyle style) { Typeface = tf; }

@@ -59,6 +59,11 @@ namespace SyveTor.Texts
 		/// </summary>
 		public static string PICK_UP_LOCATION { get { return Texts["PICK_UP_LOCATION"]; } }
 		public static string SETTINGS { get { return Texts["SETTINGS"]; } }
+		public static string CHECKOUT { get { return Texts["CHECKOUT"]; } }
+		public static string YOUR_CART_IS_EMPTY { get { return Texts["YOUR_CART_IS_EMPTY"]; } }
+		public static string YOUR_CART_IS_EMPTY_DETAILS { get { return Texts["YOUR_CART_IS_EMPTY_DETAILS"]; } }
+		public static string RECOMMEND_FOR_ORDER { get { return Texts["RECOMMEND_FOR_ORDER"]; } }
+		public static string DO_PAY_CASH { get { return Texts["DO_PAY_CASH"]; } }
 		public static string REAPPEAR_POINTS_MESSAGE_ACCENT { get { return Texts["REAPPEAR_POINTS_MESSAGE_ACCENT"]; } }
 		public static string MENU_SLIDESHOW_SECTION_ACTION_TEXT { get { return Texts["MENU_SLIDESHOW_SECTION_ACTION_TEXT"]; } }
 		public static string SOCIAL_LOGIN_WITH_PHONE { get { return Texts["SOCIAL_LOGIN_WITH_PHONE"]; } }

@@ -8,7 +8,8 @@ using Android.Views;
 using Android.Widget;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Model;
-using TorriDor.Droid.Menu;
+using SyveTor.Images.Model;
+using TorriDor.Droid.Images;
 
 namespace TorriDor.Droid.Helpers
 {

@@ -58,6 +58,7 @@ using TorriDor.Droid.Base.Screencontroller;
 using TorriDor.Droid.Base.Screens;
 using TorriDor.Droid.Cities;
 using TorriDor.Droid.Content;
+using TorriDor.Droid.DigitalOrdering;
 using TorriDor.Droid.Feedback;
 using TorriDor.Droid.Geofencing;
 using TorriDor.Droid.Images;
@@ -162,6 +163,7 @@ namespace TorriDor.Droid.Implementations
             var payment = new PaymentModule();
             payment.SetController(new PaymentController(new PaymentFrontend()));
             var digitalOrdering = new DigitalOrderingModule(new JsonCacheController(cacheDirectory));
+            digitalOrdering.SetController(new DigitalOrderingController(new DigitalOrderingFrontend()));
             var analytics = new AnalyticsModule();
             // The logging tracker first, then the outside services' trackers.
             analytics.Trackers.Add(new LpLoggerTracker());

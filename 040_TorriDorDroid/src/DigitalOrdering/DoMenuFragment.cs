@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using SyveTor.Backend.UI;
+using SyveTor.Core.UI;
+using SyveTor.DigitalOrdering;
+using SyveTor.Texts;
+using TorriDor.Droid.Base.Screencontroller.ScreenAction;
+using TorriDor.Droid.Base.Screens;
+
+namespace TorriDor.Droid.DigitalOrdering
+{
+    /// <summary>
+    /// The menu at its root or at a category: the category's sub-categories, then its items, and
+    /// the cart with its sum. A tap on a category opens it, on an item its screen.
+    /// </summary>
+    public class DoMenuFragment : RootScreenFragment
+    {
+        private const string CategoryIdKey = "CATEGORY_ID";
+
+        protected override int LayoutResource => Resource.Layout.list_fragment;
+
+        public override ApplicationScreenType ScreenType => ApplicationScreenType.DOMenuScreen;
+
+        public static DoMenuFragment NewInstance(string categoryId)
+        {
+            var arguments = new Bundle();
+            arguments.PutString(CategoryIdKey, categoryId ?? "");
+            return new DoMenuFragment { Arguments = arguments };
+        }
+
+        protected override void SetupView(View view)
+        {
+            var order = DigitalOrderingModule.Instance.CurrentOrder;
+            if (order == null)
+            {
+                return;
+            }
+
+            DigitalOrderingModule.Instance.Controller.OnMenuScreenOpenned();
+            var menu = order.GetMenu();
+            var categoryId = Arguments.GetString(CategoryIdKey);
+            var elements = new List<IMainScreenElement>(menu.GetCategoriesViews(categoryId));
+            var category = string.IsNullOrEmpty(categoryId) ? null : menu.GetCategory(categoryId);
+            if (category != null)
+            {
+                elements.AddRange(category.GetMenuItemsViewsByCategory());
+            }
+
+            var list = view.FindViewById<ViewGroup>(Resource.Id.list_container);
+            foreach (var element in elements)
+            {
+                switch (element)
+                {
+                    case BigHeaderElement header:
+                        view.FindViewById<TextView>(Resource.Id.title_text).Text = header.Text;
+                        break;
+                    case DoCategoryElement categoryElement:
+                        AddRow(list, categoryElement.Category.Label, () => Show(NewInstance(categoryElement.Category.Id)));
+                        break;
+                    case DoMenuItemElement itemElement:
+                        var itemId = itemElement.MenuItem.Id;
+                        AddRow(list, itemElement.MenuItem.Label + "  " + itemElement.MenuItem.FormattedPrice,
+                            () => Show(DoMenuItemFragment.NewInstance(itemId)));
+                        break;
+                }
+            }
+
+            if (order.Cart.ItemCount > 0)
+            {
+                AddRow(list, I18N.ORDERING_CART_HEADER + ": " + order.Cart.GetFormattedSummary(out _), () => DigitalOrderingModule.Instance.Controller.ShowDoCartScreen());
+            }
+        }
+
+        private void Show(AndroidX.Fragment.App.Fragment screen)
+        {
+            screen.ShowInContainerActivity((BaseActivity) Activity);
+        }
+
+        private void AddRow(ViewGroup list, string text, System.Action onClick)
+        {
+            var row = (TextView) LayoutInflater.Inflate(Resource.Layout.list_item, list, false);
+            row.Text = text;
+            row.Click += (sender, args) => onClick();
+            list.AddView(row);
+        }
+    }
+}
