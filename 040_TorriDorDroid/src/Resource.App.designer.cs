@@ -159,6 +159,12 @@ namespace TorriDor.Droid
 			public const int user_profile_fragment = 2131559500;
 			public const int login_with_phone_fragment = 2131559501;
 			public const int email_auth_fragment = 2131559502;
+			// Digital ordering
+			public const int ordering2_cart_activity = 2131559000;
+			public const int ordering_cart_menu_list_item = 2131559001;
+			public const int ordering_cart_menu_add_items_item = 2131559002;
+			public const int ordering_upsell_item = 2131559003;
+			public const int ApprovableOrderStatus = 2131559004;
 		}
 
 		public partial class Integer
@@ -170,12 +176,6 @@ namespace TorriDor.Droid
 		{
 			public const int OrangeThemeActionBarTheme = 2132004001;
 			public const int BlueTheme = 2132007000;
-			// Digital ordering
-			public const int ordering2_cart_activity = 2131559000;
-			public const int ordering_cart_menu_list_item = 2131559001;
-			public const int ordering_cart_menu_add_items_item = 2131559002;
-			public const int ordering_upsell_item = 2131559003;
-			public const int ApprovableOrderStatus = 2131559004;
 		}
 
 		public partial class String
