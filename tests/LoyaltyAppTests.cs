@@ -22,6 +22,9 @@ namespace SyveTor.Tests
         [Fact]
         public void APresentGotForPointsShowsItsCodeAndTheBalanceTheServerKeeps()
         {
+            // SetPointsAmount's [MultiClickProtect] is kept per method for the process: the start's
+            // sync must not come within 1.5 s of the points a test before set.
+            Thread.Sleep(1600);
             using (var app = AppHarness.StartToMainScreen())
             {
                 // Too few points (120 of 50): the present screen says so and nothing is taken.
