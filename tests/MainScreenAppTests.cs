@@ -42,7 +42,7 @@ namespace SyveTor.Tests
                 Device.Toasts.Clear();
                 app.Click("view_menu_button");
                 var items = AppHarness.Visible(AppHarness.Screen()).Where(v => AppHarness.IdName(v) == "item_text").Select(v => ((Android.Widget.TextView) v).Text).ToList();
-                Assert.Equal(new[] { "About us", "Invite a friend", "Split the bill", "Settings", "Tech support" }, items.Take(5));
+                Assert.Equal(new[] { "About us", "Invite a friend", "My recent orders", "Split the bill", "Settings", "Tech support" }, items.Take(6));
                 Assert.StartsWith("User ID: ", items.Last());
 
                 app.Click(items.Last());

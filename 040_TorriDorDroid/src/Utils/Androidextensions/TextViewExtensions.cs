@@ -4,19 +4,10 @@ using Android.Widget;
 namespace TorriDor.Droid.Utils.Androidextensions
 {
     /// <summary>
-    /// Texts the screens set with a rule: prices whose last symbol is the coin, texts that hide
-    /// their view when empty.
+    /// A text that hides its view when empty.
     /// </summary>
     public static partial class AndroidUtils
     {
-        /// <summary>
-        /// The text's last symbol is drawn as the points coin.
-        /// </summary>
-        public static void SetTextWithLastSymbolCoin(this TextView textView, string text)
-        {
-            textView.Text = text;
-        }
-
         public static void SetTextAndVisibility(this TextView textView, string text)
         {
             textView.Text = text;

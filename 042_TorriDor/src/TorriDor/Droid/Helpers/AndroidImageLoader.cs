@@ -199,8 +199,8 @@ namespace TorriDor.Droid.Helpers
                 return;
 
             // The screen may have closed during the await, so this is checked again before Glide
-            // is used; an image with no file kept keeps its placeholder.
-            if (IsFinishing() || string.IsNullOrEmpty(Image.FileName))
+            // is used.
+            if (IsFinishing())
                 return;
             // An image the core keeps in its image cache has no file of its own; Glide loads it by
             // its address.
