@@ -92,6 +92,9 @@ namespace TorriDor.Droid
 			public const int bt_reject = 2131364020;
 			public const int order_status = 2131364021;
 			public const int order_card_hint = 2131364022;
+			public const int order_button = 2131364023;
+			public const int order_directions_button = 2131364024;
+			public const int order_card = 2131364025;
 		}
 
 		public partial class String
@@ -165,6 +168,7 @@ namespace TorriDor.Droid
 			public const int ordering_cart_menu_add_items_item = 2131559002;
 			public const int ordering_upsell_item = 2131559003;
 			public const int ApprovableOrderStatus = 2131559004;
+			public const int do_order_status_item = 2131559005;
 		}
 
 		public partial class Integer

@@ -7,6 +7,7 @@ using SyveTor.Backend;
 using SyveTor.Backend.UI;
 using SyveTor.Content.Model.Customization;
 using SyveTor.Core.Logger;
+using SyveTor.DigitalOrdering;
 using TorriDor.Droid.Main.MainScreen.ViewHolders;
 
 namespace TorriDor.Droid.Main.MainScreen
@@ -36,6 +37,12 @@ namespace TorriDor.Droid.Main.MainScreen
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var element = _items.First(item => item.ItemTypeId == viewType).Element;
+            if (element is DoOrderElement)
+            {
+                var orderView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.do_order_status_item, parent, false);
+                return new DoOrderStatusViewHolder(orderView, OnOrderClick);
+            }
+
             var section = ((ParentSectionElement) element).ParentSection;
             var style = section.ParentSectionCustomization.SectionStyle;
             var view = LayoutInflater.From(parent.Context).Inflate(SectionViewHolder.GetLayoutId(style), parent, false);
@@ -72,6 +79,22 @@ namespace TorriDor.Droid.Main.MainScreen
             _slideTimerController.OnStop(holder as RecyclerView.ViewHolder);
         }
 
+        /// <summary>
+        /// An order's row: its approve button approves it, a tap elsewhere shows its status.
+        /// </summary>
+        private void OnOrderClick(int position, int viewId)
+        {
+            var order = ((DoOrderElement) _items[position].Element).Order;
+            if (viewId == Resource.Id.order_button)
+            {
+                DigitalOrderingModule.Instance.OnOrderCookingApproved(order);
+            }
+            else
+            {
+                DigitalOrderingModule.Instance.Controller?.ShowStatusScreen(order);
+            }
+        }
+
         public void OnStart() => _slideTimerController.OnStart();
 
         public void OnStop() => _slideTimerController.OnStop();
@@ -85,7 +108,7 @@ namespace TorriDor.Droid.Main.MainScreen
             var items = new List<AdapterItem>();
             foreach (var element in BackendModule.Instance.Controller.GetMainScreenElements())
             {
-                if (element is ParentSectionElement)
+                if (element is ParentSectionElement || element is DoOrderElement)
                 {
                     items.Add(new AdapterItem(element));
                 }
@@ -115,6 +138,15 @@ namespace TorriDor.Droid.Main.MainScreen
             public AdapterItem(IMainScreenElement element)
             {
                 Element = element;
+                if (element is DoOrderElement order)
+                {
+                    // An order's row type is its negative id, apart from the sections' ids; a
+                    // status change shows.
+                    ItemTypeId = -order.Order.OrderId;
+                    ContentHash = (order.Order.OrderId, order.Order.Version, order.Order.WasApproved).GetHashCode();
+                    return;
+                }
+
                 var section = ((ParentSectionElement) element).ParentSection;
                 ItemTypeId = section.Id;
                 ContentHash = section.GetHashCode();

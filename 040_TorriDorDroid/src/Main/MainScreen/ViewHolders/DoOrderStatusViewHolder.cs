@@ -73,6 +73,7 @@ namespace TorriDor.Droid.Main.MainScreen.ViewHolders
 
             // Approve button 
             _approveButton.Visibility = order.NeedToShowApproveButtonOnOrderCard() ? ViewStates.Visible : ViewStates.Gone;
+            _approveButton.ActionText.Text = order.ApproveButtonTitle;
 			
             // Direction button
             var directionButtonVisible = order.NeedToShowDirectionsButtonOnOrderCard();
