@@ -94,6 +94,19 @@ namespace SyveTor.Tests
         }
 
         [Fact]
+        public void TheRestoreAccountCardSendsTheEmailAndTellsThatNoAccountHasIt()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                app.Click("Restore my account");
+                app.Type("user_email_input", "old@example.com");
+                app.Click("next_button");
+                app.WaitForView(v => v is TextView t && t.Text == "No account has this e-mail address.");
+                Assert.Equal("old@example.com", SavedAnswer(2));
+            }
+        }
+
+        [Fact]
         public void TheSavedNameReachesTheServerAndAWrongEmailIsRefusedWithoutSending()
         {
             using (var app = AppHarness.StartToMainScreen())
