@@ -103,6 +103,9 @@ namespace SyveTor.Tests
                 app.Click("next_button");
                 app.WaitForView(v => v is TextView t && t.Text == "No account has this e-mail address.");
                 Assert.Equal("old@example.com", SavedAnswer(2));
+                app.Click(v => v is Button b && b.Text == "OK");
+                app.Back();
+                Assert.Empty(Device.Dialogs);
             }
         }
 
