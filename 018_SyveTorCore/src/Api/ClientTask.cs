@@ -2,7 +2,6 @@ using SyveTor.Core.Logger;
 using SyveTor.Core.Utils;
 using SyveTor.Core.Model;
 using SyveTor.Core.Network;
-using SyveTor.Core.Utils.Persistance;
 using RestSharp;
 using SyveTor.Core.Tasks;
 
