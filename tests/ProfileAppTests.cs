@@ -137,7 +137,7 @@ namespace SyveTor.Tests
         }
 
         [Fact]
-        public void TheProfileOpensTheQuestionnaireWhoseAnswerIsSavedAndTakesAPhoto()
+        public void TheProfileSavesTheQuestionnaireTakesAPhotoAndOpensTheGiftCards()
         {
             using (var app = AppHarness.StartToMainScreen())
             {
@@ -163,6 +163,9 @@ namespace SyveTor.Tests
                 }
 
                 Assert.Equal(System.IO.File.ReadAllBytes(picked), System.IO.File.ReadAllBytes(image));
+
+                app.Click("Gift cards");
+                app.WaitForView(v => v is TextView t && t.Text == "Gift cards" && Device.TopActivity is TorriDor.Droid.Modules.GiftCertificates.GiftCertificatesListProfileActivity);
             }
         }
     }

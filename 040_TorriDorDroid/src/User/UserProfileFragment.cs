@@ -19,7 +19,7 @@ namespace TorriDor.Droid.User
     /// <summary>
     /// The guest's profile: the name, the personal (bio) questions to see and edit, saved through
     /// the user controller, and the entries the profile hands on: the personal survey with its
-    /// count of answers, linked accounts, payment methods and logging out; the photo is taken from
+    /// count of answers, linked accounts, payment methods, gift cards and logging out; the photo is taken from
     /// the gallery or deleted.
     /// </summary>
     public class UserProfileFragment : RootScreenFragment, IUserProfilePhoto
@@ -55,6 +55,8 @@ namespace TorriDor.Droid.User
             AddItem(list, I18N.DELETE_PHOTO_ACTION, DeletePhoto);
             AddItem(list, I18N.LINKED_ACCOUNTS, user.Controller.OnShowLinkedAccounts);
             AddItem(list, I18N.CARDS_AND_PAYMENT_METHODS, () => PaymentModule.Instance.Controller.OnClickedShowPaymentMethodsOnProfileScreen());
+            AddItem(list, SyveTor.GiftCertificates.Utils.GiftCertificatesTexts.GIFT_CARDS_HEADER,
+                () => Activity.RunOnUiThread(() => StartActivity(new Intent(Activity, typeof(Modules.GiftCertificates.GiftCertificatesListProfileActivity)))));
             AddItem(list, I18N.LOG_OUT, BackendModule.Instance.Controller.OnClickedToLogout);
         }
 
