@@ -127,7 +127,8 @@ namespace SyveTor.Stubs.Server
                 ["metadata"] = new JsonObject { ["settings"] = new JsonObject { ["taxIncludedInPrice"] = menu["taxIncludedInPrice"] != null && (bool)menu["taxIncludedInPrice"] } },
                 ["categories"] = new JsonArray(A(menu["categories"]).Select(c => (JsonNode)new JsonObject { ["id"] = S(c["id"]), ["label"] = S(c["label"]),
                     ["visibility"] = "active", ["viewType"] = "List", ["rootCategory"] = new JsonObject { ["sortOrder"] = I(c["sortOrder"]) },
-                    ["upsellItems"] = new JsonArray(A(c["upsell"]).Select(u => (JsonNode)S(u)).ToArray()) }).ToArray()),
+                    // A category without upsell items has no list at all.
+                    ["upsellItems"] = c["upsell"] == null ? null : new JsonArray(A(c["upsell"]).Select(u => (JsonNode)S(u)).ToArray()) }).ToArray()),
                 ["menuItems"] = new JsonArray(A(menu["items"]).Select((i, n) => (JsonNode)new JsonObject { ["id"] = S(i["id"]), ["label"] = S(i["label"]),
                     ["description"] = S(i["description"]), ["image"] = S(i["image"]), ["visibility"] = S(i["visibility"]) ?? "active",
                     ["prices"] = new JsonObject { ["money"] = D(i["price"]) },

@@ -819,9 +819,8 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 					continue;
 				}
 				var upsellItemsIds = category.BaseData.GetUpsellItemsIds();
-				// A null id list does not match this pattern, so a category without an upsell list
-				// gets through this check.
-				if (upsellItemsIds is {Count: 0})
+				// A category without an upsell list, or with an empty one, suggests nothing.
+				if (upsellItemsIds == null || upsellItemsIds.Count == 0)
 				{
 					continue;
 				}
