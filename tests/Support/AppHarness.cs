@@ -120,21 +120,34 @@ namespace SyveTor.Tests.Support
         /// </summary>
         public View WaitForView(Func<View, bool> match)
         {
+            View view = null;
+            if (WaitUntil(() => (view = Visible(Screen()).FirstOrDefault(match)) != null))
+            {
+                return view;
+            }
+
+            var shown = string.Join(", ", Visible(Screen()).Select(v => IdName(v) + " " + (v as TextView)?.Text));
+            throw new Xunit.Sdk.XunitException("The screen never showed the view looked for; it shows: " + shown);
+        }
+
+        /// <summary>
+        /// Runs the UI loop until the condition holds (true), or 30 seconds (false).
+        /// </summary>
+        public bool WaitUntil(Func<bool> condition)
+        {
             var stopwatch = Stopwatch.StartNew();
             while (stopwatch.Elapsed.TotalSeconds < 30)
             {
                 Device.RunPending();
-                var view = Visible(Screen()).FirstOrDefault(match);
-                if (view != null)
+                if (condition())
                 {
-                    return view;
+                    return true;
                 }
 
                 Thread.Sleep(20);
             }
 
-            var shown = string.Join(", ", Visible(Screen()).Select(v => IdName(v) + " " + (v as TextView)?.Text));
-            throw new Xunit.Sdk.XunitException("The screen never showed the view looked for; it shows: " + shown);
+            return false;
         }
 
         /// <summary>
@@ -158,9 +171,11 @@ namespace SyveTor.Tests.Support
         /// <summary>
         /// Types a text into the field with this id name.
         /// </summary>
-        public void Type(string idName, string text)
+        public void Type(string idName, string text) => Type(v => IdName(v) == idName, text);
+
+        public void Type(Func<View, bool> match, string text)
         {
-            var field = (TextView) WaitForView(v => IdName(v) == idName);
+            var field = (TextView) WaitForView(match);
             field.RequestFocus();
             field.Text = text;
             Device.RunPending();
@@ -175,6 +190,10 @@ namespace SyveTor.Tests.Support
         public void Dispose()
         {
             Activities.FinishAll();
+            // What the app left on the host goes with it, so the next test starts on a clean screen.
+            Device.Dialogs.Clear();
+            Device.Toasts.Clear();
+            Device.StartedIntents.Clear();
             SynchronizationContext.SetSynchronizationContext(_previousContext);
             try
             {

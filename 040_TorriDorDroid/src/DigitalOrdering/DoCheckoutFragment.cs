@@ -85,7 +85,9 @@ namespace TorriDor.Droid.DigitalOrdering
             {
                 AddRow(method == PaymentMethodType.CASH_OFFLINE ? I18N.DO_PAY_CASH : I18N.PAY + " (" + method + ")", () => Task.Run(async () =>
                 {
-                    PaymentModule.Instance.SetPaymentMethod(new PaymentMethod(method));
+                    // A card added for this payment stays chosen: the next tap pays with it.
+                    var current = PaymentModule.Instance.PaymentIntent?.PaymentMethod;
+                    PaymentModule.Instance.SetPaymentMethod(current?.PaymentMethodType == method ? current : new PaymentMethod(method));
                     await DigitalOrderingModule.Instance.Controller.HandlePaymentRequestForMakeOrder(false, null);
                 }));
             }
