@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using Android.Support.V7.App;
 using Android.Widget;
@@ -96,7 +97,7 @@ namespace TorriDor.Droid.Payment
         {
             RunOnUiThread(() =>
             {
-                if (ScreenController.Instance?.CurrentActivity is AppCompatActivity activity && activity.VisibleFragments<BankCardInputFragment>().GetEnumerator().MoveNext())
+                if (ScreenController.Instance?.CurrentActivity is AppCompatActivity activity && activity.VisibleFragments<BankCardInputFragment>().Any())
                 {
                     activity.OnBackPressed();
                 }
