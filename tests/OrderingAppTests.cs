@@ -11,17 +11,24 @@ namespace SyveTor.Tests
     [Collection("Engine")]
     public class OrderingAppTests
     {
+        /// <summary>
+        /// The ordering card, the pick-up outlet, a category and an item into the cart.
+        /// </summary>
+        private static void AddPancakesToTheCart(AppHarness app)
+        {
+            app.Click("Order ahead");
+            app.Click("Demo Diner Central");
+            app.Click("Breakfast");
+            app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
+            app.Click("Add to cart");
+        }
+
         [Fact]
         public void AnOrderIsPlacedFromTheCartPaidCashAndApproved()
         {
             using (var app = AppHarness.StartToMainScreen())
             {
-                // The ordering card, the pick-up outlet, a category and an item into the cart.
-                app.Click("Order ahead");
-                app.Click("Demo Diner Central");
-                app.Click("Breakfast");
-                app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
-                app.Click("Add to cart");
+                AddPancakesToTheCart(app);
 
                 // The cart recommends coffee with breakfast; a tap adds it.
                 app.WaitForView(v => AppHarness.IdName(v) == "titleName" && ((TextView) v).Text == "Pancakes");
@@ -40,6 +47,33 @@ namespace SyveTor.Tests
                 app.Click("I am here, start cooking");
                 app.WaitForView(v => AppHarness.IdName(v) == "order_status" && ((TextView) v).Text == "Your order is being prepared.");
                 Assert.False(string.IsNullOrEmpty((string) order["queueNumber"]));
+            }
+        }
+
+        [Fact]
+        public void TheCartAsksBeforeRemovingAndTheCardAsksToContinueOrClearTheOrder()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                AddPancakesToTheCart(app);
+                app.Click("Coffee");
+
+                // The cart's delete asks first; yes removes the item.
+                app.Click(v => AppHarness.IdName(v) == "deleteIconImage");
+                app.Click("Yes, remove");
+                Assert.True(app.WaitUntil(() => !app.Texts().Contains("Pancakes")));
+
+                // With the coffee in the cart, the ordering card asks; clearing drops the order.
+                for (var i = 0; i < 5; i++)
+                {
+                    app.Back();
+                }
+
+                app.Click("Order ahead");
+                app.WaitForView(v => v is TextView t && t.Text == "Continue the order");
+                app.Click(v => v is TextView t && t.Text == "Yes, remove");
+                app.WaitForView(v => v is TextView t && t.Text == "Demo Diner Central");
+                Assert.Null(SyveTor.DigitalOrdering.DigitalOrderingModule.Instance.CurrentOrder);
             }
         }
     }

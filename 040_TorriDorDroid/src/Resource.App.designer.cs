@@ -169,6 +169,7 @@ namespace TorriDor.Droid
 			public const int ordering_upsell_item = 2131559003;
 			public const int ApprovableOrderStatus = 2131559004;
 			public const int do_order_status_item = 2131559005;
+			public const int BottomSheet = 2131559020;
 		}
 
 		public partial class Integer

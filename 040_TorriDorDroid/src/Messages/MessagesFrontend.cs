@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Support.V7.App;
@@ -35,9 +36,11 @@ namespace TorriDor.Droid.Messages
 
             RunOnUiThread(() =>
             {
+                // An action sheet lists its items under its text (a dialog shows a message or a list, not both); a tap runs the item's action.
+                var sheet = message as ActionSheetMessage;
                 var builder = new AlertDialog.Builder(Context)
-                    .SetTitle(string.IsNullOrEmpty(message.Header) ? null : message.Header)
-                    .SetMessage(message.Text)
+                    .SetTitle(sheet != null ? sheet.Text : string.IsNullOrEmpty(message.Header) ? null : message.Header)
+                    .SetMessage(sheet != null ? null : message.Text)
                     .SetCancelable(false);
                 if (!string.IsNullOrEmpty(message.PositiveButtonText))
                 {
@@ -52,6 +55,11 @@ namespace TorriDor.Droid.Messages
                 if (!string.IsNullOrEmpty(message.NeutralButtonText))
                 {
                     builder.SetNeutralButton(message.NeutralButtonText, (sender, args) => Task.Run(message.OnNeutralAction));
+                }
+
+                if (sheet != null)
+                {
+                    builder.SetItems(sheet.Buttons.Select(button => button.Text).ToArray(), (sender, args) => Task.Run(sheet.Buttons[args.Which].Action));
                 }
 
                 // A message of accent, cancel and hint buttons shows them as the dialog's three buttons.
@@ -75,7 +83,7 @@ namespace TorriDor.Droid.Messages
                 }
 
                 // A message without buttons is closed with OK.
-                if (buttons.Count == 0 && string.IsNullOrEmpty(message.PositiveButtonText) && string.IsNullOrEmpty(message.NegativeButtonText) && string.IsNullOrEmpty(message.NeutralButtonText))
+                if (sheet == null && buttons.Count == 0 && string.IsNullOrEmpty(message.PositiveButtonText) && string.IsNullOrEmpty(message.NegativeButtonText) && string.IsNullOrEmpty(message.NeutralButtonText))
                 {
                     builder.SetPositiveButton(I18N.OK, (sender, args) => Task.Run(message.OnPositiveAction));
                 }

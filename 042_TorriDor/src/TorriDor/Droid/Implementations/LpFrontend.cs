@@ -73,6 +73,7 @@ using TorriDor.Droid.Messages;
 using TorriDor.Droid.OpenUrl;
 using TorriDor.Droid.Partner;
 using TorriDor.Droid.Payment;
+using TorriDor.Droid.Screens.DigitalOrdering;
 using TorriDor.Droid.PromoCode;
 using TorriDor.Droid.Support;
 using TorriDor.Droid.User;
@@ -233,7 +234,7 @@ namespace TorriDor.Droid.Implementations
 
         public IMessage CreatePointsWithTextMessage(TextWithPointsMessage message) => new AlertMessage(Context, message);
 
-        public IMessage CreateActionSheetMessage(ActionSheetMessage message) => new AlertMessage(Context, message);
+        public IMessage CreateActionSheetMessage(ActionSheetMessage message) => ActionSheetDialogFragment.NewInstance(message);
 
         public IMessage CreateHintMessage(HintMessage message) => new AlertMessage(Context, message);
 

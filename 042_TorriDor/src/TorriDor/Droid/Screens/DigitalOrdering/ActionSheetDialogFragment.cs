@@ -68,7 +68,7 @@ namespace TorriDor.Droid.Screens.DigitalOrdering
                 button.Action();
                 Dismiss();
             };
-            return new Item(button.Text, "", button.Icon, false, null, "");
+            return new Item(button.Text, "", "", false, null, "");
         }
 
         public void Show()
