@@ -1,9 +1,11 @@
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.Host;
 using Android.Widget;
 using SyveTor.Core;
+using SyveTor.Core.Sync;
 using SyveTor.Loyalty;
 using SyveTor.Tests.Support;
 using TorriDor.Droid;
@@ -80,8 +82,30 @@ namespace SyveTor.Tests
             }
         }
 
+        [Fact]
+        public void TheCartsToolbarShowsThePointsAndTheirChange()
+        {
+            Thread.Sleep(1600);
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                app.Click("Order ahead");
+                app.Click("Demo Diner Central");
+                app.Click("Breakfast");
+                app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
+                app.Click("Add to cart");
+                app.WaitForView(v => AppHarness.IdName(v) == "cartListView");
+                Assert.Equal("50", PointsShown());
+
+                // Points the server gives come with the next sync, the cart on top (SetPointsAmount's guard).
+                Thread.Sleep(1600);
+                AppHarness.Server.Store.Clients[Engine.Instance.Credentials.ClientId].Points = 80;
+                Task.Run(() => Engine.Instance.SyncAsync(SyncType.Full));
+                Assert.True(app.WaitUntil(() => PointsShown() == "80"));
+            }
+        }
+
         /// <summary>
-        /// The points the card screen's toolbar shows.
+        /// The points the top screen's toolbar shows.
         /// </summary>
         private static string PointsShown()
         {
