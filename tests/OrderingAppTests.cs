@@ -1,4 +1,5 @@
 using System.Linq;
+using Android.Views;
 using Android.Widget;
 using SyveTor.Tests.Support;
 using Xunit;
@@ -74,6 +75,21 @@ namespace SyveTor.Tests
                 app.Click(v => v is TextView t && t.Text == "Yes, remove");
                 app.WaitForView(v => v is TextView t && t.Text == "Demo Diner Central");
                 Assert.Null(SyveTor.DigitalOrdering.DigitalOrderingModule.Instance.CurrentOrder);
+            }
+        }
+
+        [Fact]
+        public void TheMenuSearchListsTheItemsFoundAndATapOpensOne()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                app.Click("Order ahead");
+                app.Click("Demo Diner Central");
+                app.Type("search_text", "xyz");
+                Assert.Equal(0, ((ViewGroup) app.WaitForView(v => AppHarness.IdName(v) == "search_results")).ChildCount);
+                app.Type("search_text", "cake");
+                app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
+                app.WaitForView(v => AppHarness.IdName(v) == "title_text" && ((TextView) v).Text == "Pancakes");
             }
         }
     }

@@ -305,4 +305,18 @@ namespace TorriDor.Droid
 			public const int main_screen_all = 2131886200;
 		}
 	}
+
+	// The menu search and the table's QR code scanner.
+	public partial class Resource
+	{
+		public partial class Id
+		{
+			public const int search_results = 2131364060;
+		}
+
+		public partial class Layout
+		{
+			public const int do_menu_fragment = 2131559030;
+		}
+	}
 }

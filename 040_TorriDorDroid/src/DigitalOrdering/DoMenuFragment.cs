@@ -13,13 +13,14 @@ namespace TorriDor.Droid.DigitalOrdering
 {
     /// <summary>
     /// The menu at its root or at a category: the category's sub-categories, then its items, and
-    /// the cart with its sum. A tap on a category opens it, on an item its screen.
+    /// the cart with its sum. A tap on a category opens it, on an item its screen. With the
+    /// partner's search feature, a search field lists the menu's items found for its text.
     /// </summary>
     public class DoMenuFragment : RootScreenFragment
     {
         private const string CategoryIdKey = "CATEGORY_ID";
 
-        protected override int LayoutResource => Resource.Layout.list_fragment;
+        protected override int LayoutResource => Resource.Layout.do_menu_fragment;
 
         public override ApplicationScreenType ScreenType => ApplicationScreenType.DOMenuScreen;
 
@@ -49,6 +50,15 @@ namespace TorriDor.Droid.DigitalOrdering
             }
 
             var list = view.FindViewById<ViewGroup>(Resource.Id.list_container);
+            if (DigitalOrderingModule.Instance.IsNeedToShowSearchBar)
+            {
+                var search = view.FindViewById<EditText>(Resource.Id.search_text);
+                ISearchAdapter results = new SearchResults(this, view.FindViewById<ViewGroup>(Resource.Id.search_results));
+                search.Hint = I18N.SEARCH;
+                search.Visibility = ViewStates.Visible;
+                search.TextChanged += (sender, args) => results.Update(search.Text);
+            }
+
             foreach (var element in elements)
             {
                 switch (element)
@@ -84,6 +94,31 @@ namespace TorriDor.Droid.DigitalOrdering
             row.Text = text;
             row.Click += (sender, args) => onClick();
             list.AddView(row);
+        }
+
+        /// <summary>
+        /// The menu's items found for the search field's text, each opening its screen.
+        /// </summary>
+        private class SearchResults : ISearchAdapter
+        {
+            private readonly DoMenuFragment _screen;
+            private readonly ViewGroup _list;
+
+            public SearchResults(DoMenuFragment screen, ViewGroup list)
+            {
+                _screen = screen;
+                _list = list;
+            }
+
+            public void Update(string query)
+            {
+                _list.RemoveAllViews();
+                foreach (var item in DigitalOrderingModule.Instance.SearchByMenuElements(query))
+                {
+                    var itemId = item.Id;
+                    _screen.AddRow(_list, item.Label + "  " + item.FormattedPrice, () => _screen.Show(DoMenuItemFragment.NewInstance(itemId)));
+                }
+            }
         }
     }
 }
