@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.Json.Nodes;
 using Android.Views;
 using Android.Widget;
 using SyveTor.Tests.Support;
@@ -90,6 +91,29 @@ namespace SyveTor.Tests
                 app.Type("search_text", "cake");
                 app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
                 app.WaitForView(v => AppHarness.IdName(v) == "title_text" && ((TextView) v).Text == "Pancakes");
+            }
+        }
+
+        [Fact]
+        public void ARefusedCashPaymentShowsTheServersMessageAtTheCheckout()
+        {
+            var types = (JsonArray) AppHarness.Server.Store.Data["ordering"]["processes"][0]["paymentTypes"];
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                AddPancakesToTheCart(app);
+                app.Click("CHECKOUT");
+                app.WaitForView(v => v is TextView t && t.Text == "Pay cash at the counter");
+                // The counter stops taking cash while the guest is at the checkout.
+                types.RemoveAt(0);
+                try
+                {
+                    app.Click("Pay cash at the counter");
+                    app.WaitForView(v => v is TextView t && t.Text == "This payment method is not accepted here.");
+                }
+                finally
+                {
+                    types.Insert(0, "CASH_OFFLINE");
+                }
             }
         }
     }

@@ -289,7 +289,9 @@ namespace SyveTor.Payment
                     return true;
                 default:
                     PaymentIntent.ResetUniquePaymentId();
-                    PaymentIntent.PaymentObject.OnMakePaymentFailed(response.Message, false);
+                    // No page closes and no screen shows after this payment to show a postponed
+                    // message: the refusal is asked for at once.
+                    PaymentIntent.PaymentObject.OnMakePaymentFailed(response.Message, false, null, true);
                     return false;
             }
         }
