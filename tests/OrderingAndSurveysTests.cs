@@ -87,10 +87,10 @@ namespace SyveTor.Tests
             var module = DigitalOrderingModule.Instance;
             var controller = module.Controller;
 
-            // One pick-up process: the core loads it (and its form) and asks for the outlets map.
+            // Pick-up and delivery: the core loads them (and their form) and asks which one.
             Assert.True(controller.TryToShowSelectProcessScreen().GetAwaiter().GetResult());
-            Assert.Contains(nameof(IDigitalOrderingFrontend.ShowDoPickupMapScreen), RecordingFrontend.Calls);
-            var process = module.GetAvailableProcesses().Single();
+            Assert.Contains(nameof(IDigitalOrderingFrontend.ShowDoSelectProcessMessage), RecordingFrontend.Calls);
+            var process = module.GetAvailableProcesses().Single(p => p.Type == DoProcessType.PickUp);
 
             // The guest picks an outlet on the map: the order is made and its menu shown.
             Assert.True(module.CreateOrder(process, 10, out _));

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Android.Views;
 using Android.Widget;
+using SyveTor.Core;
 using SyveTor.Tests.Support;
 using Xunit;
 
@@ -19,6 +20,7 @@ namespace SyveTor.Tests
         private static void AddPancakesToTheCart(AppHarness app)
         {
             app.Click("Order ahead");
+            app.Click("Pick up");
             app.Click("Demo Diner Central");
             app.Click("Breakfast");
             app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
@@ -42,7 +44,7 @@ namespace SyveTor.Tests
                 app.WaitForView(v => v is TextView t && t.Text.StartsWith("Tax: 0.90"));
                 app.Click("Pay cash at the counter");
                 app.WaitForView(v => AppHarness.IdName(v) == "order_status" && ((TextView) v).Text == "Your order has been received.");
-                var order = AppHarness.Server.Store.Orders.Values.Single(orders => orders.Count > 0).Single();
+                var order = AppHarness.Server.Store.Orders[(int) Engine.Instance.Credentials.PublicId].Single();
                 Assert.Equal("9.90", (string) order["total"]);
 
                 // At the restaurant the guest approves it: the server queues it for the kitchen.
@@ -74,7 +76,7 @@ namespace SyveTor.Tests
                 app.Click("Order ahead");
                 app.WaitForView(v => v is TextView t && t.Text == "Continue the order");
                 app.Click(v => v is TextView t && t.Text == "Yes, remove");
-                app.WaitForView(v => v is TextView t && t.Text == "Demo Diner Central");
+                app.WaitForView(v => v is TextView t && t.Text == "Pick up");
                 Assert.Null(SyveTor.DigitalOrdering.DigitalOrderingModule.Instance.CurrentOrder);
             }
         }
@@ -85,6 +87,7 @@ namespace SyveTor.Tests
             using (var app = AppHarness.StartToMainScreen())
             {
                 app.Click("Order ahead");
+                app.Click("Pick up");
                 app.Click("Demo Diner Central");
                 app.Type("search_text", "xyz");
                 Assert.Equal(0, ((ViewGroup) app.WaitForView(v => AppHarness.IdName(v) == "search_results")).ChildCount);
@@ -114,6 +117,40 @@ namespace SyveTor.Tests
                 {
                     types.Insert(0, "CASH_OFFLINE");
                 }
+            }
+        }
+
+        [Fact]
+        public void ADeliveryOrderIsPlacedToAnAddressOfTheChosenBrand()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                // Delivery: no district serves the first address found; two brands deliver to the second.
+                app.Click("Order ahead");
+                app.Click("Delivery");
+                app.Type("field_input", "Hill Road");
+                app.Click("Hill Road, 9, Southville, Demoland");
+                app.WaitForView(v => v is TextView t && t.Text == "We do not deliver to this address. You can pick up your order at a restaurant.");
+                app.Click("OK");
+                app.Type("field_input", "Market");
+                app.Click("Market Street, 3, Northtown, Demoland");
+                app.Click("Demo Diner Riverside");
+                app.Click("Breakfast");
+                app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
+                app.Click("Add to cart");
+                app.Click("CHECKOUT");
+
+                // The district's fee; the apartment is asked for before the order is placed.
+                app.WaitForView(v => v is TextView t && t.Text.StartsWith("Delivery fee: 3.00"));
+                app.Click("Pay cash at the counter");
+                app.WaitForView(v => v is EditText e && e.Error == "Please check what you entered.");
+                app.Type("field_input", "12");
+                app.Click("Pay cash at the counter");
+                app.WaitForView(v => AppHarness.IdName(v) == "order_status");
+                var order = AppHarness.Server.Store.Orders[(int) Engine.Instance.Credentials.PublicId].Single();
+                Assert.Equal(22, (int) order["districtId"]);
+                Assert.Equal("12", (string) order["addressApartment"]);
+                Assert.Equal("Market Street, 3, Northtown, Demoland", (string) order["addressBuilding"]);
             }
         }
     }

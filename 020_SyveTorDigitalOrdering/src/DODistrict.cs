@@ -20,7 +20,7 @@ namespace SyveTor.DigitalOrdering
         public decimal MinimalOrderSumForZeroFee { get; set; }
         public int FeePercent { get; set; }
         public List<string> ZipCodes { get; set; }
-         public List<DOPolygonePoint> Points { get; set; }
+         public List<DOPolygonePoint> Points { get; set; } = new List<DOPolygonePoint>();
          public DoDeliveryExternalVendor ExternalVendor { get; set; }
          public int AssociatedOutletId { get; set; }
 

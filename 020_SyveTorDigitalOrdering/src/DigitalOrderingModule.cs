@@ -459,9 +459,9 @@ namespace SyveTor.DigitalOrdering
                 return false;
             }
 
-            // A districtId of 0 means none was chosen, so the first district returned for the
-            // place is used.
-            var distId = districtId == 0 ? districts.FirstOrDefault().Id : districtId;
+            // A districtId of 0 (or the controller's -1) means none was chosen, so the first
+            // district returned for the place is used.
+            var distId = districtId <= 0 ? districts.FirstOrDefault().Id : districtId;
 
             if (Controller != null)
             {

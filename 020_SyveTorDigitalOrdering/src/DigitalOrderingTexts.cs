@@ -252,6 +252,21 @@ namespace SyveTor.DigitalOrdering
 		private static global::SyveTor.Texts.TextsModel _texts => global::SyveTor.Texts.I18N.Texts;
 
 		/// <summary>
+		/// The two-letter ISO name ("en", "ru") of a language of the partner's list by its id: that of
+		/// the culture whose native or English name is the language's name; null when none is.
+		/// </summary>
+		public static string GetIsoNameByLanguegaId(int languageId)
+		{
+			var name = LanguagesModule.Instance?.Languages.FirstOrDefault(language => language.Id == languageId)?.Name;
+			if (string.IsNullOrWhiteSpace(name))
+				return null;
+			return System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.NeutralCultures)
+				.FirstOrDefault(culture => string.Equals(culture.NativeName, name, StringComparison.OrdinalIgnoreCase)
+				                           || string.Equals(culture.EnglishName, name, StringComparison.OrdinalIgnoreCase))
+				?.TwoLetterISOLanguageName;
+		}
+
+		/// <summary>
 		/// Menu and process texts may come as a JSON object of values by language id, e.g.
 		/// {"1": "Pizza", "25": "Pizza"}; returns the selected language's value, else the first one.
 		/// Any other value is returned as it is.

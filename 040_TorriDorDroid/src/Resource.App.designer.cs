@@ -170,6 +170,7 @@ namespace TorriDor.Droid
 			public const int ApprovableOrderStatus = 2131559004;
 			public const int do_order_status_item = 2131559005;
 			public const int BottomSheet = 2131559020;
+			public const int do_delivery_address = 2131559600;
 		}
 
 		public partial class Integer

@@ -53,6 +53,7 @@ namespace SyveTor.Stubs.Server
             app.MapGet("/do-menu/api/v1/menu/changes", (HttpRequest r) => store.Menu(r.Query, true));
             app.MapPost("/logwriter/logs/clients", (HttpRequest r) => Sealed(r, store.ClientLogs));
             MapPayment(app, store);
+            MapGeocoder(app, store);
         }
 
         /// <summary>A JSON body, plain or (for requests sent encrypted) gzip as Base64 text; an encrypted request gets a gzip reply.</summary>
@@ -94,7 +95,7 @@ namespace SyveTor.Stubs.Server
                     {
                         ["id"] = I(p["id"]), ["type"] = S(p["type"]), ["title"] = S(p["title"]), ["description"] = S(p["description"]), ["priority"] = I(p["priority"]),
                         ["form"] = form == null ? null : new JsonObject { ["id"] = I(form["id"]), ["version"] = I(form["version"]) },
-                        ["outlets"] = new JsonArray(A(p["outlets"]).Select(o => (JsonNode)I(o)).ToArray()),
+                        ["outlets"] = new JsonArray(A(p["outlets"]).Select(o => (JsonNode)I(o)).ToArray()), ["districts"] = Districts(p),
                         ["defaultSettings"] = new JsonObject
                         {
                             ["checkout"] = new JsonObject { ["tax"] = D(p["tax"]).ToString(CultureInfo.InvariantCulture), ["minimalOrderSum"] = D(p["minimalOrderSum"]).ToString(CultureInfo.InvariantCulture),
@@ -116,7 +117,7 @@ namespace SyveTor.Stubs.Server
             var menu = O?["menu"];
             var process = Process(int.TryParse(q["orderingProcessId"], out var pid) ? pid : 0);
             if (menu == null || q["partnerId"] != I(P["id"]).ToString() || process == null
-                || !A(process["outlets"]).Any(o => I(o).ToString() == q["salesOutletId"]))
+                || !Serves(process, int.TryParse(q["salesOutletId"], out var outlet) ? outlet : 0, int.TryParse(q["districtId"], out var district) ? district : 0))
                 return Results.NotFound();
             var modified = DateTime.Parse(S(menu["lastModified"]), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
             if (changes && DateTime.TryParse(q["menuVersion"], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out var held) && held == modified)
@@ -169,12 +170,12 @@ namespace SyveTor.Stubs.Server
                 if (ByLogin(body["clientId"]) == null) return (403, null);
                 var process = Process(I(body["processId"]));
                 var (subtotal, messages, _) = Price(body["items"]);
-                if (process == null || !A(process["outlets"]).Any(o => I(o) == I(body["outletId"])))
+                if (!Serves(process, I(body["outletId"]), I(body["districtId"])))
                     messages.Add(new JsonObject { ["itemId"] = null, ["text"] = "Ordering is not available here." });
                 else if (messages.Count == 0 && subtotal < D(process["minimalOrderSum"]))
                     messages.Add(new JsonObject { ["itemId"] = null, ["text"] = $"The minimal order is {Money(D(process["minimalOrderSum"]))}." });
                 return (200, new JsonObject { ["accepted"] = messages.Count == 0, ["subtotal"] = subtotal, ["tax"] = process == null ? 0 : Tax(process, subtotal),
-                    ["deliveryFee"] = 0, ["serviceFee"] = 0, ["discount"] = 0, ["messages"] = messages,
+                    ["deliveryFee"] = Fee(District(process, I(body["districtId"])), subtotal), ["serviceFee"] = 0, ["discount"] = 0, ["messages"] = messages,
                     ["minimalOrderTime"] = PartnerNow.AddMinutes(I(process?["executionTime"])).ToString("s", CultureInfo.InvariantCulture) });
             }
         }
@@ -193,7 +194,7 @@ namespace SyveTor.Stubs.Server
                 var custom = S(wanted?["type"]) == "CUSTOM" && DateTime.TryParseExact(S(wanted["date"]) + " " + S(wanted["timeFrom"]), "yyyy-MM-dd HH:mm",
                     CultureInfo.InvariantCulture, DateTimeStyles.None, out var at) ? at : earliest;
                 var last = now.Date.AddDays(I(process["maxCheckoutPeriod"]) + 1).AddMinutes(-1);
-                return (200, new JsonObject { ["deliveryFee"] = 0, ["orderingAvailable"] = true, ["digitalOrderingProcessAcceptable"] = true, ["isValidOrderType"] = true,
+                return (200, new JsonObject { ["deliveryFee"] = Fee(District(process, I(body["districtId"])), 0), ["orderingAvailable"] = true, ["digitalOrderingProcessAcceptable"] = true, ["isValidOrderType"] = true,
                     ["isValidCheckoutPeriod"] = custom <= last, ["calculationStatus"] = "OK",
                     ["minimalCheckoutTime"] = now.ToString("s", CultureInfo.InvariantCulture), ["maximalCheckoutTime"] = last.ToString("s", CultureInfo.InvariantCulture),
                     ["minimalExecutionTime"] = (custom < earliest ? earliest : custom).ToString("s", CultureInfo.InvariantCulture) });
@@ -223,7 +224,8 @@ namespace SyveTor.Stubs.Server
                 JsonObject Fail(string message) => new JsonObject { ["status"] = "Fail", ["message"] = message };
                 if (quote != null && _paidQuotes.Contains(quote)) return (200, new JsonObject { ["status"] = "Duplicate" });
                 var process = Process(I(h?["processId"]));
-                if (process == null || !A(process["outlets"]).Any(o => I(o) == I(h["outletId"]))) return (200, Fail("Ordering is not available here."));
+                var district = District(process, I(h?["districtId"]));
+                if (!Serves(process, I(h?["outletId"]), I(h?["districtId"]))) return (200, Fail("Ordering is not available here."));
                 if (!A(process["paymentTypes"]).Any(t => S(t) == S(body["paymentType"]))) return (200, Fail("This payment method is not accepted here."));
                 if (S(body["paymentType"]) == "BANK_CARD" && body["gatePassed"] == null && !TakeGatePass(c.PublicId)) return (200, Fail("The card was not accepted at the gate."));
                 var (subtotal, messages, items) = Price(h["items"]);
@@ -231,7 +233,7 @@ namespace SyveTor.Stubs.Server
                 var tax = Tax(process, subtotal);
                 var tips = Math.Round(subtotal * D(h["payment"]?["tipPercent"]) / 100, 2);
                 var taxIncluded = O["menu"]["taxIncludedInPrice"] != null && (bool)O["menu"]["taxIncludedInPrice"];
-                var total = subtotal + tips + (taxIncluded ? 0 : tax);
+                var total = subtotal + tips + (taxIncluded ? 0 : tax) + Fee(district, subtotal);
                 if (Math.Abs(total - D(body["amount"])) >= 0.01m) return (200, Fail($"The order total is {Money(total)}."));
                 var when = h["completeOrderTime"];
                 var date = DateTime.TryParseExact(S(when?["date"]), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : PartnerNow.Date;
@@ -245,6 +247,7 @@ namespace SyveTor.Stubs.Server
                     ["total"] = Money(total), ["tax"] = Money(tax), ["tips"] = Money(tips), ["items"] = items, ["gifts"] = new JsonArray(),
                     ["approveButton"] = S(O["approveButton"]) == null ? null : new JsonObject { ["title"] = S(O["approveButton"]), ["showButton"] = "true" }
                 };
+                AddAddress(order, h, district);
                 if (h["filledFormId"] != null) order["filledFormId"] = S(h["filledFormId"]);
                 if (h["tableNumber"] != null) order["tableNumber"] = S(h["tableNumber"]);
                 if (!Orders.TryGetValue(c.PublicId, out var list)) Orders[c.PublicId] = list = new();

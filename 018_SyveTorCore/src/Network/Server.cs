@@ -49,5 +49,12 @@ namespace SyveTor.Core.Network
         public static string GetDoMenuServerUrl() => CurrentServerUrl;
 
         public static string GetDOPhoneServerUrl() => CurrentServerUrl;
+
+        /// <summary>
+        /// The geocoder's address is a setting too (the SYVETOR_GEOCODER_URL environment
+        /// variable), by default the app's server.
+        /// </summary>
+        public static string GetGeocoderServerUrl() =>
+            (Environment.GetEnvironmentVariable("SYVETOR_GEOCODER_URL") ?? CurrentServerUrl).TrimEnd('/');
     }
 }

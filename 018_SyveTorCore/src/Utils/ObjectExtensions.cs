@@ -36,6 +36,15 @@ namespace SyveTor.Core.Utils
             return value == null || value.Length <= maxLength ? value : value.Substring(0, maxLength);
         }
 
+        /// <summary>
+        /// The value and the other joined by a comma ("Main Street, 5"); the value alone when the
+        /// other is empty.
+        /// </summary>
+        public static string AddWithComma(this string value, string other)
+        {
+            return string.IsNullOrWhiteSpace(other) ? value : value + ", " + other;
+        }
+
         public static TValue GetOrCreate<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key) where TValue : new()
         {
             if (!dictionary.TryGetValue(key, out var value))

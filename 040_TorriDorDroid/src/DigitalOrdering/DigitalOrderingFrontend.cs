@@ -149,7 +149,7 @@ namespace TorriDor.Droid.DigitalOrdering
         /// </summary>
         public void ShowDoDeliveryMapScreen(DOProcess process)
         {
-            NotInApp(nameof(ShowDoDeliveryMapScreen));
+            ShowScreen(DoDeliveryAddressFragment.NewInstance(process.Id));
         }
 
         public void ShowDoPickupMapScreen(DOProcess process, bool isReturnBack)
@@ -186,7 +186,17 @@ namespace TorriDor.Droid.DigitalOrdering
 
         public void ShowDoMenuSearchScreen() => NotInApp(nameof(ShowDoMenuSearchScreen));
 
-        public void ShowDoMultibrandScreen(Place place) => NotInApp(nameof(ShowDoMultibrandScreen));
+        /// <summary>
+        /// Several brands deliver to the place: the guest picks one by its restaurant, whose
+        /// district's order and menu follow.
+        /// </summary>
+        public void ShowDoMultibrandScreen(Place place)
+        {
+            ShowChoices(I18N.DO_CHOOSE_RESTAURANT, DigitalOrderingModule.Instance.MultibrandDistricts
+                .Select(district => (district.AssociatedOutlet?.Name, (System.Action) (async () =>
+                    await DigitalOrderingModule.Instance.CreateMultibrandOrder(district))))
+                .ToList());
+        }
 
         /// <summary>
         /// Ordering again to an address of a former order, or a new order.

@@ -8,6 +8,8 @@ using SyveTor.Core.UI;
 using SyveTor.Core.Utils;
 using SyveTor.DigitalOrdering;
 using SyveTor.DigitalOrdering.Model;
+using SyveTor.DigitalOrdering.Utils;
+using SyveTor.Partner;
 using SyveTor.Partner.Utils;
 using SyveTor.Payment;
 using SyveTor.Payment.Model;
@@ -26,6 +28,8 @@ namespace TorriDor.Droid.DigitalOrdering
     {
         private const int TimeChoices = 4;
         private ViewGroup _list;
+        private string _apartmentError;
+        private EditText _apartment;
 
         protected override int LayoutResource => Resource.Layout.list_fragment;
 
@@ -57,6 +61,16 @@ namespace TorriDor.Droid.DigitalOrdering
             if (order.GetTax() > 0 && !order.GetMenu().MetaData.MetaDataSettings.TaxIncludedInPrice)
             {
                 AddRow(I18N.DO_TAX + ": " + Formatter.FormatAmount(order.GetTax()));
+            }
+
+            if (order.IsDeliveryOrCatering())
+            {
+                AddRow(I18N.DO_DELIVERY_FEE + ": " + Formatter.FormatAmount(order.GetDeliveryFee()));
+                AddRow(I18N.ADDRESS + ": " + order.Address);
+                if (!PartnerModule.Instance.IsHideApartmentField())
+                {
+                    AddApartmentField(order);
+                }
             }
 
             var zone = order.CurrentZone;
@@ -111,6 +125,37 @@ namespace TorriDor.Droid.DigitalOrdering
             {
                 DigitalOrderingModule.Instance.Controller.ShowPopup(reason);
             }
+        }
+
+        /// <summary>
+        /// The apartment of the delivery address; its error stays until it is typed again.
+        /// </summary>
+        private void AddApartmentField(DOOrder order)
+        {
+            var field = LayoutInflater.Inflate(Resource.Layout.form_string_field, _list, false);
+            field.FindViewById<TextView>(Resource.Id.field_title).Text = I18N.DO_ADDRESS_DETAILS;
+            _apartment = field.FindViewById<EditText>(Resource.Id.field_input);
+            _apartment.Text = order.Address2;
+            _apartment.Error = _apartmentError;
+            _apartment.TextChanged += (sender, args) =>
+            {
+                order.Address2 = _apartment.Text;
+                _apartmentError = null;
+                _apartment.Error = null;
+            };
+            _list.AddView(field);
+        }
+
+        public override bool ShowTextFieldError(string errorText)
+        {
+            if (_apartment == null)
+            {
+                return false;
+            }
+
+            _apartmentError = errorText;
+            _apartment.Error = errorText;
+            return true;
         }
 
         private void AddRow(string text, Action onClick = null)

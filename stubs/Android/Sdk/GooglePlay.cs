@@ -304,7 +304,7 @@ namespace Android.Gms.Location
 
 	public class FusedLocationProviderClient : Java.Lang.Object
 	{
-		public Task LastLocation => Task.FromResult (null);
+		public Task LastLocation => Task.FromResult (GeofencingApi.Position);
 		public Task GetLastLocation () { return LastLocation; }
 		public Task RequestLocationUpdates (LocationRequest request, LocationCallback callback, Android.OS.Looper looper) { return Task.FromResult (null); }
 		public Task RemoveLocationUpdates (LocationCallback callback) { return Task.FromResult (null); }

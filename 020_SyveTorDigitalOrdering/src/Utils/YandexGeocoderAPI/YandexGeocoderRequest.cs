@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Net.Http;
+using SyveTor.Core.Network;
 using SyveTor.Core.Web;
 
 namespace SyveTor.DigitalOrdering.Utils.YandexGeocoderAPI
@@ -54,7 +55,7 @@ namespace SyveTor.DigitalOrdering.Utils.YandexGeocoderAPI
 		/// given; kind=house limits results to buildings.
 		/// </summary>
 		public override string Url =>
-			"https://geocode-maps.yandex.ru/1.x/?apikey=" + _apiKey + 
+			Server.GetGeocoderServerUrl() + "/1.x/?apikey=" + _apiKey + 
 			"&format=json" +
 			$"&geocode={_searchPrompt}" +
 			"&kind=house" +
