@@ -104,6 +104,45 @@ namespace SyveTor.Tests
             }
         }
 
+        [Fact]
+        public void TheTierCardShowsTheLevelAndPointsAcrossALevelBringTheLevelUpMessage()
+        {
+            Thread.Sleep(1600);
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                app.WaitForView(v => v is TextView t && t.Text == "Your level: Regular");
+                Assert.Contains("100 more points to Friend of the house.", app.Texts());
+
+                // Points earned at the till come with the next sync (SetPointsAmount's guard).
+                Thread.Sleep(1600);
+                var client = AppHarness.Server.Store.Clients[Engine.Instance.Credentials.ClientId];
+                client.Points = client.Earned = 120;
+                Task.Run(() => Engine.Instance.SyncAsync(SyncType.Full));
+
+                // The new level shows; the card opens the levels' description, where the message waits.
+                app.Click("Your level: Friend of the house");
+                app.WaitForView(v => v is TextView t && t.Text == "How our levels work");
+                app.WaitForView(v => v is TextView t && t.Text == "You have reached a new level!");
+                app.Click("OK");
+                app.WaitForView(v => v is TextView t && t.Text == "Friends of the house: a dessert on us");
+            }
+        }
+
+        [Fact]
+        public void TheTierCardOfVersionTwoOpensTheCouponOfTheGuestsTier()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                // The seed offers the version 2 card in Southville.
+                app.Click("view_menu_button");
+                app.Click("Settings");
+                app.Click("City (Northtown)");
+                app.Click("Southville");
+                app.Click("Your tier's treat");
+                app.WaitForView(v => AppHarness.IdName(v) == "card_title" && ((TextView) v).Text == "Regulars: a cookie with your coffee");
+            }
+        }
+
         /// <summary>
         /// The points the top screen's toolbar shows.
         /// </summary>

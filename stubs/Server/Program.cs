@@ -402,6 +402,7 @@ namespace SyveTor.Stubs.Server
                     new XAttribute("client-timestamp", Long(use, "timestamp")), error == null ? null : CData("error-cause", error)));
             }
             reply.Add(uses, new XElement("points", new XAttribute("amount", c.Points)));
+            TierState(c, reply);
             var start = A(Data["cards"]).FirstOrDefault(k => S(k["type"]) == "present");
             if (start != null)
             {
@@ -528,6 +529,11 @@ namespace SyveTor.Stubs.Server
             if (S(k["type"]) == "follow-group-belmemex" || S(k["type"]) == "tripadvisor-review")
                 e.Add(CData("link", Page(k["link"])), CData("success-message", S(k["success"])));
             if (k["token"] != null) e.Add(new XAttribute("secure-token-type", S(k["token"])));
+            // The tier card lists the levels (the seed's tiers); a card for some tiers names their grades.
+            if (S(k["type"]) == "tiered-loyalty-card")
+                e.Add(new XElement("levels", A(Data["tiers"]).Select(t => new XElement("level", new XAttribute("level-id", I(t["grade"])),
+                    new XAttribute("required-value", I(t["from"])), new XAttribute("order", I(t["grade"])), CData("name", S(t["title"]))))));
+            if (k["tiers"] != null) e.Add(new XElement("available-on-tiers", A(k["tiers"]).Select(g => new XElement("grade", I(g)))));
             if (S(k["type"]) == "open-url")
                 e.Add(new XElement("buttons", A(k["buttons"]).Select((b, i) => new XElement("button", new XAttribute("priority", i), CData("previewtext", S(b["text"])), CData("action-text", S(b["action"]))))));
             else
@@ -543,14 +549,29 @@ namespace SyveTor.Stubs.Server
             {
                 if (!Clients.TryGetValue(clientId ?? "", out var c)) return (403, null);
                 var tiers = A(Data["tiers"]).ToList();
-                var current = tiers.LastOrDefault(t => I(t["from"]) <= c.Earned);
-                var next = tiers.FirstOrDefault(t => I(t["from"]) > c.Earned);
+                var (current, next) = TierOf(c);
                 var to = next == null ? 100 : (c.Earned - I(current?["from"])) * 100 / Math.Max(1, I(next["from"]) - I(current?["from"]));
                 return (200, new JsonObject { ["accepted"] = tiers.Count > 0, ["errors"] = new JsonArray(), ["chargesType"] = "points", ["lineLoadPercentage"] = to,
-                    ["motivatingText"] = next == null ? "You have reached the top tier." : $"{I(next["from"]) - c.Earned} more points to {S(next["title"])}.",
+                    ["motivatingText"] = ToNextTier(c, next),
                     ["tiers"] = new JsonArray(tiers.Select(t => (JsonNode)new JsonObject { ["grade"] = I(t["grade"]), ["title"] = S(t["title"]),
-                        ["subtitle"] = $"From {I(t["from"])} points", ["currentLevel"] = t == current }).ToArray()) });
+                        ["subtitle"] = $"From {I(t["from"])} points", ["couponId"] = I(t["coupon"]), ["currentLevel"] = t == current }).ToArray()) });
             }
+        }
+
+        (JsonNode Current, JsonNode Next) TierOf(Client c) =>
+            (A(Data["tiers"]).LastOrDefault(t => I(t["from"]) <= c.Earned), A(Data["tiers"]).FirstOrDefault(t => I(t["from"]) > c.Earned));
+
+        static string ToNextTier(Client c, JsonNode next) => next == null ? "You have reached the top tier." : $"{I(next["from"]) - c.Earned} more points to {S(next["title"])}.";
+
+        /// <summary>The guest's level (a tier's grade is its level id) and what is left to the next, as the sync carries them.</summary>
+        void TierState(Client c, XElement reply)
+        {
+            if (!A(Data["tiers"]).Any()) return;
+            var (current, next) = TierOf(c);
+            reply.Add(new XElement("tiered-loyalty-state", new XAttribute("current-level-id", I(current?["grade"]))),
+                new XElement("next-level-condition", new XElement("simple-condition", new XAttribute("to-next-level-amount", next == null ? 0 : I(next["from"]) - c.Earned),
+                    new XAttribute("current-value", c.Earned))),
+                CData("to-next-level-description", ToNextTier(c, next)));
         }
 
         public (int, JsonNode) LegalInfo(JsonObject body)

@@ -11,6 +11,8 @@ using SyveTor.Core.Texts;
 using SyveTor.Core.UI;
 using SyveTor.Loyalty.Model;
 using SyveTor.Offer.Model;
+using SyveTor.TieredLoyalty;
+using SyveTor.TieredLoyalty.Model;
 
 using TorriDor.Droid.Customviews;
 using TorriDor.Droid.Helpers;
@@ -202,6 +204,12 @@ namespace TorriDor.Droid.Main.MainScreen.CardContainers {
 			SetLabel(card.PreviewText);
 
 			SetDescription(card.ShortDescription);
+
+			// The tier card shows the guest's level after its own text, and what is left to the next.
+			if (card is TieredLoyaltyCard tieredCard && !tieredCard.IsTieredLoyaltyV2Card) {
+				SetLabel($"{TieredLoyaltyModule.Instance.LevelNamePrefix} {TieredLoyaltyModule.Instance.GetCurrentLevel()?.Name}");
+				SetDescription(TieredLoyaltyModule.Instance.ToNextLevelDescription);
+			}
 
 			// Layouts without an offer-period view skip this. Invisible keeps the label's space,
 			// so the tile layout doesn't shift.
