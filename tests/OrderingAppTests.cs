@@ -98,6 +98,22 @@ namespace SyveTor.Tests
         }
 
         [Fact]
+        public void AnOrderWithATipIsPaidWithTheTotalShown()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                AddPancakesToTheCart(app);
+                app.Click("CHECKOUT");
+                app.Click(v => v is TextView t && t.Text.StartsWith("Tip 10%"));
+                app.WaitForView(v => v is TextView t && t.Text.StartsWith("Total: 7.80"));
+                app.Click("Pay cash at the counter");
+                app.WaitForView(v => AppHarness.IdName(v) == "order_status");
+                var order = AppHarness.Server.Store.Orders[(int) SyveTor.Core.Engine.Instance.Credentials.PublicId].Single();
+                Assert.Equal(("7.80", "0.65"), ((string) order["total"], (string) order["tips"]));
+            }
+        }
+
+        [Fact]
         public void ARefusedCashPaymentShowsTheServersMessageAtTheCheckout()
         {
             var types = (JsonArray) AppHarness.Server.Store.Data["ordering"]["processes"][0]["paymentTypes"];

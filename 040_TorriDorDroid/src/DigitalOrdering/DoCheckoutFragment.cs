@@ -77,7 +77,12 @@ namespace TorriDor.Droid.DigitalOrdering
             foreach (var tip in zone.Tips ?? new List<decimal>())
             {
                 var mark = tip == order.SelectedTipPercent ? "* " : "";
-                AddRow(mark + I18N.DO_TIP + " " + tip + "%: " + Formatter.FormatAmount(order.GetTip(tip)), () => order.SelectedTipPercent = tip);
+                AddRow(mark + I18N.DO_TIP + " " + tip + "%: " + Formatter.FormatAmount(order.GetTip(tip)), () =>
+                {
+                    // The payment carries the total shown with the tip.
+                    order.SelectedTipPercent = tip;
+                    PaymentModule.Instance.OnEnterTotal(order.GetTotal(tip));
+                });
             }
 
             AddRow(I18N.DO_TOTAL + ": " + Formatter.FormatAmount(order.GetTotal(order.SelectedTipPercent)));
