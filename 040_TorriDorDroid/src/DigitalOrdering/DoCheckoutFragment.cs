@@ -102,7 +102,7 @@ namespace TorriDor.Droid.DigitalOrdering
 
             foreach (var method in order.CurrentZone.PaymentTypes)
             {
-                AddRow(method == PaymentMethodType.CASH_OFFLINE ? I18N.DO_PAY_CASH : I18N.PAY + " (" + method + ")", () => Task.Run(async () =>
+                AddRow(method == PaymentMethodType.CASH_OFFLINE ? I18N.DO_PAY_CASH : I18N.PAY + " (" + PaymentMethodsFragment.Name(method) + ")", () => Task.Run(async () =>
                 {
                     // A card added for this payment stays chosen: the next tap pays with it.
                     var current = PaymentModule.Instance.PaymentIntent?.PaymentMethod;

@@ -82,7 +82,7 @@ namespace TorriDor.Droid.Payment
             }
         }
 
-        private static string Name(PaymentMethodType type)
+        internal static string Name(PaymentMethodType type)
         {
             switch (type)
             {

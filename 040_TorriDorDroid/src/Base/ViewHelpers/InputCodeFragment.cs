@@ -34,11 +34,12 @@ namespace TorriDor.Droid.Base.ViewHelpers
         protected virtual string HintParrtern => "";
 
         /// <summary>
-        /// The arguments of a code screen opened without an action of its own.
+        /// The arguments of a code screen opened without an action of its own: its header and
+        /// description.
         /// </summary>
-        protected static Bundle GetKeyboardParams()
+        protected static Bundle GetKeyboardParams(string header = null, string description = null)
         {
-            return new CommonAction().ToBundle();
+            return new CommonAction { Header = header, Description = description }.ToBundle();
         }
 
         protected virtual void TextChanged(string text, string symbol, bool delete)

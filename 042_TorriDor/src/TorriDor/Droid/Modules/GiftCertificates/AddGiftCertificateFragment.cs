@@ -1,6 +1,7 @@
 using System;
 using Android.App;
 using SyveTor.GiftCertificates;
+using SyveTor.GiftCertificates.Utils;
 using TorriDor.Droid.Base.ViewHelpers;
 
 namespace TorriDor.Droid.Modules.GiftCertificates
@@ -11,7 +12,7 @@ namespace TorriDor.Droid.Modules.GiftCertificates
 
 		public static AddGiftCertificateFragment NewInstance()
 		{
-			return new AddGiftCertificateFragment { Arguments = GetKeyboardParams() };
+			return new AddGiftCertificateFragment { Arguments = GetKeyboardParams(GiftCertificatesTexts.ADD_NEW_GIFT_CARD_HEADER, GiftCertificatesTexts.NO_GIFT_CARDS_HINT) };
 		}
 
 		protected override void MainButtonClick(object sender, EventArgs eventArgs)
