@@ -170,11 +170,13 @@ namespace Android.Webkit
 	/// ShouldOverrideUrlLoading, then OnPageStarted and OnPageFinished, or OnReceivedError). It draws
 	/// nothing but the page's links (a tap follows one) and its first form (its fields to type in, a
 	/// button that submits it) as child views. A javascript: URL that hands the document's HTML to
-	/// an object added with AddJavascriptInterface calls that object's method with it.
+	/// an object added with AddJavascriptInterface calls that object's method with it. The pages
+	/// shown make its history: GoBack loads the one before again.
 	public class WebView : Android.Widget.FrameLayout
 	{
 		static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient (new System.Net.Http.HttpClientHandler { AllowAutoRedirect = false });
 		readonly Dictionary<string, Java.Lang.Object> interfaces = new Dictionary<string, Java.Lang.Object> ();
+		readonly List<string> history = new List<string> ();
 		int loads;
 		public WebView (Context context) : base (context) { }
 		public WebView (Context context, Android.Util.IAttributeSet attrs) : base (context, attrs) { }
@@ -220,7 +222,7 @@ namespace Android.Webkit
 			});
 		}
 
-		void Load (string url, System.Net.Http.HttpContent form)
+		void Load (string url, System.Net.Http.HttpContent form, bool back = false)
 		{
 			int load = ++loads;
 			var client = WebViewClient;
@@ -237,11 +239,11 @@ namespace Android.Webkit
 				} catch (Exception e) {
 					error = e;
 				}
-				Host.Device.Post (() => Arrived (load, client, url, response, html, error));
+				Host.Device.Post (() => Arrived (load, client, url, response, html, error, back));
 			});
 		}
 
-		void Arrived (int load, WebViewClient client, string url, System.Net.Http.HttpResponseMessage response, string html, Exception error)
+		void Arrived (int load, WebViewClient client, string url, System.Net.Http.HttpResponseMessage response, string html, Exception error, bool back = false)
 		{
 			if (load != loads)
 				return;
@@ -253,9 +255,11 @@ namespace Android.Webkit
 			if ((int) response.StatusCode / 100 == 3 && location != null) {
 				var next = new System.Uri (new System.Uri (url), location).ToString ();
 				if (!client.ShouldOverrideUrlLoading (this, next))
-					Load (next, null);
+					Load (next, null, back);
 				return;
 			}
+			if (!back)
+				history.Add (url);
 			Html = html;
 			var title = Match (html, @"<title[^>]*>(.*?)</title>");
 			Title = title != null ? System.Net.WebUtility.HtmlDecode (title.Trim ()) : url;
@@ -329,8 +333,14 @@ namespace Android.Webkit
 			method?.Invoke (target, new object [] { argument.ToString () });
 		}
 
-		public bool CanGoBack () { return false; }
-		public void GoBack () { }
+		public bool CanGoBack () { return history.Count > 1; }
+		public void GoBack ()
+		{
+			if (!CanGoBack ())
+				return;
+			history.RemoveAt (history.Count - 1);
+			Load (history [history.Count - 1], null, true);
+		}
 		public void ClearCache (bool includeDiskFiles) { }
 		public void OnResume () { }
 		public void OnPause () { }

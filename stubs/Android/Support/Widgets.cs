@@ -306,6 +306,8 @@ namespace Android.Support.V7.Widget
 			navigationListener?.OnClick (this);
 			NavigationClick?.Invoke (this, new NavigationClickEventArgs ());
 		}
+		/// A tap on the toolbar is a tap on its navigation button (it draws no views of its own).
+		internal override void OnPerformClick () { PerformNavigationClick (); }
 	}
 
 	public class CardView : FrameLayout
