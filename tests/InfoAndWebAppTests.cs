@@ -61,6 +61,19 @@ namespace SyveTor.Tests
         }
 
         [Fact]
+        public void TheReviewCardOpensItsPageAndAPostedReviewGivesItsSuccessMessage()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                app.Click("Review us");
+                app.WaitForView(v => v is WebView w && w.Title == "Review Demo Diner");
+                ((EditText) app.WaitForView(v => v is EditText e && e.Hint == "review")).Text = "Lovely pancakes";
+                app.Click("Post review");
+                app.WaitForView(v => v is TextView t && t.Text == "Thank you for your review!");
+            }
+        }
+
+        [Fact]
         public void ACardWithAPersonalTokenOpensItsPageWithTheToken()
         {
             using (var app = AppHarness.StartToMainScreen())

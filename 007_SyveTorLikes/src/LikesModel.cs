@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SyveTor.Core.Model;
 using SyveTor.Core.Modules;
 using SyveTor.Likes.Model;
 
@@ -22,5 +23,6 @@ namespace SyveTor.Likes
 		  /// </summary>
 		  public List<FollowVkCard> FollowVkCards { get; } = new List<FollowVkCard>();
         public List<Like> Likes { get; } = new List<Like>();
+        public List<AddReviewTripadvisorCard> ReviewTripadvisorCards { get; } = new List<AddReviewTripadvisorCard>();
 	}
 }

@@ -9,6 +9,7 @@ using SyveTor.Content.Model;
 using SyveTor.Content.Utils;
 using SyveTor.Core;
 using SyveTor.Core.Logger;
+using SyveTor.Core.Model;
 using SyveTor.Core.Modules;
 using SyveTor.Core.Sync;
 using SyveTor.Core.Tasks;
@@ -28,24 +29,26 @@ namespace SyveTor.Likes
 		/// removed.
 		/// </summary>
 		public override bool Enabled {
-			get { return Model.FollowVkCards.Count > 0 || Model.Likes.Count > 0; }
+			get { return Model.FollowVkCards.Count > 0 || Model.ReviewTripadvisorCards.Count > 0 || Model.Likes.Count > 0; }
 		}
 
 		public IList<Card> GetCards ()
 		{
 			var result = new List<Card> ();
 			result.AddRange (Model.FollowVkCards);
+			result.AddRange (Model.ReviewTripadvisorCards);
 			return result;
 		}
 
 		public void RemoveCard (int id)
 		{
 			Model.FollowVkCards.RemoveAll (c => c.Id == id);
+			Model.ReviewTripadvisorCards.RemoveAll (c => c.Id == id);
 		}
 
 		/// <summary>
-		/// Only the "follow-group-belmemex" type is handled; any other type adds nothing and
-		/// returns null.
+		/// The social cards: "follow-group-belmemex" and "tripadvisor-review"; any other type adds
+		/// nothing and returns null.
 		/// </summary>
 		public Card UpdateCard (XElement element, string type)
 		{
@@ -55,6 +58,12 @@ namespace SyveTor.Likes
 				var fvc = FollowVkCard.Create (element);
 				Model.FollowVkCards.SwapOrAddCard (fvc);
 				card = fvc;
+			}
+
+			if (type == "tripadvisor-review") {
+				var review = AddReviewTripadvisorCard.Create (element);
+				Model.ReviewTripadvisorCards.SwapOrAddCard (review);
+				card = review;
 			}
 
 			return card;

@@ -936,11 +936,36 @@ namespace SyveTor.Core
 		}
 
 		/// <summary>
-		/// The review page of a TripAdvisor card was loaded; only the analytics hear of it.
+		/// The review page of each TripAdvisor card (the first page with a form its web view
+		/// loaded); null once a review was posted there.
+		/// </summary>
+		private readonly Dictionary<int, string> _reviewPages = new Dictionary<int, string>();
+
+		/// <summary>
+		/// A page of a TripAdvisor card's web view was loaded (a document not loaded yet has no
+		/// body). Another page after the review page answers the review posted there: it gives the
+		/// card's success message, once.
 		/// </summary>
 		public void OnHtmlLoadedOnAddReviewTripadvisorScreen(string html, int cardId)
 		{
 			Engine.Instance.Analytics.BUTTON_PRESSED(ApplicationScreenType.FollowTripadvisorScreen, "REVIEW_PAGE_LOADED " + cardId);
+			if (!html.Contains("<body"))
+			{
+				return;
+			}
+
+			if (!_reviewPages.TryGetValue(cardId, out var reviewPage))
+			{
+				if (html.Contains("<form"))
+				{
+					_reviewPages[cardId] = html;
+				}
+			}
+			else if (reviewPage != null && html != reviewPage && GetCard(cardId) is AddReviewTripadvisorCard card)
+			{
+				_reviewPages[cardId] = null;
+				MessagesConstructor.CreateOkMessage(card.SuccessMessage);
+			}
 		}
 
 		/// <summary>
