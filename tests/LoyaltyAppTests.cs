@@ -89,6 +89,7 @@ namespace SyveTor.Tests
             using (var app = AppHarness.StartToMainScreen())
             {
                 app.Click("Order ahead");
+                app.Click("Pick up");
                 app.Click("Demo Diner Central");
                 app.Click("Breakfast");
                 app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));

@@ -87,7 +87,7 @@ namespace SyveTor.Tests
             var module = DigitalOrderingModule.Instance;
             var controller = module.Controller;
 
-            // Pick-up and delivery: the core loads them (and their form) and asks which one.
+            // Pick-up, delivery and the table's process: the core loads them (and their form) and asks which.
             Assert.True(controller.TryToShowSelectProcessScreen().GetAwaiter().GetResult());
             Assert.Contains(nameof(IDigitalOrderingFrontend.ShowDoSelectProcessMessage), RecordingFrontend.Calls);
             var process = module.GetAvailableProcesses().Single(p => p.Type == DoProcessType.PickUp);

@@ -5,6 +5,7 @@ using Android.Widget;
 using SyveTor.Core;
 using SyveTor.Tests.Support;
 using Xunit;
+using ZXing.Mobile;
 
 namespace SyveTor.Tests
 {
@@ -15,13 +16,18 @@ namespace SyveTor.Tests
     public class OrderingAppTests
     {
         /// <summary>
-        /// The ordering card, the pick-up outlet, a category and an item into the cart.
+        /// The ordering card, pick-up at an outlet, a category and an item into the cart.
         /// </summary>
         private static void AddPancakesToTheCart(AppHarness app)
         {
             app.Click("Order ahead");
             app.Click("Pick up");
             app.Click("Demo Diner Central");
+            AddPancakesFromTheMenu(app);
+        }
+
+        private static void AddPancakesFromTheMenu(AppHarness app)
+        {
             app.Click("Breakfast");
             app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
             app.Click("Add to cart");
@@ -167,6 +173,28 @@ namespace SyveTor.Tests
                 Assert.Equal(22, (int) order["districtId"]);
                 Assert.Equal("12", (string) order["addressApartment"]);
                 Assert.Equal("Market Street, 3, Northtown, Demoland", (string) order["addressBuilding"]);
+            }
+        }
+
+        [Fact]
+        public void ATablesScannedCodeOrdersAtThatTable()
+        {
+            using (var app = AppHarness.StartToMainScreen())
+            {
+                // What the camera sees goes to the core: a code that is not a table's gives its error.
+                app.Click("Order at your table");
+                Assert.True(app.WaitUntil(() => ZXingScannerFragment.See("hello")));
+                app.WaitForView(v => v is TextView t && t.Text == "This is not a table's code. Please scan the code on your table.");
+                app.Click("OK");
+
+                // Table 7 of Demo Diner Central: its menu, and the order placed carries the table.
+                Assert.True(app.WaitUntil(() => ZXingScannerFragment.See("https://demo-diner.example/t?v1.10.7")));
+                AddPancakesFromTheMenu(app);
+                app.Click("CHECKOUT");
+                app.Click("Pay cash at the counter");
+                app.WaitForView(v => AppHarness.IdName(v) == "order_status");
+                var order = AppHarness.Server.Store.Orders[(int) Engine.Instance.Credentials.PublicId].Single();
+                Assert.Equal(("EAT_IN", 10, "7"), ((string) order["processType"], (int) order["outletId"], (string) order["tableNumber"]));
             }
         }
     }

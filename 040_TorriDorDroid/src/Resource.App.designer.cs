@@ -313,11 +313,13 @@ namespace TorriDor.Droid
 		public partial class Id
 		{
 			public const int search_results = 2131364060;
+			public const int scanner_container = 2131364061;
 		}
 
 		public partial class Layout
 		{
 			public const int do_menu_fragment = 2131559030;
+			public const int scan_qr_code_fragment = 2131559031;
 		}
 	}
 }

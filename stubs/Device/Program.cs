@@ -99,11 +99,12 @@ namespace Device
 				case "location":
 				case "push":
 				case "network":
+				case "scan":
 					if (!Surroundings (command, rest))
 						continue;
 					break;
 				default:
-					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on, events");
+					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on, scan <text>, events");
 					continue;
 				}
 				Settle ();
@@ -302,7 +303,7 @@ namespace Device
 
 		/// What happens around the device: it moves (its geofences fire), a push message arrives
 		/// (delivered as the platform does, the message's fields as string extras of a RECEIVE
-		/// broadcast), its network goes off or on.
+		/// broadcast), its network goes off or on, its camera sees a QR code.
 		static bool Surroundings (string command, string rest)
 		{
 			var args = rest.Split (' ', StringSplitOptions.RemoveEmptyEntries);
@@ -328,8 +329,13 @@ namespace Device
 			case "network" when rest == "off" || rest == "on":
 				Run (() => Android.Host.Device.SetNetwork (rest == "on"), "network " + rest);
 				return true;
+			case "scan" when rest.Length > 0:
+				if (ZXing.Mobile.ZXingScannerFragment.See (rest))
+					return true;
+				Console.WriteLine ("? no scanner is looking for a QR code");
+				return false;
 			}
-			Console.WriteLine ("? location <lat> <lon>, push <json object>, network off|on");
+			Console.WriteLine ("? location <lat> <lon>, push <json object>, network off|on, scan <text>");
 			return false;
 		}
 

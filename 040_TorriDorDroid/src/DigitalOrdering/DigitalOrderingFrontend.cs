@@ -182,7 +182,7 @@ namespace TorriDor.Droid.DigitalOrdering
             RunOnUiThread(() => (Context as BaseActivity)?.OnEditTextError(errorText));
         }
 
-        public void ShowScanQrCodeScreen() => NotInApp(nameof(ShowScanQrCodeScreen));
+        public void ShowScanQrCodeScreen() => ShowScreen(new ScanQrCodeFragment());
 
         public void ShowDoMenuSearchScreen() => NotInApp(nameof(ShowDoMenuSearchScreen));
 

@@ -1,8 +1,8 @@
 // Stands in for the Android SDK bindings the app calls: Glide (image loading: the view gets the
 // image's path as its source), Lottie (animations end at once), Adjust and HockeyApp (events and
 // crash reports are written to the log), Facebook (login and share answer "cancelled"), Stripe's
-// client key, ZXing.Net.Mobile's camera resolution, and the few namespaces the files import without
-// calling into them.
+// client key, ZXing.Net.Mobile's scanner (its camera sees what stubs/Device's scan shows it), and
+// the few namespaces the files import without calling into them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -342,6 +342,58 @@ namespace ZXing.Mobile
 	{
 		public int Width { get; set; }
 		public int Height { get; set; }
+	}
+
+	public delegate CameraResolution CameraResolutionSelectorDelegate (List<CameraResolution> availableResolutions);
+
+	public class MobileBarcodeScanningOptions
+	{
+		public List<BarcodeFormat> PossibleFormats { get; set; } = new List<BarcodeFormat> ();
+		public CameraResolutionSelectorDelegate CameraResolutionSelector { get; set; }
+	}
+
+	/// The scanner's fragment: its camera opens when scanning starts (the options pick one of the
+	/// camera's resolutions) and each code it sees while analyzing goes to the handler on a worker
+	/// thread, as the library's decoder does.
+	public class ZXingScannerFragment : AndroidX.Fragment.App.Fragment
+	{
+		static ZXingScannerFragment scanning;
+		Action<Result> handler;
+		MobileBarcodeScanningOptions options;
+
+		public bool IsAnalyzing { get; private set; }
+		public CameraResolution CameraResolution { get; private set; }
+
+		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
+		{
+			return new FrameLayout (Context);
+		}
+
+		public void StartScanning (Action<Result> scanResultHandler, MobileBarcodeScanningOptions options = null)
+		{
+			handler = scanResultHandler;
+			this.options = options ?? new MobileBarcodeScanningOptions ();
+			var resolutions = new List<CameraResolution> { new CameraResolution { Width = 1920, Height = 1080 }, new CameraResolution { Width = 1280, Height = 720 }, new CameraResolution { Width = 640, Height = 480 } };
+			CameraResolution = this.options.CameraResolutionSelector?.Invoke (resolutions) ?? resolutions [0];
+			IsAnalyzing = true;
+			scanning = this;
+		}
+
+		public void StopScanning () { IsAnalyzing = false; if (scanning == this) scanning = null; }
+		public void PauseAnalysis () { IsAnalyzing = false; }
+		public void ResumeAnalysis () { IsAnalyzing = handler != null && scanning == this; }
+
+		/// The camera of the scanner that is scanning sees this text as a QR code; false when no
+		/// scanner analyzes (or it looks only for other formats).
+		public static bool See (string text)
+		{
+			var scanner = scanning;
+			if (scanner == null || !scanner.IsAnalyzing || scanner.options.PossibleFormats.Count > 0 && !scanner.options.PossibleFormats.Contains (BarcodeFormat.QR_CODE))
+				return false;
+			var handler = scanner.handler;
+			System.Threading.Tasks.Task.Run (() => handler (new Result (text, null, null, BarcodeFormat.QR_CODE)));
+			return true;
+		}
 	}
 }
 
