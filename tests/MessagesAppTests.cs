@@ -5,8 +5,6 @@ using System.Threading;
 using Android.Content;
 using Android.Host;
 using SyveTor.Core;
-using SyveTor.Donation.Model;
-using SyveTor.Payment;
 using SyveTor.Tests.Support;
 using TorriDor.Droid.Modules.GiftCertificates;
 using Xunit;
@@ -44,7 +42,7 @@ namespace SyveTor.Tests
         }
 
         [Fact]
-        public void DonationCardShowsItsPurposesAndSumAndTheChosenOneStartsThePayment()
+        public void DonationCardShowsItsPurposesAndSumAndANewCardAddedAtTheGatePaysTheChosenOne()
         {
             using (var app = AppHarness.StartToMainScreen())
             {
@@ -54,10 +52,15 @@ namespace SyveTor.Tests
                 app.Click("Winter soup kitchen");
                 app.Click("Next");
 
-                Eventually(() => PaymentModule.Instance.PaymentIntent?.Gate != null);
-                var donation = Assert.IsType<DonationPaymentObject>(PaymentModule.Instance.PaymentIntent.PaymentObject);
-                Assert.Equal(2, donation.PaymentPurposeId);
-                Assert.Equal(5m, donation.Total);
+                // The card is added on the gate's page, then the donation is paid on its next page.
+                app.Click("New bank card");
+                foreach (var button in new[] { "Add a card", "Pay 5.00" })
+                {
+                    app.Type(v => v is Android.Widget.EditText e && e.Hint == "pan" && app.Texts().Contains(button), "4111111111111111");
+                    app.Click(button);
+                }
+
+                Eventually(() => AppHarness.Server.Store.Donations.TryGetValue((int)Engine.Instance.Credentials.PublicId, out var paid) && paid.Contains((2, 5m)));
             }
         }
 

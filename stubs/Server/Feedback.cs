@@ -1,8 +1,10 @@
 // Stand-in for the backend's feedback, donation and gift certificate parts: the feedback records
 // and the rate-the-app answer a sync carries (kept per client; a high rating asks the client to
-// rate the app on the market until it answers), the donation card's parts, and the
+// rate the app on the market until it answers), the donation card's parts and the donations paid
+// (to a purpose of a donation card, kept per client), and the
 // "check-gift-certificate" request (a certificate of the data file is accepted for the first
 // client that adds it and kept for that client).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -16,6 +18,8 @@ namespace SyveTor.Stubs.Server
         public readonly Dictionary<int, List<(string Type, int Grade, string Comment, int OrderId, int OutletId)>> Feedback = new();
         /// <summary>The client's answer to rating the app on the market, by public id.</summary>
         public readonly Dictionary<int, string> MarketAnswers = new();
+        /// <summary>Donations by public id: the purpose and the sum.</summary>
+        public readonly Dictionary<int, List<(int Purpose, decimal Sum)>> Donations = new();
         /// <summary>Gift certificate numbers by the public id of the client that added them.</summary>
         public readonly Dictionary<int, HashSet<string>> GiftCertificates = new();
 
@@ -41,6 +45,17 @@ namespace SyveTor.Stubs.Server
             Tag(e, "payment-price-suggest", k["priceSuggest"]?.ToJsonString() ?? "0");
             e.Add(CData("payment-purpose-text", S(k["purposeText"])),
                 new XElement("payment-purposes", A(k["purposes"]).Select(p => new XElement("payment-purpose", new XAttribute("id", I(p["id"])), S(p["text"])))));
+        }
+
+        /// <summary>Keeps a donation to a purpose of a donation card; the reason it is refused, else null.</summary>
+        string Donate(Client c, int purpose, decimal sum)
+        {
+            if (!A(Data["cards"]).Any(k => S(k["type"]) == "make-payment" && A(k["purposes"]).Any(p => I(p["id"]) == purpose))) return "This purpose does not take donations.";
+            if (sum <= 0) return "The sum must be more than zero.";
+            if (!Donations.TryGetValue(c.PublicId, out var kept)) Donations[c.PublicId] = kept = new();
+            kept.Add((purpose, sum));
+            Console.WriteLine($"donation: client {c.PublicId}: purpose {purpose}, {sum.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+            return null;
         }
 
         XElement CheckGiftCertificate(Client c, XElement req)

@@ -212,7 +212,8 @@ namespace SyveTor.Stubs.Server
         }
 
         /// <summary>Pays for and places the order in the "handler": priced again from the menu, it must come to
-        /// the total the client shows; a quote paid before is a duplicate.</summary>
+        /// the total the client shows; a quote paid before is a duplicate. A handler with a payment purpose is a
+        /// donation.</summary>
         (int, JsonNode) MakePayment(JsonObject body)
         {
             lock (_lock)
@@ -223,6 +224,13 @@ namespace SyveTor.Stubs.Server
                 var quote = S(body["quoteOrderGuid"]) ?? S(h?["quoteOrderGuid"]);
                 JsonObject Fail(string message) => new JsonObject { ["status"] = "Fail", ["message"] = message };
                 if (quote != null && _paidQuotes.Contains(quote)) return (200, new JsonObject { ["status"] = "Duplicate" });
+                if (h?["paymentPurposeId"] != null)
+                {
+                    var refused = body["gatePassed"] == null && !TakeGatePass(c.PublicId) ? "The card was not accepted at the gate." : Donate(c, I(h["paymentPurposeId"]), D(body["amount"]));
+                    if (refused != null) return (200, Fail(refused));
+                    if (quote != null) _paidQuotes.Add(quote);
+                    return (200, new JsonObject { ["status"] = "Success" });
+                }
                 var process = Process(I(h?["processId"]));
                 var district = District(process, I(h?["districtId"]));
                 if (!Serves(process, I(h?["outletId"]), I(h?["districtId"]))) return (200, Fail("Ordering is not available here."));

@@ -56,8 +56,12 @@ namespace SyveTor.Donation.Model
                 BaseModule<DonationModule, DonationModel>.Instance.Controller.HideLoadingIndicator();
         }
 
+        /// <summary>
+        /// A donation has no checkout to pay from: the card just added pays it.
+        /// </summary>
         public void OnBankCardAdded()
         {
+            _ = BaseModule<PaymentModule, PaymentModel>.Instance.PaymentIntent.Pay();
         }
 
         public void OnMakePaymentFailed(string message, bool wasLpConnectionProblemsMessageShown, IErrorPaymentCallback errorPaymentCallback = null, bool isPostponedMessageNeeded = false)

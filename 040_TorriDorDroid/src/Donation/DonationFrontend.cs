@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using SyveTor.Core;
 using SyveTor.Core.Messages;
 using SyveTor.Core.Utils;
@@ -13,6 +14,18 @@ namespace TorriDor.Droid.Donation
 {
     public class DonationFrontend : AppFrontend, IDonationFrontend
     {
+        /// <summary>
+        /// Pays the donation with the method chosen for it: a new card is added on the gate's page
+        /// first, and the card added pays it (DonationPaymentObject.OnBankCardAdded).
+        /// </summary>
+        internal static async Task Pay()
+        {
+            if (PaymentModule.Instance.Controller.EnsureCardAdded())
+            {
+                await PaymentModule.Instance.PaymentIntent.Pay();
+            }
+        }
+
         /// <summary>
         /// A selection message: the card's purpose text and suggested sum over its purposes. The
         /// chosen purpose with that sum goes to the payment module, which starts the payment.

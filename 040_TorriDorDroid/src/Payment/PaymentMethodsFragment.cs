@@ -4,11 +4,13 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using SyveTor.Core.UI;
+using SyveTor.Donation.Model;
 using SyveTor.Messages;
 using SyveTor.Payment;
 using SyveTor.Payment.Model;
 using SyveTor.Texts;
 using TorriDor.Droid.Base.Screens;
+using TorriDor.Droid.Donation;
 
 namespace TorriDor.Droid.Payment
 {
@@ -105,6 +107,11 @@ namespace TorriDor.Droid.Payment
             {
                 PaymentModule.Instance.Controller.OnSelectPaymentMethod(method);
                 Activity?.OnBackPressed();
+                // A donation has no checkout screen to go back to: the choice pays it.
+                if (PaymentModule.Instance.PaymentIntent.PaymentObject is DonationPaymentObject)
+                {
+                    Task.Run(DonationFrontend.Pay);
+                }
             });
         }
 
