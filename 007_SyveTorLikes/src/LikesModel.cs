@@ -10,11 +10,11 @@ namespace SyveTor.Likes
     public class LikesModel : IModuleModel
     {
 		/// <summary>
-		/// Fixed at 7 for every instance.
+		/// Fixed at 8 for every instance (7 had no review cards).
 		/// </summary>
 		public int CacheVersion {
 			get {
-				return 7;
+				return 8;
 			}
 		}
 
