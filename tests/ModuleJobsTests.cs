@@ -237,12 +237,12 @@ namespace SyveTor.Tests
                 Assert.Equal(new[] { 105, 103, 102, 101, 100, 106 }, sections.Select(s => s.Id)); // higher priority first
 
                 Assert.True(sections[3].NeedToShowAllButton()); // a slider of three presents
-                Assert.False(sections[4].NeedToShowAllButton()); // three offers fit the four shown
+                Assert.False(sections[2].NeedToShowAllButton()); // the contact cards fit the twenty shown
                 Assert.Equal(new[] { 104 }, sections[1].ChildSections.Select(s => s.Id));
                 var elements = BackendModule.Instance.Controller.GetMainScreenElements();
                 // The section linked to the bottom is not one of the list's sections.
                 Assert.Equal(5, elements.OfType<ParentSectionElement>().Count());
-                Assert.Equal(new[] { 1002, 1001, 1000, 4200 }, sections[4].GetCards().Select(c => c.Id));
+                Assert.Equal(new[] { 4201, 1002, 1001, 1000, 4200 }, sections[4].GetCards().Select(c => c.Id));
             }
         }
 
@@ -269,7 +269,7 @@ namespace SyveTor.Tests
                 Assert.True(Engine.Instance.SyncAsync(SyncType.Full).GetAwaiter().GetResult().Ok);
 
                 Assert.Equal(new[] { 105, 103, 102, 101, 100, 106 }, BackendModule.Instance.GetMainScreenSections().Select(s => s.Id));
-                Assert.Equal(new[] { 1002, 1001, 1000, 4200 }, OffersOnTheMainScreen());
+                Assert.Equal(new[] { 4201, 1002, 1001, 1000, 4200 }, OffersOnTheMainScreen());
             }
         }
 
@@ -434,11 +434,11 @@ namespace SyveTor.Tests
             {
                 Assert.True(CitiesModule.Instance.ChangeCity(1).GetAwaiter().GetResult());
                 Assert.True(Engine.Instance.SyncAsync(SyncType.Full).GetAwaiter().GetResult().Ok);
-                Assert.Equal(new[] { 1001, 1000, 4200 }, OffersOnTheMainScreen());
+                Assert.Equal(new[] { 4201, 1001, 1000, 4200 }, OffersOnTheMainScreen());
 
                 Assert.True(CitiesModule.Instance.ChangeCity(2).GetAwaiter().GetResult());
                 Assert.True(Engine.Instance.SyncAsync(SyncType.Full).GetAwaiter().GetResult().Ok);
-                Assert.Equal(new[] { 1002, 1000, 4200 }, OffersOnTheMainScreen());
+                Assert.Equal(new[] { 4201, 1002, 1000, 4200 }, OffersOnTheMainScreen());
             }
         }
 
