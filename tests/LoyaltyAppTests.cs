@@ -88,12 +88,7 @@ namespace SyveTor.Tests
             Thread.Sleep(1600);
             using (var app = AppHarness.StartToMainScreen())
             {
-                app.Click("Order ahead");
-                app.Click("Pick up");
-                app.Click("Demo Diner Central");
-                app.Click("Breakfast");
-                app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
-                app.Click("Add to cart");
+                OrderingAppTests.AddPancakesToTheCart(app);
                 app.WaitForView(v => AppHarness.IdName(v) == "cartListView");
                 Assert.Equal("50", PointsShown());
 

@@ -18,7 +18,7 @@ namespace SyveTor.Tests
         /// <summary>
         /// The ordering card, pick-up at an outlet, a category and an item into the cart.
         /// </summary>
-        private static void AddPancakesToTheCart(AppHarness app)
+        internal static void AddPancakesToTheCart(AppHarness app)
         {
             app.Click("Order ahead");
             app.Click("Pick up");
