@@ -65,16 +65,6 @@ namespace SyveTor.Tests
         }
 
         [Fact]
-        public void FollowGroupCardAsksAGuestNotSignedInToVkToSignIn()
-        {
-            using (var app = AppHarness.StartToMainScreen())
-            {
-                app.Click("Follow our group");
-                Eventually(() => Device.Toasts.Contains("Sign in with VK first"));
-            }
-        }
-
-        [Fact]
         public void GiftCertificateScreenRefusesAnUnknownNumberAndListsAnAcceptedOne()
         {
             using (var app = AppHarness.StartToMainScreen())

@@ -81,6 +81,8 @@ namespace SyveTor.Tests
                 app.WaitForView(v => v is TextView t && t.Text == "Sign in");
                 Assert.Equal(new[] { "Sign in with e-mail", "Sign in with phone", "Sign in with Facebook" }, app.Texts().Skip(1));
 
+                // Facebook's sign-in cancelled (stubs/Device's cancel): the ways stay.
+                Device.CancelSignIn = true;
                 app.Click("Sign in with Facebook");
                 app.WaitForView(v => v is TextView t && t.Text == "Sign in with phone");
                 Assert.False(BackendModule.Instance.PersistenceFields.AuthorizationWasDone);

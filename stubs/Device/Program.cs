@@ -96,6 +96,11 @@ namespace Device
 				case "events":
 					PrintEvents ();
 					continue;
+				case "cancel":
+					// The sign-in services (Facebook, Google, VK) cancel each sign-in from now on; "cancel off" signs in again.
+					Android.Host.Device.CancelSignIn = rest != "off";
+					Console.WriteLine (Android.Host.Device.CancelSignIn ? "sign-in: cancelled" : "sign-in: the test account");
+					continue;
 				case "location":
 				case "push":
 				case "network":
@@ -104,7 +109,7 @@ namespace Device
 						continue;
 					break;
 				default:
-					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on, scan <text>, events");
+					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on, scan <text>, events, cancel [off]");
 					continue;
 				}
 				Settle ();

@@ -3,7 +3,8 @@
 // rate the app on the market until it answers), the donation card's parts and the donations paid
 // (to a purpose of a donation card, kept per client), and the
 // "check-gift-certificate" request (a certificate of the data file is accepted for the first
-// client that adds it and kept for that client).
+// client that adds it and kept for that client), and the likes a sync carries (a follow-group
+// card's points, once per client and card).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +24,9 @@ namespace SyveTor.Stubs.Server
         /// <summary>Gift certificate numbers by the public id of the client that added them.</summary>
         public readonly Dictionary<int, HashSet<string>> GiftCertificates = new();
 
+        /// <summary>The follow-group cards each client has liked, by public id.</summary>
+        public readonly Dictionary<int, HashSet<int>> Likes = new();
+
         /// <summary>A grade from this one up is a high rating.</summary>
         const int HighGrade = 4;
 
@@ -36,6 +40,23 @@ namespace SyveTor.Stubs.Server
             if (answer != null) MarketAnswers[c.PublicId] = answer;
             if (records.Any(r => Int(r, "grade") >= HighGrade) && !MarketAnswers.ContainsKey(c.PublicId))
                 Tag(reply, "show-leave-comment-in-app-store-messagebox", "true");
+        }
+
+        /// <summary>The sync's likes: a follow-group card's first like gives its points; each one is answered as taken.</summary>
+        void ProceedWithLikes(Client c, XElement req, XElement reply)
+        {
+            var likes = req.Element("social-networks-likes")?.Elements("like").ToList();
+            if (likes == null) return;
+            if (!Likes.TryGetValue(c.PublicId, out var liked)) Likes[c.PublicId] = liked = new();
+            foreach (var like in likes)
+            {
+                var card = A(Data["cards"]).FirstOrDefault(k => I(k["id"]) == Int(like, "card-id") && S(k["type"]) == "follow-group-belmemex");
+                if (card == null || !liked.Add(I(card["id"]))) continue;
+                var pts = I(card["points"]);
+                c.Points += pts; c.Earned += pts;
+                c.Messages.Add(PointsMessage(pts, S(card["success"])));
+            }
+            reply.Add(new XElement("social-networks-likes", likes.Select(l => new XElement("like", new XAttribute("network", (string)l.Attribute("network") ?? ""), new XAttribute("card-id", Int(l, "card-id"))))));
         }
 
         /// <summary>The parts a donation card adds to a coupon.</summary>

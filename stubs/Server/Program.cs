@@ -401,6 +401,7 @@ namespace SyveTor.Stubs.Server
                 uses.Add(new XElement("use", new XAttribute("type", kind ?? ""), new XAttribute("card-id", cardId), new XAttribute("accepted", error == null ? "true" : "false"),
                     new XAttribute("client-timestamp", Long(use, "timestamp")), error == null ? null : CData("error-cause", error)));
             }
+            ProceedWithLikes(c, req, reply);
             reply.Add(uses, new XElement("points", new XAttribute("amount", c.Points)));
             TierState(c, reply);
             var start = A(Data["cards"]).FirstOrDefault(k => S(k["type"]) == "present");

@@ -194,6 +194,7 @@ namespace SyveTor.Tests.Support
             Device.Dialogs.Clear();
             Device.Toasts.Clear();
             Device.StartedIntents.Clear();
+            Device.CancelSignIn = false;
             SynchronizationContext.SetSynchronizationContext(_previousContext);
             try
             {

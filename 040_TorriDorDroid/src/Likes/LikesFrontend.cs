@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Android.Content;
 using Com.VK.Api.Sdk;
+using Newtonsoft.Json.Linq;
 using SyveTor.Likes;
 using SyveTor.Likes.Model;
 using SyveTor.Texts;
@@ -31,8 +32,25 @@ namespace TorriDor.Droid.Likes
         }
 
         /// <summary>
-        /// The app has no VK API call that tells a group's members, so it cannot see the follow.
+        /// Asks VK whether the guest is a member of the card's group (the API's groups.isMember).
         /// </summary>
-        public Task<bool> CheckFollowingVk(FollowVkCard followVkCard) => Task.FromResult(false);
+        public Task<bool> CheckFollowingVk(FollowVkCard followVkCard) => Task.Run(() =>
+        {
+            var call = new VKMethodCall.Builder()
+                .InvokeMethod("groups.isMember")
+                .InvokeArgs("group_id", followVkCard.Link)
+                .InvokeArgs("user_id", VK.UserId.ToString())
+                .InvokeVersion(VK.ApiVersion)
+                .Build();
+            return VK.ApiManager.Execute(call, new MemberParser()) is Java.Lang.Boolean member && member.BooleanValue();
+        });
+
+        /// <summary>
+        /// groups.isMember's answer: a response of 1 for a member, 0 otherwise.
+        /// </summary>
+        private class MemberParser : Java.Lang.Object, IVKApiResponseParser
+        {
+            public Java.Lang.Object Parse(string response) => JObject.Parse(response)["response"]?.Value<int>() == 1;
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Stands in for the Facebook SDK classes that take the binding's ICallbackManager (declared in
 // 005_Facebook): the callback manager factory, LoginManager and ShareDialog. Compiled into the app
-// assembly (TorriDor.Droid) beside 005. Nobody is logged in to Facebook and there is no Facebook
-// app: a login or a share is cancelled.
+// assembly (TorriDor.Droid) beside 005. A login signs in a test account (cancelled when stubs/Device
+// said cancel); there is no Facebook app: a share is cancelled.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -22,15 +22,24 @@ namespace Xamarin.Facebook
 
 namespace Xamarin.Facebook.Login
 {
-	/// Nobody is logged in to Facebook on the device stand-in.
+	/// The login signs in the test account, or is cancelled when stubs/Device said cancel.
 	public class LoginManager : Java.Lang.Object
 	{
 		public static LoginManager Instance { get; } = new LoginManager ();
 		Xamarin.Facebook.IFacebookCallback callback;
 		public void LogOut () { }
 		public void RegisterCallback (Xamarin.Facebook.ICallbackManager callbackManager, Xamarin.Facebook.IFacebookCallback callback) { this.callback = callback; }
-		/// The login screen cannot show: the login ends at once, cancelled.
-		public void LogInWithReadPermissions (Android.App.Activity activity, System.Collections.Generic.ICollection<string> permissions) { callback?.OnCancel (); }
+		public void LogInWithReadPermissions (Android.App.Activity activity, System.Collections.Generic.ICollection<string> permissions)
+		{
+			var c = callback;
+			if (c != null)
+				Android.Host.Device.Post (() => {
+					if (Android.Host.Device.CancelSignIn)
+						c.OnCancel ();
+					else
+						c.OnSuccess (new LoginResult (new Xamarin.Facebook.AccessToken ("test-facebook-token", "100000000000001")));
+				});
+		}
 	}
 }
 

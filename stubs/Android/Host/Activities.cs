@@ -16,9 +16,14 @@ namespace Android.Host
 			if (type == null) {
 				// An implicit intent (dial, view, share...) goes to another app: the host records it.
 				if (intent != null)
-					Device.StartedIntents.Add (intent);
+					Device.StartOtherApp (intent);
 				if (requestCode >= 0 && from is Activity caller && IsPictureRequest (intent))
 					Device.Post (() => caller.PerformActivityResult (requestCode, Result.Ok, new Intent { Data = Android.Net.Uri.Parse ("file://" + GalleryPicture ()) }));
+				// Another app's screen that answers (a sign-in service's) hands its result back.
+				if (requestCode >= 0 && from is Activity asker && intent?.Action != null && Device.OtherApps.TryGetValue (intent.Action, out var answer)) {
+					var (result, data) = answer (intent);
+					Device.Post (() => asker.PerformActivityResult (requestCode, result, data));
+				}
 				return null;
 			}
 			var stack = Device.Activities;

@@ -22,6 +22,16 @@ namespace Android.Host
 		public static readonly List<string> Toasts = new List<string> ();
 		/// Intents started for other apps (no activity of this app handles them), in order.
 		public static readonly List<Android.Content.Intent> StartedIntents = new List<Android.Content.Intent> ();
+		/// Called with each intent started for another app (the VK stand-in watches for its group pages).
+		public static event Action<Android.Content.Intent> OtherAppStarted;
+		internal static void StartOtherApp (Android.Content.Intent intent) { StartedIntents.Add (intent); OtherAppStarted?.Invoke (intent); }
+		/// Other apps' screens that answer an intent started for a result, by its action: the
+		/// sign-in services' (Google's here, VK's from its stand-in).
+		public static readonly Dictionary<string, Func<Android.Content.Intent, (Android.App.Result, Android.Content.Intent)>> OtherApps =
+			new Dictionary<string, Func<Android.Content.Intent, (Android.App.Result, Android.Content.Intent)>> { [Android.Gms.Auth.Api.SignIn.SignInActivity.Action] = Android.Gms.Auth.Api.SignIn.SignInActivity.Answer };
+		/// Whether the sign-in services' stand-ins (Facebook, Google, VK) cancel a sign-in instead of
+		/// signing in their test account (stubs/Device's cancel command).
+		public static bool CancelSignIn { get; set; }
 		/// Runtime permissions the app asked for, in order; the stand-in grants each one asked.
 		public static readonly List<string> AskedPermissions = new List<string> ();
 		/// The permissions granted to the install in each data folder.

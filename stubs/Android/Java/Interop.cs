@@ -28,6 +28,7 @@ namespace Java.Interop
 		public JniArgumentValue (float value) { this.value = BitConverter.DoubleToInt64Bits (value); }
 		public JniArgumentValue (JniObjectReference value) { this.value = (long) value.Handle; }
 		public JniArgumentValue (IJavaPeerable value) { this.value = value == null ? 0 : (long) value.PeerReference.Handle; }
+		internal long Raw => value;
 	}
 
 	public class JniType

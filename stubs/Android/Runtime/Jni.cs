@@ -1,7 +1,8 @@
 // Stands in for Android.Runtime's JNI surface (JNIEnv, Register, JniHandleOwnership...) that the
 // generated Java bindings (004, 005, 043) call. There is no Java VM here: a handle is a key into a
-// table of managed objects, method and field IDs are plain numbers, and calls into Java return the
-// default value.
+// table of managed objects, method and field IDs are plain numbers that remember the member's name,
+// and a call into Java runs the code a stand-in registered for that member in JavaSide (the VK SDK's,
+// stubs/Android/Bindings/VkSdkParts.cs), else returns the default value.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -115,17 +116,38 @@ namespace Android.Runtime
 
 		static IntPtr NewId () { return (IntPtr) Interlocked.Increment (ref nextId); }
 
-		public static IntPtr FindClass (string classname) { return NewId (); }
+		/// What the Java side of a binding does, by "class.member" (e.g. "com/vk/api/sdk/VK.isLoggedIn"):
+		/// the stand-in's code, given the object called (null when static) and the arguments (peers,
+		/// strings, ints and bools).
+		public static readonly Dictionary<string, Func<object, object [], object>> JavaSide = new Dictionary<string, Func<object, object [], object>> ();
+		/// The name ("class" or "class.member") and signature of each class, method and field id.
+		static readonly Dictionary<IntPtr, (string Name, string Signature)> ids = new Dictionary<IntPtr, (string, string)> ();
+
+		static IntPtr NewId (string name, string signature = null)
+		{
+			var id = NewId ();
+			lock (ids)
+				ids [id] = (name, signature);
+			return id;
+		}
+
+		static IntPtr MemberId (IntPtr kls, string name, string signature)
+		{
+			lock (ids)
+				return NewId ((ids.TryGetValue (kls, out var c) ? c.Name : "") + "." + name, signature);
+		}
+
+		public static IntPtr FindClass (string classname) { return NewId (classname); }
 		public static IntPtr FindClass (string classname, ref IntPtr cachedJniClassHandle)
 		{
 			if (cachedJniClassHandle == IntPtr.Zero)
-				cachedJniClassHandle = NewId ();
+				cachedJniClassHandle = NewId (classname);
 			return cachedJniClassHandle;
 		}
 		public static IntPtr FindClass (Type type) { return NewId (); }
-		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) { return NewId (); }
-		public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) { return NewId (); }
-		public static IntPtr GetStaticFieldID (IntPtr kls, string name, string signature) { return NewId (); }
+		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) { return MemberId (kls, name, signature); }
+		public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) { return MemberId (kls, name, signature); }
+		public static IntPtr GetStaticFieldID (IntPtr kls, string name, string signature) { return MemberId (kls, name, "()" + signature); }
 		public static IntPtr GetObjectClass (IntPtr handle) { return NewId (); }
 		public static string GetClassNameFromInstance (IntPtr handle) { return Lookup (handle)?.GetType ().FullName; }
 		public static bool IsInstanceOf (IntPtr handle, IntPtr klass) { return false; }
@@ -170,61 +192,101 @@ namespace Android.Runtime
 		public static unsafe void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr constructorId, Java.Interop.JniArgumentValue* constructorParameters) { }
 		public static unsafe void FinishCreateInstance (IntPtr instance, string jniCtorSignature, Java.Interop.JniArgumentValue* constructorParameters) { }
 
-		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) { return IntPtr.Zero; }
+		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) { return ToHandle (Call (IntPtr.Zero, jfieldID, (JValue []) null)); }
+
+		/// Runs the registered Java side of a member: each raw argument read by the signature's
+		/// parameter types (Z a bool, another primitive an int, else the object of the handle).
+		static object Call (IntPtr jobject, IntPtr jmember, Func<int, long> raw)
+		{
+			(string Name, string Signature) member;
+			Func<object, object [], object> code;
+			lock (ids)
+				if (!ids.TryGetValue (jmember, out member))
+					return null;
+			lock (JavaSide)
+				if (!JavaSide.TryGetValue (member.Name, out code))
+					return null;
+			var args = new List<object> ();
+			var signature = member.Signature ?? "()";
+			for (var i = 1; signature [i] != ')'; i++) {
+				var type = signature [i];
+				while (signature [i] == '[')
+					i++;
+				if (signature [i] == 'L')
+					i = signature.IndexOf (';', i);
+				var value = raw (args.Count);
+				args.Add (type == 'Z' ? value != 0 : type == 'L' || type == '[' ? Lookup ((IntPtr) value) : (object) (int) value);
+			}
+			return code (Lookup (jobject), args.ToArray ());
+		}
+
+		static object Call (IntPtr jobject, IntPtr jmember, JValue [] parms) { return Call (jobject, jmember, i => (long) parms [i].Handle); }
+		static unsafe object Call (IntPtr jobject, IntPtr jmember, JValue* parms)
+		{
+			var values = new List<long> ();
+			return Call (jobject, jmember, i => { while (values.Count <= i) values.Add ((long) parms [values.Count].Handle); return values [i]; });
+		}
+		static unsafe object Call (IntPtr jobject, IntPtr jmember, Java.Interop.JniArgumentValue* parms)
+		{
+			var values = new List<long> ();
+			return Call (jobject, jmember, i => { while (values.Count <= i) values.Add (parms [values.Count].Raw); return values [i]; });
+		}
+
+		static IntPtr ToHandle (object value) { return value is Java.Lang.Object o ? o.Handle : Register (value); }
 		public static void SetStaticField (IntPtr jclass, IntPtr jfieldID, IntPtr val) { }
 
-		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) { return IntPtr.Zero; }
-		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return IntPtr.Zero; }
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) { return IntPtr.Zero; }
-		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return IntPtr.Zero; }
-		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return IntPtr.Zero; }
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return IntPtr.Zero; }
-		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
-		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
-		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
-		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return IntPtr.Zero; }
-		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return IntPtr.Zero; }
-		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return IntPtr.Zero; }
-		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) { return false; }
-		public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return false; }
-		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod) { return false; }
-		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return false; }
-		public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return false; }
-		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return false; }
-		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return false; }
-		public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return false; }
-		public static unsafe bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return false; }
-		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return false; }
-		public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return false; }
-		public static unsafe bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return false; }
-		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod) { return 0; }
-		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return 0; }
-		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod) { return 0; }
-		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return 0; }
-		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
+		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) { return ToHandle (Call (jobject, jmethod, (JValue []) null)); }
+		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return ToHandle (Call (jobject, jmethod, (JValue []) null)); }
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) { return ToHandle (Call (IntPtr.Zero, jmethod, (JValue []) null)); }
+		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return ToHandle (Call (jobject, jmethod, parms)); }
+		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return ToHandle (Call (jobject, jmethod, parms)); }
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return ToHandle (Call (IntPtr.Zero, jmethod, parms)); }
+		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return ToHandle (Call (jobject, jmethod, parms)); }
+		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return ToHandle (Call (jobject, jmethod, parms)); }
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return ToHandle (Call (IntPtr.Zero, jmethod, parms)); }
+		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return ToHandle (Call (jobject, jmethod, parms)); }
+		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return ToHandle (Call (jobject, jmethod, parms)); }
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return ToHandle (Call (IntPtr.Zero, jmethod, parms)); }
+		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) { return Call (jobject, jmethod, (JValue []) null) is bool b && b; }
+		public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return Call (jobject, jmethod, (JValue []) null) is bool b && b; }
+		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod) { return Call (IntPtr.Zero, jmethod, (JValue []) null) is bool b && b; }
+		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return Call (jobject, jmethod, parms) is bool b && b; }
+		public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return Call (jobject, jmethod, parms) is bool b && b; }
+		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return Call (IntPtr.Zero, jmethod, parms) is bool b && b; }
+		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return Call (jobject, jmethod, parms) is bool b && b; }
+		public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return Call (jobject, jmethod, parms) is bool b && b; }
+		public static unsafe bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return Call (IntPtr.Zero, jmethod, parms) is bool b && b; }
+		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return Call (jobject, jmethod, parms) is bool b && b; }
+		public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return Call (jobject, jmethod, parms) is bool b && b; }
+		public static unsafe bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return Call (IntPtr.Zero, jmethod, parms) is bool b && b; }
+		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod) { return Call (jobject, jmethod, (JValue []) null) is int i ? i : 0; }
+		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { return Call (jobject, jmethod, (JValue []) null) is int i ? i : 0; }
+		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod) { return Call (IntPtr.Zero, jmethod, (JValue []) null) is int i ? i : 0; }
+		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return Call (jobject, jmethod, parms) is int i ? i : 0; }
+		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return Call (jobject, jmethod, parms) is int i ? i : 0; }
+		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { return Call (IntPtr.Zero, jmethod, parms) is int i ? i : 0; }
+		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return Call (jobject, jmethod, parms) is int i ? i : 0; }
+		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return Call (jobject, jmethod, parms) is int i ? i : 0; }
+		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { return Call (IntPtr.Zero, jmethod, parms) is int i ? i : 0; }
+		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return Call (jobject, jmethod, parms) is int i ? i : 0; }
+		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return Call (jobject, jmethod, parms) is int i ? i : 0; }
+		public static unsafe int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return Call (IntPtr.Zero, jmethod, parms) is int i ? i : 0; }
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod) { return 0; }
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { return 0; }
 		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
 		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { return 0; }
-		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod) { }
-		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { }
-		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod) { }
-		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { }
-		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
-		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
-		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { }
-		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
-		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { }
-		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { }
-		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { }
-		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { }
+		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod) { Call (jobject, jmethod, (JValue []) null); }
+		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { Call (jobject, jmethod, (JValue []) null); }
+		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod) { Call (IntPtr.Zero, jmethod, (JValue []) null); }
+		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { Call (jobject, jmethod, parms); }
+		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { Call (jobject, jmethod, parms); }
+		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { Call (IntPtr.Zero, jmethod, parms); }
+		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { Call (jobject, jmethod, parms); }
+		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { Call (jobject, jmethod, parms); }
+		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { Call (IntPtr.Zero, jmethod, parms); }
+		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { Call (jobject, jmethod, parms); }
+		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { Call (jobject, jmethod, parms); }
+		public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, Java.Interop.JniArgumentValue* parms) { Call (IntPtr.Zero, jmethod, parms); }
 	}
 
 	/// A Java list seen as a list.

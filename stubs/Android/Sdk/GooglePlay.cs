@@ -1,8 +1,8 @@
 // Stands in for Google Play Services (Android.Gms.*): the API client connects at once; location
 // answers "no fix" (no updates; the last location is the one stubs/Device sets); geofences are
-// kept, and a position set inside one sends its pending intent an enter event; sign-in answers "not
-// signed in"; maps keep their camera and markers; the advertising id is empty with tracking
-// limited; tasks complete on the UI loop.
+// kept, and a position set inside one sends its pending intent an enter event; sign-in signs in a
+// test account unless stubs/Device said cancel; maps keep their camera and markers; the advertising
+// id is empty with tracking limited; tasks complete on the UI loop.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -370,6 +370,15 @@ namespace Android.Gms.Auth.Api.SignIn
 
 	public class GoogleSignInAccount : Java.Lang.Object
 	{
+		internal GoogleSignInAccount (string id, string email, string givenName, string familyName)
+		{
+			Id = id;
+			Email = email;
+			DisplayName = givenName + " " + familyName;
+			GivenName = givenName;
+			FamilyName = familyName;
+		}
+
 		public string Id { get; }
 		public string Email { get; }
 		public string DisplayName { get; }
@@ -391,7 +400,7 @@ namespace Android.Gms.Auth.Api.SignIn
 		}
 	}
 
-	/// Nobody is signed in: the sign-in screen ends at once, cancelled.
+	/// The sign-in screen (Activities.Start answers it) signs in the test account, or is cancelled.
 	public class GoogleSignInClient : Java.Lang.Object
 	{
 		public Intent SignInIntent => new Intent (SignInActivity.Action);
@@ -400,6 +409,13 @@ namespace Android.Gms.Auth.Api.SignIn
 	static class SignInActivity
 	{
 		public const string Action = "com.google.android.gms.auth.GOOGLE_SIGN_IN";
+		internal const string AccountId = "account_id";
+
+		/// The screen's result: the test account's id, or cancelled.
+		internal static (Result, Intent) Answer (Intent intent)
+		{
+			return Android.Host.Device.CancelSignIn ? (Result.Canceled, null) : (Result.Ok, new Intent ().PutExtra (AccountId, "100000000000000000002"));
+		}
 	}
 
 	public static class GoogleSignIn
@@ -408,6 +424,9 @@ namespace Android.Gms.Auth.Api.SignIn
 		public static GoogleSignInClient GetClient (Context context, GoogleSignInOptions options) { return new GoogleSignInClient (); }
 		public static Task GetSignedInAccountFromIntent (Intent data)
 		{
+			var id = data?.GetStringExtra (SignInActivity.AccountId);
+			if (id != null)
+				return Task.FromResult (new GoogleSignInAccount (id, "test.guest@example.com", "Test", "Guest"));
 			return Task.FromException (new Android.Gms.Common.Apis.ApiException (new Android.Gms.Common.Apis.Statuses (Android.Gms.Common.Apis.CommonStatusCodes.Canceled)));
 		}
 	}

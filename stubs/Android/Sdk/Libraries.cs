@@ -1,8 +1,9 @@
 // Stands in for the Android SDK bindings the app calls: Glide (image loading: the view gets the
 // image's path as its source), Lottie (animations end at once), Adjust and HockeyApp (events and
-// crash reports are written to the log), Facebook (login and share answer "cancelled"), Stripe's
-// client key, ZXing.Net.Mobile's scanner (its camera sees what stubs/Device's scan shows it), and
-// the few namespaces the files import without calling into them.
+// crash reports are written to the log), Facebook (a login signs in a test account, see
+// Bindings/FacebookParts.cs; a share is cancelled), Stripe's client key, ZXing.Net.Mobile's scanner
+// (its camera sees what stubs/Device's scan shows it), and the few namespaces the files import
+// without calling into them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -266,6 +267,7 @@ namespace Xamarin.Facebook
 
 	public class AccessToken : Java.Lang.Object
 	{
+		public AccessToken (string token, string userId) { Token = token; UserId = userId; }
 		public string Token { get; }
 		public string UserId { get; }
 		public string ApplicationId { get; }
@@ -313,6 +315,7 @@ namespace Xamarin.Facebook.Login
 {
 	public class LoginResult : Java.Lang.Object
 	{
+		public LoginResult (Xamarin.Facebook.AccessToken accessToken) { AccessToken = accessToken; }
 		public Xamarin.Facebook.AccessToken AccessToken { get; }
 	}
 }

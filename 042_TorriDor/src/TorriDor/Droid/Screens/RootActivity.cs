@@ -4,7 +4,10 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+using Com.VK.Api.Sdk.Auth;
+using SyveTor.Backend;
 using SyveTor.Core;
+using SyveTor.Partner.Model;
 using TorriDor.Droid.Base.Screens;
 
 namespace TorriDor.Droid.Screens
@@ -48,6 +51,16 @@ namespace TorriDor.Droid.Screens
         {
             base.OnResume();
             RunPendingActions();
+        }
+
+        /// <summary>
+        /// VK's sign-in (the follow-group card opens it) signs the guest in as the core does.
+        /// </summary>
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            BelmeMex.VkSdk.OnActivityResult(requestCode, resultCode, data, new BelmeMex.ActionCallback<VKAccessToken>(
+                token => BackendModule.Instance.Controller.OnSignIn(LpAuthorizationType.Belmemex, token.UserId.ToString(), token.AccessToken, token.Email), null));
         }
 
         public void RunPendingActions()
