@@ -29,7 +29,11 @@ namespace SyveTor.Tests
                 app.Click("agree");
                 app.Click("skip_button");
 
+                // The main screen reports itself: the seed's hint for the bonus card shows once.
+                app.WaitForView(v => v is TextView t && t.Text == "Show your bonus card at the till to collect points.");
+                app.DismissMainScreenHints();
                 app.WaitForView(v => AppHarness.IdName(v) == "main_screen_list");
+                Assert.Empty(Device.Dialogs);
                 var texts = app.Texts();
                 Assert.Contains("Today's offers", texts);
                 Assert.Contains("Breakfast combo 20% off", texts);

@@ -31,6 +31,7 @@ namespace SyveTor.Tests
             {
                 // Too few points (120 of 50): the present screen says so and nothing is taken.
                 app.Click("Slice of cake");
+                app.Click("Continue");
                 app.Click("navigation_button");
                 app.WaitForView(v => v is TextView t && t.Text == "You need 120 points to get this present.");
                 app.Click(v => v is Button b && b.Text == "OK");
@@ -44,7 +45,11 @@ namespace SyveTor.Tests
                 // second: the guest taps after that.
                 Thread.Sleep(1600);
                 app.Click("Free coffee");
+                // The present screen's hints: how to get it (the points pay for it), the points.
+                app.Click("Continue");
+                app.Click("Continue");
                 app.Click("navigation_button");
+                app.Click("Continue");
                 app.WaitForView(v => AppHarness.IdName(v) == "qr_code_container");
                 Assert.Contains("Show this code at the till", app.Texts());
                 Assert.Equal("20", PointsShown());

@@ -80,6 +80,8 @@ namespace SyveTor.Tests
                 OpenProfile(app);
                 app.WaitForView(v => v is TextView t && t.Text == "Sign in");
                 Assert.Equal(new[] { "Sign in with e-mail", "Sign in with phone", "Sign in with Facebook" }, app.Texts().Skip(1));
+                // The screen reports itself: the core's existing-account popup.
+                Assert.True(app.WaitUntil(() => Device.Toasts.Contains("Sign in")));
 
                 // Facebook's sign-in cancelled (stubs/Device's cancel): the ways stay.
                 Device.CancelSignIn = true;

@@ -322,4 +322,45 @@ namespace TorriDor.Droid
 			public const int scan_qr_code_fragment = 2131559031;
 		}
 	}
+
+	// The points dialogs' pieces (AnimatedPointsMessageFragment, SuperPointsDialogFragment).
+	public partial class Resource
+	{
+		public partial class Animation
+		{
+			public const int abc_slide_in_top = 2130772400;
+			public const int abc_slide_out_top = 2130772401;
+			public const int animation_pop_up = 2130772402;
+			public const int ScaleFadeIn = 2130772403;
+			public const int ScaleFadeOut = 2130772404;
+		}
+
+		public partial class Color
+		{
+			public const int white = 2131099240;
+			public const int purple = 2131099241;
+			public const int pink = 2131099242;
+		}
+
+		public partial class Id
+		{
+			public const int lpCollectedPoints = 2131365240;
+			public const int point_text = 2131365241;
+			public const int animation_view = 2131365242;
+			public const int textSuperPoints = 2131365243;
+			public const int textPointsComment = 2131365244;
+			public const int dialogPointsAddedPanel = 2131365245;
+		}
+
+		public partial class Layout
+		{
+			public const int layout_animated_message = 2131559240;
+			public const int SuperPointsDialog = 2131559241;
+		}
+
+		public partial class Style
+		{
+			public const int dialog_animation = 2132009240;
+		}
+	}
 }

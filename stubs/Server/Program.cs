@@ -64,6 +64,7 @@ namespace SyveTor.Stubs.Server
 
             app.MapPost("/legal/documents/info", (HttpRequest r) => Json(r, store.LegalInfo));
             app.MapPost("/legal/documents/confirm", (HttpRequest r) => Json(r, store.LegalConfirm));
+            app.MapPost("/legal/documents/publish/{key}", (string key) => store.PublishLegal(key) is long v ? Results.Text(v.ToString()) : Results.NotFound());
             app.MapGet("/v1/tiers", (HttpRequest r) => { var (st, reply) = store.Tiers(r.Headers["Client-Login"].ToString()); return reply == null ? Results.StatusCode(st) : Results.Text(reply.ToJsonString(), "application/json"); });
             app.MapGet("/generate_204", () => Results.StatusCode(204));
             app.MapGet("/images/{**path}", () => Results.Bytes(Pixel, "image/png"));
@@ -250,6 +251,7 @@ namespace SyveTor.Stubs.Server
                 if (A(Data["cities"]).Count() > 1 || A(Data["districts"]).Count() > 1) reply.Add(new XElement("multi-city"));
                 if (A(Data["languages"]).Count() > 1) reply.Add(new XElement("multi-language"));
                 if (A(Data["tiers"]).Any()) reply.Add(new XElement("tiered-loyalty", new XAttribute("enabled", "true")));
+                reply.Add(new XElement("hints", A(P["hints"]).Select(h => new XElement("hint", new XAttribute("type", S(h["type"])), CData("header", S(h["header"])), CData("text", S(h["text"]))))));
             }
             reply.Add(new XElement("outlets", A(Data["outlets"]).Select(o => new XElement("outlet",
                 new XAttribute("latitude", (double)o["lat"]), new XAttribute("longitude", (double)o["lon"]), new XAttribute("isHiddenOnMap", "false"),
@@ -587,6 +589,19 @@ namespace SyveTor.Stubs.Server
                     ["confirmed"] = c != null && c.Accepted.TryGetValue(key, out var v) && v == I(legal[key]["version"]) };
                 return (200, new JsonObject { ["ageRating"] = I(legal["ageRating"]), ["confirmationRequired"] = (bool)legal["confirmationRequired"],
                     ["privacyPolicy"] = Doc("privacyPolicy"), ["termsOfUse"] = Doc("termsOfUse"), ["eulaType"] = S(legal["eulaType"]) });
+            }
+        }
+
+        /// <summary>A new version of a legal document (termsOfUse, privacyPolicy): no client has accepted it yet.</summary>
+        public long? PublishLegal(string key)
+        {
+            lock (_lock)
+            {
+                var doc = key == "termsOfUse" || key == "privacyPolicy" ? P["legal"][key] : null;
+                if (doc == null) return null;
+                doc["version"] = I(doc["version"]) + 1;
+                Console.WriteLine($"legal-published: {key} version {doc["version"]}");
+                return I(doc["version"]);
             }
         }
 

@@ -9,6 +9,7 @@ using Android.Content;
 using Android.Host;
 using Android.Views;
 using Android.Widget;
+using SyveTor.Hints;
 using SyveTor.Stubs.Server;
 using TorriDor.Droid;
 using TorriDor.Droid.Screens;
@@ -63,7 +64,7 @@ namespace SyveTor.Tests.Support
 
         /// <summary>
         /// Starts the app and answers the welcome screens (the server's message, the city, both
-        /// legal documents, the promo code) as a new guest does, up to the main screen.
+        /// legal documents, the promo code) and the main screen's hints as a new guest does.
         /// </summary>
         public static AppHarness StartToMainScreen()
         {
@@ -73,8 +74,22 @@ namespace SyveTor.Tests.Support
             app.Click(v => IdName(v) == "agree" && Title() == "Terms of use");
             app.Click(v => IdName(v) == "agree" && Title() == "Privacy policy");
             app.Click(v => IdName(v) == "skip_button");
+            app.DismissMainScreenHints();
             app.WaitForView(v => IdName(v) == "main_screen_list");
             return app;
+        }
+
+        /// <summary>
+        /// The main screen's hints for a new guest: the bonus card's, and the first present's when
+        /// the guest's points pay for it (the core queues both at once).
+        /// </summary>
+        public void DismissMainScreenHints()
+        {
+            Click(v => v is Button b && b.Text == "Continue" && Device.Dialogs.Count > 0);
+            if (HintsModule.Instance.Model.HintMainScreenFirstPresentTimestamp > 0)
+            {
+                Click(v => v is Button b && b.Text == "Continue" && Device.Dialogs.Count > 0);
+            }
         }
 
         private static string Title() => (Visible(Screen()).FirstOrDefault(v => IdName(v) == "title_text") as TextView)?.Text;

@@ -943,7 +943,10 @@ namespace SyveTor.Backend
                         HintsModule.Instance.ShowBonusCardAndFirstPresentHints();
 
                         // While an updated legal document is being shown, queued messages are held
-                        // back. The next time the main screen appears, they are released.
+                        // back. The next time the main screen appears, they are released. The
+                        // documents' state is asked for first: a version published since the guest
+                        // accepted comes back unconfirmed, which marks it updated.
+                        await LegalModule.Instance.UpdateLegalInfo();
                         if (LegalModule.Instance.Controller.ShowIfUpdatedDocument())
                         {
                             MessagesModule.Instance.BlockMessages = true;

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using SyveTor.Backend;
 using SyveTor.Backend.UI;
 using SyveTor.Core.UI;
 using SyveTor.DigitalOrdering;
@@ -39,7 +41,6 @@ namespace TorriDor.Droid.DigitalOrdering
                 return;
             }
 
-            DigitalOrderingModule.Instance.Controller.OnMenuScreenOpenned();
             var menu = order.GetMenu();
             var categoryId = Arguments.GetString(CategoryIdKey);
             var elements = new List<IMainScreenElement>(menu.GetCategoriesViews(categoryId));
@@ -81,6 +82,16 @@ namespace TorriDor.Droid.DigitalOrdering
             {
                 AddRow(list, I18N.ORDERING_CART_HEADER + ": " + order.Cart.GetFormattedSummary(out _), () => DigitalOrderingModule.Instance.Controller.ShowDoCartScreen());
             }
+        }
+
+        /// <summary>
+        /// Reports the menu's root or a category's screen to the core.
+        /// </summary>
+        public override void OnResume()
+        {
+            base.OnResume();
+            var type = string.IsNullOrEmpty(Arguments.GetString(CategoryIdKey)) ? ApplicationScreenType.Menu : ApplicationScreenType.MenuCategory;
+            Task.Run(() => BackendModule.Instance.Controller.OnShownScreen(type));
         }
 
         private void Show(AndroidX.Fragment.App.Fragment screen)

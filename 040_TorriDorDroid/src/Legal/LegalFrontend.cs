@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Android.Support.V7.App;
+using SyveTor.Core;
 using SyveTor.Legal;
 using SyveTor.Legal.Model;
 using TorriDor.Droid.Base;
@@ -15,19 +16,40 @@ namespace TorriDor.Droid.Legal
                 activity => LegalDocumentFragment.NewInstance(action.ToBundle()).ShowInContainerActivity(activity, action.CanGoBack));
         }
 
-        /// <summary>
-        /// The updated document's notice: its header and description, and a button that opens the
-        /// document to accept.
-        /// </summary>
+        private Android.App.Dialog _updatedNotice;
+
         public void ShowLegalDocumentWasUpdatedScreen(UpdateDocumentAction action)
         {
             var type = action.DocumentType;
-            RunOnUiThread(() => new AlertDialog.Builder(Context)
-                .SetTitle(action.Header)
-                .SetMessage(action.Description)
-                .SetCancelable(false)
-                .SetPositiveButton(action.ButtonText, (sender, args) => Task.Run(() => LegalModule.Instance.Controller.OnClickedToReadEula(type)))
-                .Show());
+            ShowUpdatedNotice(action.Header, action.Description, action.ButtonText, () => LegalModule.Instance.Controller.OnClickedToReadEula(type));
+        }
+
+        /// <summary>
+        /// The updated document's notice: its header and description, and a button that opens the
+        /// document to accept. Both the backend's and the legal module's checks ask for it when the
+        /// main screen shows: while one notice shows, another is not shown. Closing it ends the
+        /// message center's hold (LpBackend sets IsMessageShowing while the notice shows).
+        /// </summary>
+        public void ShowUpdatedNotice(string header, string description, string buttonText, System.Action read)
+        {
+            RunOnUiThread(() =>
+            {
+                if (_updatedNotice?.IsShowing == true)
+                {
+                    return;
+                }
+
+                _updatedNotice = new AlertDialog.Builder(Context)
+                    .SetTitle(header)
+                    .SetMessage(description)
+                    .SetCancelable(false)
+                    .SetPositiveButton(buttonText, (sender, args) =>
+                    {
+                        Engine.Instance.MessageCenter.IsMessageShowing = false;
+                        Task.Run(read);
+                    })
+                    .Show();
+            });
         }
 
         public void CreateConfirmationMessage(EulaConfirmationMessage message)

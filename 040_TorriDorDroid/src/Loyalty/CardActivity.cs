@@ -4,6 +4,7 @@ using Android.Net;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using SyveTor.Backend;
 using SyveTor.Content;
 using SyveTor.Content.Model;
 using SyveTor.Core;
@@ -93,6 +94,7 @@ namespace TorriDor.Droid.Loyalty
 				return;
 			}
 			BaseModule<HintsModule, HintsModel>.Instance.ShowGetPresentHint(_card.Id);
+			Task.Run(() => BaseModule<BackendModule, BackendModel>.Instance.Controller.OnShownScreen(ScreenType));
 
 			BaseModule<MessagesModule, MessagesModel>.Instance.ShowNextMessage();
 		}
@@ -114,6 +116,10 @@ namespace TorriDor.Droid.Loyalty
 				if (_card is PayWithPointsCard)
 				{
 					return ApplicationScreenType.PayWithPointsCardScreen;
+				}
+				if (_card is BonusCard)
+				{
+					return ApplicationScreenType.BonusCardScreen;
 				}
 				return ApplicationScreenType.Default;
 			}

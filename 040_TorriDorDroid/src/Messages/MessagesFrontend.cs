@@ -8,8 +8,10 @@ using Android.Support.V7.App;
 using SyveTor.Messages;
 using SyveTor.Messages.ChooserMessages;
 using SyveTor.Messages.Model;
+using SyveTor.Messages.Model.ServerMessages;
 using SyveTor.Texts;
 using TorriDor.Droid.Base;
+using TorriDor.Droid.Fragments;
 
 namespace TorriDor.Droid.Messages
 {
@@ -32,6 +34,15 @@ namespace TorriDor.Droid.Messages
             if (!(Context is Android.App.Activity))
             {
                 return false;
+            }
+
+            // Points pop up in the tree's points dialogs: with their text animated, alone on the points panel.
+            if (message is PointsMessage points)
+            {
+                RunOnUiThread(() => (string.IsNullOrEmpty(points.Text)
+                    ? (SyveTor.Core.Messages.IMessage) SuperPointsDialogFragment.NewInstance(points.Id)
+                    : AnimatedPointsMessageFragment.NewInstance(points.Id)).Show());
+                return true;
             }
 
             RunOnUiThread(() =>

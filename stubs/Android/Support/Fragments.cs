@@ -148,12 +148,16 @@ namespace AndroidX.Fragment.App
 
 		public virtual void Dismiss () { dialog?.Dismiss (); if (IsAdded) FragmentManager?.BeginTransaction ().Remove (this).CommitAllowingStateLoss (); }
 
+		// As the platform does, the dialog is made before the fragment's view, and shown after it.
+		internal void CreateDialog ()
+		{
+			if (ShowsDialog)
+				dialog = OnCreateDialog (null);
+		}
+
 		internal void ShowDialog ()
 		{
-			if (!ShowsDialog)
-				return;
-			dialog = OnCreateDialog (null);
-			if (dialog == null)
+			if (!ShowsDialog || dialog == null)
 				return;
 			if (View != null && dialog.ContentView == null)
 				dialog.SetContentView (View);
@@ -319,6 +323,7 @@ namespace Android.Support.V4.App
 			f.IsRemoving = false;
 			fragments.Add (f);
 			f.PerformAttach (activity);
+			(f as global::AndroidX.Fragment.App.DialogFragment)?.CreateDialog ();
 			var container = Container (containerId);
 			var view = f.PerformCreateView (container);
 			if (view != null && container != null && !(f is global::AndroidX.Fragment.App.DialogFragment df && df.ShowsDialog && containerId == 0))

@@ -44,7 +44,12 @@ namespace TorriDor.Droid.Main.Authorization
                 list.AddView(item);
             }
         }
-    
+
+        public override void OnResume()
+        {
+            base.OnResume();
+            Task.Run(() => BackendModule.Instance.Controller.OnShownScreen(ScreenType));
+        }
 
         private System.Action SocialSignIn(LpAuthorizationType type)
         {

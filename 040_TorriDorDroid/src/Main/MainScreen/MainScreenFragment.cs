@@ -78,13 +78,15 @@ namespace TorriDor.Droid.Main.MainScreen
         }
 
         /// <summary>
-        /// Tells the core the main screen shows (it asks for the geofences' permission, shows the
-        /// next message, loads the images).
+        /// Tells the core the main screen shows: the backend asks for the geofences' permission and
+        /// loads the images, and the screen reports itself (orders, hints, the legal check, the
+        /// pending initial action, the next message).
         /// </summary>
         public override void OnResume()
         {
             base.OnResume();
             LpBackend.Instance.OnMainScreenOpened();
+            Task.Run(() => BackendModule.Instance.Controller.OnShownScreen(ApplicationScreenType.MainScreen));
         }
 
         /// <summary>

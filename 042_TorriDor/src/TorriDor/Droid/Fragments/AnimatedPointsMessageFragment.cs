@@ -4,12 +4,13 @@ using Android.Views;
 using Android.Widget;
 using Com.Airbnb.Lottie.Model;
 using Com.Airbnb.Lottie.Value;
-using SyveTor.Core;
 using SyveTor.Core.Messages;
+using SyveTor.Messages;
+using SyveTor.Messages.Model.ServerMessages;
 using TorriDor.Droid.Utils.Androidextensions;
-using TorriDor.Droid.Utils.Androidextensions.TextViewExtensions;
 using Com.Airbnb.Lottie;
 using Android.Animation;
+using Android.App;
 using Android.Content;
 using Android.Support.V4.Content;
 using Android.Views.Animations;
@@ -24,7 +25,7 @@ namespace TorriDor.Droid.Fragments
     /// </summary>
     public class AnimatedPointsMessageFragment : SafeDialogFragment, IMessage, ViewTreeObserver.IOnGlobalLayoutListener
     {
-        TextWithPointsMessage _message;
+        PointsMessage _message;
         LottieAnimationView _lottieView;
         bool _opened;
 
@@ -48,7 +49,7 @@ namespace TorriDor.Droid.Fragments
         {
             base.OnCreate(savedInstanceState);
             SetStyle((int)DialogFragmentStyle.NoTitle, global::Android.Resource.Style.ThemeTranslucentNoTitleBar);
-            _message = (TextWithPointsMessage)LpBackend.Instance.GetMessageById(Arguments.GetLong("MESSAGE_ID"));
+            _message = (PointsMessage)MessagesModule.Instance.GetMessageById(Arguments.GetLong("MESSAGE_ID"));
 
             // If no message was found, the dialog is dismissed. OnCreateView can still run
             // afterwards, which is why it checks for null again.
@@ -86,7 +87,7 @@ namespace TorriDor.Droid.Fragments
             _lottieView.Click += (sender, args) =>
             {
                 _lottieView.CancelAnimation();
-                _message.PositiveButtonClicked(true);
+                _message.OnPositiveAction();
                 Dismiss();
             };
 
@@ -130,7 +131,7 @@ namespace TorriDor.Droid.Fragments
         {
             // The null check is needed because OnCancel can run on a dialog whose message was
             // never found.
-            _message?.PositiveButtonClicked(true);
+            _message?.OnPositiveAction();
             base.OnCancel(dialog);
         }
 

@@ -8,11 +8,13 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using SyveTor.Core;
-using SyveTor.Core.Engine;
 using SyveTor.Core.Logger;
 using SyveTor.Core.Messages;
+using SyveTor.Messages;
+using SyveTor.Messages.Model.ServerMessages;
 using SyveTor.Core.Utils;
 using TorriDor.Droid.Screens;
+using TorriDor.Droid.Base.Screens;
 using TorriDor.Droid.Base.Utils;
 
 namespace TorriDor.Droid.Fragments
@@ -25,7 +27,7 @@ namespace TorriDor.Droid.Fragments
 	{
 	    private int _pointsValue;
 	    private String _pointsText;
-        private TextWithPointsMessage _message;
+        private PointsMessage _message;
 
 	    public static SuperPointsDialogFragment NewInstance(long messageId)
 		{
@@ -43,7 +45,7 @@ namespace TorriDor.Droid.Fragments
 	        try
 	        {
 	            base.OnCreate(savedInstanceState);
-	            _message = (TextWithPointsMessage) LpBackend.Instance.GetMessageById(Arguments.GetLong("MESSAGE_ID"));
+	            _message = (PointsMessage) MessagesModule.Instance.GetMessageById(Arguments.GetLong("MESSAGE_ID"));
 	            _pointsValue = _message.Points;
                 _pointsText = _message.Text;
 	            SetStyle((int) Android.App.DialogFragmentStyle.NoTitle, Android.Resource.Style.ThemeBlackNoTitleBar);
@@ -91,7 +93,7 @@ namespace TorriDor.Droid.Fragments
 		        {
 		            if (_message != null)
 		            {
-		                _message.PositiveButtonClicked(true);
+		                _message.OnPositiveAction();
 		            }
 		            else
 		            {
@@ -148,7 +150,7 @@ namespace TorriDor.Droid.Fragments
         public override void OnCancel(IDialogInterface dialog)
         {
             // Cancelling, for example with Back, acknowledges the message the same way a tap does.
-            _message?.PositiveButtonClicked(true);
+            _message?.OnPositiveAction();
             base.OnCancel(dialog);
         }
 

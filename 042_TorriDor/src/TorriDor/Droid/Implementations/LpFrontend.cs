@@ -27,6 +27,7 @@ using SyveTor.InviteFriend.Model;
 using SyveTor.Languages;
 using SyveTor.Languages.Model;
 using SyveTor.Legal;
+using SyveTor.Legal.Model;
 using SyveTor.Likes;
 using SyveTor.Loyalty;
 using SyveTor.Loyalty.Model;
@@ -374,9 +375,20 @@ namespace TorriDor.Droid.Implementations
 
         public void OpenEulaScreenForAuth(EulaType type, string url, LpAuthorizationTypes authType) => OpenUrl(url, false);
 
-        public void OpenUpdatedEulaScreen(EulaType type, string url) => OpenUrl(url, false);
+        /// <summary>
+        /// The updated document opens on the legal document screen, where the guest accepts it.
+        /// </summary>
+        public void OpenUpdatedEulaScreen(EulaType type, string url)
+        {
+            var documentType = type == EulaType.PrivacyPolicy ? DocumentType.PrivacyPolicy : DocumentType.TermsOfUse;
+            _legalFrontend.ShowLegalDocumentScreen(new EulaScreenAction { DocumentType = documentType, Url = url });
+        }
 
-        public void ShowEulaWasUpdatedScreen(EulaWasUpdatedAction openEula) => NotInApp(nameof(ShowEulaWasUpdatedScreen));
+        public void ShowEulaWasUpdatedScreen(EulaWasUpdatedAction openEula)
+        {
+            var type = openEula.EulaType;
+            _legalFrontend.ShowUpdatedNotice(openEula.Header, openEula.Description, openEula.ButtonText, () => LpBackend.Instance.OnClickedToReadEula(type));
+        }
 
         public void ShowEulaError(string errorText) => _legalFrontend.ShowEulaError(errorText);
 
