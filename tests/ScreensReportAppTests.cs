@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Threading;
 using System.Xml.Linq;
 using Android.Content;
 using Android.Host;
@@ -22,8 +21,6 @@ namespace SyveTor.Tests
         [Fact]
         public void APresentAndTheBonusCardShowTheirHintsAndTheNextSyncsPointsPopUp()
         {
-            // The start's points must not come within LoyaltyModule.SetPointsAmount's 1.5 s guard.
-            Thread.Sleep(1600);
             using (var app = AppHarness.StartToMainScreen())
             {
                 app.Click("Free coffee");

@@ -9,7 +9,6 @@ using Android.Content;
 using Android.Host;
 using Android.Views;
 using Android.Widget;
-using SyveTor.Hints;
 using SyveTor.Stubs.Server;
 using TorriDor.Droid;
 using TorriDor.Droid.Screens;
@@ -26,6 +25,7 @@ namespace SyveTor.Tests.Support
     internal sealed class AppHarness : IDisposable
     {
         private static BackendServer _server;
+        private static DateTime _lastEnd;
         private readonly SynchronizationContext _previousContext = SynchronizationContext.Current;
         private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "torridor-app-tests-" + Guid.NewGuid().ToString("N"));
 
@@ -47,6 +47,14 @@ namespace SyveTor.Tests.Support
         /// </summary>
         public AppHarness()
         {
+            // LoyaltyModule.SetPointsAmount ([MultiClickProtect], 1.5 s for the process) would drop
+            // the start's points if they came that soon after the app before set its own.
+            var wait = _lastEnd.AddMilliseconds(1600) - DateTime.UtcNow;
+            if (wait > TimeSpan.Zero)
+            {
+                Thread.Sleep(wait);
+            }
+
             Device.BindUiThread();
             SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
             Device.AppAssembly = typeof(LpApplication).Assembly;
@@ -81,14 +89,15 @@ namespace SyveTor.Tests.Support
 
         /// <summary>
         /// The main screen's hints for a new guest: the bonus card's, and the first present's when
-        /// the guest's points pay for it (the core queues both at once).
+        /// the guest's points pay for it (it follows the first).
         /// </summary>
         public void DismissMainScreenHints()
         {
-            Click(v => v is Button b && b.Text == "Continue" && Device.Dialogs.Count > 0);
-            if (HintsModule.Instance.Model.HintMainScreenFirstPresentTimestamp > 0)
+            Func<View, bool> hint = v => v is Button b && b.Text == "Continue" && Device.Dialogs.Count > 0;
+            Click(hint);
+            if (WaitUntil(() => Visible(Screen()).Any(hint), 3))
             {
-                Click(v => v is Button b && b.Text == "Continue" && Device.Dialogs.Count > 0);
+                Click(hint);
             }
         }
 
@@ -148,10 +157,10 @@ namespace SyveTor.Tests.Support
         /// <summary>
         /// Runs the UI loop until the condition holds (true), or 30 seconds (false).
         /// </summary>
-        public bool WaitUntil(Func<bool> condition)
+        public bool WaitUntil(Func<bool> condition, int seconds = 30)
         {
             var stopwatch = Stopwatch.StartNew();
-            while (stopwatch.Elapsed.TotalSeconds < 30)
+            while (stopwatch.Elapsed.TotalSeconds < seconds)
             {
                 Device.RunPending();
                 if (condition())
@@ -204,6 +213,7 @@ namespace SyveTor.Tests.Support
 
         public void Dispose()
         {
+            _lastEnd = DateTime.UtcNow;
             Activities.FinishAll();
             // What the app left on the host goes with it, so the next test starts on a clean screen.
             Device.Dialogs.Clear();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -91,7 +90,7 @@ namespace TorriDor.Droid.DigitalOrdering
         {
             base.OnResume();
             var type = string.IsNullOrEmpty(Arguments.GetString(CategoryIdKey)) ? ApplicationScreenType.Menu : ApplicationScreenType.MenuCategory;
-            Task.Run(() => BackendModule.Instance.Controller.OnShownScreen(type));
+            BackendModule.Instance.Controller.OnShownScreen(type);
         }
 
         private void Show(AndroidX.Fragment.App.Fragment screen)

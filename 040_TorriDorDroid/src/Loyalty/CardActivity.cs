@@ -94,7 +94,7 @@ namespace TorriDor.Droid.Loyalty
 				return;
 			}
 			BaseModule<HintsModule, HintsModel>.Instance.ShowGetPresentHint(_card.Id);
-			Task.Run(() => BaseModule<BackendModule, BackendModel>.Instance.Controller.OnShownScreen(ScreenType));
+			BaseModule<BackendModule, BackendModel>.Instance.Controller.OnShownScreen(ScreenType);
 
 			BaseModule<MessagesModule, MessagesModel>.Instance.ShowNextMessage();
 		}

@@ -48,7 +48,7 @@ namespace TorriDor.Droid.Main.Authorization
         public override void OnResume()
         {
             base.OnResume();
-            Task.Run(() => BackendModule.Instance.Controller.OnShownScreen(ScreenType));
+            BackendModule.Instance.Controller.OnShownScreen(ScreenType);
         }
 
         private System.Action SocialSignIn(LpAuthorizationType type)

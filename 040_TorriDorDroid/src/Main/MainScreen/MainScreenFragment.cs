@@ -80,7 +80,7 @@ namespace TorriDor.Droid.Main.MainScreen
         /// <summary>
         /// Tells the core the main screen shows: the backend asks for the geofences' permission and
         /// loads the images, and the screen reports itself (orders, hints, the legal check, the
-        /// pending initial action, the next message).
+        /// pending initial action, the next message), off the UI thread as it waits for the server.
         /// </summary>
         public override void OnResume()
         {
