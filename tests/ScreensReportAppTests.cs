@@ -6,14 +6,15 @@ using Android.Widget;
 using SyveTor.Core;
 using SyveTor.Messages;
 using SyveTor.Tests.Support;
+using TorriDor.Droid.Screens;
 using Xunit;
 
 namespace SyveTor.Tests
 {
     /// <summary>
     /// What the core does when a screen reports itself (BackendController.OnShownScreen): the
-    /// present's and the bonus card's hints, the updated-terms notice holding the queued messages
-    /// until the guest accepts, and the points a sync brings in the points dialog.
+    /// present's and the bonus card's hints, a link's coupon, the updated-terms notice holding the
+    /// queued messages until the guest accepts, and the points a sync brings in the points dialog.
     /// </summary>
     [Collection("Engine")]
     public class ScreensReportAppTests
@@ -46,6 +47,21 @@ namespace SyveTor.Tests
                 Assert.Contains("You got 5 points for your purchase.", app.Texts());
                 app.Click("animation_view");
                 Assert.DoesNotContain("+5 ", app.Texts());
+            }
+        }
+
+        [Fact]
+        public void ALandingLinkOpensItsCouponAfterTheStartAndACouponLinkOpensItsOwnFromTheMainScreen()
+        {
+            using (var app = AppHarness.StartToMainScreen(AppHarness.Server.Url + "/landings/soup-of-the-day"))
+            {
+                app.WaitForView(v => v is TextView t && t.Text == "Ask the staff for today's soup.");
+                app.Back();
+                app.WaitForView(v => AppHarness.IdName(v) == "main_screen_list");
+
+                var link = Android.Net.Uri.Parse(AppHarness.Server.Url + "/landings/about?couponId=1000");
+                Activities.Start(Device.Application, new Intent(Intent.ActionView, link, Device.Application, typeof(RootActivity)), -1, null);
+                app.WaitForView(v => v is TextView t && t.Text == "Any breakfast with coffee, 20% off before 11:00.");
             }
         }
 

@@ -3,7 +3,8 @@
 // (the visible views with their id names and texts) and reads commands from standard input:
 //   click <id-name or text>, type <id-name> <text>, back, screen, quit;
 //   location <lat> <lon>, push <json>, network off|on (the device's surroundings, see Surroundings),
-//   events (the analytics services' events since the last events).
+//   events (the analytics services' events since the last events), link <url> (a link tapped:
+//   a VIEW intent for the launcher activity; --link <url> starts the app with one).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,18 +24,19 @@ namespace Device
 {
 	static class Program
 	{
-		const string Usage = "usage: Device [--app <assembly.dll>] [--resources <folder>] [--data <folder>] [--settle <ms>]";
+		const string Usage = "usage: Device [--app <assembly.dll>] [--resources <folder>] [--data <folder>] [--settle <ms>] [--link <url>]";
 		/// How long the UI loop must stay quiet before the screen is printed.
 		static int settle = 500;
 
 		static int Main (string [] args)
 		{
-			string appPath = null, resources = null, data = null;
+			string appPath = null, resources = null, data = null, link = null;
 			for (int i = 0; i < args.Length; i++) {
 				switch (args [i]) {
 				case "--app" when i + 1 < args.Length: appPath = args [++i]; break;
 				case "--resources" when i + 1 < args.Length: resources = args [++i]; break;
 				case "--data" when i + 1 < args.Length: data = args [++i]; break;
+				case "--link" when i + 1 < args.Length: link = args [++i]; break;
 				case "--settle" when i + 1 < args.Length && int.TryParse (args [i + 1], out settle): i++; break;
 				default:
 					Console.Error.WriteLine (Usage);
@@ -62,7 +64,8 @@ namespace Device
 				Console.WriteLine ("No activity of " + assembly.GetName ().Name + " is marked [Activity(MainLauncher = true)]; there is nothing to start.");
 				return 2;
 			}
-			var intent = new Intent (application, launcher).SetAction (Intent.ActionMain).AddCategory (Intent.CategoryLauncher);
+			var intent = link != null ? LinkIntent (application, launcher, link)
+				: new Intent (application, launcher).SetAction (Intent.ActionMain).AddCategory (Intent.CategoryLauncher);
 			Run (() => Activities.Start (application, intent, -1, null), "starting " + launcher.FullName);
 			Settle ();
 			Print ();
@@ -96,6 +99,10 @@ namespace Device
 				case "events":
 					PrintEvents ();
 					continue;
+				case "link":
+					// A link tapped in another app: the platform hands it to the app's launcher activity.
+					Run (() => Activities.Start (application, LinkIntent (application, launcher, rest), -1, null), "link");
+					break;
 				case "cancel":
 					// The sign-in services (Facebook, Google, VK) cancel each sign-in from now on; "cancel off" signs in again.
 					Android.Host.Device.CancelSignIn = rest != "off";
@@ -109,7 +116,7 @@ namespace Device
 						continue;
 					break;
 				default:
-					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on, scan <text>, events, cancel [off]");
+					Console.WriteLine ("? commands: click <id-name or text>, type <id-name or field title> <text>, back, screen, quit, location <lat> <lon>, push <json>, network off|on, scan <text>, events, cancel [off], link <url>");
 					continue;
 				}
 				Settle ();
@@ -120,6 +127,11 @@ namespace Device
 				Print ();
 			}
 			return 0;
+		}
+
+		static Intent LinkIntent (Context context, Type launcher, string url)
+		{
+			return new Intent (Intent.ActionView, Android.Net.Uri.Parse (url), context, launcher).AddCategory (Intent.CategoryBrowsable);
 		}
 
 		static void Settle () { Android.Host.Device.RunUntilIdle (settle, Math.Max (15000, settle * 4)); }

@@ -67,6 +67,7 @@ namespace SyveTor.Stubs.Server
             app.MapPost("/legal/documents/publish/{key}", (string key) => store.PublishLegal(key) is long v ? Results.Text(v.ToString()) : Results.NotFound());
             app.MapGet("/v1/tiers", (HttpRequest r) => { var (st, reply) = store.Tiers(r.Headers["Client-Login"].ToString()); return reply == null ? Results.StatusCode(st) : Results.Text(reply.ToJsonString(), "application/json"); });
             app.MapGet("/generate_204", () => Results.StatusCode(204));
+            app.MapMethods("/landings/{name}", new[] { "GET", "HEAD" }, (HttpResponse r, string name) => store.Landing(name, r));
             app.MapGet("/images/{**path}", () => Results.Bytes(Pixel, "image/png"));
             Store.MapOrderingAndLogs(app, store);
             app.MapMethods("/pages/{name}", new[] { "GET", "POST" }, async (HttpRequest r, string name) =>
@@ -216,6 +217,8 @@ namespace SyveTor.Stubs.Server
             }
             var reply = Reply("register", new XAttribute("accepted", "true"), new XAttribute("public-id", client.PublicId), new XAttribute("client-id", client.ClientId),
                 new XAttribute("first-install", old == null ? "true" : "false"), new XAttribute("first-install-timestamp", client.FirstInstall));
+            // The seed's action for a new install (e.g. a coupon to open), HTML-encoded as the client reads it.
+            if (old == null && P["initialAction"] != null) reply.Add(new XElement("initial-action", WebUtility.HtmlEncode(P["initialAction"].ToJsonString())));
             if (A(Data["cities"]).Count() > 1)
                 reply.Add(new XElement("multi-city", client.CityId > 0 ? new XAttribute("selected-city-id", client.CityId) : null));
             if (A(Data["languages"]).Count() > 1)
@@ -590,6 +593,15 @@ namespace SyveTor.Stubs.Server
                 return (200, new JsonObject { ["ageRating"] = I(legal["ageRating"]), ["confirmationRequired"] = (bool)legal["confirmationRequired"],
                     ["privacyPolicy"] = Doc("privacyPolicy"), ["termsOfUse"] = Doc("termsOfUse"), ["eulaType"] = S(legal["eulaType"]) });
             }
+        }
+
+        /// <summary>A landing page of the seed: its action (if any) in the lp-action-payload header, HTML-encoded, and a small page.</summary>
+        public IResult Landing(string name, HttpResponse response)
+        {
+            var landing = A(Data["landings"]).FirstOrDefault(l => S(l["name"]) == name);
+            if (landing == null) return Results.NotFound();
+            if (landing["action"] != null) response.Headers["lp-action-payload"] = WebUtility.HtmlEncode(landing["action"].ToJsonString());
+            return Results.Content($"<html><head><title>{WebUtility.HtmlEncode(S(landing["title"]))}</title></head><body>{WebUtility.HtmlEncode(S(landing["title"]))}</body></html>", "text/html");
         }
 
         /// <summary>A new version of a legal document (termsOfUse, privacyPolicy): no client has accepted it yet.</summary>

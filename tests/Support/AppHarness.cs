@@ -43,9 +43,10 @@ namespace SyveTor.Tests.Support
         }
 
         /// <summary>
-        /// Creates the application and starts the launcher activity on a new data folder.
+        /// Creates the application and starts the launcher activity on a new data folder, from the
+        /// launcher or from a link (a VIEW intent, as the platform hands a link over).
         /// </summary>
-        public AppHarness()
+        public AppHarness(string link = null)
         {
             // LoyaltyModule.SetPointsAmount ([MultiClickProtect], 1.5 s for the process) would drop
             // the start's points if they came that soon after the app before set its own.
@@ -66,24 +67,30 @@ namespace SyveTor.Tests.Support
             var application = (LpApplication) Device.Create(typeof(LpApplication));
             Device.Application = application;
             application.OnCreate();
-            var intent = new Intent(application, typeof(RootActivity)).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher);
+            var intent = link != null ? new Intent(Intent.ActionView, Android.Net.Uri.Parse(link), application, typeof(RootActivity))
+                : new Intent(application, typeof(RootActivity)).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher);
             Activities.Start(application, intent, -1, null);
         }
 
         /// <summary>
         /// Starts the app and answers the welcome screens (the server's message, the city, both
-        /// legal documents, the promo code) and the main screen's hints as a new guest does.
+        /// legal documents, the promo code) and the main screen's hints as a new guest does; started
+        /// from a link, it ends where the link leads.
         /// </summary>
-        public static AppHarness StartToMainScreen()
+        public static AppHarness StartToMainScreen(string link = null)
         {
-            var app = new AppHarness();
+            var app = new AppHarness(link);
             app.Click(v => v is Button b && b.Text == "OK");
             app.Click(v => IdName(v) == "city_button" && ((TextView) v).Text == "Northtown");
             app.Click(v => IdName(v) == "agree" && Title() == "Terms of use");
             app.Click(v => IdName(v) == "agree" && Title() == "Privacy policy");
             app.Click(v => IdName(v) == "skip_button");
             app.DismissMainScreenHints();
-            app.WaitForView(v => IdName(v) == "main_screen_list");
+            if (link == null)
+            {
+                app.WaitForView(v => IdName(v) == "main_screen_list");
+            }
+
             return app;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -58,11 +59,19 @@ namespace TorriDor.Droid.Main
         /// <summary>
         /// The completion callback is never invoked here, so callers must not wait on it.
         /// </summary>
+        /// <summary>
+        /// The main screen, then what the core runs on it (an initial action such as a link's
+        /// coupon).
+        /// </summary>
         public void ShowMainScreen(Action completion)
         {
             Context.StartIntentInRootActivity(activity =>
             {
                 MainScreenFragment.NewInstance().ShowInContainerActivity(activity, animated: false);
+                if (completion != null)
+                {
+                    Task.Run(completion);
+                }
             });
         }
 

@@ -94,6 +94,7 @@ namespace Android.Content
 		public const string ActionGetContent = "android.intent.action.GET_CONTENT";
 		public const string ActionChooser = "android.intent.action.CHOOSER";
 		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 		public const string ExtraText = "android.intent.extra.TEXT";
 		public const string ExtraStream = "android.intent.extra.STREAM";
 		public const string ExtraTitle = "android.intent.extra.TITLE";

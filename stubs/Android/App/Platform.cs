@@ -24,6 +24,7 @@ namespace Android.Net
 		public abstract string LastPathSegment { get; }
 		public abstract IList<string> PathSegments { get; }
 		public abstract string GetQueryParameter (string key);
+		public abstract ICollection<string> QueryParameterNames { get; }
 		public static Uri Parse (string uriString) { return new StringUri (uriString); }
 		public static string Encode (string s) { return System.Uri.EscapeDataString (s ?? ""); }
 		public static string Decode (string s) { return System.Uri.UnescapeDataString (s ?? ""); }
@@ -59,6 +60,7 @@ namespace Android.Net
 				}
 				return null;
 			}
+			public override ICollection<string> QueryParameterNames => (Query ?? "").Split ('&', StringSplitOptions.RemoveEmptyEntries).Select (pair => Decode (pair.Split ('=', 2) [0])).Distinct ().ToList ();
 			public override string ToString () { return text; }
 			public override bool Equals (object obj) { return obj is Uri u && u.ToString () == text; }
 			public override int GetHashCode () { return text.GetHashCode (); }

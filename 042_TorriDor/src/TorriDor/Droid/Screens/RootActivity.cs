@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -15,7 +17,8 @@ namespace TorriDor.Droid.Screens
     /// <summary>
     /// The launcher: holds the container that the app's screens (fragments) are shown in. Opened
     /// from the launcher it starts the backend, which shows the splash, registers, syncs and then
-    /// shows the welcome screens and the main screen here.
+    /// shows the welcome screens and the main screen here. Opened with a link, it hands the link
+    /// to the core, which opens the link's coupon on the main screen.
     /// </summary>
     [Activity(MainLauncher = true, Theme = "@style/SyveTorTheme", LaunchMode = LaunchMode.SingleTop, ScreenOrientation = ScreenOrientation.Portrait)]
     public class RootActivity : BaseActivity
@@ -32,19 +35,42 @@ namespace TorriDor.Droid.Screens
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.root_activity);
 
-            // A start from the launcher starts the backend; one that a frontend asked for only
-            // shows its screen.
-            if (savedInstanceState == null && Intent?.Action == Intent.ActionMain)
+            // A start from the launcher, or from a link while the app does not run, starts the
+            // backend; one that a frontend asked for only shows its screen.
+            if (savedInstanceState == null && (Intent?.Action == Intent.ActionMain
+                || Intent?.Action == Intent.ActionView && Engine.Instance?.EngineState == EngineState.Initialized))
             {
                 LpBackend.Instance?.Start();
             }
+
+            OpenLink(Intent);
         }
 
         protected override void OnNewIntent(Intent intent)
         {
             base.OnNewIntent(intent);
             Intent = intent;
+            OpenLink(intent);
             RunPendingActions();
+        }
+
+        /// <summary>
+        /// A link the app is opened with (a VIEW intent's data): one whose query names a coupon
+        /// opens it on the main screen; any other is asked for its smart landing's action.
+        /// </summary>
+        private static void OpenLink(Intent intent)
+        {
+            var link = intent?.Action == Intent.ActionView ? intent.Data : null;
+            if (link == null)
+            {
+                return;
+            }
+
+            var query = link.QueryParameterNames.ToDictionary(name => name, link.GetQueryParameter);
+            if (!BackendModule.Instance.ParseInitialActionIfNeeded(query))
+            {
+                Task.Run(() => BackendModule.Instance.SendSmartLandingRequest(link.ToString()));
+            }
         }
 
         protected override void OnResume()
