@@ -56,6 +56,8 @@ namespace SyveTor.Tests.Support
                 Thread.Sleep(wait);
             }
 
+            // What the app before posted to the UI loop and did not run goes with it.
+            Device.RemoveAll(action => true);
             Device.BindUiThread();
             SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
             Device.AppAssembly = typeof(LpApplication).Assembly;
@@ -152,13 +154,28 @@ namespace SyveTor.Tests.Support
         public View WaitForView(Func<View, bool> match)
         {
             View view = null;
-            if (WaitUntil(() => (view = Visible(Screen()).FirstOrDefault(match)) != null))
+            if (WaitUntil(() => (view = Visible(Screen()).FirstOrDefault(match)) != null || DismissLateFirstPresentHint()))
             {
                 return view;
             }
 
             var shown = string.Join(", ", Visible(Screen()).Select(v => IdName(v) + " " + (v as TextView)?.Text));
             throw new Xunit.Sdk.XunitException("The screen never showed the view looked for; it shows: " + shown);
+        }
+
+        /// <summary>
+        /// The first present's hint is queued when the main screen shows after the guest's points
+        /// arrived, which under load can be after the test has moved on: it is answered where it
+        /// stands in the way (always false, so the wait goes on).
+        /// </summary>
+        private bool DismissLateFirstPresentHint()
+        {
+            if (Device.Dialogs.Count > 0 && Texts().Contains("Your first present"))
+            {
+                Visible(Screen()).First(v => v is Button b && b.Text == "Continue").PerformClick();
+            }
+
+            return false;
         }
 
         /// <summary>
