@@ -2,9 +2,10 @@
 // and calls OnCreate, starts the activity marked [Activity(MainLauncher = true)], prints the screen
 // (the visible views with their id names and texts) and reads commands from standard input:
 //   click <id-name or text>, type <id-name> <text>, back, screen, quit;
-//   location <lat> <lon>, push <json>, network off|on (the device's surroundings, see Surroundings),
-//   events (the analytics services' events since the last events), link <url> (a link tapped:
-//   a VIEW intent for the launcher activity; --link <url> starts the app with one).
+//   location <lat> <lon>, push <json>, network off|on, scan <text> (the device's surroundings, see
+//   Surroundings), events (the analytics services' events since the last events), cancel [off] (the
+//   sign-in services cancel or sign in), link <url> (a link tapped: a VIEW intent for the launcher
+//   activity; --link <url> starts the app with one).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

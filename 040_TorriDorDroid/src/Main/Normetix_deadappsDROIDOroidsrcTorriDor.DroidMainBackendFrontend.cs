@@ -57,9 +57,6 @@ namespace TorriDor.Droid.Main
         }
 
         /// <summary>
-        /// The completion callback is never invoked here, so callers must not wait on it.
-        /// </summary>
-        /// <summary>
         /// The main screen, then what the core runs on it (an initial action such as a link's
         /// coupon).
         /// </summary>
