@@ -1,7 +1,5 @@
-using System;
 using System.Threading.Tasks;
 using SyveTor.Core.Exceptions;
-using SyveTor.Core.Logger;
 
 namespace SyveTor.Core.Tasks
 {
@@ -18,40 +16,15 @@ namespace SyveTor.Core.Tasks
                 return new TResponse { ErrorException = new NotAllowedException() };
             }
 
-            TResponse response;
-            try
-            {
-                request.Setup();
-                response = await Engine.Instance.WebController.GetResponseAsync<TResponse>(request);
-            }
-            catch (Exception e)
-            {
-                LpLogger.LOG_E($"{request} failed", e);
-                return new TResponse { ErrorException = e };
-            }
-
-            if (!response.Ok)
-            {
-                LpLogger.LOG_W($"{request}: server answered {response.StatusCode}");
-                return response;
-            }
-
-            try
+            // The request's headers and body are made before it is sent; an encrypted reply is
+            // decrypted before it is parsed.
+            return await new WebTask<TResponse>().ExecuteAsync(request, request.Setup, response =>
             {
                 if (request.Decrypted)
                 {
                     response.Decrypt();
                 }
-
-                response.Parse();
-            }
-            catch (Exception e)
-            {
-                LpLogger.LOG_E($"{response} cannot be parsed", e);
-                response.ErrorException = e;
-            }
-
-            return response;
+            });
         }
     }
 }

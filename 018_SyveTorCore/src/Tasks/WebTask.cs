@@ -12,11 +12,19 @@ namespace SyveTor.Core.Tasks
     /// </summary>
     public class WebTask<TResponse> where TResponse : WebResponse, new()
     {
-        public async Task<TResponse> ExecuteAsync(WebRequest request)
+        public Task<TResponse> ExecuteAsync(WebRequest request) => ExecuteAsync(request, null, null);
+
+        /// <summary>
+        /// The same with the request's own setup before it is sent (a failure there is the
+        /// request's) and the reply's own decoding before it is parsed (a failure there is the
+        /// parse's), as the backend's requests have (LpTask).
+        /// </summary>
+        internal async Task<TResponse> ExecuteAsync(WebRequest request, Action setup, Action<TResponse> decode)
         {
             TResponse response;
             try
             {
+                setup?.Invoke();
                 response = await Engine.Instance.WebController.GetResponseAsync<TResponse>(request);
             }
             catch (Exception e)
@@ -27,11 +35,13 @@ namespace SyveTor.Core.Tasks
 
             if (!response.Ok)
             {
+                LpLogger.LOG_W($"{request}: server answered {response.StatusCode}");
                 return response;
             }
 
             try
             {
+                decode?.Invoke(response);
                 response.Parse();
             }
             catch (Exception e)
