@@ -20,10 +20,15 @@ namespace SyveTor.Tests
         /// </summary>
         internal static void AddPancakesToTheCart(AppHarness app)
         {
+            OpenThePickUpMenu(app);
+            AddPancakesFromTheMenu(app);
+        }
+
+        private static void OpenThePickUpMenu(AppHarness app)
+        {
             app.Click("Order ahead");
             app.Click("Pick up");
             app.Click("Demo Diner Central");
-            AddPancakesFromTheMenu(app);
         }
 
         private static void AddPancakesFromTheMenu(AppHarness app)
@@ -92,9 +97,7 @@ namespace SyveTor.Tests
         {
             using (var app = AppHarness.StartToMainScreen())
             {
-                app.Click("Order ahead");
-                app.Click("Pick up");
-                app.Click("Demo Diner Central");
+                OpenThePickUpMenu(app);
                 app.Type("search_text", "xyz");
                 Assert.Equal(0, ((ViewGroup) app.WaitForView(v => AppHarness.IdName(v) == "search_results")).ChildCount);
                 app.Type("search_text", "cake");
@@ -157,9 +160,7 @@ namespace SyveTor.Tests
                 app.Type("field_input", "Market");
                 app.Click("Market Street, 3, Northtown, Demoland");
                 app.Click("Demo Diner Riverside");
-                app.Click("Breakfast");
-                app.Click(v => v is TextView t && t.Text.StartsWith("Pancakes"));
-                app.Click("Add to cart");
+                AddPancakesFromTheMenu(app);
                 app.Click("CHECKOUT");
 
                 // The district's fee; the apartment is asked for before the order is placed.
