@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text.Json.Nodes;
+using Android.Host;
 using Android.Views;
 using Android.Widget;
 using SyveTor.Core;
@@ -188,6 +189,11 @@ namespace SyveTor.Tests
                 app.WaitForView(v => v is TextView t && t.Text == "This is not a table's code. Please scan the code on your table.");
                 app.Click("OK");
 
+                // A table of Demo Diner Riverside, which takes no orders at the table: the core's reason.
+                Assert.True(app.WaitUntil(() => ZXingScannerFragment.See("https://demo-diner.example/t?v1.11.7")));
+                app.WaitForView(v => v is TextView t && t.Text == "Ordering is not available at this restaurant.");
+                app.Click("OK");
+
                 // Table 7 of Demo Diner Central: its menu, and the order placed carries the table.
                 Assert.True(app.WaitUntil(() => ZXingScannerFragment.See("https://demo-diner.example/t?v1.10.7")));
                 AddPancakesFromTheMenu(app);
@@ -196,6 +202,16 @@ namespace SyveTor.Tests
                 app.WaitForView(v => AppHarness.IdName(v) == "order_status");
                 var order = AppHarness.Server.Store.Orders[(int) Engine.Instance.Credentials.PublicId].Single();
                 Assert.Equal(("EAT_IN", 10, "7"), ((string) order["processType"], (int) order["outletId"], (string) order["tableNumber"]));
+
+                // Back on the main screen, the order's row has the table order's header.
+                for (var i = 0; i < 10 && !app.Texts().Contains("Your order at the table"); i++)
+                {
+                    if (Device.Dialogs.Count > 0)
+                        app.Click("OK");
+                    else
+                        app.Back();
+                }
+                app.WaitForView(v => AppHarness.IdName(v) == "header" && ((TextView) v).Text == "Your order at the table");
             }
         }
     }

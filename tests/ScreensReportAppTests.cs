@@ -62,6 +62,12 @@ namespace SyveTor.Tests
                 var link = Android.Net.Uri.Parse(AppHarness.Server.Url + "/landings/about?couponId=1000");
                 Activities.Start(Device.Application, new Intent(Intent.ActionView, link, Device.Application, typeof(RootActivity)), -1, null);
                 app.WaitForView(v => v is TextView t && t.Text == "Any breakfast with coffee, 20% off before 11:00.");
+
+                // A link to a coupon the guest does not have: the core says so.
+                app.Back();
+                link = Android.Net.Uri.Parse(AppHarness.Server.Url + "/landings/about?couponId=9999");
+                Activities.Start(Device.Application, new Intent(Intent.ActionView, link, Device.Application, typeof(RootActivity)), -1, null);
+                app.WaitForView(v => v is TextView t && t.Text == "This offer is not available to you.");
             }
         }
 
