@@ -37,18 +37,20 @@ namespace SyveTor.Likes
 		{
 			ShowLoadingIndicator (I18N.PLEASE_WAIT);
 
-			bool success = await Frontend.CheckFollowingVk (followVkCard);
+			try {
+				bool success = await Frontend.CheckFollowingVk (followVkCard);
 
-			if (success) {
-				await Module.AddLike (followVkCard);
-				ShowMainScreen ();
+				if (success) {
+					await Module.AddLike (followVkCard);
+					ShowMainScreen ();
+				}
+
+				return success;
+			} finally {
+				// Runs after the main screen is shown, on both outcomes, so the indicator never stays
+				// up.
+				HideLoadingIndicator ();
 			}
-
-			// Runs after the main screen is shown, on both outcomes, so the indicator never stays
-			// up.
-			HideLoadingIndicator ();
-
-			return success;
 		}
 	}
 }
