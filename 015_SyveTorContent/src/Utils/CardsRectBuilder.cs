@@ -428,6 +428,10 @@ namespace SyveTor.Content.Utils
 						{
 							try
 							{
+								if (parentSectionCustomization.ImagesProportion == 0)
+								{
+									throw new DivideByZeroException();
+								}
 								var cardRect = new LpRect()
 								{
 									Left = cardPositionLeft,
@@ -578,8 +582,8 @@ namespace SyveTor.Content.Utils
 		}
 
 		/// <summary>
-		/// Height is at least 0.453 of the width; a zero proportion divides to Infinity, which then
-		/// wins the Max.
+		/// Height is at least 0.453 of the width; without a positive proportion that minimum is
+		/// used.
 		/// </summary>
 		public LpRect GetHeaderImageRect()
 		{
@@ -587,7 +591,7 @@ namespace SyveTor.Content.Utils
 			return new LpRect()
 			{
 				Width = sectionWidth,
-				Height = (float)Math.Max(sectionWidth * 0.453f, sectionWidth / _sectionCustomization.ImagesProportion),
+				Height = (float)Math.Max(sectionWidth * 0.453f, _sectionCustomization.ImagesProportion > 0 ? sectionWidth / _sectionCustomization.ImagesProportion : 0),
 			};
 		}
 	}
