@@ -23,6 +23,7 @@ namespace SyveTor.Content.Utils
         private readonly ContentModel _contentModel;
 
         private readonly List<int> _childSectionIds = new List<int>();
+        private bool _isChildSectionIdsLoaded;
         private readonly List<ICardHandler> _cardHandlerModules;
         private readonly List<ICardChangableState> _cardChangableStateModules;
 
@@ -41,11 +42,14 @@ namespace SyveTor.Content.Utils
 
         private bool IsCardInChildSection(Card card)
         {
-            // The id list is filled from the model only when it is empty, so ids added while
-            // parsing the sync sections already count and the model is not scanned again.
-            if (!_childSectionIds.Any())
+            // The id list is filled from the model once, in addition to ids added while
+            // parsing the sync sections, and the model is not scanned again.
+            if (!_isChildSectionIdsLoaded)
+            {
                 _childSectionIds.AddRange(
                     _contentModel.Sections.Where(c => c is ChildSection).Select(c => c.Id));
+                _isChildSectionIdsLoaded = true;
+            }
 
             return _childSectionIds.Contains(card.SectionId);
         }
@@ -390,7 +394,7 @@ namespace SyveTor.Content.Utils
                     // Any type other than "parent", including a missing one, is treated as a child
                     // section.
                     int type = sectionElement.GetAttributeValue("type") == "parent" ? 0 : 1;
-                    string name = sectionElement.Value;
+                    string name = string.Concat(sectionElement.Nodes().OfType<XText>().Select(t => t.Value));
 
                     if (type == 1)
                     {
