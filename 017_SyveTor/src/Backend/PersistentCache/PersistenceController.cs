@@ -217,13 +217,18 @@ namespace SyveTor.Backend.PersistentCache
         public int AppBuild { get; set; }
 
         private bool _firstContentTaskWasDone;
-        public bool FirstContentTaskWasDone => _firstContentTaskWasDone;
+        public bool FirstContentTaskWasDone
+        {
+            get { return _firstContentTaskWasDone; }
+            set { _firstContentTaskWasDone = value; }
+        }
 
         public bool AuthorizationWasDone { get; set; }
 
         private bool _isSurveyShowed;
         public bool IsSurveyShowed
         {
+            get { return _isSurveyShowed; }
             set { _isSurveyShowed = value; }
         }
 
