@@ -145,9 +145,9 @@ namespace SyveTor.Core.Cache
 							{
 								m.Write(bufferReadFromFile, 0, read);
 							}
-							// GetBuffer returns the whole internal buffer, which can be longer
-							// than the file, so callers may see trailing zero bytes.
-							return (T)System.Convert.ChangeType(m.GetBuffer(), typeof(T));
+							// ToArray returns only the bytes written, so callers see exactly
+							// the file contents.
+							return (T)System.Convert.ChangeType(m.ToArray(), typeof(T));
 						}
 					}
 				}
@@ -201,9 +201,8 @@ namespace SyveTor.Core.Cache
 					File.Create (GetRootPath (filename)).Dispose ();
 				if (typeof(T) == typeof(byte[]))
 				{
-					// OpenOrCreate does not truncate, so writing fewer bytes than the old file
-					// leaves its old tail in place.
-					using (FileStream fs = new FileStream(GetRootPath(filename), FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+					// Create truncates the existing file, so no old tail is left in place.
+					using (FileStream fs = new FileStream(GetRootPath(filename), FileMode.Create, FileAccess.Write, FileShare.None))
 					{
 						using (MemoryStream m = new MemoryStream(data as byte[]))
 						{
