@@ -55,7 +55,7 @@ namespace SyveTor.Core.Cache
 		{
 			while ((targetType = targetType.BaseType) != null)
 			{
-				foreach (var field in targetType.GetFields(bindingAttr))
+				foreach (var field in targetType.GetFields(bindingAttr).Where(f => f.IsPrivate))
 				{
 					initialFields.Add(field);
 				}
