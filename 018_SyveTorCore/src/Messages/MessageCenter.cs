@@ -109,9 +109,10 @@ namespace SyveTor.Core.Messages
                     return;
                 }
 
-                // The comparer never returns 0, so equal priorities have no fixed order between
-                // passes.
-                Messages.Sort((x, y) => x.Priority > y.Priority ? -1 : 1);
+                // The ordering is stable, so equal priorities keep the order that Add set up.
+                var sorted = Messages.OrderByDescending(x => x.Priority).ToList();
+                Messages.Clear();
+                Messages.AddRange(sorted);
 
                 foreach (var message in Messages)
                 {
