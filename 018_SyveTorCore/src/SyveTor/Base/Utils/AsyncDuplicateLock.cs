@@ -41,9 +41,8 @@ namespace SyveTor.Base.Utils
 
         public async Task<IDisposable> LockAsync(string key)
         {
-            // The wait gives up after 10000 ms and its bool result is ignored, so a caller can get
-            // a releaser without holding the semaphore.
-            await GetOrCreate(key).WaitAsync(10000).ConfigureAwait(false);
+            // The wait has no timeout, so a caller gets a releaser only once it holds the semaphore.
+            await GetOrCreate(key).WaitAsync().ConfigureAwait(false);
             return new Releaser { Key = key };
         }
 
@@ -79,8 +78,8 @@ namespace SyveTor.Base.Utils
                         SemaphoreSlims.Remove(Key);
                     }
                 }
-                // Releases only when the count is below 1. This keeps a release after a timed-out
-                // wait from pushing a max-1 semaphore past its limit.
+                // Releases only when the count is below 1. This keeps an extra release from
+                // pushing a max-1 semaphore past its limit.
                 if (item.Value.CurrentCount < 1)
                 {
                     item.Value.Release();
