@@ -48,9 +48,11 @@ namespace SyveTor.Core.Utils
                 {
                     if (retType.IsConstructedGenericType)
                     {
-                        // A Task<object> handed back where a Task<T> is expected only casts
-                        // correctly when T is object.
-                        return Task.FromResult<object>(null);
+                        // Hand back a completed Task<T> carrying the default value of T.
+                        var resultType = retType.GetGenericArguments()[0];
+                        var defaultValue = resultType.IsValueType ? Activator.CreateInstance(resultType) : null;
+                        return typeof(Task).GetMethod("FromResult").MakeGenericMethod(resultType)
+                            .Invoke(null, new[] { defaultValue });
                     }
                     else
                     {
