@@ -43,18 +43,18 @@ namespace SyveTor.CoreImpl.Cache
 
         static IEnumerable<FieldInfo> GetFields(System.Type targetType, BindingFlags bindingAttr)
         {
-            var initialFields = new List<MemberInfo>(targetType.GetFields(bindingAttr));
+            var initialFields = new List<MemberInfo>(targetType.GetFields(bindingAttr | BindingFlags.DeclaredOnly));
             GetChildFields(initialFields, targetType, bindingAttr);
             return initialFields.Cast<FieldInfo>();
         }
 
         static void GetChildFields(IList<MemberInfo> initialFields, System.Type targetType, BindingFlags bindingAttr)
         {
-            // Walks every base type up to object, so a field declared in a base class appears once
-            // per level it is visible from.
+            // Walks every base type up to object, so a field declared in a base class appears once,
+            // at the level that declares it.
             while ((targetType = targetType.BaseType) != null)
             {
-                foreach (var fieldInfo in targetType.GetFields(bindingAttr))
+                foreach (var fieldInfo in targetType.GetFields(bindingAttr | BindingFlags.DeclaredOnly))
                     initialFields.Add(fieldInfo);
             }
         }
