@@ -189,9 +189,9 @@ namespace SyveTor.Tests
                 app.WaitForView(v => v is TextView t && t.Text == "This is not a table's code. Please scan the code on your table.");
                 app.Click("OK");
 
-                // A table of Demo Diner Riverside, which takes no orders at the table: the core's reason.
+                // A table of Demo Diner Riverside, which takes no orders at the table: no eat-in outlet is open.
                 Assert.True(app.WaitUntil(() => ZXingScannerFragment.See("https://demo-diner.example/t?v1.11.7")));
-                app.WaitForView(v => v is TextView t && t.Text == "Ordering is not available at this restaurant.");
+                app.WaitForView(v => v is TextView t && t.Text == "The order cannot be started here now. Please try again later.");
                 app.Click("OK");
 
                 // Table 7 of Demo Diner Central: its menu, and the order placed carries the table.

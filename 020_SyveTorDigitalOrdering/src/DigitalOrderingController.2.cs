@@ -46,14 +46,14 @@ namespace SyveTor.DigitalOrdering
                 DOProcess process = null;
                 DOOutlet outlet = null;
                 // Takes the first eat-in group whose first outlet is open for ordering. If none is
-                // open, process and outlet keep the last group's values, so the check below does
-                // not catch a closed outlet.
+                // open, process or outlet is left null, so the check below stops the order.
                 foreach (var processesByZone in Module.GetGroupedZoneByProcess(outletId))
                 {
                     process = processesByZone.Key;
 
                     if (process.Type != DoProcessType.EatIn)
                     {
+                        process = null;
                         continue;
                     }
                     
@@ -68,6 +68,7 @@ namespace SyveTor.DigitalOrdering
 
                         break;
                     }
+                    outlet = null;
                 }
 
                 if (outlet == null || process == null)
