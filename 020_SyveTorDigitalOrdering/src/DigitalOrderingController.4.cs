@@ -177,6 +177,7 @@ namespace SyveTor.DigitalOrdering
 			// since that resolution changes the cart and requests a fresh precheck.
 			if (!CurrentOrder.SetupAsapDateTimeIntervalForDelivery())
 			{
+				HideLoadingIndicator();
 				return false;
 			}
 
