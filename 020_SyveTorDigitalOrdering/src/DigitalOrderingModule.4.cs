@@ -191,7 +191,10 @@ namespace SyveTor.DigitalOrdering
 
                 foreach (DigitalOrdering.Model.Menu.Modifier modifier in pair.Item2.Modifiers)
                 {
-                    RegularExpressions.IsProductModifier(modifier.PosId, out string posId);
+                    if (!RegularExpressions.IsProductModifier(modifier.PosId, out string posId))
+                    {
+                        continue;
+                    }
                     // Combo modifiers are matched to product modifiers by substring of the
                     // converted PosId, so the first combo modifier whose PosId contains it wins.
                     string idOfNewMod = pair.Item1.GroupModifier.Modifiers.FirstOrDefault(mod => mod.PosId.Contains(posId))?.Id;
@@ -208,7 +211,10 @@ namespace SyveTor.DigitalOrdering
 
                 foreach (string defaultModId in pair.Item2.DefaultModifierIds)
                 {
-                    RegularExpressions.IsProductModifier(pair.Item2.GetModifier(defaultModId).PosId, out string posId);
+                    if (!RegularExpressions.IsProductModifier(pair.Item2.GetModifier(defaultModId).PosId, out string posId))
+                    {
+                        continue;
+                    }
                     string idOfNewDefaultMod = pair.Item1.GroupModifier.Modifiers.FirstOrDefault(mod => mod.PosId.Contains(posId))?.Id;
 
                     if (idOfNewDefaultMod != null)
@@ -347,9 +353,9 @@ namespace SyveTor.DigitalOrdering
 
                     itemsList.Add(new AnalyticItemStructure
                     {
-                        Id = $"i{itemIndex}_{menuItem.Id}".Replace("-", "_"),
-                        ItemName = menuItem.Label?.Replace("-", "_") ?? string.Empty,
-                        ItemCategory = menuItem.GetCategoryName(),
+                        Id = $"i{itemIndex}_{menuItem?.Id}".Replace("-", "_"),
+                        ItemName = menuItem?.Label?.Replace("-", "_") ?? string.Empty,
+                        ItemCategory = menuItem?.GetCategoryName(),
                         ItemBrand = PartnerModule.Instance.ApplicationName,
                         Quantity = itemEntity.Count,
                         ItemPrice = (double)itemEntity.GetPresentPriceValue(),
