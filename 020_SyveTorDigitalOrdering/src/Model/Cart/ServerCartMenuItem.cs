@@ -67,7 +67,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
             var totalPrice = _price;
             // Modifier prices are added only for non-gift lines. For price 100, modifiers 20 and
             // 30, and count 2, a regular line totals 300 and a gift line totals 200.
-            if (!IsGift)
+            if (!IsGift && Modifiers != null)
             {
                 foreach (var modifier in Modifiers)
                 {
