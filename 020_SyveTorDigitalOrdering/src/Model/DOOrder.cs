@@ -458,8 +458,8 @@ namespace SyveTor.DigitalOrdering.Model
 
         public string GetFormattedTimeValue()
         {
-            if (IsAsap && AsapTime.DayOfWeek == CurrentZone.OutletDateTimeNow.DayOfWeek ||
-                OrderDate.DayOfWeek == CurrentZone.OutletDateTimeNow.DayOfWeek && IsDeliveryOrCatering())
+            if (IsAsap && AsapTime.Date == CurrentZone.OutletDateTimeNow.Date ||
+                OrderDate.Date == CurrentZone.OutletDateTimeNow.Date && IsDeliveryOrCatering())
             {
                 // Catering/Delivery order time
                 if (IsDeliveryOrCatering())
