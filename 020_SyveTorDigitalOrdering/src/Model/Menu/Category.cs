@@ -187,9 +187,11 @@ namespace SyveTor.DigitalOrdering.Model.Menu
                 var todayIsAvailabilityDay = availabilityInfo.AvailabilityDays.Contains(nowDateTime.DayOfWeek);
                 if (orderDateIsToday && todayIsAvailabilityDay)
                 {
-                    // Only the end of the window is checked: before To the category shows even if
-                    // From has not been reached, and with To at midnight this is never true.
-                    return nowDateTime.TimeOfDay < availabilityInfo.To;
+                    // The category shows from From up to To; a window that passes midnight
+                    // goes on into the next day, as for menu items.
+                    return availabilityInfo.From <= availabilityInfo.To
+                        ? nowDateTime.TimeOfDay >= availabilityInfo.From && nowDateTime.TimeOfDay < availabilityInfo.To
+                        : nowDateTime.TimeOfDay >= availabilityInfo.From || nowDateTime.TimeOfDay < availabilityInfo.To;
                 }
             }
 
