@@ -43,6 +43,8 @@ namespace SyveTor.DigitalOrdering.Tasks
             }
             else
             {
+                // No explicit zone: MenuResponse must fill the default menu.
+                DigitalOrderingModule.Instance.CurrentOrder.ChangedOutletId = default(int);
                 // Delivery and catering menus are keyed by region, other processes by outlet.
                 currentZoneId = currentOrder.IsDeliveryOrCatering()
                     ? currentOrder.SelectedRegionId.ToString()
