@@ -315,9 +315,8 @@ namespace SyveTor.DigitalOrdering.Tasks
 
                         var title = (string) gifts1["title"];
                         var count = int.Parse((string) gifts1["count"]);
-                        // Gift prices are parsed as whole numbers, not decimals, and gifts carry
-                        // no modifiers.
-                        var price = Convert.ToInt32((string) gifts1["price"]);
+                        // Gifts carry no modifiers.
+                        var price = Convert.ToDecimal((string) gifts1["price"], CultureInfo.InvariantCulture);
 
                         var gift = new ServerCartMenuItem(giftId, giftUuid, count, title, price, null, true);
                         entities.Add(gift);
