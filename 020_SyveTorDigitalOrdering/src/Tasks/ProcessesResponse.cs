@@ -378,7 +378,7 @@ namespace SyveTor.DigitalOrdering.Tasks
                     // and both days are flagged. This relies on both interval lists being sorted
                     // and non-empty, because LastOrDefault and FirstOrDefault return null on an
                     // empty list.
-                    if (currentDayWithIntervals.Intervals.LastOrDefault().To == WorkingDay.ZeroTo && previousDayWithIntervals.Intervals.FirstOrDefault().From == WorkingDay.ZeroFrom)
+                    if (previousDayWithIntervals.Intervals.LastOrDefault().To == WorkingDay.ZeroTo && currentDayWithIntervals.Intervals.FirstOrDefault().From == WorkingDay.ZeroFrom)
                     {
                         currentDayWithIntervals.IsWasTransitThroughMidnight = true;
                         previousDayWithIntervals.IsWillTransitThroughMidnight = true;
