@@ -39,7 +39,7 @@ namespace SyveTor.DigitalOrdering.Tasks.V2
             {
                 // Sends the stored version as a UTC-style string with microsecond precision, for
                 // example 2024-01-05T10:20:30.123456Z.
-                queries.Add("menuVersion", currentMenu.GetMenu().LastModified.ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ"));
+                queries.Add("menuVersion", currentMenu.GetMenu().LastModified.ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ", System.Globalization.CultureInfo.InvariantCulture));
             }
             
             queries.Add("partnerId", LpBackend.Instance.PartnerId.ToString());
