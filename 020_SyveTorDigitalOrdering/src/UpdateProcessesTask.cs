@@ -77,9 +77,8 @@ namespace SyveTor.DigitalOrdering
 					process.FormVersion = long.Parse((string)processJson["form"]["version"]);
 				}
 
-				// The default zone is only created when "defaultSettings" is present. The district
-				// branch below dereferences it unconditionally, so a delivery or catering process
-				// needs defaultSettings whenever it has districts.
+				// The default zone is only created when "defaultSettings" is present. Without it,
+				// districts and outlets fall back to the settings of their own constructors.
 				BaseDOZone defaultZone = null;
 				if (processJson["defaultSettings"] != null)
 				{
@@ -155,32 +154,34 @@ namespace SyveTor.DigitalOrdering
 							// from the copy below, so the argument only matters for the fallback
 							// branch.
 							if (defaultZone is DODistrict)
+							{
 								district = new DODistrict();
+								district.DefaultExecutionTime = defaultZone.DefaultExecutionTime;
+								district.DefaultTip = defaultZone.DefaultTip;
+								district.EnableOrderWhileNotWorking = defaultZone.EnableOrderWhileNotWorking;
+								district.MinimalOrderSum = defaultZone.MinimalOrderSum;
+								district.PaymentTypes = defaultZone.PaymentTypes;
+								district.PeakHours = defaultZone.PeakHours;
+								district.Tax = defaultZone.Tax;
+								district.TimePickerInterval = defaultZone.TimePickerInterval;
+								district.Tips = defaultZone.Tips;
+								district.WorkingDays = defaultZone.WorkingDays;
+								// The "as DODistrict" casts give null when the default zone is an
+								// outlet, which throws here.
+								district.FeeFix = (defaultZone as DODistrict).FeeFix;
+								district.FeePercent = (defaultZone as DODistrict).FeePercent;
+								district.MinimalOrderSumForZeroFee = (defaultZone as DODistrict).MinimalOrderSumForZeroFee;
+								district.DelayAfterOpening = defaultZone.DelayAfterOpening;
+								district.StopBeforeClosing = defaultZone.StopBeforeClosing;
+								district.MaximumDaysForOrder = defaultZone.MaximumDaysForOrder;
+							}
 							else
 								district = new DODistrict(process.Type == DOProcess.Types.Delivery ? 2 : 7);
-
-							district.DefaultExecutionTime = defaultZone.DefaultExecutionTime;
-							district.DefaultTip = defaultZone.DefaultTip;
-							district.EnableOrderWhileNotWorking = defaultZone.EnableOrderWhileNotWorking;
-							district.MinimalOrderSum = defaultZone.MinimalOrderSum;
-							district.PaymentTypes = defaultZone.PaymentTypes;
-							district.PeakHours = defaultZone.PeakHours;
-							district.Tax = defaultZone.Tax;
-							district.TimePickerInterval = defaultZone.TimePickerInterval;
-							district.Tips = defaultZone.Tips;
-							district.WorkingDays = defaultZone.WorkingDays;
-							// The "as DODistrict" casts give null when the default zone is an
-							// outlet, which throws here.
-							district.FeeFix = (defaultZone as DODistrict).FeeFix;
-							district.FeePercent = (defaultZone as DODistrict).FeePercent;
-							district.MinimalOrderSumForZeroFee = (defaultZone as DODistrict).MinimalOrderSumForZeroFee;
-							district.DelayAfterOpening = defaultZone.DelayAfterOpening;
-							district.StopBeforeClosing = defaultZone.StopBeforeClosing;
-							district.MaximumDaysForOrder = defaultZone.MaximumDaysForOrder;
 							district.SetupPeakIntervals(district.PeakHours);
 
 							district.Id = int.Parse((string)districtJson["id"]);
-							district.ExternalVendor = (defaultZone as DODistrict).ExternalVendor;
+							if (defaultZone is DODistrict)
+								district.ExternalVendor = (defaultZone as DODistrict).ExternalVendor;
 							if (districtJson["associatedOutletId"] != null)
 							{
 								district.AssociatedOutletId = int.Parse((string)districtJson["associatedOutletId"]);
@@ -198,10 +199,10 @@ namespace SyveTor.DigitalOrdering
 								foreach (var point in pointsArray)
 								{
 									var dOPoint = new DOPolygonePoint();
-									// double.Parse here uses the current culture, unlike the
-									// invariant-culture decimal parses in ParseSettings.
-									dOPoint.Latitude = double.Parse((string)point["lat"]);
-									dOPoint.Longitude = double.Parse((string)point["lon"]);
+									// double.Parse here uses the invariant culture, like the
+									// decimal parses in ParseSettings.
+									dOPoint.Latitude = double.Parse((string)point["lat"], CultureInfo.InvariantCulture);
+									dOPoint.Longitude = double.Parse((string)point["lon"], CultureInfo.InvariantCulture);
 									district.Points.Add(dOPoint);
 								}
 							}
