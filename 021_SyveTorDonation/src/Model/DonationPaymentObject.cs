@@ -27,9 +27,8 @@ namespace SyveTor.Donation.Model
 
         public string GetPurposeName()
         {
-            // GetCard returns null for an id no longer cached, and reading PaymentPurposes then
-            // throws.
-            var purpose = BaseModule<DonationModule, DonationModel>.Instance.GetCard(CardId).PaymentPurposes
+            // GetCard returns null for an id no longer cached; the purpose is then null as well.
+            var purpose = BaseModule<DonationModule, DonationModel>.Instance.GetCard(CardId)?.PaymentPurposes
                 .FirstOrDefault(pp => pp.Id == PaymentPurposeId);
             // An unknown purpose id gives an empty name, not null.
             return purpose == null ? "" : purpose.Text;
