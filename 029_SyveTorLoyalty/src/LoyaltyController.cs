@@ -332,14 +332,13 @@ namespace SyveTor.Loyalty
 			qrCodeString = await LoyaltyModule.Instance.Controller.GetShortQrCodeSourceValueIfNeeded(qrCodeString, bonusCard);
 
 			// When the short code is present, the digital code is taken from the bonus card;
-			// otherwise it falls back to the present's own code.
+			// otherwise the lookup failed and null is returned, so no validation screen is shown.
 			if (!string.IsNullOrWhiteSpace(qrCodeString))
 			{
 				await ShowDigitalCodeOnLoyaltyCardScreenIfNeeded(bonusCard, qrCodeString);
 				return new Validation(presentToValidateWithBonusCard, qrCodeString, qrCodeHintText, qrStringType, bonusCard.DigitalCodeForCurrentQrCode);
 			}
-			return new Validation(presentToValidateWithBonusCard, qrCodeString,
-				qrCodeHintText, qrStringType, presentToValidateWithBonusCard.DigitalValidationCode);
+			return null;
 		}
 
 		//Бонус-карта
