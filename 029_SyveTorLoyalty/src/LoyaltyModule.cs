@@ -235,6 +235,7 @@ namespace SyveTor.Loyalty
 
         private void ParseBalances(XElement rootElement)
         {
+            Model.Balances.Clear();
             var balancesElements = rootElement.GetElementsList("balances", "balance");
             foreach (var balanceElement in balancesElements)
             {
@@ -242,8 +243,7 @@ namespace SyveTor.Loyalty
                 var typeStr = balanceElement.Attribute("type").Value;
                 var valueStr = balanceElement.Attribute("value").Value;
 
-                // Balances are appended without clearing, so a balance already held is added again
-                // with the same id.
+                // Balances are replaced as a whole on every sync that contains the element.
                 Model.Balances.Add(new Balance(Convert.ToInt32(idStr), Convert.ToInt32(valueStr), typeStr));
             }
         }
