@@ -129,9 +129,12 @@ namespace SyveTor.Loyalty.Model
           }
 
         } else {
-          // Unlike the V7 branch, an empty code here is not checked, so the flow goes on to record
-          // pendings and deduct points.
+          // As in the V7 branch, an empty code returns before pendings are recorded and points
+          // are deducted.
           code = QRCodeGeneratorV5.GenerateQrCode(pendings, bonusCard.Multiplier, pendingBonusCard.UseTimestamp);
+          if(string.IsNullOrEmpty(code)) {
+            return string.Empty;
+          }
         }
 
         // Same timestamp as the temporary pending, so the stored bonus pending matches what is
