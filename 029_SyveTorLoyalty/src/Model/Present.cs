@@ -467,7 +467,7 @@ namespace SyveTor.Loyalty.Model
 			{
 				return false;
 			}
-			Discount linkedDiscount = LoyaltyModule.Instance.Discounts.FirstOrDefault((Discount discount) => discount.Id == DoLinkedDiscountId);
+			Discount linkedDiscount = LoyaltyModule.Instance.Discounts.FirstOrDefault((Discount discount) => discount.Id == DigitalOrderingLinkedDiscountId);
 			// A discount linked to single items, not to the whole order, hides the points price.
 			if (linkedDiscount != null && !linkedDiscount.ToWholeOrder)
 			{
@@ -484,7 +484,7 @@ namespace SyveTor.Loyalty.Model
 				return string.Empty;
 			}
 			Discount linkedDiscount = LoyaltyModule.Instance.Discounts.FirstOrDefault((Discount discount) =>
-				discount.Id == DoLinkedDiscountId);
+				discount.Id == DigitalOrderingLinkedDiscountId);
 			if (linkedDiscount != null && !linkedDiscount.ToWholeOrder)
 			{
 				needToShowCoin = false;
