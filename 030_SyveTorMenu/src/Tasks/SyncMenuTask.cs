@@ -66,8 +66,8 @@ namespace SyveTor.Menu.Tasks
 		}
 
 		 /// <summary>
-		 /// A failed check returns from the whole method, not just one iteration, so later entries
-		 /// and the following lists are skipped.
+		 /// A failed check skips only that entry, so later entries
+		 /// and the following lists are still applied.
 		 /// </summary>
 		 private void ApplyMenuItems(SyncMenuResponse response)
 		{
@@ -81,7 +81,7 @@ namespace SyveTor.Menu.Tasks
 				 // A removal goes ahead only when a stored card has the same id and version.
 				 if (!MenuModule.Instance.MenuItems.Any(card => card.Id == menuItem.Id && card.Version == menuItem.Version))
 				 {
-					 return;
+					 continue;
 				 }
 				 MenuModule.Instance.RemoveMenuItem(menuItem);
 			 }
@@ -90,7 +90,7 @@ namespace SyveTor.Menu.Tasks
 			 {
 				 if (MenuModule.Instance.MenuItems.Any(card => card.Id == menuItem.Id && card.Version == menuItem.Version))
 				 {
-					 return;
+					 continue;
 				 }
 				 MenuModule.Instance.AddMenuItem(menuItem);
 			 }
@@ -100,15 +100,15 @@ namespace SyveTor.Menu.Tasks
 				 // An update needs a stored card with that id; the version is not checked.
 				 if (MenuModule.Instance.MenuItems.All(card => card.Id != menuItem.Id))
 				 {
-					 return;
+					 continue;
 				 }
 				 MenuModule.Instance.UpdateMenuItem(menuItem);
 			 }
 		 }
 
 		 /// <summary>
-		 /// Same early-return rules as ApplyMenuItems; SortCategories is skipped when any check
-		 /// returns early.
+		 /// Same per-entry rules as ApplyMenuItems; SortCategories runs after
+		 /// all three lists.
 		 /// </summary>
 		 private static void ApplyCategories(SyncMenuResponse response)
 		 {
@@ -122,7 +122,7 @@ namespace SyveTor.Menu.Tasks
 			 {
 				 if (!MenuModule.Instance.Categories.Any(c => c.Id == category.Id && c.Version == category.Version))
 				 {
-					 return;
+					 continue;
 				 }
 				 MenuModule.Instance.RemoveCategory(category);
 			 }
@@ -131,7 +131,7 @@ namespace SyveTor.Menu.Tasks
 			 {
 				 if (MenuModule.Instance.Categories.Any(c => c.Id == category.Id && c.Version == category.Version))
 				 {
-					 return;
+					 continue;
 				 }
 				 MenuModule.Instance.AddCategory(category);
 			 }
@@ -140,7 +140,7 @@ namespace SyveTor.Menu.Tasks
 			 {
 				 if (MenuModule.Instance.Categories.All(c => c.Id != category.Id))
 				 {
-					 return;
+					 continue;
 				 }
 				 MenuModule.Instance.UpdateCategory(category);
 			 }
