@@ -118,7 +118,7 @@ namespace SyveTor.Partner
                     return "AZN";
                 }
 
-                if (CurrencyFormat.Contains("сом"))
+                if (CurrencyFormat.Contains("сом") && !CurrencyFormat.Contains("сомони"))
                 {
                     return "KGS";
                 }
