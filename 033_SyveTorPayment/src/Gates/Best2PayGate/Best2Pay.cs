@@ -175,7 +175,7 @@ namespace SyveTor.Payment.Gates.Best2PayGate
 
         /// <summary>
         /// Runs a payment. Returns true for Success or Duplicate without 3-D Secure, and after the
-        /// 3-D Secure page returns true unless the page reported rejection.
+        /// 3-D Secure page returns true only when a handled redirect was not a rejection.
         /// </summary>
         internal override async Task<bool> Pay(IErrorPaymentCallback errorPaymentCallback = null)
         {
@@ -295,9 +295,8 @@ namespace SyveTor.Payment.Gates.Best2PayGate
                     });
                 }
 
-                // A page left without a recognised outcome still returns true here even though the
-                // failure path ran.
-                return !_isOperationResultFailed;
+                // A page left without a recognised outcome returns false, matching the failure path.
+                return _isRedirectHandlerSucceded && !_isOperationResultFailed;
             }
             catch (Exception e)
             {
