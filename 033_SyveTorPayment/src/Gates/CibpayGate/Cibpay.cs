@@ -194,9 +194,8 @@ namespace SyveTor.Payment.Gates.CibpayGate
                     });
                 }
 
-                // Returns true when no decline was seen, even if no verdict arrived; the failure
-                // callback above still runs in that case.
-                return !_isOperationResultFailed;
+                // Returns true only when an accepted verdict arrived, matching the branch above.
+                return _isRedirectHandlerSucceded && !_isOperationResultFailed;
             }
             catch (Exception e)
             {
