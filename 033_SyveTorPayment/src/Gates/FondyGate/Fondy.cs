@@ -212,9 +212,9 @@ namespace SyveTor.Payment.Gates.FondyGate
                         });
                     }
 
-                    // Returns true when the page closed with no flag at all, even though the
-                    // failure path above already ran for that case.
-                    return _isOperationResultFailed == false;
+                    // Returns true only when a parsed reply was not a failure, matching the
+                    // success path above.
+                    return _isRedirectHandlerSucceded && _isOperationResultFailed == false;
                 }
 
                 return false;
