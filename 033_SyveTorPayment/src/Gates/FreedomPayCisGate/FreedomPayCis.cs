@@ -103,8 +103,10 @@ namespace SyveTor.Payment.Gates.FreedomPayCisGate
             }
             catch (Exception ex)
             {
-                // Errors are only logged here; the user sees no message on this path.
+                // Errors are logged, the loading indicator is hidden and the user sees a failure message.
                 LpLogger.LOG_E(GetType().Name + " OnAddCard", ex);
+                PaymentModule.Instance.Controller.HideLoadingIndicator();
+                PaymentModule.Instance.Controller.CreateOkMessage(I18N.PAYMENT_PROCESS_FAILED_ANY_ERROR);
             }
             finally
             {
