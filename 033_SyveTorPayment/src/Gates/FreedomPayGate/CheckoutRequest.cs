@@ -108,10 +108,11 @@ namespace SyveTor.Payment.Gates.FreedomPayGate
         internal string Token { get; set; }
         internal string Mask { get; set; }
         /// <summary>
-        /// Write-only; the parsed brand is kept in _type and has no getter here.
+        /// The parsed brand, kept in _type.
         /// </summary>
         internal BankCardType Type
         {
+            get { return _type; }
             set { _type = value; }
         }
 
