@@ -148,9 +148,8 @@ namespace SyveTor.Payment.Gates.PesapalGate
                     });
                 }
 
-                // Returns true when no failed marker was seen, even if neither marker was found
-                // and the failure callback was scheduled above.
-                return !_isOperationResultFailed;
+                // Returns true only when a status marker was found and it was not the failed one.
+                return _isRedirectHandlerSucceded && !_isOperationResultFailed;
             }
             catch (Exception e)
             {
