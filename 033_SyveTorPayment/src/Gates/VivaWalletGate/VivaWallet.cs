@@ -143,9 +143,8 @@ namespace SyveTor.Payment.Gates.VivaWalletGate
                     });
                 }
 
-                // Returns true when no redirect was recognised even though the failure callback
-                // was scheduled.
-                return !_isOperationResultFailed;
+                // Returns true only when the success return address was reached.
+                return _isRedirectHandlerSucceded && !_isOperationResultFailed;
             }
             catch (Exception e)
             {
