@@ -158,9 +158,8 @@ namespace SyveTor.Payment
             // The indicator is hidden only after any error message has been created, so both are
             // shown in order.
             HideLoadingIndicator();
-            // The result is the web response status, not the Result flag checked above, so the two
-            // can disagree.
-            return ((WebResponse)response).Ok;
+            // The result requires both the web response status and the Result flag checked above.
+            return ((WebResponse)response).Ok && response.Result;
         }
 
         public void OnClickedConfirmSumButton(decimal amount)
