@@ -82,7 +82,7 @@ namespace SyveTor.Payment.Tasks
             Message = (string)jsonRoot["message"];
             // The "3DsLink" value is bound with Newtonsoft.Json's default conversion; a JSON null
             // here leaves The3DsLink null.
-            The3DsLink = jsonRoot["3DsLink"].ToObject<The3DsLink>();
+            The3DsLink = jsonRoot["3DsLink"]?.ToObject<The3DsLink>();
         }
     }
 }
