@@ -69,7 +69,8 @@ namespace SyveTor.Payment.Utils
             }
             // Only the "MM/YY" shape is checked here; the range of month and year is checked by
             // IsCorrectExpirationDate below.
-            if (string.IsNullOrWhiteSpace(date) || !date.Contains("/") || date.Length != 5)
+            var dateShapeValid = !string.IsNullOrWhiteSpace(date) && date.Contains("/") && date.Length == 5;
+            if (!dateShapeValid)
             {
                 showErrorAction(I18N.CREDIT_CARD_INCORRECT_DATE, InputBankCardErrorType.BankCardDateError);
                 valid = false;
@@ -80,7 +81,7 @@ namespace SyveTor.Payment.Utils
                 valid = false;
             }
 
-            if (!IsCorrectExpirationDate(date, out var errorMessage))
+            if (dateShapeValid && !IsCorrectExpirationDate(date, out var errorMessage))
             {
                 showErrorAction(errorMessage, InputBankCardErrorType.BankCardDateError);
                 valid = false;
@@ -99,13 +100,13 @@ namespace SyveTor.Payment.Utils
 
             var parse = ParseDayMonth(date, out var month, out var year);
 
-            if (!parse)
+            if (!parse || !int.TryParse(month, out _) || !int.TryParse(year, out _))
             {
                 return false;
             }
 
-            // Convert.ToInt32 throws on a non-numeric month or year, so the caller must have
-            // checked the shape first.
+            // A non-numeric month or year has been rejected above, so Convert.ToInt32 cannot
+            // throw here.
             if (Convert.ToInt32(month) > 12 || Convert.ToInt32(month) <= 0)
             {
                 return false;
