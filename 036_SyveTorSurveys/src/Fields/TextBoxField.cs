@@ -156,16 +156,20 @@ namespace SyveTor.Surveys.Fields
 
         public override bool CheckAndApplyAnswer(string answer, out string error)
         {
-            if (TextBoxFieldType == TextBoxType.Number)
+            if (TextBoxFieldType == TextBoxType.Number && !string.IsNullOrWhiteSpace(answer))
             {
-                // Number boxes are checked for format and range before the base checks.
+                // Non-blank answers in number boxes are checked for format and range before the base checks.
                 if (!RegularExpressions.IsNumberCorrect(answer))
                 {
                     error = I18N.ERROR_INCORRECT_ANSWER;
                     return false;
                 }
-                // Convert.ToInt32 throws for values beyond int range that pass the format check.
-                var inputNumber = Convert.ToInt32(answer);
+                // Values beyond int range that pass the format check are refused.
+                if (!int.TryParse(answer, out var inputNumber))
+                {
+                    error = I18N.ERROR_INCORRECT_ANSWER;
+                    return false;
+                }
                 // Convert.ToInt32 throws if MinValue or MaxValue is not numeric.
                 var minValue = Convert.ToInt32(MinValue);
                 var maxValue = Convert.ToInt32(MaxValue);
