@@ -217,12 +217,17 @@ namespace SyveTor.User
                 return false;
             }
 
-            await SaveUserData(fields);
+            if (!await SaveUserData(fields))
+                return false;
 
             // SaveUserData may set NeedToSendUserDataInSync through SetShouldSendPersonalInfo;
-            // clearing it here stops the same answers from also being written into the next sync.
-            Model.NeedToSendUserDataInSync = false;
-            Model.NeedToSendUserDataToPersonalInfoServer = false;
+            // once the server has accepted the answers, clearing it here stops the same answers
+            // from also being written into the next sync.
+            if (!Model.NeedToSendUserDataToPersonalInfoServer)
+            {
+                Model.NeedToSendUserDataInSync = false;
+                Model.NeedToSendUserDataToPersonalInfoServer = false;
+            }
 
             return true;
         }
