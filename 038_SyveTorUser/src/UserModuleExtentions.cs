@@ -32,11 +32,11 @@ namespace SyveTor.User
                 foreach (IField modelField in module.Model.Fields)
                 {
                     IField foundField = serverFields.FirstOrDefault(arg => arg.Id == modelField.Id);
-                    // A question the server lacks and the client left empty ends the whole check
-                    // as None, even if later fields differ.
+                    // A question the server lacks and the client left empty is skipped, and the
+                    // check goes on with later fields.
                     if (foundField == null && !modelField.HasAnswer())
                     {
-                        return QuestionChangesTypes.None;
+                        continue;
                     }
 
                     if (foundField == null)
