@@ -95,7 +95,7 @@ namespace SyveTor.View
                     {
                         // At most 5 digits before the separator and 2 after, e.g. "12345,6"
                         // accepts one more digit and then no more.
-                        if (actualText.Split(DecimalSeparator)[0].Length >= 5)
+                        if (actualText.Split(DecimalSeparator)[0].Length > 5)
                         {
                             return actualText;
                         }
