@@ -42,9 +42,12 @@ namespace TorriDor.Droid.Geofencing
                                 .AddApi(LocationServices.API)
                                 .Build();
                 }
-                // The lookup runs from OnConnected once this connection succeeds; connection
-                // failures go to the base error handler.
-                GoogleApiClient.Connect();
+                // The lookup runs from OnConnected once this connection succeeds, or at once when
+                // already connected; connection failures go to the base error handler.
+                if (GoogleApiClient.IsConnected)
+                    TryFindLocation();
+                else
+                    GoogleApiClient.Connect();
             }), 
             new Action(() =>
             {
