@@ -212,6 +212,7 @@ namespace Android.Views
 		public void SetMinimumHeight (int h) { MinimumHeight = h; }
 		public void SetLayerType (LayerType type, Paint paint) { LayerType = type; }
 		public void Layout (int l, int t, int r, int b) { Left = l; Top = t; Right = r; Bottom = b; }
+		public void RequestLayout () { }
 		public virtual void Draw (Canvas canvas) { }
 		protected virtual void OnDraw (Canvas canvas) { }
 		protected virtual void OnMeasure (int widthMeasureSpec, int heightMeasureSpec) { }

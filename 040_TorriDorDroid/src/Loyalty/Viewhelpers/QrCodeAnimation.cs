@@ -45,6 +45,7 @@ namespace TorriDor.Droid.Loyalty.Viewhelpers
                 // On the last frame the height switches to wrap content, so later changes in the
                 // content still size correctly.
                 _qrCodeContainer.LayoutParameters.Height = args.Animation.AnimatedFraction == 1 ? ViewGroup.LayoutParams.WrapContent : value;
+                _qrCodeContainer.RequestLayout();
                 ValueUpdate?.Invoke(args.Animation.AnimatedFraction);
             };
             _animator.AnimationEnd += ExpandAnimationEnd;
