@@ -182,9 +182,9 @@ namespace TorriDor.Droid
             get
             {
                 var connectivityManager = Application.Context.GetSystemService(Context.ConnectivityService) as ConnectivityManager;
-                // This is true whenever any active network reports connected, whatever its
-                // transport.
-                return connectivityManager?.ActiveNetworkInfo != null && connectivityManager.ActiveNetworkInfo.IsConnected;
+                // This is true when the active network is connected and is not Wi-Fi.
+                return connectivityManager?.ActiveNetworkInfo != null && connectivityManager.ActiveNetworkInfo.IsConnected
+                    && connectivityManager.ActiveNetworkInfo.Type != ConnectivityType.Wifi;
             }
         }
 
