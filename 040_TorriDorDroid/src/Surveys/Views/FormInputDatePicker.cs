@@ -112,8 +112,11 @@ namespace TorriDor.Droid.Surveys.Views
 
         public override void ScrollTo()
         {
-            EditText.RequestFocus();
-            _focusedForScroll = true;
+            _focusedForScroll = !EditText.HasFocus;
+            if (!EditText.RequestFocus())
+            {
+                _focusedForScroll = false;
+            }
         }
 
         public override void SetAnswer(bool withoutError = false){}
