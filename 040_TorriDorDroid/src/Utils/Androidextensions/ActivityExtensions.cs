@@ -75,9 +75,9 @@ namespace TorriDor.Droid.Utils.Androidextensions
 
         public static int GetUsableScreenHeightPx(this Activity activity)
         {
-            // The visible display frame still includes the status bar, so its height is subtracted
-            // to leave the space the content can use.
-            return activity.GetWindowRect().Height() - activity.GetStatusBarHeight();
+            // The visible display frame already excludes the status bar, so its height is the
+            // space the content can use.
+            return activity.GetWindowRect().Height();
         }
 
         public static void SetCustomTransitionTime(this Activity activity)
