@@ -63,9 +63,9 @@ namespace TorriDor.Droid.Utils.Security
             {
                 string propValue = GetProp(context, prop.Name);
 
-                // An absent property comes back as "" rather than null, so these entries also
-                // match when the property is unset.
-                if (prop.SeekValue == null && propValue != null)
+                // An absent property comes back as "" rather than null, so an empty value is
+                // treated as unset.
+                if (prop.SeekValue == null && !string.IsNullOrEmpty(propValue))
                 {
                     list.Add(Tuple.Create(prop.Name, propValue));
                 }
