@@ -49,7 +49,10 @@ namespace SyveTor.Base.Defaults
 				var fields = targetType.GetFields(bindingAttr);
 				foreach (var field in fields)
 				{
-					initialFields.Add(field);
+					if (!initialFields.Any(f => f.DeclaringType == field.DeclaringType && f.Name == field.Name))
+					{
+						initialFields.Add(field);
+					}
 				}
 			}
 		}
