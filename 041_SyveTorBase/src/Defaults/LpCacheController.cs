@@ -95,8 +95,12 @@ namespace SyveTor.Base.Defaults
 
                                 IFormatter formatter = new BinaryFormatter();
                                 ms.Position = 0;
-                                return (T)Convert.ChangeType(
-                                    await Task.Run(() => { return formatter.Deserialize(ms); }), typeof(T));
+                                var obj = await Task.Run(() => { return formatter.Deserialize(ms); });
+                                if (obj is T)
+                                {
+                                    return (T)obj;
+                                }
+                                return (T)Convert.ChangeType(obj, typeof(T));
                             }
                         }
                     }
