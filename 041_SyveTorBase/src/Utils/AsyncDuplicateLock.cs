@@ -64,7 +64,7 @@ namespace SyveTor.Base.Utils
 
 		public async Task<IDisposable> LockAsync(string key)
 		{
-			await GetOrCreate(key).WaitAsync(1000*10).ConfigureAwait(false);
+			await GetOrCreate(key).WaitAsync().ConfigureAwait(false);
 			return new Releaser { Key = key };
 		}
 
