@@ -117,9 +117,9 @@ namespace TorriDor.Droid.Fragments
                 {
                     // The seconds are always 0; for example 14:30 gives TimeSpan 14:30:00.
                     var timeSpan = Build.VERSION.SdkInt < BuildVersionCodes.M ? new TimeSpan(timePicker.CurrentHour.IntValue(), timePicker.CurrentMinute.IntValue(), 0) : new TimeSpan(timePicker.Hour, timePicker.Minute, 0);
-                    // Raising the event with no subscriber throws a null reference, so a handler
-                    // must be attached before the user presses OK.
-                    ValueSet(this, new ValueSetEventArgs() { TimeSpanSet = timeSpan });
+                    // With no subscriber attached the chosen time is not reported, but the dialog
+                    // still closes.
+                    ValueSet?.Invoke(this, new ValueSetEventArgs() { TimeSpanSet = timeSpan });
                     Dismiss();
                 };
 
