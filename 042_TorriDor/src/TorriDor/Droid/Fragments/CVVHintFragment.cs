@@ -40,8 +40,7 @@ namespace TorriDor.Droid.Fragments
         {
             base.OnCreate(savedInstanceState);
 
-            // The lookup can give null; InflateBaseContent handles that, but OnOkClick calls the
-            // message without checking.
+            // The lookup can give null; InflateBaseContent and OnOkClick handle that.
             _message = LpBackend.Instance.GetMessageById(Arguments.GetLong("MESSAGE_ID"));
         }
 
@@ -61,7 +60,7 @@ namespace TorriDor.Droid.Fragments
 
         private void OnOkClick(object sender, DialogClickEventArgs e)
         {
-            _message.PositiveButtonClicked(true);   
+            _message?.PositiveButtonClicked(true);   
         }
 
         public View InflateBaseContent(LayoutInflater inflater)
