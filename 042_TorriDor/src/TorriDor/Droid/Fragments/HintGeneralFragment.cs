@@ -44,8 +44,10 @@ namespace TorriDor.Droid.Fragments
             var hintMessage = message as SyveTor.Core.Messages.HintMessage;
             // The cast result is dereferenced at once, so a message that is not a HintMessage
             // throws here, before the hint null check further down.
-            _type = hintMessage.Hint.Type;
             var hint = hintMessage.Hint;
+            if (hint == null)
+                return;
+            _type = hint.Type;
 
             var inflater = this.Activity.LayoutInflater;
 
@@ -135,8 +137,7 @@ namespace TorriDor.Droid.Fragments
                     break;
             }
 
-            // A null hint leaves the builder without a title or view, even if a card block was
-            // built.
+            // A null hint leaves the builder without a title or view.
             if (hint == null)
                 return;
 
