@@ -28,12 +28,15 @@ namespace TorriDor.Droid.Helpers
         {
             LpBackend.Instance.Frontend.DoWithPermissionCheck(() =>
             {
-                // The client is built once and reused on later calls; only the Connect is
-                // repeated.
+                // The client is built once and reused on later calls; only the Connect, or the
+                // lookup when already connected, is repeated.
                 if (GoogleApiClient==null)
                     GoogleApiClient = new GoogleApiClient.Builder(Activity).AddConnectionCallbacks(this).AddOnConnectionFailedListener(this)
                     .AddApi(LocationServices.API).Build();
-                GoogleApiClient.Connect();
+                if (GoogleApiClient.IsConnected)
+                    TryFindLocation();
+                else
+                    GoogleApiClient.Connect();
             }, () => { Activity.RunOnUiThread(()=> OnFailed?.Invoke()); }, LpPermission.Location);
         }
 
