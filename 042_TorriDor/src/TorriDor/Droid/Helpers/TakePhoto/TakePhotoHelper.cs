@@ -100,11 +100,19 @@ namespace TorriDor.Droid.Helpers.TakePhoto
                 LpLogger.LOG_E("Can't first load photo", ex);
                 return;
             }
+            catch (Java.IO.FileNotFoundException ex)
+            {
+                LpLogger.LOG_E("Can't first load photo", ex);
+                return;
+            }
 
             int insamplesize = CalculateInSampleSize(decodeBoundsOptions, MaxNeedImageSize, MaxNeedImageSize);
             var finalResizingOptions = new BitmapFactory.Options {InSampleSize = insamplesize};
 
             Bitmap resizedBitmap;
+
+            if (Context == null)
+                return;
 
             try
             {
@@ -115,6 +123,11 @@ namespace TorriDor.Droid.Helpers.TakePhoto
                 }
             }
             catch (System.IO.FileNotFoundException ex)
+            {
+                LpLogger.LOG_E("Can't second load photo", ex);
+                return;
+            }
+            catch (Java.IO.FileNotFoundException ex)
             {
                 LpLogger.LOG_E("Can't second load photo", ex);
                 return;
