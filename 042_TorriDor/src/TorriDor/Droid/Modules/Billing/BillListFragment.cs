@@ -91,9 +91,10 @@ namespace TorriDor.Droid.Modules.Billing
                 return;
             }
 
-            // Builds and fills a new adapter, but it is not set on the RecyclerView here.
+            // Builds and fills a new adapter and sets it on the RecyclerView when the view exists.
             _billsListAdapter = new BillsListAdapter(Context, _isAllBillsView);
             _billsListAdapter.Update();
+            View?.FindViewById<RecyclerView>(Resource.Id.BillList)?.SetAdapter(_billsListAdapter);
         }
 
         /// <summary>
