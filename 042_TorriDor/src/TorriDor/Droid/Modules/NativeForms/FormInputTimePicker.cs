@@ -45,6 +45,10 @@ namespace TorriDor.Droid.Modules.NativeForms
 
         private void EditTextOnClick(object sender, EventArgs eventArgs)
         {
+            if (!IsEnable)
+            {
+                return;
+            }
             int hourForDisplay;
             int minuteForDisplay;
             // Zero ticks means "not set", so a picked midnight (00:00) counts as empty here and in
