@@ -33,7 +33,10 @@ namespace TorriDor.Droid.Modules.NativeForms
             // Gaining focus opens the drop-down straight away.
             _spinner.FocusChange += (sender, args) =>
             {
-                _spinner.PerformClick();
+                if (args.HasFocus)
+                {
+                    _spinner.PerformClick();
+                }
             };
             _spinner.Adapter = adapter;
             if (field.EnteredAnswer != null && answers.Any())
