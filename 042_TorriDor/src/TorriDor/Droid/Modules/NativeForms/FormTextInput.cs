@@ -138,7 +138,7 @@ namespace TorriDor.Droid.Modules.NativeForms
                 case ControlSubtype.Number:
                     // Number and Phone types are set here, and the phone filter is only attached
                     // when SetInputType is called.
-                    EditText.InputType = InputTypes.ClassText | InputTypes.NumberFlagDecimal;
+                    EditText.InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal;
                     EditText.SetLines(1);
                     break;
                 case ControlSubtype.Phone:
@@ -166,7 +166,7 @@ namespace TorriDor.Droid.Modules.NativeForms
                 if ((Field as QuestionField).MetaData == QuestionFieldMeta.Age ||
                     (Field as QuestionField).MetaData == QuestionFieldMeta.TotalAmount)
                 {
-                    EditText.InputType = InputTypes.ClassText | InputTypes.NumberFlagDecimal;
+                    EditText.InputType = InputTypes.ClassNumber | InputTypes.NumberFlagDecimal;
                 }
             }
         }
