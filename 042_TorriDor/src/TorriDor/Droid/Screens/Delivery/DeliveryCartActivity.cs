@@ -39,8 +39,8 @@ namespace TorriDor.Droid.Screens.Delivery
 
             _noItemsIcon = FindViewById<TextView>(Resource.Id.NoItemsIcon);
             _noItemsIcon.SetIconFontSymbol("o");
-            // The icon starts hidden and is only re-evaluated after a row button is pressed, so
-            // opening an already empty cart does not show it.
+            // The icon starts hidden and is re-evaluated whenever the rows are rebuilt or a row
+            // button is pressed.
             _noItemsIcon.Visibility = ViewStates.Gone;
 
             var recyclerView = FindViewById<RecyclerView>(Resource.Id.RecyclerView);
@@ -66,6 +66,7 @@ namespace TorriDor.Droid.Screens.Delivery
             // Rebuild the rows from the cart each time the screen becomes visible, since
             // quantities may have changed on other screens.
             _cardListAdapter.Update();
+            _noItemsIcon.Visibility = MenuModule.Instance.GetCartItems().Count == 0 ? ViewStates.Visible : ViewStates.Gone;
         }
 
         private void OnItemClick(object sender, int e)
@@ -80,6 +81,7 @@ namespace TorriDor.Droid.Screens.Delivery
             base.OnContentUpdated(param);
             UpdateCartBar();
             _cardListAdapter.Update();
+            _noItemsIcon.Visibility = MenuModule.Instance.GetCartItems().Count == 0 ? ViewStates.Visible : ViewStates.Gone;
         }
 
         public override bool OnOptionsItemSelected(IMenuItem item)
