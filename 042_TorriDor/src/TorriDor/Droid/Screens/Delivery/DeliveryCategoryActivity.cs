@@ -48,7 +48,7 @@ namespace TorriDor.Droid.Screens.Delivery
             _category = MenuCategory.FindCategoryById(categoryId);
 
             // With no category the screen stops here, leaving _adapter null, so OnStart and
-            // OnContentUpdated would fail when they call _adapter.Update().
+            // OnContentUpdated skip the _adapter.Update() call.
             if (_category == null)
             {
                 return;
@@ -104,7 +104,7 @@ namespace TorriDor.Droid.Screens.Delivery
         {
             base.OnStart();
             UpdateCartBar();
-            _adapter.Update();
+            _adapter?.Update();
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace TorriDor.Droid.Screens.Delivery
         protected override void OnContentUpdated(Bundle bundle)
         {
             UpdateCartBar();
-            _adapter.Update();
+            _adapter?.Update();
         }
     }
 }
