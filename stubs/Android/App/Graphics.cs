@@ -53,6 +53,7 @@ namespace Android.Graphics
 	}
 
 	public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
+	public enum Format { Translucent = -3 }
 
 	public class Typeface : Java.Lang.Object
 	{

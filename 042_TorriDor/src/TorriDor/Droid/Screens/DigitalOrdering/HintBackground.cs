@@ -32,9 +32,9 @@ namespace TorriDor.Droid.Screens.DigitalOrdering
         {
             get
             {
-                // -1 is the platform value for a translucent drawable, which fits the transparent
-                // hole.
-                return -1;
+                // Translucent is the platform value for a drawable with see-through parts, which fits
+                // the transparent hole.
+                return (int)Format.Translucent;
             }
         }
 
