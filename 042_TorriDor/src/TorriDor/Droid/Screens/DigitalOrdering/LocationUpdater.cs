@@ -24,15 +24,17 @@ namespace TorriDor.Droid.Screens.DigitalOrdering
         public Task<Location> GetLastLocation()
         {
             IsFinding = true;
-            _tcs = new TaskCompletionSource<Location>();
+            var tcs = new TaskCompletionSource<Location>();
+            _tcs = tcs;
             // The timeout source is not disposed and its callback fires even after a fix arrived;
             // TrySetResult keeps that second result from failing.
             var ct = new CancellationTokenSource(GetGeolocationTimeOut).Token;
             ct.Register(() =>
             {
                 LpLogger.LOG_W("Find current location time out");
-                IsFinding = false;
-                _tcs.TrySetResult(null);
+                if (ReferenceEquals(_tcs, tcs))
+                    IsFinding = false;
+                tcs.TrySetResult(null);
             });
             return _tcs.Task;
         }
