@@ -65,7 +65,7 @@ namespace TorriDor.Droid.Screens
                     long version = Intent.GetLongExtra(FormVersion, -1);
                     var form = LpBackend.Instance.GetFormFromModel(formId, version);
                     var formFragment = NativeFormFragment.NewInstance(NativeFormFragment.Type.FormCard, formId, version);
-                    SupportFragmentManager.BeginTransaction().Add(Resource.Id.NativeFormFragment, formFragment).Commit();
+                    SupportFragmentManager.BeginTransaction().Replace(Resource.Id.NativeFormFragment, formFragment).Commit();
                     // The form is used without a null check, so a failed lookup throws here.
                     if (!String.IsNullOrEmpty(form.Header))
                     {
@@ -98,7 +98,7 @@ namespace TorriDor.Droid.Screens
                         return;
                     }
                     _formFragment = NativeFormFragment.NewInstance(NativeFormFragment.Type.OldFormCard, _formCard.Id);
-                    SupportFragmentManager.BeginTransaction().Add(Resource.Id.NativeFormFragment, _formFragment).Commit();
+                    SupportFragmentManager.BeginTransaction().Replace(Resource.Id.NativeFormFragment, _formFragment).Commit();
                     _headerText = _formCard.Header;
                     _doneButtonText = _formCard.SubmitButtonText;
                     _onDoneButtonAction = () =>
