@@ -87,8 +87,8 @@ namespace TorriDor.Droid.Main.MainScreen.ChildSectionContainers
                 Label.Visibility = ViewStates.Gone;
                 return;
             }
-            // When NeedToShowHeader is false the label keeps its previous visibility and text,
-            // which a recycled view may carry over.
+            // When NeedToShowHeader is false the label is hidden, so a recycled view
+            // does not carry over a previous header.
             if (childSectionCustomization.NeedToShowHeader)
             {
                 Label.Visibility = ViewStates.Visible;
@@ -100,6 +100,10 @@ namespace TorriDor.Droid.Main.MainScreen.ChildSectionContainers
                     var headerColor = new Android.Graphics.Color(ContextCompat.GetColor(Label.Context, Resource.Color.childSectionHeaderColor));
                     Label.SetTextColor(headerColor);
                 }
+            }
+            else
+            {
+                Label.Visibility = ViewStates.Gone;
             }
         }
     }
