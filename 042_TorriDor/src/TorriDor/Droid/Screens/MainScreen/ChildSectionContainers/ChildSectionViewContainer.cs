@@ -57,7 +57,7 @@ namespace TorriDor.Droid.Main.MainScreen.ChildSectionContainers
                 Label.Visibility = ViewStates.Gone;
                 return;
             }
-            // If the header is not to be shown, visibility and text from an earlier bind remain.
+            // If the header is not to be shown, the label is hidden.
             if (childSectionCustomization.NeedToShowHeader)
             {
                 Label.Visibility = ViewStates.Visible;
@@ -69,6 +69,10 @@ namespace TorriDor.Droid.Main.MainScreen.ChildSectionContainers
                     var headerColor = new Android.Graphics.Color(ContextCompat.GetColor(Label.Context, Resource.Color.childSectionHeaderColor));
                     Label.SetTextColor(headerColor);
                 }
+            }
+            else
+            {
+                Label.Visibility = ViewStates.Gone;
             }
         }
     }
