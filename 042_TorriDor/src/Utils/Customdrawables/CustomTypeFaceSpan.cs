@@ -24,7 +24,7 @@ namespace Utils.Customdrawables
             _textSize = textSize;
         }
 
-        public CustomTypeFaceSpan(string family) : base(family) { }
+        public CustomTypeFaceSpan(string family) : this(family, Typeface.Create(family, TypefaceStyle.Normal)) { }
 
         public override void UpdateDrawState(TextPaint ds)
         {
