@@ -20,7 +20,7 @@ namespace Utils
 
 		private bool DispatchKeyCode(Keycode keyCode)
 		{
-			// The key action is not checked, so Back is consumed on both key-down and key-up.
+			// Back is consumed on both key-down and key-up, and dispatched on key-up only.
 			// Other keys are passed through.
 			if (keyCode == Keycode.Back)
 			{
@@ -32,12 +32,12 @@ namespace Utils
 
 		public bool OnKey(View v, Keycode keyCode, KeyEvent e)
 		{
-			return DispatchKeyCode(keyCode);
+			return e.Action == KeyEventActions.Up ? DispatchKeyCode(keyCode) : keyCode == Keycode.Back;
 		}
 
 		public bool OnKey(IDialogInterface dialog, Keycode keyCode, KeyEvent e)
 		{
-			return DispatchKeyCode(keyCode);
+			return e.Action == KeyEventActions.Up ? DispatchKeyCode(keyCode) : keyCode == Keycode.Back;
 		}
 	}
 }
