@@ -15,12 +15,13 @@ namespace Utils
         {
             private string _username;
             private string _password;
+            public string Host;
             public MyAuthenticator(string username, string password)
             {
                 _username = username;
                 _password = password;
             }
-            protected override PasswordAuthentication PasswordAuthentication => new PasswordAuthentication(_username, _password.ToCharArray());
+            protected override PasswordAuthentication PasswordAuthentication => string.Equals(RequestingHost, Host, StringComparison.OrdinalIgnoreCase) ? new PasswordAuthentication(_username, _password.ToCharArray()) : null;
         }
 
         /// <summary>
@@ -31,9 +32,9 @@ namespace Utils
         {
             var result = await Task<System.Tuple<int, string>>.Run(() =>
             {
-                // Sets the process-wide default authenticator, so these credentials also apply to
-                // other connections made later in the process.
-                Authenticator.SetDefault(new MyAuthenticator(username, password));
+                // Sets the process-wide default authenticator; it answers only challenges from the
+                // host of the requested URL.
+                Authenticator.SetDefault(new MyAuthenticator(username, password) { Host = new URL(urlString).Host });
 
                 SSLContext sslContext = SSLContext.GetInstance("TLSv1.2");
                 sslContext.Init(null, null, null);
@@ -54,7 +55,8 @@ namespace Utils
                 // Only 4xx responses read ErrorStream, because InputStream throws for error codes.
                 if (responseCode > 399 && responseCode < 500)
                 {
-                    var errorResponse = ReadFromStream(conn.ErrorStream);
+                    var errorStream = conn.ErrorStream;
+                    var errorResponse = errorStream == null ? string.Empty : ReadFromStream(errorStream);
                     return new Tuple<int, string>(responseCode, errorResponse);
                 }
                 else if (responseCode != 200)
