@@ -35,7 +35,7 @@ namespace com.syvetor.partner.syrebex.Screens
             FrameLayout frameLayout = FindViewById<FrameLayout>(Resource.Id.fragment_container);
             Bundle bundle2 = Intent.Extras;
             // Without the container or intent extras, nothing is added and the screen stays empty.
-            if (frameLayout != null && bundle2 != null)
+            if (frameLayout != null && bundle2 != null && bundle == null)
             {
                 // ShowsDialog false embeds the fragment in the frame; the intent extras become its
                 // arguments.
