@@ -25,7 +25,7 @@ namespace TorriDor.Droid.Partner
             SetContentView(Resource.Layout.partner_locations_activity);
             FindViewById<TextView>(Resource.Id.title_text).Text = LpBackend.Instance.ApplicationName;
             var map = SupportMapFragment.NewInstance();
-            SupportFragmentManager.BeginTransaction().Add(Resource.Id.map_container, map).Commit();
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.map_container, map).Commit();
             map.GetMapAsync(this);
         }
 

@@ -50,7 +50,7 @@ namespace TorriDor.Droid.Screens.Authorization
 			// returns and before the next button can call GetAnswers.
 			ChildFragmentManager
 				.BeginTransaction()
-				.Add(Resource.Id.native_form_container, _formFragment)
+				.Replace(Resource.Id.native_form_container, _formFragment)
 				.CommitNow();
 			
 			AndroidImageLoader.ShowUserProfileImage(_userProfileImage);
