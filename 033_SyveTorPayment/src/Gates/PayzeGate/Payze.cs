@@ -227,9 +227,8 @@ namespace SyveTor.Payment.Gates.PayzeGate
                     });
                 }
 
-                // Returns true when no failure was seen, even if the redirect was never recognized
-                // and the failure callback was scheduled.
-                return !_isOperationResultFailed;
+                // Returns true only when a recognized redirect was not a failure, matching the branch above.
+                return _isRedirectHandlerSucceded && !_isOperationResultFailed;
             }
             catch (Exception e)
             {
