@@ -110,10 +110,15 @@ namespace SyveTor.CoreImpl.Cache
                             // The stream is rewound because it was written to the end before
                             // deserializing.
                             memStream.Position = 0;
-                            // The object must be exactly T or convertible to it by
+                            // The object must be a T or convertible to it by
                             // Convert.ChangeType, otherwise an exception follows and the file is
                             // deleted.
-                            return (T)System.Convert.ChangeType(await Task.Run(() => f.Deserialize(memStream)), typeof(T));
+                            var obj = await Task.Run(() => f.Deserialize(memStream));
+                            if (obj is T)
+                            {
+                                return (T)obj;
+                            }
+                            return (T)System.Convert.ChangeType(obj, typeof(T));
                         }
                     }
                 }
