@@ -225,9 +225,9 @@ namespace SyveTor.DigitalOrdering
 			}
 			else
 			{
-				// Only the weekday is compared, so a date exactly one week ahead also gets the
-				// ASAP wording.
-				if (time.DayOfWeek == LpDateTime.PartnerNow.DayOfWeek)
+				// Dates are compared, so a date exactly one week ahead does not get the ASAP
+				// wording.
+				if (time.Date == LpDateTime.PartnerNow.Date)
 				{
 					return String.Format(_texts["ORDERING_TIME_ASAP"], LpDateTime.TimeToStringCurrentFormat(time.TimeOfDay));
 				}

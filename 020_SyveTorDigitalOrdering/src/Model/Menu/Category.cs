@@ -181,9 +181,9 @@ namespace SyveTor.DigitalOrdering.Model.Menu
             var availabilityInfo = BaseData.AvailabilityIntervalsInfo;
             if (availabilityInfo != null)
             {
-                // Compares weekdays only, so an order a week ahead on the same weekday counts as
+                // Compares dates, so an order a week ahead on the same weekday does not count as
                 // today.
-                var orderDateIsToday = order.AsapTime.DayOfWeek == nowDateTime.DayOfWeek;
+                var orderDateIsToday = order.AsapTime.Date == nowDateTime.Date;
                 var todayIsAvailabilityDay = availabilityInfo.AvailabilityDays.Contains(nowDateTime.DayOfWeek);
                 if (orderDateIsToday && todayIsAvailabilityDay)
                 {
