@@ -28,7 +28,7 @@ namespace SyveTor.DigitalOrdering.Tasks
             {
                 // The version is sent as the cached LastModified with microsecond precision, for
                 // example 2024-01-05T10:20:30.123456Z.
-                AddQuery("menuVersion", currentOrder.GetMenu().LastModified.ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ"));
+                AddQuery("menuVersion", currentOrder.GetMenu().LastModified.ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ", System.Globalization.CultureInfo.InvariantCulture));
             }
 
             AddQuery("partnerId", Engine.Instance.Configuration.PartnerId.ToString());
