@@ -116,6 +116,19 @@ namespace SyveTor.Tests
         }
 
         [Fact]
+        public void ANumberBoxTakesABlankOptionalAnswerAndRefusesANumberTooLongForIt()
+        {
+            using (StartRegistered())
+            {
+                var field = new TextBoxField(TextBoxType.Number, 5, 5, false, "How many guests?", minValue: "1", maxValue: "20");
+                Assert.True(field.CheckAndApplyAnswer("", out _));
+                Assert.True(field.CheckAndApplyAnswer("4", out _));
+                Assert.False(field.CheckAndApplyAnswer("99999999999", out _));
+                Assert.Equal("4", field.EnteredAnswer);
+            }
+        }
+
+        [Fact]
         public void AnOrderIsPlacedPaidAndApproved()
         {
             using (var app = StartRegistered())
