@@ -1,6 +1,0 @@
-using Android.Runtime;
-
-namespace Com.Galrinix.Deeplink {
-	partial class DeepLinkResult {
-	}
-}
