@@ -547,14 +547,14 @@ namespace SyveTor.Core
 				else if (LegalModule.Instance.IsShouldShowPrivacyPolicyUpdateScreen())
 				{
 					Engine.Instance.MessageCenter.IsMessageShowing = true;
-					EulaWasUpdatedAction parameters2 = new EulaWasUpdatedAction
+					EulaWasUpdatedAction parameters = new EulaWasUpdatedAction
 					{
 						EulaType = EulaType.PrivacyPolicy,
 						Header = I18N.WE_HAVE_UPDATED_OUR_PRIVACY_POLICY,
 						Description = I18N.WE_HAVE_UPDATED_OUR_PRIVACY_POLICY_DESC,
 						ButtonText = I18N.READ
 					};
-					Frontend.ShowEulaWasUpdatedScreen(parameters2);
+					Frontend.ShowEulaWasUpdatedScreen(parameters);
 				}
 			}
 			catch (Exception exception)
@@ -759,50 +759,50 @@ namespace SyveTor.Core
 		/// </summary>
 		public List<IMainScreenElement> GetCardsForCustomMainScreen()
 		{
-			bool flag = false;
+			bool hasHeaderSection = false;
 			lock (Engine.Instance.Content)
 			{
 				if (Engine.Instance.Content == null || BackendModule.Instance == null)
 				{
 					return new List<IMainScreenElement>();
 				}
-				List<Section> list = new List<Section>(BackendModule.Instance.GetMainScreenSections());
-				List<IMainScreenElement> list2 = new List<IMainScreenElement>();
-				int num = 0;
-				ParentSection parentSection = GetLinkedBottomSection();
-				if (parentSection != null)
+				List<Section> sections = new List<Section>(BackendModule.Instance.GetMainScreenSections());
+				List<IMainScreenElement> elements = new List<IMainScreenElement>();
+				int feedbackIndex = 0;
+				ParentSection linkedBottomSection = GetLinkedBottomSection();
+				if (linkedBottomSection != null)
 				{
-					list.Remove(parentSection);
+					sections.Remove(linkedBottomSection);
 				}
 				// When the first section is only an image or a big slideshow, it acts as the
 				// header. The toolbar becomes transparent, and the feedback card goes right after
 				// it at index 1 instead of 0.
-				if (list.Count > 0 && list[0] is ParentSection parentSection2 && (parentSection2.ParentSectionCustomization.IsOnlyImageSection() || parentSection2.ParentSectionCustomization.IsOnlyBigSlideshowSection()))
+				if (sections.Count > 0 && sections[0] is ParentSection headerSection && (headerSection.ParentSectionCustomization.IsOnlyImageSection() || headerSection.ParentSectionCustomization.IsOnlyBigSlideshowSection()))
 				{
-					num = 1;
-					flag = true;
+					feedbackIndex = 1;
+					hasHeaderSection = true;
 				}
-				foreach (Section item in list)
+				foreach (Section item in sections)
 				{
 					if (item is ParentSection)
 					{
-						list2.Add(new ParentSectionElement((ParentSection)item));
+						elements.Add(new ParentSectionElement((ParentSection)item));
 					}
 				}
 				FeedbackRecord currentFeedbackMessage = CurrentFeedbackMessage;
 				if (currentFeedbackMessage != null && FeedbackModule.Instance.ShouldShowFeedbackReminder)
 				{
-					list2.Insert(num, new FeedbackMessageElement(currentFeedbackMessage.Rating, currentFeedbackMessage.Text));
-					num++;
+					elements.Insert(feedbackIndex, new FeedbackMessageElement(currentFeedbackMessage.Rating, currentFeedbackMessage.Text));
+					feedbackIndex++;
 				}
 				IModule module = Engine.Instance.GetModule(ModuleType.DigitalOrdering);
-				int num2 = 0;
+				int moduleCardsIndex = 0;
 				// With no header section, a generic image element goes at index 0, and module
 				// cards follow it at index 1.
-				if (!flag)
+				if (!hasHeaderSection)
 				{
-					list2.Insert(0, new MainScreenImageElement());
-					num2 = 1;
+					elements.Insert(0, new MainScreenImageElement());
+					moduleCardsIndex = 1;
 				}
 				else if (module != null)
 				{
@@ -813,17 +813,17 @@ namespace SyveTor.Core
 						// that section is at index 3, the cards go at 4. A missing section gives
 						// FindIndex -1 + 1 = 0, which is raised to 1 so the header section stays
 						// first.
-						num2 = list2.FindIndex((IMainScreenElement obj) => obj is ParentSectionElement { ParentSection: { Id: var id } } && id == doSectionId) + 1;
+						moduleCardsIndex = elements.FindIndex((IMainScreenElement obj) => obj is ParentSectionElement { ParentSection: { Id: var id } } && id == doSectionId) + 1;
 					}
-					num2 = Math.Max(num2, 1);
+					moduleCardsIndex = Math.Max(moduleCardsIndex, 1);
 				}
-				List<IMainScreenElement> list3 = module?.AddSpecificCardsOnMainScreen();
-				if (list3 != null && list3.Any())
+				List<IMainScreenElement> moduleCards = module?.AddSpecificCardsOnMainScreen();
+				if (moduleCards != null && moduleCards.Any())
 				{
-					list2.InsertRange(num2, list3);
+					elements.InsertRange(moduleCardsIndex, moduleCards);
 				}
-				IsTransparentToolbar = flag;
-				return list2;
+				IsTransparentToolbar = hasHeaderSection;
+				return elements;
 			}
 		}
 
@@ -1046,14 +1046,14 @@ namespace SyveTor.Core
 		public bool CheckEulaWithAnswers(List<IField> fields, bool confirmed)
 		{
 			// When no privacy checkbox is shown, the policy counts as confirmed.
-			bool confirmed2 = !LegalModule.Instance.IsShouldShowPrivacyPolicyCheckBox() || confirmed;
+			bool policyConfirmed = !LegalModule.Instance.IsShouldShowPrivacyPolicyCheckBox() || confirmed;
 			// The legal controller stores and sends the answer and shows the error when it is
 			// refused. Its result is the answer itself, so it is not awaited here.
-			_ = LegalModule.Instance.Controller.CheckAcceptPrivacyPolicy(confirmed2);
-			bool flag = !confirmed2;
+			_ = LegalModule.Instance.Controller.CheckAcceptPrivacyPolicy(policyConfirmed);
+			bool policyRefused = !policyConfirmed;
 			// The non-short-circuit | always runs ShowIncorrectAnswers, so the fields are checked
 			// and scrolled even when the policy check already failed.
-			if (flag | Instance.ShowIncorrectAnswers(fields))
+			if (policyRefused | Instance.ShowIncorrectAnswers(fields))
 			{
 				return false;
 			}
