@@ -739,32 +739,32 @@ namespace SyveTor.Loyalty.Model
 			// All times here are milliseconds on the server clock; the usable end is taken five
 			// minutes early, so the text never promises time that is about to run out.
 			long nowMillis = LpDateTime.DateTimeTotalMillis(LpDateTime.ServerUtcNow);
-			long millisSinceEpoch = endTimestamp - nowMillis - fiveMinutesMillis;
+			long millisLeft = endTimestamp - nowMillis - fiveMinutesMillis;
 			// One millisecond is 10000 ticks, so the millisecond gap is scaled to build the
 			// TimeSpan.
-			TimeSpan timeSpan = new TimeSpan(millisSinceEpoch * 10000);
+			TimeSpan timeLeft = new TimeSpan(millisLeft * TimeSpan.TicksPerMillisecond);
 			// The day count is rounded to the nearest day by adding half a day before truncating.
 			// Example: 1 day 13 hours left becomes 2 days 1 hour, shown as 2 days.
-			TimeSpan timeSpan2 = new TimeSpan((millisSinceEpoch + halfDayMillis) * 10000);
+			TimeSpan roundedTimeLeft = new TimeSpan((millisLeft + halfDayMillis) * TimeSpan.TicksPerMillisecond);
 			// Five minutes or less before the end always reads as one minute, so it never reads
 			// zero or negative.
 			if (endTimestamp - nowMillis <= fiveMinutesMillis)
 			{
 				return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} 1 {I18N.USE_PRESENT_LEFT_TIME_MINUTESTEXT}";
 			}
-			if (timeSpan.TotalHours < 1.0)
+			if (timeLeft.TotalHours < 1.0)
 			{
-				return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {timeSpan.Minutes} {I18N.USE_PRESENT_LEFT_TIME_MINUTESTEXT}";
+				return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {timeLeft.Minutes} {I18N.USE_PRESENT_LEFT_TIME_MINUTESTEXT}";
 			}
-			if (timeSpan.TotalHours < 24.0)
+			if (timeLeft.TotalHours < 24.0)
 			{
-				return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {timeSpan.Hours} {I18N.USE_PRESENT_LEFT_TIME_HOURSTEXT}";
+				return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {timeLeft.Hours} {I18N.USE_PRESENT_LEFT_TIME_HOURSTEXT}";
 			}
-			if (timeSpan2.Days == 1)
+			if (roundedTimeLeft.Days == 1)
 			{
-				return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {timeSpan2.Days} {I18N.USE_PRESENT_LEFT_TIME_DAYTEXT}";
+				return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {roundedTimeLeft.Days} {I18N.USE_PRESENT_LEFT_TIME_DAYTEXT}";
 			}
-			return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {timeSpan2.Days} {I18N.USE_PRESENT_LEFT_TIME_DAYSTEXT}";
+			return $"{I18N.USE_PRESENT_LEFT_TIME_MAINTEXT} {roundedTimeLeft.Days} {I18N.USE_PRESENT_LEFT_TIME_DAYSTEXT}";
 		}
 
 		private static bool CheckForDigitalOrdering(XElement processElement)
