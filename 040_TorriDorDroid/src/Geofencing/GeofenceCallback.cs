@@ -47,31 +47,31 @@ namespace TorriDor.Droid.Geofencing
                 }
                 else
                 {
-                    LocationManager systemService = (LocationManager)Context.GetSystemService("location");
-                    bool flag1 = systemService.IsProviderEnabled("gps");
-                    bool flag2 = systemService.IsProviderEnabled("network");
+                    LocationManager systemService = (LocationManager)Context.GetSystemService(Context.LocationService);
+                    bool gpsEnabled = systemService.IsProviderEnabled(LocationManager.GpsProvider);
+                    bool networkEnabled = systemService.IsProviderEnabled(LocationManager.NetworkProvider);
                     // With both GPS and network off, nothing is registered and _isChecked stays
                     // false.
-                    if (!flag1 && !flag2)
+                    if (!gpsEnabled && !networkEnabled)
                     {
                         LpLogger.LOG_W("Geofence is off");
                     }
                     else
                     {
-                        int num = 0;
+                        int registeredCount = 0;
                         List<IGeofence> geofences = new List<IGeofence>();
                         foreach (GeofenceZone geofenceZone in BaseModule<GeofencingModule, GeofencingModel>.Instance.GeofenceZones)
                         {
                             // Only the first 100 zones in module order are registered; the rest
                             // are dropped without a log.
-                            if (num < 100)
+                            if (registeredCount < 100)
                             {
                                 GeofenceBuilder geofenceBuilder = new GeofenceBuilder();
-                                num++;
+                                registeredCount++;
                                 // The zone Id becomes the request id that
-                                // GeofenceTransitionsIntentService later hands back; -1 means the
-                                // zone never expires and 1 asks for enter transitions only.
-                                IGeofence geofence = geofenceBuilder.SetRequestId(geofenceZone.Id.ToString()).SetCircularRegion(geofenceZone.Latitude, geofenceZone.Longitude, (float)geofenceZone.Radius).SetExpirationDuration(-1L).SetTransitionTypes(1).Build();
+                                // GeofenceTransitionsIntentService later hands back; the zone never
+                                // expires and only enter transitions are asked for.
+                                IGeofence geofence = geofenceBuilder.SetRequestId(geofenceZone.Id.ToString()).SetCircularRegion(geofenceZone.Latitude, geofenceZone.Longitude, geofenceZone.Radius).SetExpirationDuration(Geofence.NeverExpire).SetTransitionTypes(Geofence.GeofenceTransitionEnter).Build();
                                 geofences.Add(geofence);
                             }
                             else
