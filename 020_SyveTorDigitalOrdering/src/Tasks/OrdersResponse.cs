@@ -241,22 +241,22 @@ namespace SyveTor.DigitalOrdering.Tasks
                     foreach (JToken item in o["items"] as JArray)
                     {
                         // Missing id or uuid default to 0 and an empty string.
-                        var id1 = 0;
-                        var uuid1 = "";
+                        var itemId = 0;
+                        var itemUuid = "";
 
                         if (item["id"] != null)
                         {
-                            id1 = int.Parse((string) item["id"]);
+                            itemId = int.Parse((string) item["id"]);
                         }
 
                         if (item["uuid"] != null)
                         {
-                            uuid1 = (string) item["uuid"];
+                            itemUuid = (string) item["uuid"];
                         }
 
-                        var title1 = (string) item["title"];
-                        var count1 = int.Parse((string) item["count"]);
-                        var price1 = Convert.ToDecimal((string) item["price"], CultureInfo.InvariantCulture);
+                        var itemTitle = (string) item["title"];
+                        var itemCount = int.Parse((string) item["count"]);
+                        var itemPrice = Convert.ToDecimal((string) item["price"], CultureInfo.InvariantCulture);
 
                         var modifierItems = new List<ModifierItem>();
 
@@ -293,30 +293,30 @@ namespace SyveTor.DigitalOrdering.Tasks
                                     modifierItemPrice));
                             }
 
-                        var item1 = new ServerCartMenuItem(id1, uuid1, count1, title1, price1, modifierItems, false);
+                        var cartItem = new ServerCartMenuItem(itemId, itemUuid, itemCount, itemTitle, itemPrice, modifierItems, false);
 
-                        entities.Add(item1);
+                        entities.Add(cartItem);
                     }
 
-                    foreach (JToken gifts1 in o["gifts"] as JArray)
+                    foreach (JToken giftJson in o["gifts"] as JArray)
                     {
                         var giftId = 0;
                         string giftUuid = "";
 
-                        if (gifts1["id"] != null)
+                        if (giftJson["id"] != null)
                         {
-                            giftId = int.Parse((string) gifts1["id"]);
+                            giftId = int.Parse((string) giftJson["id"]);
                         }
 
-                        if (gifts1["uuid"] != null)
+                        if (giftJson["uuid"] != null)
                         {
-                            giftUuid = (string) gifts1["uuid"];
+                            giftUuid = (string) giftJson["uuid"];
                         }
 
-                        var title = (string) gifts1["title"];
-                        var count = int.Parse((string) gifts1["count"]);
+                        var title = (string) giftJson["title"];
+                        var count = int.Parse((string) giftJson["count"]);
                         // Gifts carry no modifiers.
-                        var price = Convert.ToDecimal((string) gifts1["price"], CultureInfo.InvariantCulture);
+                        var price = Convert.ToDecimal((string) giftJson["price"], CultureInfo.InvariantCulture);
 
                         var gift = new ServerCartMenuItem(giftId, giftUuid, count, title, price, null, true);
                         entities.Add(gift);
