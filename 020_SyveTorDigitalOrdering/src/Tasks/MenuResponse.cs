@@ -46,23 +46,23 @@ namespace SyveTor.DigitalOrdering.Tasks
             menu.MetaData = root.GetObject<MenuMetaData>("metadata", null);
 
             DateTime timeInternal = DateTime.Now;
-            var jArray = root["categories"];
+            var categoriesJson = root["categories"];
             // A missing categories array leaves the existing categories untouched.
-            if (jArray != null)
+            if (categoriesJson != null)
             {
-                menu.SetCategories(jArray.ToObject<List<CategoryData>>());
+                menu.SetCategories(categoriesJson.ToObject<List<CategoryData>>());
             }
             TimeSpan timeLoadCat = DateTime.Now - timeInternal;
             sb.AppendLine().Append($"Categories (msec): {timeLoadCat.TotalMilliseconds}; ");
 
             timeInternal = DateTime.Now;
-            var jArray1 = root["menuItems"];
-            if (jArray1 != null)
+            var menuItemsJson = root["menuItems"];
+            if (menuItemsJson != null)
             {
-                var posses = jArray1.ToObject<List<MenuPositionData>>();
+                var positions = menuItemsJson.ToObject<List<MenuPositionData>>();
                 // Only entries that deserialize as MenuItemData are kept; other MenuPositionData
                 // kinds are dropped.
-                menu.SetMenuItems(posses.OfType<MenuItemData>().ToList());
+                menu.SetMenuItems(positions.OfType<MenuItemData>().ToList());
             }
             TimeSpan timeLoadItem = DateTime.Now - timeInternal;
             sb.AppendLine().Append($"MenuItems (msec): {timeLoadItem.TotalMilliseconds}; ");
@@ -76,10 +76,10 @@ namespace SyveTor.DigitalOrdering.Tasks
             sb.AppendLine().Append($"AvailabilityIntervals (msec): {timeLoadInter.TotalMilliseconds}; ");
 
             timeInternal = DateTime.Now;
-            var jArray2 = root["modifiers"];
-            if (jArray2 != null)
+            var modifiersJson = root["modifiers"];
+            if (modifiersJson != null)
             {
-                var modifiers = jArray2.ToObject<List<ModifierData>>();
+                var modifiers = modifiersJson.ToObject<List<ModifierData>>();
                 menu.SetModifiers(modifiers);
             }
             TimeSpan timeLoadMods = DateTime.Now - timeInternal;
