@@ -30,9 +30,9 @@ namespace SyveTor.DigitalOrdering.Model.Cart
                 if (x == null || y == null)
                     return false;
                 
-                bool v = x.Id == y.Id;
-                bool b = x.MenuIdentifier.Equals(y.MenuIdentifier);
-                return v && b;
+                bool sameId = x.Id == y.Id;
+                bool sameMenuIdentifier = x.MenuIdentifier.Equals(y.MenuIdentifier);
+                return sameId && sameMenuIdentifier;
             }
 
             public int GetHashCode(CartModifier obj)
@@ -230,9 +230,9 @@ namespace SyveTor.DigitalOrdering.Model.Cart
         /// </summary>
         public bool ApproveRequiredByCount()
         {
-            var g = GroupModifier;
+            var group = GroupModifier;
 
-            if (g.Required && CountOfSelectedModifiers < g.Min.Quantity)
+            if (group.Required && CountOfSelectedModifiers < group.Min.Quantity)
             {
                 return false;
             }
