@@ -33,7 +33,7 @@ namespace SyveTor.Tests
                 app.Click("★★★★★");
                 app.Type("feedback_text_input", "Lovely pancakes");
                 app.Click("Rate");
-                var publicId = (int)Engine.Instance.Credentials.PublicId;
+                var publicId = Engine.Instance.Credentials.PublicId;
                 Eventually(() => AppHarness.Server.Store.Feedback.TryGetValue(publicId, out var kept) && kept.Any(f => f.Grade == 5 && f.Comment == "Lovely pancakes"));
 
                 app.Click("Rate the app");
@@ -60,7 +60,7 @@ namespace SyveTor.Tests
                     app.Click(button);
                 }
 
-                Eventually(() => AppHarness.Server.Store.Donations.TryGetValue((int)Engine.Instance.Credentials.PublicId, out var paid) && paid.Contains((2, 5m)));
+                Eventually(() => AppHarness.Server.Store.Donations.TryGetValue(Engine.Instance.Credentials.PublicId, out var paid) && paid.Contains((2, 5m)));
             }
         }
 
@@ -79,7 +79,7 @@ namespace SyveTor.Tests
                 app.Type("code_input", "123456789012");
                 app.Click("Continue");
                 app.WaitForView(v => v is Android.Widget.TextView t && t.Text == "Gift card •••• 9012");
-                Assert.Contains("1234-5678-9012", AppHarness.Server.Store.GiftCertificates[(int)Engine.Instance.Credentials.PublicId]);
+                Assert.Contains("1234-5678-9012", AppHarness.Server.Store.GiftCertificates[Engine.Instance.Credentials.PublicId]);
             }
         }
 

@@ -56,7 +56,7 @@ namespace SyveTor.Tests
                 app.WaitForView(v => v is TextView t && t.Text.StartsWith("Tax: 0.90"));
                 app.Click("Pay cash at the counter");
                 app.WaitForView(v => AppHarness.IdName(v) == "order_status" && ((TextView) v).Text == "Your order has been received.");
-                var order = AppHarness.Server.Store.Orders[(int) Engine.Instance.Credentials.PublicId].Single();
+                var order = AppHarness.Server.Store.Orders[Engine.Instance.Credentials.PublicId].Single();
                 Assert.Equal("9.90", (string) order["total"]);
 
                 // At the restaurant the guest approves it: the server queues it for the kitchen.
@@ -171,7 +171,7 @@ namespace SyveTor.Tests
                 app.Type("field_input", "12");
                 app.Click("Pay cash at the counter");
                 app.WaitForView(v => AppHarness.IdName(v) == "order_status");
-                var order = AppHarness.Server.Store.Orders[(int) Engine.Instance.Credentials.PublicId].Single();
+                var order = AppHarness.Server.Store.Orders[Engine.Instance.Credentials.PublicId].Single();
                 Assert.Equal(22, (int) order["districtId"]);
                 Assert.Equal("12", (string) order["addressApartment"]);
                 Assert.Equal("Market Street, 3, Northtown, Demoland", (string) order["addressBuilding"]);
@@ -200,7 +200,7 @@ namespace SyveTor.Tests
                 app.Click("CHECKOUT");
                 app.Click("Pay cash at the counter");
                 app.WaitForView(v => AppHarness.IdName(v) == "order_status");
-                var order = AppHarness.Server.Store.Orders[(int) Engine.Instance.Credentials.PublicId].Single();
+                var order = AppHarness.Server.Store.Orders[Engine.Instance.Credentials.PublicId].Single();
                 Assert.Equal(("EAT_IN", 10, "7"), ((string) order["processType"], (int) order["outletId"], (string) order["tableNumber"]));
 
                 // Back on the main screen, the order's row has the table order's header.
