@@ -134,10 +134,10 @@ namespace SyveTor.Content.Utils
 				return rects;
 			}
 
-			var sectionWidth = (float)_screenWidth;
+			var sectionWidth = _screenWidth;
 			var sectionPadding = _contentFrontend.ScreenPadding;
 			var verticalPadding = _contentFrontend.VerticalPaddingBetweenCards;
-			var cardWidth = (float)sectionWidth - 2 * sectionPadding;
+			var cardWidth = sectionWidth - 2 * sectionPadding;
 			var cardHeight = _contentFrontend.ChildSectionHeight;
 
 			float cardPositionTop = 0;
@@ -500,7 +500,7 @@ namespace SyveTor.Content.Utils
 								{
 									// A zero or negative CardWidth falls back to half-row width;
 									// otherwise it is a fraction of the full card width.
-									var currentCardWidth = parentSectionCustomization.CardWidth > 0 ? (float)parentSectionCustomization.CardWidth * fullCardWidth : shortenCardWidth;
+									var currentCardWidth = parentSectionCustomization.CardWidth > 0 ? parentSectionCustomization.CardWidth * fullCardWidth : shortenCardWidth;
 
 									var leftForSlider = new LpRect()
 									{
@@ -591,7 +591,7 @@ namespace SyveTor.Content.Utils
 			return new LpRect()
 			{
 				Width = sectionWidth,
-				Height = (float)Math.Max(sectionWidth * 0.453f, _sectionCustomization.ImagesProportion > 0 ? sectionWidth / _sectionCustomization.ImagesProportion : 0),
+				Height = Math.Max(sectionWidth * 0.453f, _sectionCustomization.ImagesProportion > 0 ? sectionWidth / _sectionCustomization.ImagesProportion : 0),
 			};
 		}
 	}
