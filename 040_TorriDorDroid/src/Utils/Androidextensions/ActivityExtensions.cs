@@ -34,7 +34,7 @@ namespace TorriDor.Droid.Utils.Androidextensions
 
             // Activity.IsDestroyed exists only from API 17. Older versions fall back to
             // IsFinishing, which is already true while the activity is being torn down.
-            if ((int) Build.VERSION.SdkInt >= 17)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr1)
             {
                 return activity.IsDestroyed;
             }

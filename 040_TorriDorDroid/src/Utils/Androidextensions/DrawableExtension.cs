@@ -20,7 +20,7 @@ namespace TorriDor.Droid.Utils.Androidextensions
         {
             // BlendModeColorFilter needs API 29, so earlier versions use the PorterDuff overload.
             // Both tint using SrcIn.
-            if ((int) Build.VERSION.SdkInt > 28)
+            if (Build.VERSION.SdkInt > BuildVersionCodes.P)
             {
                 var filter = new BlendModeColorFilter(color, BlendMode.SrcIn);
                 drawable.SetColorFilter(filter);

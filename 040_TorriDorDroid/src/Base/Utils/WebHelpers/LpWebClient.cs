@@ -13,7 +13,7 @@ namespace TorriDor.Droid.Base.Utils.WebHelpers
         /// </summary>
         public static void ClearWebViewCache()
         {
-            if ((int) Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 CookieManager.Instance.RemoveAllCookies(null);
             }

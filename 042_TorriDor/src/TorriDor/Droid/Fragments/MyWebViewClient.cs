@@ -105,7 +105,7 @@ namespace TorriDor.Droid.Fragments
             base.OnPageFinished(view, url);
 
             //https://code.google.com/p/android/issues/detail?id=193441
-            if ((int) Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 CookieManager.Instance.Flush();
             }
@@ -434,7 +434,7 @@ namespace TorriDor.Droid.Fragments
         /// </summary>
         public static void ClearWebViewCache()
         {
-            if ((int) Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 CookieManager.Instance.RemoveAllCookies(new ValueCallBack());
             }

@@ -242,7 +242,7 @@ namespace TorriDor.Droid.Helpers
             if (activity != null)
             {
                 // IsDestroyed exists only from API 17; older versions fall back to IsFinishing.
-                if ((int)Build.VERSION.SdkInt >= (int) BuildVersionCodes.JellyBeanMr1)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr1)
                     return activity.IsDestroyed;
                 else
                     return activity.IsFinishing;

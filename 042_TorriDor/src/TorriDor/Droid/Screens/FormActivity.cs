@@ -134,7 +134,7 @@ namespace TorriDor.Droid.Screens
             _bottomButton.ActionButtonInvalidate();
 
             // support old API level
-            if ((int)Build.VERSION.SdkInt < 16)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.JellyBean)
             {
                 return;
             }
