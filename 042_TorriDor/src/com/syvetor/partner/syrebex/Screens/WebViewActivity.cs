@@ -27,22 +27,22 @@ namespace com.syvetor.partner.syrebex.Screens
             get { return ApplicationScreenType.OpenUrlCardScreen; }
         }
 
-        protected override void OnCreate(Bundle bundle)
+        protected override void OnCreate(Bundle savedInstanceState)
         {
-            base.OnCreate(bundle);
+            base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.act_empty_frame);
             FrameLayout frameLayout = FindViewById<FrameLayout>(Resource.Id.fragment_container);
-            Bundle bundle2 = Intent.Extras;
+            Bundle extras = Intent.Extras;
             // Without the container or intent extras, nothing is added and the screen stays empty.
-            if (frameLayout != null && bundle2 != null && bundle == null)
+            if (frameLayout != null && extras != null && savedInstanceState == null)
             {
                 // ShowsDialog false embeds the fragment in the frame; the intent extras become its
                 // arguments.
                 var webView = new WebViewDialogFragment
                 {
                     ShowsDialog = false,
-                    Arguments = bundle2
+                    Arguments = extras
                 };
 
                 SupportFragmentManager.BeginTransaction().Add(Resource.Id.fragment_container, webView).Commit();
