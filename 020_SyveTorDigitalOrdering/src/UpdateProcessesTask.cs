@@ -166,8 +166,6 @@ namespace SyveTor.DigitalOrdering
 								district.TimePickerInterval = defaultZone.TimePickerInterval;
 								district.Tips = defaultZone.Tips;
 								district.WorkingDays = defaultZone.WorkingDays;
-								// The "as DODistrict" casts give null when the default zone is an
-								// outlet, which throws here.
 								district.FeeFix = (defaultZone as DODistrict).FeeFix;
 								district.FeePercent = (defaultZone as DODistrict).FeePercent;
 								district.MinimalOrderSumForZeroFee = (defaultZone as DODistrict).MinimalOrderSumForZeroFee;
