@@ -43,7 +43,7 @@ namespace TorriDor.Droid.Fragments
         {
             var hintMessage = message as SyveTor.Core.Messages.HintMessage;
             // The cast result is dereferenced at once, so a message that is not a HintMessage
-            // throws here, before the hint null check further down.
+            // throws here; a null hint shows nothing.
             var hint = hintMessage.Hint;
             if (hint == null)
                 return;
