@@ -154,7 +154,7 @@ namespace SyveTor.Tests.Support
         public View WaitForView(Func<View, bool> match)
         {
             View view = null;
-            if (WaitUntil(() => (view = Visible(Screen()).FirstOrDefault(match)) != null || DismissLateFirstPresentHint()))
+            if (WaitUntil(() => (view = Visible(Screen()).FirstOrDefault(match)) != null || DismissLateHint()))
             {
                 return view;
             }
@@ -165,12 +165,13 @@ namespace SyveTor.Tests.Support
 
         /// <summary>
         /// The first present's hint is queued when the main screen shows after the guest's points
-        /// arrived, which under load can be after the test has moved on: it is answered where it
-        /// stands in the way (always false, so the wait goes on).
+        /// arrived, and the present screen's points hint each time that screen reports it is shown;
+        /// under load either can come after the test has moved on: it is answered where it stands
+        /// in the way (always false, so the wait goes on).
         /// </summary>
-        private bool DismissLateFirstPresentHint()
+        private bool DismissLateHint()
         {
-            if (Device.Dialogs.Count > 0 && Texts().Contains("Your first present"))
+            if (Device.Dialogs.Count > 0 && (Texts().Contains("Your first present") || Texts().Contains("The present's price is taken from your points when you redeem it.")))
             {
                 Visible(Screen()).First(v => v is Button b && b.Text == "Continue").PerformClick();
             }
