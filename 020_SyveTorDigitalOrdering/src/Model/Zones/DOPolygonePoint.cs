@@ -369,17 +369,17 @@ namespace SyveTor.DigitalOrdering.Model.Zones
             var result = new List<TimeInterval>();
             var timeToAdd = IsWasTransitThroughMidnight && interval.From == ZeroFrom ? 0
                 : ShiftLeftBorderOnXMinutes(start);
-            var start1 = interval.From.Add(TimeSpan.FromMinutes(timeToAdd));
-            var end1 = interval.To;
+            var firstSlotStart = interval.From.Add(TimeSpan.FromMinutes(timeToAdd));
+            var intervalEnd = interval.To;
 
-            for (var i = start1; i < end1;)
+            for (var slotTime = firstSlotStart; slotTime < intervalEnd;)
             {
-                var startTempTime = i;
-                i = i.Add(TimeSpan.FromMinutes(pickerInterval));
+                var startTempTime = slotTime;
+                slotTime = slotTime.Add(TimeSpan.FromMinutes(pickerInterval));
 
-                var endTempTime = i > end1
-                    ? end1
-                    : i;
+                var endTempTime = slotTime > intervalEnd
+                    ? intervalEnd
+                    : slotTime;
 
                 result.Add(new TimeInterval(startTempTime, endTempTime));
             }
