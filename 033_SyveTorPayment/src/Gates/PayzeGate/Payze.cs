@@ -291,8 +291,7 @@ namespace SyveTor.Payment.Gates.PayzeGate
         {
             // All requested fields must have answers; All is true when GetFields returns no
             // fields.
-            var result = UserModule.Instance.GetFields(Meta.Sex, Meta.Country).All(field => field.HasAnswer());
-            return result;
+            return UserModule.Instance.GetFields(Meta.Sex, Meta.Country).All(field => field.HasAnswer());
         }
 
         protected override void ResetPaymentState()
