@@ -556,8 +556,8 @@ namespace SyveTor.Stubs.Server
                 if (!Clients.TryGetValue(clientId ?? "", out var c)) return (403, null);
                 var tiers = A(Data["tiers"]).ToList();
                 var (current, next) = TierOf(c);
-                var to = next == null ? 100 : (c.Earned - I(current?["from"])) * 100 / Math.Max(1, I(next["from"]) - I(current?["from"]));
-                return (200, new JsonObject { ["accepted"] = tiers.Count > 0, ["errors"] = new JsonArray(), ["chargesType"] = "points", ["lineLoadPercentage"] = to,
+                var lineLoadPercentage = next == null ? 100 : (c.Earned - I(current?["from"])) * 100 / Math.Max(1, I(next["from"]) - I(current?["from"]));
+                return (200, new JsonObject { ["accepted"] = tiers.Count > 0, ["errors"] = new JsonArray(), ["chargesType"] = "points", ["lineLoadPercentage"] = lineLoadPercentage,
                     ["motivatingText"] = ToNextTier(c, next),
                     ["tiers"] = new JsonArray(tiers.Select(t => (JsonNode)new JsonObject { ["grade"] = I(t["grade"]), ["title"] = S(t["title"]),
                         ["subtitle"] = $"From {I(t["from"])} points", ["couponId"] = I(t["coupon"]), ["currentLevel"] = t == current }).ToArray()) });
