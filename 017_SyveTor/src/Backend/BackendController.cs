@@ -1241,16 +1241,16 @@ namespace SyveTor.Backend
                 }
 
                 var jsonObject = Newtonsoft.Json.JsonConvert.DeserializeObject(json);
-                var m = ((Newtonsoft.Json.Linq.JObject)(jsonObject));
+                var profile = (Newtonsoft.Json.Linq.JObject)jsonObject;
 
                 switch (type)
                 {
                     case LpAuthorizationType.Facebook:
                         try
                         {
-                            id = m["id"].Value<string>();
+                            id = profile["id"].Value<string>();
 
-                            birthday = m["birthday"] == null ? "" : m["birthday"].Value<string>();
+                            birthday = profile["birthday"] == null ? "" : profile["birthday"].Value<string>();
                             if (!string.IsNullOrWhiteSpace(birthday))
                             {
                                 // Facebook birthdays come as MM/DD/YYYY and are reordered to
@@ -1260,10 +1260,10 @@ namespace SyveTor.Backend
                                 birthday = day + "." + month + "." + year;
                             }
 
-                            name = m["first_name"].Value<string>();
-                            surname = m["last_name"].Value<string>();
+                            name = profile["first_name"].Value<string>();
+                            surname = profile["last_name"].Value<string>();
 
-                            email = m["email"] == null ? "" : m["email"].Value<string>();
+                            email = profile["email"] == null ? "" : profile["email"].Value<string>();
                         }
                         catch (Exception ex)
                         {
@@ -1276,12 +1276,12 @@ namespace SyveTor.Backend
                         {
                             // The VK reply holds the user in the first element of the "response"
                             // array.
-                            id = m["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["uid"].Value<string>();
+                            id = profile["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["uid"].Value<string>();
 
-                            birthday = m["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["bdate"] == null ? "" : m["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["bdate"].Value<string>();
+                            birthday = profile["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["bdate"] == null ? "" : profile["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["bdate"].Value<string>();
 
-                            name = m["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["first_name"].Value<string>();
-                            surname = m["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["last_name"].Value<string>();
+                            name = profile["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["first_name"].Value<string>();
+                            surname = profile["response"].Value<Newtonsoft.Json.Linq.JArray>()[0]["last_name"].Value<string>();
                         }
                         catch (Exception ex)
                         {
