@@ -74,7 +74,7 @@ namespace Android.Gms.Common.Apis
 	{
 		public Statuses (int code) { StatusCode = code; }
 		public int StatusCode { get; }
-		public bool IsSuccess => StatusCode == 0;
+		public bool IsSuccess => StatusCode == CommonStatusCodes.Success;
 		public Statuses Status => this;
 		public bool HasResolution => false;
 	}
@@ -239,7 +239,7 @@ namespace Android.Gms.Location
 				}
 			}
 			Check ();
-			return new DonePendingResult (new Statuses (0));
+			return new DonePendingResult (new Statuses (CommonStatusCodes.Success));
 		}
 
 		public PendingResult RemoveGeofences (GoogleApiClient client, PendingIntent pendingIntent)
@@ -248,7 +248,7 @@ namespace Android.Gms.Location
 				inside.RemoveWhere (f => fences.Any (x => x.fence == f && x.intent == pendingIntent));
 				fences.RemoveAll (x => x.intent == pendingIntent);
 			}
-			return new DonePendingResult (new Statuses (0));
+			return new DonePendingResult (new Statuses (CommonStatusCodes.Success));
 		}
 
 		internal static int Count { get { lock (fences) return fences.Count; } }
