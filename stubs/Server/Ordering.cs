@@ -121,7 +121,7 @@ namespace SyveTor.Stubs.Server
                 return Results.NotFound();
             var modified = DateTime.Parse(S(menu["lastModified"]), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
             if (changes && DateTime.TryParse(q["menuVersion"], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out var held) && held == modified)
-                return Results.StatusCode(204);
+                return Results.StatusCode(StatusCodes.Status204NoContent);
             var reply = new JsonObject
             {
                 ["id"] = S(menu["id"]), ["lastModified"] = modified.ToString("yyyy-MM-ddTHH:mm:ss.ffffffZ", CultureInfo.InvariantCulture),

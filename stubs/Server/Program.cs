@@ -66,7 +66,7 @@ namespace SyveTor.Stubs.Server
             app.MapPost("/legal/documents/confirm", (HttpRequest r) => Json(r, store.LegalConfirm));
             app.MapPost("/legal/documents/publish/{key}", (string key) => store.PublishLegal(key) is long v ? Results.Text(v.ToString()) : Results.NotFound());
             app.MapGet("/v1/tiers", (HttpRequest r) => { var (st, reply) = store.Tiers(r.Headers["Client-Login"].ToString()); return reply == null ? Results.StatusCode(st) : Results.Text(reply.ToJsonString(), "application/json"); });
-            app.MapGet("/generate_204", () => Results.StatusCode(204));
+            app.MapGet("/generate_204", () => Results.StatusCode(StatusCodes.Status204NoContent));
             app.MapMethods("/landings/{name}", new[] { "GET", "HEAD" }, (HttpResponse r, string name) => store.Landing(name, r));
             app.MapGet("/images/{**path}", () => Results.Bytes(Pixel, "image/png"));
             Store.MapOrderingAndLogs(app, store);
