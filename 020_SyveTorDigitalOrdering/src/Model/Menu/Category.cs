@@ -189,9 +189,7 @@ namespace SyveTor.DigitalOrdering.Model.Menu
                 {
                     // The category shows from From up to To; a window that passes midnight
                     // goes on into the next day, as for menu items.
-                    return availabilityInfo.From <= availabilityInfo.To
-                        ? nowDateTime.TimeOfDay >= availabilityInfo.From && nowDateTime.TimeOfDay < availabilityInfo.To
-                        : nowDateTime.TimeOfDay >= availabilityInfo.From || nowDateTime.TimeOfDay < availabilityInfo.To;
+                    return availabilityInfo.Contains(nowDateTime.TimeOfDay);
                 }
             }
 

@@ -80,6 +80,17 @@ namespace SyveTor.DigitalOrdering.Model.Menu.Items
             return 0;
         }
 
+        /// <summary>
+        /// Whether the time of day falls in the window; a window that ends before it starts goes
+        /// on past midnight.
+        /// </summary>
+        public bool Contains(TimeSpan time)
+        {
+            return From <= To
+                ? time >= From && time < To
+                : time >= From || time < To;
+        }
+
         public AvailabilityInfo Clone()
         {
             // The day list is copied so the clone can be edited without changing the original.

@@ -111,10 +111,7 @@ namespace SyveTor.DigitalOrdering.Model.Menu.Items
                 !info.AvailabilityDays.Contains(orderTime.DayOfWeek))
                 return false;
             if (info.From == TimeSpan.Zero && info.To == TimeSpan.Zero) return true;
-            var time = orderTime.TimeOfDay;
-            return info.From <= info.To
-                ? time >= info.From && time < info.To
-                : time >= info.From || time < info.To;
+            return info.Contains(orderTime.TimeOfDay);
         }
 
         public bool IsUnavailableToOrder()
