@@ -172,14 +172,13 @@ namespace SyveTor.DigitalOrdering
 								district.DelayAfterOpening = defaultZone.DelayAfterOpening;
 								district.StopBeforeClosing = defaultZone.StopBeforeClosing;
 								district.MaximumDaysForOrder = defaultZone.MaximumDaysForOrder;
+								district.ExternalVendor = (defaultZone as DODistrict).ExternalVendor;
 							}
 							else
 								district = new DODistrict(process.Type == DOProcess.Types.Delivery ? 2 : 7);
 							district.SetupPeakIntervals(district.PeakHours);
 
 							district.Id = int.Parse((string)districtJson["id"]);
-							if (defaultZone is DODistrict)
-								district.ExternalVendor = (defaultZone as DODistrict).ExternalVendor;
 							if (districtJson["associatedOutletId"] != null)
 							{
 								district.AssociatedOutletId = int.Parse((string)districtJson["associatedOutletId"]);
