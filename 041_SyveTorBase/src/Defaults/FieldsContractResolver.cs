@@ -46,13 +46,11 @@ namespace SyveTor.Base.Defaults
 			while ((targetType = targetType.BaseType) != null)
 			{
 				// Collect fields declared in base classes as well.
-				var fields = targetType.GetFields(bindingAttr);
+				// Only private ones are new; the others the derived type already lists.
+				var fields = targetType.GetFields(bindingAttr).Where(f => f.IsPrivate);
 				foreach (var field in fields)
 				{
-					if (!initialFields.Any(f => f.DeclaringType == field.DeclaringType && f.Name == field.Name))
-					{
-						initialFields.Add(field);
-					}
+					initialFields.Add(field);
 				}
 			}
 		}
