@@ -100,20 +100,18 @@ namespace SyveTor.Payment.Utils
 
             var parse = ParseDayMonth(date, out var month, out var year);
 
-            if (!parse || !int.TryParse(month, out _) || !int.TryParse(year, out _))
+            if (!parse || !int.TryParse(month, out var monthNumber) || !int.TryParse(year, out var yearNumber))
             {
                 return false;
             }
 
-            // A non-numeric month or year has been rejected above, so Convert.ToInt32 cannot
-            // throw here.
-            if (Convert.ToInt32(month) > 12 || Convert.ToInt32(month) <= 0)
+            if (monthNumber > 12 || monthNumber <= 0)
             {
                 return false;
             }
 
-            var moreYear = LpDateTime.Now.Year > Convert.ToInt32(year);
-            var moreMonth = LpDateTime.Now.Year >= Convert.ToInt32(year) && LpDateTime.Now.Month > Convert.ToInt32(month);
+            var moreYear = LpDateTime.Now.Year > yearNumber;
+            var moreMonth = LpDateTime.Now.Year >= yearNumber && LpDateTime.Now.Month > monthNumber;
 
             if (moreYear || moreMonth)
             {
