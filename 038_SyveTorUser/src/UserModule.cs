@@ -226,7 +226,6 @@ namespace SyveTor.User
             if (!Model.NeedToSendUserDataToPersonalInfoServer)
             {
                 Model.NeedToSendUserDataInSync = false;
-                Model.NeedToSendUserDataToPersonalInfoServer = false;
             }
 
             return true;
