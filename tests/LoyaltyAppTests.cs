@@ -122,7 +122,9 @@ namespace SyveTor.Tests
 
                 // The new level shows; the card opens the levels' description, where the message waits.
                 app.Click("Your level: Friend of the house");
-                app.WaitForView(v => v is TextView t && t.Text == "How our levels work");
+                // The message can cover the description as soon as it opens: the description is looked
+                // for under it.
+                Assert.True(app.WaitUntil(() => AppHarness.Visible(Device.ContentOf(Device.TopActivity)).Any(v => v is TextView t && t.Text == "How our levels work")));
                 app.WaitForView(v => v is TextView t && t.Text == "You have reached a new level!");
                 app.Click("OK");
                 app.WaitForView(v => v is TextView t && t.Text == "Friends of the house: a dessert on us");
