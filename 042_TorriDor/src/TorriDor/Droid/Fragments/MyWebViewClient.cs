@@ -388,17 +388,25 @@ namespace TorriDor.Droid.Fragments
 
         /// <summary>
         /// Downloads the page again with WebClient, outside the WebView and its cookies. The dialog
-        /// closes and the card fires when the regex matches anywhere in the html.
+        /// closes and the card fires when the regex matches anywhere in the html; a page that
+        /// cannot be downloaded fires nothing.
         /// </summary>
         public async void OnTriggeredOpenUrlCardPageLoaded(string url, OpenUrlCard card)
         {
             var webClient = new System.Net.WebClient();
-            var html=await webClient.DownloadStringTaskAsync(url);
-            if (System.Text.RegularExpressions.Regex.IsMatch(html, card.TriggerHtmlRegex))
+            try
             {
-                _dialog.Dismiss();
+                var html=await webClient.DownloadStringTaskAsync(url);
+                if (System.Text.RegularExpressions.Regex.IsMatch(html, card.TriggerHtmlRegex))
+                {
+                    _dialog.Dismiss();
 
-                LpBackend.Instance.OnOpenUrlCardTriggered(card.Id);
+                    LpBackend.Instance.OnOpenUrlCardTriggered(card.Id);
+                }
+            }
+            catch (System.Net.WebException e)
+            {
+                LpLogger.LOG_W("Cannot download the trigger page: " + url, e);
             }
         }
 
