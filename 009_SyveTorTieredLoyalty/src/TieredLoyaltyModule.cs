@@ -180,9 +180,9 @@ namespace SyveTor.TieredLoyalty
 
             if (xmlTieredLoyaltyState != null)
             {
-                // Read from the response root, not from the state element; the chained GetElement
-                // assumes "next-level-condition" exists whenever the state element does.
-                var simpleCondition = element.GetElement("next-level-condition").GetElement("simple-condition");
+                // Read from the response root, not from the state element; a response without
+                // "next-level-condition" keeps the stored values.
+                var simpleCondition = element.GetElement("next-level-condition")?.GetElement("simple-condition");
                 if (simpleCondition != null)
                 {
                     Model.ToNextLevelRemaining = Convert.ToInt32(simpleCondition.GetAttributeValue("to-next-level-amount"));
