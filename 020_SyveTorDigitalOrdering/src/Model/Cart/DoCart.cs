@@ -263,7 +263,7 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 
 		private void UpdateSubCards(CartMenuItem item, bool isAddToCart)
 		{
-			if (item.MenuItem is not GiftPosition position)
+			if (item.MenuItem is not GiftPosition position || position.LinkedPresent == null)
 			{
 				return;
 			}
