@@ -551,10 +551,9 @@ namespace SyveTor.DigitalOrdering
             if (CurrentOrder == null)
             {
                 LpLogger.LOG_W("CreateMultibrandOrder CurrentOrder = null", null);
+                return;
             }
 
-            // Both sides use null-propagation, so with no current order the comparison fails and
-            // the method falls through to creating a new order instead of refreshing the menu.
             if (CurrentOrder?.Process.Id == multibrandDistrict.ProcessId && CurrentOrder?.SelectedRegionId == multibrandDistrict.Id)
             {
                 await Controller.UpdateAndShowMenu();
