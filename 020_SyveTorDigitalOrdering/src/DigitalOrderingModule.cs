@@ -166,15 +166,13 @@ namespace SyveTor.DigitalOrdering
         public string GetAvailabilityText(MenuItem item)
         {
             // парсим, если значение нулевое, то выкидываем отдельное сообщение (время недоступности для данной позиции)
-            if (item.AvailabilityIntervalsInfo != null &&
+            if (item.AvailabilityIntervalsInfo == null ||
                 (item.AvailabilityIntervalsInfo.From == new TimeSpan(0, 0, 0) &&
                  item.AvailabilityIntervalsInfo.To == new TimeSpan(0, 0, 0)))
             {
                 return I18N.UNAVAILABLE_TIME_FOR_ITEM;
             }
 
-            // If AvailabilityIntervalsInfo is null, the check above does not return and these
-            // lines dereference it.
             var toMessage = LpDateTime.TimeToStringCurrentFormat(item.AvailabilityIntervalsInfo.To);
             var fromMessage = LpDateTime.TimeToStringCurrentFormat(item.AvailabilityIntervalsInfo.From);
             return
