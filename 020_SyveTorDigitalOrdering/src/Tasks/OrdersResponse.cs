@@ -149,17 +149,15 @@ namespace SyveTor.DigitalOrdering.Tasks
                             var outletId = o.Value<int>("outletId");
 
                             var foundOutlet = PartnerModule.Instance.Model.Outlets.FirstOrDefault(i => i.Id == outletId);
-                            // An outlet id that is not in the partner model gives an empty Outlet
-                            // instead of null.
-                            order.Outlet = foundOutlet ?? new Outlet();
+                            // An outlet id that is not in the partner model skips the order.
+                            order.Outlet = foundOutlet ?? throw new InvalidOperationException("No outlet " + outletId + " in the partner model");
                         }
                     }
 
                     catch (Exception ex)
                     {
                         LpLogger.LOG_W("It seems that the user has changed the city and we got some orders from server for the old city that is not in the model... Skipping this order! ", ex);
-                        // Skips the remaining fields but the order stays in the list if it was
-                        // added above.
+                        orders.Remove(order);
                         continue;
                     }
                     var coordinatesBuilding = o["coordinatesBuilding"];
