@@ -250,10 +250,9 @@ namespace SyveTor.DigitalOrdering
             var existEntities = GetExistsItems(menu);
             pavailableNumberCount += existEntities.Count;
 
-            // Entities whose category is absent or not Visible are subtracted even though they
-            // were already counted as existing, so an item stays unorderable if its category is
-            // hidden.
-            var entitiesFromDisabledCategories = GetEntitiesFromDisabledCategories(menu, CurrentOrder.Cart.Entities.ToList());
+            // Existing entities whose category is absent or not Visible are taken off the count,
+            // so an item stays unorderable if its category is hidden.
+            var entitiesFromDisabledCategories = GetEntitiesFromDisabledCategories(menu, existEntities);
             pavailableNumberCount -= entitiesFromDisabledCategories.Count;
 
             // Good only when every cart entity is both in the menu and in a visible category; any
@@ -283,8 +282,8 @@ namespace SyveTor.DigitalOrdering
             }
 
             positionTitlesString = string.Join(", ", missingItemsTitles);
-            // Some but not all entities survive gives PositionMissing; none surviving (or a
-            // negative count after subtracting hidden categories) is reported as CartEmpty.
+            // Some but not all entities survive gives PositionMissing; none surviving is reported
+            // as CartEmpty.
             if (pavailableNumberCount < CurrentOrder.Cart.Entities.Count && pavailableNumberCount > 0)
             {
                 return MenuCompareResult.PositionMissing;
