@@ -261,6 +261,12 @@ namespace TorriDor.Droid.Fragments
             string token = BelmemexAuth.GetAccessToken(url);
             if (!string.IsNullOrWhiteSpace(token))
             {
+                // The page's start and finish both bring the token; only the first closes the
+                // dialog and continues the invite.
+                if (!_dialog.IsShowing)
+                {
+                    return;
+                }
                 Engine.Instance.User.AddSocialToken(SocialNetworkType.Vk, token);
                 _dialog.Dismiss();
                 LpBackend.Instance.OnClickedSocialNetworkButtonOnInviteFriendScreen(SocialNetworkType.Vk, _cardId);
@@ -332,6 +338,10 @@ namespace TorriDor.Droid.Fragments
             string token = FacebookAuth.GetAccessToken(url);
             if (!string.IsNullOrWhiteSpace(token))
             {
+                if (!_dialog.IsShowing)
+                {
+                    return;
+                }
                 Engine.Instance.User.AddSocialToken(SocialNetworkType.Facebook, token);
                 _dialog.Dismiss();
                 LpBackend.Instance.OnClickedSocialNetworkButtonOnInviteFriendScreen(SocialNetworkType.Facebook, _cardId);
