@@ -502,7 +502,7 @@ namespace TorriDor.Droid.Fragments
             var advancedTimePicker = AdvancedTimePickerFragment.NewInstance(now.Hour, now.Minute, false);
             advancedTimePicker.ValueSet += (sender, args) =>
             {
-                var formattedTime = "";
+                var formattedTime = LpDateTime.TimeToStringServerFormat(args.TimeSpanSet);
                 // Post runs the script on the WebView's UI thread. The tag is passed back to the
                 // page's setTime so the page can tell which field was set.
                 _webView.Post(() =>
