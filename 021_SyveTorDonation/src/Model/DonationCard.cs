@@ -20,6 +20,7 @@ namespace SyveTor.Donation.Model
 
         public decimal Commission
         {
+            get => commission;
             set => commission = value;
         }
 
