@@ -30,7 +30,8 @@ namespace SyveTor.Loyalty.Tasks
 
         public override void ParseAndApply(XElement root)
         {
-            var response = new GetDigitalCodeForQrCodeResponse(root);
+            var response = new GetDigitalCodeForQrCodeResponse();
+            response.Parse(root);
             // Stores the code on the card passed in; the card is changed in place, not copied.
             _card.DigitalCodeForCurrentQrCode = response.Code;
         }
