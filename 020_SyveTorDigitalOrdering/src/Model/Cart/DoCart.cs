@@ -263,12 +263,11 @@ namespace SyveTor.DigitalOrdering.Model.Cart
 
 		private void UpdateSubCards(CartMenuItem item, bool isAddToCart)
 		{
-			if (item.MenuItem is not GiftPosition position || position.LinkedPresent == null)
+			if (item.MenuItem is not GiftPosition { LinkedPresent: { } present })
 			{
 				return;
 			}
 			
-			var present = position.LinkedPresent;
 			// A subscription card is found by matching its Uuid against the present's PreviewText.
 			var subCard = LoyaltyModule.Instance.SubscriptionCards.FirstOrDefault(sc => sc.Uuid == present.PreviewText);
 			if (subCard != null)
