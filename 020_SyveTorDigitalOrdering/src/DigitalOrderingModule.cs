@@ -551,7 +551,7 @@ namespace SyveTor.DigitalOrdering
                 return;
             }
 
-            if (CurrentOrder?.Process.Id == multibrandDistrict.ProcessId && CurrentOrder?.SelectedRegionId == multibrandDistrict.Id)
+            if (CurrentOrder.Process.Id == multibrandDistrict.ProcessId && CurrentOrder.SelectedRegionId == multibrandDistrict.Id)
             {
                 await Controller.UpdateAndShowMenu();
                 return;
@@ -559,7 +559,7 @@ namespace SyveTor.DigitalOrdering
             
             // A non-empty cart is only replaced after the user confirms, because the new order
             // starts with an empty cart; with an empty cart the order is replaced without asking.
-            if (CurrentOrder != null && !CurrentOrder.Cart.IsEmpty())
+            if (!CurrentOrder.Cart.IsEmpty())
             {
                 Controller.CreateOkCancelMessage(I18N.ORDERS_HISTORY_REMOVE_CURRENT_ORDER,
                     async () =>
